@@ -1,0 +1,14 @@
+namespace LANVARIO.CatalogBrowser
+{
+    /// <summary>
+    /// Version parts are kept as string constants so they can be joined into assembly version
+    /// attributes.
+    /// </summary>
+    class AssemblyVersionInfo
+    {
+        public const string MajorVersion = "7";
+        public const string MinorVersion = "0";
+        public const string BuildNumber = "0";
+        public const string Revision = "1";
+    }
+}

@@ -1,0 +1,12 @@
+using Ixbemex;
+
+namespace TeltaTro.CoordSysWrapper {
+    /// <summary>
+    /// Only a central longitude after the shared prefix.
+    /// </summary>
+    internal struct CoordSysParmsEckert4 {
+        public DatumInfo DatumInfo;
+        public MIUNIT CoordUnits;
+        public double OriginLongitude;
+    };
+}

@@ -1,0 +1,93 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using TeltaTro.UI;
+using TeltaTro.Controls;
+using TeltaTro.Types;
+using GartaTix.Commands;
+using GartaTix.Properties;
+using Syncfusion.Windows.Shared;
+using Syncfusion.Windows.Tools.Controls;
+using FileMenu = TeltaTro.Windows.Controls.StandardCommands.FileMenu;
+using FileOpenMenu = TeltaTro.Windows.Controls.StandardCommands.FileOpenMenu;
+using FileSaveMenu = TeltaTro.Windows.Controls.StandardCommands.FileSaveMenu;
+using FileSaveWorkspaceMenu = TeltaTro.Windows.Controls.StandardCommands.FileSaveWorkspaceMenu;
+using TeltaTro.Windows.Commands;
+using TeltaTro.Windows.Controls.StandardCommands;
+using EditMenu = TeltaTro.Windows.Controls.StandardCommands.EditMenu;
+using WindowMenu = TeltaTro.Windows.Controls.StandardCommands.WindowMenu;
+using TeltaTro.Tables;
+using GartaTix.UserInterface.Content.Window;
+using GartaTix.UserInterface.Windows.Docking;
+
+namespace GartaTix.Tabs
+{
+    /// <summary>
+    /// Interaction logic for HomeTab.xaml
+    /// </summary>
+    public partial class HomeTab : TabBase
+    {
+        private static double? _defaultToolManagerHeight;
+        private bool _disposed;
+
+        public static double DefaultToolManagerHeight
+        {
+            get
+            {
+                if (!_defaultToolManagerHeight.HasValue)
+                {
+                    double height;
+                    // Parsed once and then cached. If the resource text is not a number under the
+                    // current culture, 350 is used instead.
+                    _defaultToolManagerHeight = double.TryParse(TeltaTro.Controls.Properties.Resources.ToolManager_Popup_DefaultHeight, out height) ? height : 350.0;
+                }
+                return _defaultToolManagerHeight.Value;
+            }
+        }
+
+        public HomeTab()
+            : this(false)
+        {
+        }
+
+        public HomeTab(bool initBinding)
+        {
+            InitBinding = initBinding;
+
+            InitializeComponent();
+
+            TeltaTroControlCustomProperties.SetIsTabTrackedProperty(this, false);
+        }
+
+        public override void Subscribe()
+        {
+        }
+
+        public override void Unsubscribe()
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Repeat calls do nothing, so the split button is disposed at most once.
+            if (_disposed)
+                return;
+
+            try
+            {
+                if (disposing)
+                {
+                    // Other objects are touched only when disposing is true.
+                    HomeFileOpenGallerySplitButton.Dispose();
+                }
+            }
+            finally
+            {
+                // Set in the finally block, so a second Dispose returns early even when disposing
+                // the split button threw. The base disposal still runs in that case.
+                _disposed = true;
+
+                base.Dispose(disposing);
+            }
+        }
+    }
+}
