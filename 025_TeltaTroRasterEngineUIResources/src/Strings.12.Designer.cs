@@ -613,6 +613,12 @@ namespace TeltaTro.RasterEngine.UI.Resources {
             }
         }
         
+        public static string Ribbon_RasterProcessor_TooltipDescription {
+            get {
+                return ResourceManager.GetString("Ribbon_RasterProcessor_TooltipDescription", resourceCulture);
+            }
+        }
+        
         public static string Ribbon_RasterProcessor_TooltipText {
             get {
                 return ResourceManager.GetString("Ribbon_RasterProcessor_TooltipText", resourceCulture);

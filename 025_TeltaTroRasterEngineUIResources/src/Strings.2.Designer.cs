@@ -1296,5 +1296,17 @@ namespace TeltaTro.RasterEngine.UI.Resources {
                 return ResourceManager.GetString("Clip_Rect_MaxY_Description", resourceCulture);
             }
         }
+        
+        public static string Clip_Regn {
+            get {
+                return ResourceManager.GetString("Clip_Regn", resourceCulture);
+            }
+        }
+        
+        public static string Common_InputFile {
+            get {
+                return ResourceManager.GetString("Common_InputFile", resourceCulture);
+            }
+        }
     }
 }

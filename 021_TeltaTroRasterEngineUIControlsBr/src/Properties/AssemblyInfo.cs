@@ -1,0 +1,4 @@
+using System.Windows;
+
+// StandardColors takes its default template from Themes/Generic.xaml in this assembly.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]

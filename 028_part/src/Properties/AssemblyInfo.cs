@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// MyLock is internal; the test project checks it.
+[assembly: InternalsVisibleTo("GartaTix.Tests")]
