@@ -129,9 +129,10 @@ namespace TeltaTro.MelsaNex.SolvoVio
                 {
                     using (var client = new System.Net.WebClient())
                     {
-                        // Makes a web request to a public service on every read. Any failure,
-                        // including no network, gives null.
-                        ipAddress = client.DownloadString("https://api.ipify.org");
+                        // Makes a web request to the service set in eventSystemDataSection
+                        // (publicIpAddressUrl) on every read. Any failure, including no network,
+                        // gives null.
+                        ipAddress = client.DownloadString(UsageLogger.EventTrackingSettings.PublicIpAddressUrl);
                     }
                 }
                 catch (Exception ) { }

@@ -8,9 +8,7 @@ namespace TeltaTro.MelsaNex.MiTileServer
     using System.Xml.Schema;
     using Controllers;
     using Misc;
-    using Workflows;
     using micm;
-    using mibase;
     using System.Runtime.InteropServices;
     using MiGeometry;
     using System.IO;

@@ -14,7 +14,7 @@ namespace TeltaTro.MelsaNex.RensaVio
         // ReSharper disable InconsistentNaming
         private const string _productionLiApiServer = "https://api.vendor.example";
         /// <summary>
-        /// Only these hosts are allowed; any other configured base URL falls back to production.
+        /// Only these hosts (and a loopback address) are allowed; any other configured base URL falls back to production.
         /// </summary>
         private const string _qaLiApiServer = "https://api-qa.vendor.example";
 
@@ -47,7 +47,12 @@ namespace TeltaTro.MelsaNex.RensaVio
         /// <summary>
         /// Liapi Server URL.
         /// </summary>
-        private static string _liApiServerAddress => _validLiApiServers.FirstOrDefault(i => i.Equals(CloudSettings.ApiBaseUrl?.TrimEnd('/'),StringComparison.InvariantCultureIgnoreCase)) ?? CommerceCloudApiUris._productionLiApiServer;
+        private static string _liApiServerAddress => _validLiApiServers.FirstOrDefault(i => i.Equals(CloudSettings.ApiBaseUrl?.TrimEnd('/'),StringComparison.InvariantCultureIgnoreCase)) ?? _localLiApiServer ?? CommerceCloudApiUris._productionLiApiServer;
+
+        /// <summary>
+        /// A BASE_URL on this machine (loopback) is taken too, so a local server can answer for the service.
+        /// </summary>
+        private static string _localLiApiServer => Uri.TryCreate(CloudSettings.ApiBaseUrl, UriKind.Absolute, out var local) && local.IsLoopback ? CloudSettings.ApiBaseUrl.TrimEnd('/') : null;
         
         /// <summary>
         /// Settings for the Commerce Cloud Id.

@@ -41,7 +41,7 @@ namespace TeltaTro.MelsaNex.RensaVio.Apigee
                 if (String.Compare(CommerceCloudApiUris.BaseUri.Authority, request.Address.Authority, StringComparison.InvariantCultureIgnoreCase) != 0
                 || String.Compare(CommerceCloudApiUris.BaseUri.Scheme, request.Address.Scheme, StringComparison.InvariantCultureIgnoreCase) != 0)
                 {
-                    throw new LiApiException(Properties.Resources.LiApiException_Wrong_Server, null);
+                    throw new LiApiException(Properties.Resources.LiApiException_Wrong_Server, (Exception)null);
                 }
                 request.Headers.Add(HttpRequestHeader.Authorization, "Bearer " + cachedCredentials.AccessToken);
             }

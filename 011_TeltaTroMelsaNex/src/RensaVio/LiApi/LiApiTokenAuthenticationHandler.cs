@@ -86,7 +86,7 @@ namespace TeltaTro.MelsaNex.RensaVio.LiApi
             if (String.Compare(CommerceCloudApiUris.BaseUri.Authority, request.Address.Authority, StringComparison.InvariantCultureIgnoreCase) != 0
                 || String.Compare(CommerceCloudApiUris.BaseUri.Scheme, request.Address.Scheme, StringComparison.InvariantCultureIgnoreCase) != 0)
             {
-                throw new LiApiException(Properties.Resources.LiApiException_Wrong_Server, null);
+                throw new LiApiException(Properties.Resources.LiApiException_Wrong_Server, (Exception)null);
             }
 
             LiApiTokenNetworkCredential cachedCredentials = CommerceCloudCredentialUtilities.GetCachedCredentials(_authType) as LiApiTokenNetworkCredential;

@@ -3,23 +3,23 @@ using System.Collections.Generic;
 namespace TeltaTro.MelsaNex.RensaVio.Models
 {
     [Serializable]
-    public class MelsaNexFeaturePlan
+    public class MiProFeaturePlan
     {
         public string SubscriptionId { get; }
         public string PlanId { get; }
-        public List<MelsaNexFeature> Features { get; }
+        public List<MiProFeature> Features { get; }
 
         /// <summary>
         /// A null planId gives an empty feature list without calling the subscription service.
         /// </summary>
-        internal MelsaNexFeaturePlan(string subscriptionId, string planId, IntPtr parentWindowHandle)
+        internal MiProFeaturePlan(string subscriptionId, string planId, IntPtr parentWindowHandle)
         {
             SubscriptionId = subscriptionId;
             PlanId = planId;
             // Looking up features can show UI that is parented to parentWindowHandle.
-            Features = PlanId == null ? new List<MelsaNexFeature>() : MelsaNexPlanSubscriptionInfo.GetFeaturesUserCanUse(PlanId, parentWindowHandle);
+            Features = PlanId == null ? new List<MiProFeature>() : MiProPlanSubscriptionInfo.GetFeaturesUserCanUse(PlanId, parentWindowHandle);
         }
-        internal MelsaNexFeaturePlan(string subscriptionId, string planId, List<MelsaNexFeature> features)
+        internal MiProFeaturePlan(string subscriptionId, string planId, List<MiProFeature> features)
         {
             SubscriptionId = subscriptionId;
             PlanId = planId;
@@ -28,7 +28,7 @@ namespace TeltaTro.MelsaNex.RensaVio.Models
     }
 
     [Serializable]
-    public class MelsaNexFeature
+    public class MiProFeature
     {
         public string FeatureId { get; set; }
         public string Description { get; set; }
