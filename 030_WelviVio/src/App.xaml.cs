@@ -713,7 +713,7 @@ namespace WelviVio
                                 uploadSettings.TableUploadErrorThreshold = newValue;
                             else
                                 Console.WriteLine(string.Format(
-                                    Resources.Err_Threshold_Command_Line_Arg_Ignored,
+                                    RalnoTec.Properties.Resources.Err_Threshold_Command_Line_Arg_Ignored,
                                     "TableUploadErrorThreshold"));
                         }
                     }
@@ -726,7 +726,7 @@ namespace WelviVio
                                 uploadSettings.InsertRowErrorThreshold = newValue;
                             else
                                 Console.WriteLine(string.Format(
-                                    Resources.Err_Threshold_Command_Line_Arg_Ignored, "InsertRowErrorThreshold"));
+                                    RalnoTec.Properties.Resources.Err_Threshold_Command_Line_Arg_Ignored, "InsertRowErrorThreshold"));
                         }
                     }
                     else if (IsArgWithValue(arg, nextarg, ref i, out value, "Y", "StyleColumnName"))
@@ -771,7 +771,7 @@ namespace WelviVio
                 // Any exception stops parsing, and StartApplication then returns without
                 // uploading.
                 if (!appConfiguration.NoUi)
-                    MessageBox.Show(ex.Message, Resources.Main_Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(ex.Message, RalnoTec.Properties.Resources.Main_Title, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             return true;
