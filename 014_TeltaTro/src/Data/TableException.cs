@@ -1,6 +1,6 @@
 using System;
 
-using TeltaTroDataAccessWrapper;
+using TeltaTro.DataAccessWrapper;
 
 namespace TeltaTro.Data
 {

@@ -5,7 +5,6 @@ using TeltaTro.Data;
 using TeltaTro.ApplicationWrapper;
 using TeltaTro.Styles;
 using TeltaTro.Geometry;
-using TeltaTro.Engine.Threading;
 
 namespace TeltaTro.Engine
 {
