@@ -13,7 +13,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using TeltaTro.Tools;
-using CSharpJexlParser;
 using TeltaTro.Serialization;
 using Microsoft.Win32;
 

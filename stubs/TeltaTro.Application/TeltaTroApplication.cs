@@ -1,0 +1,194 @@
+// Stand-in for the host's application object (TeltaTroApplication): the object model of
+// TeltaTro.Types (GartaTixApplicationImpl) with its MapBasic handed to the stand-in core, plus the
+// shell-facing members the core serves (recent files, connections, command bindings).
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Input;
+using TeltaTro.Constants;
+using TeltaTro.Types;
+using TeltaTro.Types.Data;
+
+namespace TeltaTro.Application
+{
+    /// <summary>
+    /// What the core calls on the shell's main window (the shell implements it).
+    /// </summary>
+    public interface IIntegratedMappingApplication
+    {
+        bool IsApplicationClosing { get; }
+
+        void WindowShowing(IWindowInfo e, bool bShow);
+
+        void WindowClosed(IWindowInfo e);
+    }
+
+    public partial class TeltaTroApplication : GartaTixApplicationImpl
+    {
+        private static readonly Lazy<TeltaTroApplication> _instance = new Lazy<TeltaTroApplication>(() => new TeltaTroApplication());
+
+        /// <summary>True when the process is the GartaTix shell (not an add-in host).</summary>
+        public static bool _sIsGartaTix;
+
+        /// <summary>The application object of this process.</summary>
+        public static TeltaTroApplication Instance => _instance.Value;
+
+        /// <summary>Set by the shell while a command from its main ribbon runs.</summary>
+        public bool _fromMainProRibbon;
+
+        private IIntegratedMappingApplication _integratedMapping;
+
+        /// <summary>
+        /// The shell's main window, which the core tells about windows shown and closed: the one
+        /// set here, else the application's main window when it implements the interface.
+        /// </summary>
+        public IIntegratedMappingApplication _integratedMappingApplication
+        {
+            get { return _integratedMapping ?? MainWindow as IIntegratedMappingApplication; }
+            set { _integratedMapping = value; }
+        }
+
+        private TeltaTroApplication()
+        {
+            CommandProcessor = new CoreCommandProcessor();
+            ContextMenus = new NativeContextMenus();
+            TeltaTroCore.WindowOpened += OnCoreWindowOpened;
+            TeltaTroCore.WindowClosed += OnCoreWindowClosed;
+            if (GartaTixApplication.ApplicationInstance == null)
+            {
+                GartaTixApplication.ApplicationInstance = this;
+            }
+        }
+
+        /// <summary>
+        /// The window id of the first map in the layout window that has map time settings; 0 when
+        /// the window is no layout or holds no such map.
+        /// </summary>
+        public static int GetFirstMapFrameWindowIdWithTime(IWindowInfo windowInfo)
+        {
+            return 0;
+        }
+
+        /// <summary>Opens the recent file at that index of the core's list in the way the flag (ConstantsC.PrefOpen*) asks.</summary>
+        public void HandleMruPick(int id, short flag)
+        {
+            var mru = TeltaTroCore.MruList.ToList();
+            if (id < 0 || id >= mru.Count)
+            {
+                return;
+            }
+            var path = mru[id].Key;
+            var type = (FileType)mru[id].Value;
+            if (type != FileType.Table || flag == ConstantsC.PrefOpenWor() || flag == ConstantsC.PrefAddWor())
+            {
+                RunMapBasicCommand("Run Application \"" + path + "\"");
+                return;
+            }
+            var alias = System.IO.Path.GetFileNameWithoutExtension(path);
+            var command = "Open Table \"" + path + "\" Interactive";
+            if (flag == ConstantsC.PrefOpenNewMapper())
+            {
+                command += " Map From " + alias;
+            }
+            else if (flag == ConstantsC.PrefOpenBrowser())
+            {
+                command += " Browse * From " + alias;
+            }
+            else if (flag == ConstantsC.PrefOpenAddToMapper())
+            {
+                command += " Add Map Auto Layer " + alias;
+            }
+            RunMapBasicCommand(command);
+        }
+
+        /// <summary>The stand-in core has no database connections to open.</summary>
+        public void HandleConnectionPick(string connectionName)
+        {
+        }
+
+        /// <summary>Runs a script as the user asked for it (not interactive).</summary>
+        public ITable ExecuteScript(ITeltaTroScript script)
+        {
+            return ExecuteScript(script, false);
+        }
+
+        public CommandBindingCollection InitializeCommandBindings()
+        {
+            return InitializeCommandBindings(CommandBinding_OnExecuted, CommandBinding_OnCanExecute);
+        }
+
+        /// <summary>Runs a routed command that reached the application's bindings through its own Execute.</summary>
+        public void CommandBinding_OnExecuted(object sender, ExecutedRoutedEventArgs e)
+        {
+            var execute = e.Command?.GetType().GetMethod("Execute", new[] { typeof(object), typeof(ExecutedRoutedEventArgs) });
+            if (execute != null)
+            {
+                Invoke(execute, e.Command, sender, e);
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>Asks a routed command that reached the application's bindings through its own CanExecute.</summary>
+        public void CommandBinding_OnCanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            var canExecute = e.Command?.GetType().GetMethod("CanExecute", new[] { typeof(object), typeof(CanExecuteRoutedEventArgs) });
+            if (canExecute != null)
+            {
+                e.CanExecute = (bool)Invoke(canExecute, e.Command, sender, e);
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>The shell's main window became active; the stand-in core has no native windows to bring forward.</summary>
+        public void MainWindow_ApplicationActivated(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>A window the core opened joins the window list and is shown by the shell.</summary>
+        private void OnCoreWindowOpened(CoreWindow window)
+        {
+            var info = new WindowInfo(window.Id, window.Type == CoreWindowType.Map ? WindowType.Map : WindowType.Browser,
+                string.Join(", ", window.Tables) + (window.Type == CoreWindowType.Map ? " Map" : " Browser"));
+            (Windows as WindowList)?.Add(info);
+            _integratedMappingApplication?.WindowShowing(info, true);
+        }
+
+        /// <summary>A window the core closed leaves the window list, and the shell is told.</summary>
+        private void OnCoreWindowClosed(CoreWindow window)
+        {
+            var info = Windows.FromId(window.Id);
+            if (info != null)
+            {
+                (Windows as WindowList)?.Remove(info);
+                _integratedMappingApplication?.WindowClosed(info);
+            }
+        }
+
+        private static object Invoke(MethodInfo method, object target, params object[] args)
+        {
+            try
+            {
+                return method.Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
+        }
+
+        /// <summary>Hands the object model's MapBasic to the stand-in core.</summary>
+        private class CoreCommandProcessor : IMapBasicCommandProcessor
+        {
+            public void RunMapBasicCommand(string command, bool interactive)
+            {
+                TeltaTroCore.RunMapBasicCommand(command, false, interactive);
+            }
+
+            public string EvalMapBasicCommand(string expression, bool interactive)
+            {
+                return TeltaTroCore.EvalMapBasicCommand(expression, interactive);
+            }
+        }
+    }
+}

@@ -1,0 +1,405 @@
+// Stand-in for the host's TeltaTro.Types object model (served by the native engine): scripts (saved SQL and
+// MapBasic statements), script variables and Python scopes.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+namespace TeltaTro.Types
+{
+    /// <summary>A saved statement (SQL select, MapBasic, Python).</summary>
+    public partial interface ITeltaTroScript
+    {
+        string Name { get; set; }
+        string ScriptText { get; set; }
+        string Text { get; }
+        ScriptType ScriptType { get; set; }
+        string Group { get; set; }
+        string Owner { get; set; }
+        string Description { get; set; }
+        string Connection { get; set; }
+        string FilePath { get; set; }
+        bool Favorite { get; set; }
+        DateTime LastAccessed { get; set; }
+        IScriptVariables Variables { get; }
+        bool HasVariables { get; }
+        string Application { get; set; }
+        bool BrowseOutput { get; set; }
+        bool MapOutput { get; set; }
+        bool FindOutput { get; set; }
+        string CoordSys { get; set; }
+        string DMBSOutputType { get; set; }
+        string ToolKit { get; set; }
+        bool IsModified { get; set; }
+        StyleOverrideMode StyleOverrideMode { get; set; }
+        int StyleOverrideColor { get; set; }
+        DateTime Created { get; set; }
+        string VariableDeclarations { get; }
+        string VariableSetters { get; }
+        string ScriptTextComplete { get; }
+        void Save();
+    }
+
+    /// <summary>How a query's result layer is styled.</summary>
+    public enum StyleOverrideMode
+    {
+        None = 0,
+        Off = None,
+        Auto,
+        Manual,
+        Specify,
+        Rotate,
+    }
+
+    /// <summary>The kinds of script variables (the Input dialog's control types).</summary>
+    public enum ScriptVariableType
+    {
+        String,
+        List,
+        Integer,
+        SmallInt,
+        LargeInt,
+        Float,
+        Logical,
+        Date,
+        Table,
+        Column,
+        Window,
+        Layer,
+        Values,
+        File,
+        CoordSys,
+        ReadOnly,
+        Color,
+        Brush,
+        Pen,
+        Symbol,
+        Font,
+    }
+
+    /// <summary>Plain script record.</summary>
+    public partial class TeltaTroScript : CrossAppDomainObject, ITeltaTroScript, INotifyPropertyChanged
+    {
+        private ScriptVariables _variables = new ScriptVariables();
+        private string _name;
+        private string _scriptText;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; OnPropertyChanged(); }
+        }
+
+        public string ScriptText
+        {
+            get { return _scriptText; }
+            set { _scriptText = value; OnPropertyChanged(); }
+        }
+
+        /// <summary>The statement as run: variable declarations and setters, then the script text.</summary>
+        public string Text => ScriptTextComplete;
+
+        public ScriptType ScriptType { get; set; }
+        public string Group { get; set; }
+        public string Owner { get; set; }
+        public string Description { get; set; }
+        public string Connection { get; set; }
+        public string FilePath { get; set; }
+        public bool Favorite { get; set; }
+        public DateTime LastAccessed { get; set; }
+        public IScriptVariables Variables => _variables;
+        public bool HasVariables => _variables.Count > 0;
+        public string Application { get; set; }
+        public bool BrowseOutput { get; set; }
+        public bool MapOutput { get; set; }
+        public bool FindOutput { get; set; }
+        public string CoordSys { get; set; }
+        public string DMBSOutputType { get; set; }
+        public string ToolKit { get; set; }
+        public bool IsModified { get; set; }
+        public StyleOverrideMode StyleOverrideMode { get; set; }
+        public int StyleOverrideColor { get; set; }
+        public DateTime Created { get; set; } = DateTime.Now;
+
+        /// <summary>The script this one was cloned from, or null.</summary>
+        public ITeltaTroScript Parent { get; set; }
+
+        /// <summary>The variable names, one per line.</summary>
+        public string VariableNames => string.Join(Environment.NewLine, _variables.Select(v => v.Name));
+
+        public string ScriptTextWithoutVariables => ScriptText;
+
+        /// <summary>Writes the script text to FilePath (when set) and clears IsModified.</summary>
+        public void Save()
+        {
+            if (!string.IsNullOrWhiteSpace(FilePath))
+                System.IO.File.WriteAllText(FilePath, ScriptText ?? string.Empty);
+            IsModified = false;
+        }
+
+        /// <summary>A copy whose Parent is this script.</summary>
+        public TeltaTroScript Clone()
+        {
+            var clone = (TeltaTroScript)MemberwiseClone();
+            clone.PropertyChanged = null;
+            clone._variables = new ScriptVariables();
+            foreach (var v in _variables)
+                clone._variables.Add(v is ScriptVariable sv ? sv.Clone() : v);
+            clone.Parent = this;
+            return clone;
+        }
+
+        /// <summary>"Dim name As type" lines for the variables.</summary>
+        public string VariableDeclarations
+        {
+            get
+            {
+                var sb = new StringBuilder();
+                foreach (var v in _variables)
+                    sb.Append("Dim ").Append(v.Name).Append(" As ").Append(MapBasicType(v.Type)).Append(Environment.NewLine);
+                return sb.ToString();
+            }
+        }
+
+        /// <summary>"name = value" lines for the variables that have a value.</summary>
+        public string VariableSetters
+        {
+            get
+            {
+                var sb = new StringBuilder();
+                foreach (var v in _variables.Where(v => v.Value != null))
+                    sb.Append(v.Name).Append(" = ").Append(v.Value).Append(Environment.NewLine);
+                return sb.ToString();
+            }
+        }
+
+        public string ScriptTextComplete => VariableDeclarations + VariableSetters + ScriptText;
+
+        private static string MapBasicType(ScriptVariableType type)
+        {
+            switch (type)
+            {
+                case ScriptVariableType.Integer:
+                case ScriptVariableType.SmallInt:
+                case ScriptVariableType.LargeInt:
+                case ScriptVariableType.Float:
+                case ScriptVariableType.Logical:
+                case ScriptVariableType.Date:
+                    return type.ToString();
+                case ScriptVariableType.Window:
+                case ScriptVariableType.Color:
+                    return "Integer";
+                case ScriptVariableType.Brush:
+                case ScriptVariableType.Pen:
+                case ScriptVariableType.Symbol:
+                case ScriptVariableType.Font:
+                    return type.ToString();
+                default:
+                    return "String";
+            }
+        }
+
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        public override string ToString() => Name;
+    }
+
+    /// <summary>The saved scripts.</summary>
+    public partial interface ITeltaTroScripts : IList<ITeltaTroScript>
+    {
+    }
+
+    /// <summary>Plain list of saved scripts.</summary>
+    public partial class TeltaTroScripts : TeltaTroObservableCollection<ITeltaTroScript>, ITeltaTroScripts
+    {
+    }
+
+    /// <summary>A variable of a script.</summary>
+    public partial interface IScriptVariable
+    {
+        string Name { get; set; }
+        ScriptVariableType Type { get; set; }
+        string Value { get; set; }
+        string Prompt { get; set; }
+        string HelpText { get; set; }
+        string DefaultValueExpr { get; set; }
+        string ValuesExpr { get; set; }
+        IDictionary<string, string> Properties { get; }
+    }
+
+    /// <summary>The variables of a script.</summary>
+    public partial interface IScriptVariables : IList<IScriptVariable>
+    {
+    }
+
+    /// <summary>Plain list of a script's variables.</summary>
+    public partial class ScriptVariables : List<IScriptVariable>, IScriptVariables
+    {
+    }
+
+    /// <summary>Plain script variable.</summary>
+    public partial class ScriptVariable : IScriptVariable
+    {
+        public ScriptVariable()
+        {
+        }
+
+        /// <summary>A new variable of the script (not yet in its Variables).</summary>
+        public ScriptVariable(TeltaTroScript script)
+        {
+            Script = script;
+        }
+
+        public ScriptVariable(string name, ScriptVariableType type, string value)
+        {
+            Name = name;
+            Type = type;
+            Value = value;
+        }
+
+        public string Name { get; set; }
+        public ScriptVariableType Type { get; set; }
+        public string Value { get; set; }
+        public string Prompt { get; set; }
+        public string HelpText { get; set; }
+        public string DefaultValueExpr { get; set; }
+        public string ValuesExpr { get; set; }
+        public bool IsNew { get; set; }
+
+        /// <summary>The script the variable belongs to, or null.</summary>
+        public TeltaTroScript Script { get; set; }
+
+        public IDictionary<string, string> Properties { get; private set; } = new Dictionary<string, string>();
+
+        /// <summary>The properties as "key=value;key=value".</summary>
+        public string PropertiesString
+        {
+            get { return string.Join(";", Properties.Select(p => p.Key + "=" + p.Value)); }
+            set
+            {
+                Properties.Clear();
+                ParseProperties(Properties, value);
+            }
+        }
+
+        /// <summary>Adds the "key=value" pairs of a ";"-separated string (a bare key gets an empty value).</summary>
+        public static void ParseProperties(IDictionary<string, string> properties, string text)
+        {
+            if (properties == null || string.IsNullOrWhiteSpace(text))
+                return;
+            foreach (var part in text.Split(';'))
+            {
+                if (string.IsNullOrWhiteSpace(part))
+                    continue;
+                var eq = part.IndexOf('=');
+                var key = (eq < 0 ? part : part.Substring(0, eq)).Trim();
+                var value = eq < 0 ? string.Empty : part.Substring(eq + 1).Trim();
+                properties[key] = value;
+            }
+        }
+
+        public ScriptVariable Clone()
+        {
+            var clone = (ScriptVariable)MemberwiseClone();
+            clone.Properties = new Dictionary<string, string>(Properties);
+            return clone;
+        }
+
+        public override string ToString() => Name;
+    }
+
+    /// <summary>A named Python scope of the host.</summary>
+    public partial interface ITeltaTroPythonScope
+    {
+        string Name { get; }
+        void ExecutePythonCode(string code, string fileName);
+        IList<string> GetSymbols(string parent);
+        string GetSymbolDescription(IPythonSymbol symbol);
+    }
+
+    /// <summary>A Python symbol the editor asks the scope to describe.</summary>
+    public partial interface IPythonSymbol
+    {
+        string Name { get; }
+        string Stub { get; }
+        bool IsInstance { get; }
+    }
+
+    /// <summary>Plain Python symbol.</summary>
+    public partial class PythonSymbolImpl : IPythonSymbol
+    {
+        public PythonSymbolImpl(string name, string stub, bool isInstance)
+        {
+            Name = name;
+            Stub = stub;
+            IsInstance = isInstance;
+        }
+
+        public string Name { get; }
+        public string Stub { get; }
+        public bool IsInstance { get; }
+    }
+
+    /// <summary>Plain Python scope: the host has no Python engine here, so code handed to it is kept, in order.</summary>
+    public partial class TeltaTroPythonScope : CrossAppDomainObject, ITeltaTroPythonScope
+    {
+        private readonly List<string> _executed = new List<string>();
+
+        public TeltaTroPythonScope(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+
+        /// <summary>The code handed to this scope.</summary>
+        public IList<string> ExecutedCode => _executed;
+
+        public void ExecutePythonCode(string code, string fileName)
+        {
+            if (code != null)
+                _executed.Add(code);
+        }
+
+        /// <summary>The names the executed code assigned at top level ("name = …", "def name", "class name", "import name").</summary>
+        public IList<string> GetSymbols(string parent)
+        {
+            var names = new List<string>();
+            if (!string.IsNullOrEmpty(parent))
+                return names;
+            foreach (var code in _executed)
+            {
+                foreach (var raw in code.Split('\n'))
+                {
+                    var line = raw.TrimEnd();
+                    if (line.Length == 0 || char.IsWhiteSpace(line[0]))
+                        continue;
+                    string name = null;
+                    if (line.StartsWith("def ") || line.StartsWith("class "))
+                        name = new string(line.Substring(line.IndexOf(' ') + 1).TakeWhile(c => char.IsLetterOrDigit(c) || c == '_').ToArray());
+                    else if (line.StartsWith("import "))
+                        name = new string(line.Substring(7).Trim().TakeWhile(c => char.IsLetterOrDigit(c) || c == '_' || c == '.').ToArray());
+                    else if (line.Contains("=") && !line.Contains("=="))
+                        name = line.Substring(0, line.IndexOf('=')).Trim();
+                    if (!string.IsNullOrEmpty(name) && name.All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.') && !names.Contains(name))
+                        names.Add(name);
+                }
+            }
+            return names;
+        }
+
+        public string GetSymbolDescription(IPythonSymbol symbol)
+        {
+            if (symbol == null)
+                return string.Empty;
+            return string.IsNullOrEmpty(symbol.Stub) ? symbol.Name : symbol.Stub + "." + symbol.Name;
+        }
+    }
+}
