@@ -1,4 +1,3 @@
-using TeltaTro.RasterEngine.Common.Enums;
 using TeltaTro.RasterEngine.UI.ChartControl;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.ViewModels;

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using TeltaTro.RasterEngine.UI.Helpers;
-using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
 using TeltaTro.RasterEngine.OM;
@@ -87,7 +86,7 @@ namespace TeltaTro.RasterEngine.UI.Controls
             return null;
         }
 
-        public static void LoadResourceDictionary(this FrameworkElement element, string[] resourceNames)
+        public static void LoadResourceDictionary(this FrameworkElement element, params string[] resourceNames)
         {
 
             foreach (var resourceName in resourceNames)

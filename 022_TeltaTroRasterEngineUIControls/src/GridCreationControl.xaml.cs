@@ -32,7 +32,7 @@ namespace TeltaTro.RasterEngine.UI.Controls
 
             // Editors map property types to templates from this control's resources, so the
             // templates must be defined in its XAML.
-            _propertyGrid.CustomFilter = new GriddingCustomFilter();
+            _propertyGrid.CustomFilter = new HeatmapCustomFilter();
 
             _propertyGrid.Editors.AddRange(new List<CustomTypeEditor>()
             {

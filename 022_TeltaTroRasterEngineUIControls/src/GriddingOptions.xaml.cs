@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using TeltaTro.RasterEngine.UI.Models;
-using TeltaTro.RasterEngine.UI.Preferences;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.IO;
 using Strings = TeltaTro.RasterEngine.UI.Resources.Strings;

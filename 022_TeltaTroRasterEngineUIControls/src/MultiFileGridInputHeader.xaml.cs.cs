@@ -69,7 +69,7 @@ namespace TeltaTro.RasterEngine.UI.Controls
                 // The cast assumes the property grid sits three levels below a RasterContainer.
                 // Any other nesting throws here. The footer stays hidden while the panel is open,
                 // and MultiFileInputGrid makes it visible again on OK or Cancel.
-                RasterContainer propertyGridTabContentContainer = (RasterContainer)grid.Parent.Parent.Parent;
+                RasterContainer propertyGridTabContentContainer = (RasterContainer)((grid.Parent as FrameworkElement).Parent as FrameworkElement).Parent;
                 propertyGridTabContentContainer.FooterVisibility = Visibility.Collapsed;
                 IGriddingViewModel mainWindowVm = grid.DataContext as IGriddingViewModel;
                 if (mainWindowVm != null)
@@ -111,7 +111,7 @@ namespace TeltaTro.RasterEngine.UI.Controls
                 PropertyGrid grid = PropertyGrid.FindTopmostPropertyGridInVisualTree(sender as Button);
                 if (grid != null)
                 {
-                    RasterContainer propertyGridTabContentContainer = (RasterContainer)grid.Parent.Parent.Parent;
+                    RasterContainer propertyGridTabContentContainer = (RasterContainer)((grid.Parent as FrameworkElement).Parent as FrameworkElement).Parent;
                     propertyGridTabContentContainer.FooterVisibility = Visibility.Collapsed;
                     GridCreationViewModel mainWindowVm = grid.DataContext as GridCreationViewModel;
                     if (mainWindowVm != null)

@@ -47,7 +47,7 @@ namespace TeltaTro.RasterEngine.UI.Controls
             PropertyGrid grid = PropertyGrid.FindTopmostPropertyGridInVisualTree((DependencyObject)e.Source);
 
             grid.RemoveTab(0);
-            RasterContainer propertyGridTabContentContainer = (RasterContainer)grid.Parent.Parent.Parent;
+            RasterContainer propertyGridTabContentContainer = (RasterContainer)((grid.Parent as FrameworkElement).Parent as FrameworkElement).Parent;
             propertyGridTabContentContainer.FooterVisibility = Visibility.Visible;
             // ApplyOptions set to true tells the subscriber to commit the edited view model.
             // Cancel raises the same event without setting it.
@@ -64,7 +64,7 @@ namespace TeltaTro.RasterEngine.UI.Controls
             PropertyGrid grid = PropertyGrid.FindTopmostPropertyGridInVisualTree(this);
 
             grid.RemoveTab(0);
-            RasterContainer propertyGridTabContentContainer = (RasterContainer)grid.Parent.Parent.Parent;
+            RasterContainer propertyGridTabContentContainer = (RasterContainer)((grid.Parent as FrameworkElement).Parent as FrameworkElement).Parent;
             propertyGridTabContentContainer.FooterVisibility = Visibility.Visible;
             CloseMultiFileInputPanel(sender, new ApplyOptionsEventArgs());
         }

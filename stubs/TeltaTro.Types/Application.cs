@@ -50,15 +50,31 @@ namespace TeltaTro.Types
         IContextMenus ContextMenus { get; }
         ITeltaTroScripts Scripts { get; }
         INotifications Notifications { get; }
-        Window MainWindow { get; }
 
         void RunMapBasicCommand(string command, bool interactive = false, bool pushToHistory = false);
         string EvalMapBasicCommand(string expression, bool interactive = false);
         bool Input(string title, IList<TeltaTroDictionary<string, object>> controls, IDictionary<string, object> options);
         int GetActiveWindow();
         void SetActiveWindow(int windowId);
-        CommandBindingCollection InitializeCommandBindings(ExecutedRoutedEventHandler executed, CanExecuteRoutedEventHandler canExecute);
         ITable ExecuteScript(ITeltaTroScript script, bool interactive);
+    }
+
+    /// <summary>The WPF-typed members of ITeltaTroApplication (MainWindow, InitializeCommandBindings). They are
+    /// extension members so that the interface, and the application object that implements it, load where WPF is
+    /// absent (the Mono test runs); they read the application object's own members.</summary>
+    public static partial class TeltaTroApplicationWpfExtensions
+    {
+        extension(ITeltaTroApplication application)
+        {
+            /// <summary>The shell's main window.</summary>
+            public Window MainWindow => (application as GartaTixApplicationImpl)?.MainWindow;
+        }
+
+        /// <summary>The command bindings of the application's commands, with the given handlers.</summary>
+        public static CommandBindingCollection InitializeCommandBindings(this ITeltaTroApplication application, ExecutedRoutedEventHandler executed, CanExecuteRoutedEventHandler canExecute)
+        {
+            return (application as GartaTixApplicationImpl)?.InitializeCommandBindings(executed, canExecute) ?? new CommandBindingCollection();
+        }
     }
 
     /// <summary>The hook through which the core stand-in runs and evaluates MapBasic for the object model.</summary>
@@ -119,18 +135,40 @@ namespace TeltaTro.Types
             var events = new ApplicationEvents();
             Events = events;
             // What the engine raises on the .NET events also reaches the add-ins' contract handlers.
+            events.MapTimeSettingsChanged += (s, e) => RaiseContractEvent("MapTimeSettingsChanged", e);
+            events.WindowChanged += (s, e) => RaiseContractEvent("WindowChanged", e);
             events.FrontWindowChanged += (s, e) => RaiseContractEvent("FrontWindowChanged", e);
-            events.LayoutSelectionChanged += (s, e) => RaiseContractEvent("LayoutSelectionChanged", e);
             events.SelectionChanged += (s, e) => RaiseContractEvent("SelectionChanged", e);
             events.LayerSelectionChanged += (s, e) => RaiseContractEvent("LayerSelectionChanged", e);
-            events.LayerUpdated += (s, e) => RaiseContractEvent("LayerUpdate", e);
+            events.TableOpened += (s, e) => RaiseContractEvent("TableOpened", e);
+            events.TableClosed += (s, e) => RaiseContractEvent("TableClosed", e);
             events.TableRenamed += (s, e) => RaiseContractEvent("TableRenamed", e);
-            events.WorkspacesOpened += (s, e) => RaiseContractEvent("WorkspacesOpened", e);
-            events.MapTimeSettingsChanged += (s, e) => RaiseContractEvent("MapTimeSettingsChanged", e);
-            events.LayoutTextFrameFontChanged += (s, e) => RaiseContractEvent("LayoutTextFrameFontChanged", e);
+            events.TableMappableChanged += (s, e) => RaiseContractEvent("TableMappableChanged", e);
+            events.LayerUpdated += (s, e) => RaiseContractEvent("LayerUpdate", e);
             events.StatusFieldTextChanged += (s, e) => RaiseContractEvent("StatusFieldTextChanged", e);
+            events.MapWindowMouseMove += (s, e) => RaiseContractEvent("MapWindowMouseMove", e);
+            events.MapWindowMouseUp += (s, e) => RaiseContractEvent("MapWindowMouseUp", e);
+            events.MapWindowMouseDown += (s, e) => RaiseContractEvent("MapWindowMouseDown", e);
+            events.MapWindowMouseDoubleClick += (s, e) => RaiseContractEvent("MapWindowMouseDoubleClick", e);
+            events.TaskCompleted += (s, e) => RaiseContractEvent("TaskCompleted", e);
+            events.CloseAllExecuted += (s, e) => RaiseContractEvent("CloseAllExecuted", e);
+            events.WorkspacesOpened += (s, e) => RaiseContractEvent("WorkspacesOpened", e);
+            events.MapDraw += (s, e) => RaiseContractEvent("MapDraw", e);
+            events.MapOpened += (s, e) => RaiseContractEvent("MapOpened", e);
+            events.LayoutFrameChanged += (s, e) => RaiseContractEvent("LayoutFrameChanged", e);
+            events.LayoutFrameResized += (s, e) => RaiseContractEvent("LayoutFrameResized", e);
+            events.LayoutFrameMoved += (s, e) => RaiseContractEvent("LayoutFrameMoved", e);
+            events.LayoutSelectionChanged += (s, e) => RaiseContractEvent("LayoutSelectionChanged", e);
+            events.LayoutTextFrameFontChanged += (s, e) => RaiseContractEvent("LayoutTextFrameFontChanged", e);
+            events.LayoutFrameMouseUp += (s, e) => RaiseContractEvent("LayoutFrameMouseUp", e);
+            events.LayoutFrameMouseDown += (s, e) => RaiseContractEvent("LayoutFrameMouseDown", e);
+            events.LayoutFrameKeyUp += (s, e) => RaiseContractEvent("LayoutFrameKeyUp", e);
+            events.LayoutFrameKeyDown += (s, e) => RaiseContractEvent("LayoutFrameKeyDown", e);
+            events.LayoutFrameMouseDoubleClicked += (s, e) => RaiseContractEvent("LayoutFrameMouseDoubleClick", e);
+            events.LayoutZoomChanged += (s, e) => RaiseContractEvent("LayoutZoomChanged", e);
+            events.LayoutFrameActivated += (s, e) => RaiseContractEvent("LayoutFrameActivated", e);
+            events.CurrentToolChanged += (s, e) => RaiseContractEvent("CurrentToolChanged", e);
             events.ProgramsChanged += (s, e) => RaiseContractEvent("ProgramsChanged", e);
-            events.CloseAllExecutedForWorkspace += (s, e) => RaiseContractEvent("CloseAllExecuted", EventArgs.Empty);
             Scripts = new TeltaTroScripts();
             Notifications = new Notifications();
             DockingManager = new DockingManagerInfo(this);
@@ -188,7 +226,14 @@ namespace TeltaTro.Types
         public IContextMenus ContextMenus { get; set; }
         public ITeltaTroScripts Scripts { get; set; }
         public INotifications Notifications { get; set; }
-        public Window MainWindow { get; set; }
+        // Kept as object so this class loads where WPF is absent (Mono test runs).
+        private object _mainWindow;
+
+        public Window MainWindow
+        {
+            get { return _mainWindow as Window; }
+            set { _mainWindow = value; }
+        }
 
         public virtual void RunMapBasicCommand(string command, bool interactive = false, bool pushToHistory = false)
         {
@@ -230,15 +275,18 @@ namespace TeltaTro.Types
             return app;
         }
 
+        /// <summary>Help topics asked for, in order (the help viewer is the engine's).</summary>
+        public IList<int> HelpRequests { get; } = new List<int>();
+
         public virtual void OpenHelp(int helpId)
         {
-            RunMapBasicCommand("Run Menu Command " + 203 + " ' help " + helpId);
+            HelpRequests.Add(helpId);
         }
 
+        /// <summary>Takes a "GartaTix://command:…" URI (kept in CommandLog); anything else is refused.</summary>
         public virtual bool ProcessCommandUri(string commandUri)
         {
-            Uri uri;
-            if (string.IsNullOrEmpty(commandUri) || !Uri.TryCreate(commandUri, UriKind.Absolute, out uri))
+            if (string.IsNullOrEmpty(commandUri) || !commandUri.StartsWith("gartatix://", StringComparison.OrdinalIgnoreCase))
                 return false;
             _commandLog.Add(commandUri);
             return true;
@@ -285,9 +333,21 @@ namespace TeltaTro.Types
                 wi.ActivatedTime = DateTime.Now;
         }
 
-        public virtual CommandBindingCollection InitializeCommandBindings(ExecutedRoutedEventHandler executed, CanExecuteRoutedEventHandler canExecute)
+        /// <summary>The command bindings of the application's commands: one per command that CreateCommandBindings names.</summary>
+        public CommandBindingCollection InitializeCommandBindings(ExecutedRoutedEventHandler executed, CanExecuteRoutedEventHandler canExecute)
         {
-            return new CommandBindingCollection();
+            var bindings = new CommandBindingCollection();
+            var commands = GetBindableCommands();
+            if (commands != null)
+                foreach (var command in commands.OfType<ICommand>())
+                    bindings.Add(new CommandBinding(command, executed, canExecute));
+            return bindings;
+        }
+
+        /// <summary>The routed commands the application binds (objects so this class loads without WPF); none here.</summary>
+        protected virtual System.Collections.IEnumerable GetBindableCommands()
+        {
+            return null;
         }
 
         public virtual ITable ExecuteScript(ITeltaTroScript script, bool interactive)

@@ -1,6 +1,7 @@
 // Stand-in for the host's TeltaTro.Types object model (served by the native engine): event args and the host event contracts.
 using System;
 using System.Collections.Generic;
+using TeltaTro.Types.Data;
 
 namespace TeltaTro.Types
 {
@@ -379,29 +380,53 @@ namespace TeltaTro.Types
     {
     }
 
+    /// <summary>The events that both the add-in events object (TeltaTroEvents) and the application's events object offer.</summary>
     public partial interface IEventsCommon
     {
+        event EventHandler<MapTimeSettingsEventArgs> MapTimeSettingsChanged;
+        event EventHandler<IWindowInfo> WindowChanged;
+        event EventHandler<IWindowInfo> FrontWindowChanged;
+        event EventHandler<SelectionChangedEventArgs> SelectionChanged;
+        event EventHandler<LayerSelectionEventArgs> LayerSelectionChanged;
+        event EventHandler<TableEventArgs> TableOpened;
+        event EventHandler<TableEventArgs> TableClosed;
+        event EventHandler<TableRenameEventArgs> TableRenamed;
+        event EventHandler<TableMappableChangedArg> TableMappableChanged;
+        event EventHandler<LayerEventArgs> LayerUpdated;
+        event EventHandler<StatusFieldTextEventArgs> StatusFieldTextChanged;
+        event EventHandler<MouseMoveEventArgs> MapWindowMouseMove;
+        event EventHandler<MapMouseButtonEventArgs> MapWindowMouseUp;
+        event EventHandler<MapMouseButtonEventArgs> MapWindowMouseDown;
+        event EventHandler<MapMouseButtonEventArgs> MapWindowMouseDoubleClick;
+        event EventHandler<NotificationObject> TaskCompleted;
+        event EventHandler<EventArgs> CloseAllExecuted;
+        event EventHandler<WorkSpaceEventArgs> WorkspacesOpened;
+        event EventHandler<MapDrawEventArgs> MapDraw;
+        event EventHandler<IMap> MapOpened;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameChanged;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameResized;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameMoved;
+        event EventHandler<IWindowInfo> LayoutSelectionChanged;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutTextFrameFontChanged;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameMouseUp;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameMouseDown;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameKeyUp;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameKeyDown;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameMouseDoubleClicked;
+        event EventHandler<LayoutChangedEventArgs> LayoutZoomChanged;
+        event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameActivated;
+        event EventHandler<CurrentToolChangedEventArgs> CurrentToolChanged;
+        event EventHandler<ProgramsChangedEventArgs> ProgramsChanged;
     }
 
     /// <summary>The .NET events of the application object (ITeltaTroApplication.Events).</summary>
-    public partial interface IApplicationEvents
+    public partial interface IApplicationEvents : IEventsCommon
     {
-        event EventHandler<IWindowInfo> FrontWindowChanged;
-        event EventHandler<IWindowInfo> LayoutSelectionChanged;
-        event EventHandler<SelectionChangedEventArgs> SelectionChanged;
-        event EventHandler<LayerSelectionEventArgs> LayerSelectionChanged;
-        event EventHandler<LayerEventArgs> LayerUpdated;
-        event EventHandler<TableRenameEventArgs> TableRenamed;
-        event EventHandler<WorkSpaceEventArgs> WorkspacesOpened;
-        event EventHandler<MapTimeSettingsEventArgs> MapTimeSettingsChanged;
-        event EventHandler<LayoutFrameChangedEventArgs> LayoutTextFrameFontChanged;
         event EventHandler<MapperScaleChangedEventArgs> MapperScaleChanged;
-        event EventHandler<StatusFieldTextEventArgs> StatusFieldTextChanged;
         event EventHandler<StatusFieldVisibilityEventArgs> StatusFieldVisibilityChanged;
         event EventHandler<StatusFieldConfigureEventArgs> ConfigureStatusField;
         event EventHandler<MruListEventArgs> MruListChanged;
         event EventHandler<ConnectionListEventArgs> ConnectionListChanged;
-        event EventHandler<ProgramsChangedEventArgs> ProgramsChanged;
         event EventHandler<ApplicationQuitEventArgs> ApplicationQuit;
         event EventHandler PreferencesChanged;
         event EventHandler PaperUnitChanged;
@@ -411,22 +436,45 @@ namespace TeltaTro.Types
     /// <summary>Plain event hub: the engine side calls the Raise methods, subscribers get the events.</summary>
     public partial class ApplicationEvents : CrossAppDomainObject, IApplicationEvents
     {
+        public event EventHandler<MapTimeSettingsEventArgs> MapTimeSettingsChanged;
+        public event EventHandler<IWindowInfo> WindowChanged;
         public event EventHandler<IWindowInfo> FrontWindowChanged;
-        public event EventHandler<IWindowInfo> LayoutSelectionChanged;
         public event EventHandler<SelectionChangedEventArgs> SelectionChanged;
         public event EventHandler<LayerSelectionEventArgs> LayerSelectionChanged;
-        public event EventHandler<LayerEventArgs> LayerUpdated;
+        public event EventHandler<TableEventArgs> TableOpened;
+        public event EventHandler<TableEventArgs> TableClosed;
         public event EventHandler<TableRenameEventArgs> TableRenamed;
-        public event EventHandler<WorkSpaceEventArgs> WorkspacesOpened;
-        public event EventHandler<MapTimeSettingsEventArgs> MapTimeSettingsChanged;
-        public event EventHandler<LayoutFrameChangedEventArgs> LayoutTextFrameFontChanged;
-        public event EventHandler<MapperScaleChangedEventArgs> MapperScaleChanged;
+        public event EventHandler<TableMappableChangedArg> TableMappableChanged;
+        public event EventHandler<LayerEventArgs> LayerUpdated;
         public event EventHandler<StatusFieldTextEventArgs> StatusFieldTextChanged;
+        public event EventHandler<MouseMoveEventArgs> MapWindowMouseMove;
+        public event EventHandler<MapMouseButtonEventArgs> MapWindowMouseUp;
+        public event EventHandler<MapMouseButtonEventArgs> MapWindowMouseDown;
+        public event EventHandler<MapMouseButtonEventArgs> MapWindowMouseDoubleClick;
+        public event EventHandler<NotificationObject> TaskCompleted;
+        public event EventHandler<EventArgs> CloseAllExecuted;
+        public event EventHandler<WorkSpaceEventArgs> WorkspacesOpened;
+        public event EventHandler<MapDrawEventArgs> MapDraw;
+        public event EventHandler<IMap> MapOpened;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameChanged;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameResized;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameMoved;
+        public event EventHandler<IWindowInfo> LayoutSelectionChanged;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutTextFrameFontChanged;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameMouseUp;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameMouseDown;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameKeyUp;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameKeyDown;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameMouseDoubleClicked;
+        public event EventHandler<LayoutChangedEventArgs> LayoutZoomChanged;
+        public event EventHandler<LayoutFrameChangedEventArgs> LayoutFrameActivated;
+        public event EventHandler<CurrentToolChangedEventArgs> CurrentToolChanged;
+        public event EventHandler<ProgramsChangedEventArgs> ProgramsChanged;
+        public event EventHandler<MapperScaleChangedEventArgs> MapperScaleChanged;
         public event EventHandler<StatusFieldVisibilityEventArgs> StatusFieldVisibilityChanged;
         public event EventHandler<StatusFieldConfigureEventArgs> ConfigureStatusField;
         public event EventHandler<MruListEventArgs> MruListChanged;
         public event EventHandler<ConnectionListEventArgs> ConnectionListChanged;
-        public event EventHandler<ProgramsChangedEventArgs> ProgramsChanged;
         public event EventHandler<ApplicationQuitEventArgs> ApplicationQuit;
         public event EventHandler PreferencesChanged;
         public event EventHandler PaperUnitChanged;
@@ -453,6 +501,29 @@ namespace TeltaTro.Types
         public void RaisePreferencesChanged() => PreferencesChanged?.Invoke(this, EventArgs.Empty);
         public void RaisePaperUnitChanged() => PaperUnitChanged?.Invoke(this, EventArgs.Empty);
         public void RaiseSubscriptionChanged() => SubscriptionChanged?.Invoke(this, EventArgs.Empty);
+        public void RaiseWindowChanged(IWindowInfo e) => WindowChanged?.Invoke(this, e);
+        public void RaiseTableOpened(TableEventArgs e) => TableOpened?.Invoke(this, e);
+        public void RaiseTableClosed(TableEventArgs e) => TableClosed?.Invoke(this, e);
+        public void RaiseTableMappableChanged(TableMappableChangedArg e) => TableMappableChanged?.Invoke(this, e);
+        public void RaiseMapWindowMouseMove(MouseMoveEventArgs e) => MapWindowMouseMove?.Invoke(this, e);
+        public void RaiseMapWindowMouseUp(MapMouseButtonEventArgs e) => MapWindowMouseUp?.Invoke(this, e);
+        public void RaiseMapWindowMouseDown(MapMouseButtonEventArgs e) => MapWindowMouseDown?.Invoke(this, e);
+        public void RaiseMapWindowMouseDoubleClick(MapMouseButtonEventArgs e) => MapWindowMouseDoubleClick?.Invoke(this, e);
+        public void RaiseTaskCompleted(NotificationObject e) => TaskCompleted?.Invoke(this, e);
+        public void RaiseCloseAllExecuted(EventArgs e) => CloseAllExecuted?.Invoke(this, e);
+        public void RaiseMapDraw(MapDrawEventArgs e) => MapDraw?.Invoke(this, e);
+        public void RaiseMapOpened(IMap e) => MapOpened?.Invoke(this, e);
+        public void RaiseLayoutFrameChanged(LayoutFrameChangedEventArgs e) => LayoutFrameChanged?.Invoke(this, e);
+        public void RaiseLayoutFrameResized(LayoutFrameChangedEventArgs e) => LayoutFrameResized?.Invoke(this, e);
+        public void RaiseLayoutFrameMoved(LayoutFrameChangedEventArgs e) => LayoutFrameMoved?.Invoke(this, e);
+        public void RaiseLayoutFrameMouseUp(LayoutFrameChangedEventArgs e) => LayoutFrameMouseUp?.Invoke(this, e);
+        public void RaiseLayoutFrameMouseDown(LayoutFrameChangedEventArgs e) => LayoutFrameMouseDown?.Invoke(this, e);
+        public void RaiseLayoutFrameKeyUp(LayoutFrameChangedEventArgs e) => LayoutFrameKeyUp?.Invoke(this, e);
+        public void RaiseLayoutFrameKeyDown(LayoutFrameChangedEventArgs e) => LayoutFrameKeyDown?.Invoke(this, e);
+        public void RaiseLayoutFrameMouseDoubleClicked(LayoutFrameChangedEventArgs e) => LayoutFrameMouseDoubleClicked?.Invoke(this, e);
+        public void RaiseLayoutZoomChanged(LayoutChangedEventArgs e) => LayoutZoomChanged?.Invoke(this, e);
+        public void RaiseLayoutFrameActivated(LayoutFrameChangedEventArgs e) => LayoutFrameActivated?.Invoke(this, e);
+        public void RaiseCurrentToolChanged(CurrentToolChangedEventArgs e) => CurrentToolChanged?.Invoke(this, e);
         public void RaiseCloseAllExecutedForWorkspace() => CloseAllExecutedForWorkspace?.Invoke(this, EventArgs.Empty);
     }
 

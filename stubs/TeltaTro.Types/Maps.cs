@@ -114,6 +114,7 @@ namespace TeltaTro.Types.Data
         DateTimeUnit WMSDimensionServerTimeIntervalUnit { get; }
         DateTime WmsDimensionTimeExtentBegin { get; }
         DateTime WmsDimensionTimeExtentEnd { get; }
+        ILayerDisplayProperties DisplayProperties { get; }
     }
 
     /// <summary>A layer that draws a table's features.</summary>
@@ -121,20 +122,26 @@ namespace TeltaTro.Types.Data
     {
         /// <summary>The table the layer draws (for a seamless or query layer, its base table).</summary>
         string ActualTableName { get; }
+        bool Autolabel { get; }
     }
 
-    /// <summary>A thematic layer.</summary>
+    /// <summary>A thematic layer; its bins are IThemeCategoryLayer.</summary>
     public partial interface IThemeLayer : ILayer
     {
+        ThemeLayerKind ThemeType { get; }
+        IThemeProperties ThemeProperties { get; }
+        ILayers Bins { get; }
     }
 
-    /// <summary>A theme layer with categories.</summary>
-    public partial interface IThemeCategoryLayer : IThemeLayer
+    /// <summary>A bin of a theme.</summary>
+    public partial interface IThemeCategoryLayer : ILayer
     {
+        ThemeRange ThemeRange { get; }
+        ThemeValue ThemeValue { get; }
     }
 
     /// <summary>Plain layer record.</summary>
-    public partial class Layer : CrossAppDomainObject, IDisplayLayer, IThemeCategoryLayer, INotifyPropertyChanged
+    public partial class Layer : CrossAppDomainObject, IDisplayLayer, INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -148,6 +155,9 @@ namespace TeltaTro.Types.Data
         public bool Visible { get; set; } = true;
         public bool Selectable { get; set; } = true;
         public string ActualTableName { get; set; }
+        public bool Autolabel { get; set; }
+        public ILayerDisplayProperties DisplayProperties { get; set; } = new LayerDisplayProperties();
+
         public LayerTimeConfigType TimeConfigType { get; set; }
         public LayerTimeType TimeBeginType { get; set; }
         public LayerTimeType TimeEndType { get; set; }
@@ -174,6 +184,26 @@ namespace TeltaTro.Types.Data
         }
 
         public override string ToString() => Title ?? Name;
+    }
+
+    /// <summary>Plain thematic layer record: its bins are ThemeBinLayer records.</summary>
+    public partial class ThemeLayer : Layer, IThemeLayer
+    {
+        public ThemeLayer()
+        {
+            Type = LayerType.Theme;
+        }
+
+        public ThemeLayerKind ThemeType { get; set; }
+        public IThemeProperties ThemeProperties { get; set; } = new ThemeProperties();
+        public ILayers Bins { get; } = new Layers();
+    }
+
+    /// <summary>Plain theme-bin record.</summary>
+    public partial class ThemeBinLayer : Layer, IThemeCategoryLayer
+    {
+        public ThemeRange ThemeRange { get; set; }
+        public ThemeValue ThemeValue { get; set; }
     }
 
     /// <summary>Plain layer list.</summary>

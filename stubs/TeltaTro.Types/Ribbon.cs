@@ -271,7 +271,13 @@ namespace TeltaTro.Types
         public string ToolTipDescription { get; set; }
         public string ToolTipDisabledText { get; set; }
         public bool ShowSimpleToolTip { get; set; }
-        public System.Windows.Controls.Primitives.PlacementMode Placement { get; set; } = System.Windows.Controls.Primitives.PlacementMode.Bottom;
+        private int _placement = (int)System.Windows.Controls.Primitives.PlacementMode.Bottom;
+
+        public System.Windows.Controls.Primitives.PlacementMode Placement
+        {
+            get { return (System.Windows.Controls.Primitives.PlacementMode)_placement; }
+            set { _placement = (int)value; }
+        }
         public double HorizontalOffSet { get; set; }
         public double VerticalOffSet { get; set; }
 
@@ -304,8 +310,17 @@ namespace TeltaTro.Types
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        // WPF-typed values are kept as object/int so the control records load where WPF is absent (Mono test runs).
+        private object _actualControl;
+        private int _horizontalAlignment = (int)HorizontalAlignment.Stretch;
+        private int _verticalAlignment = (int)VerticalAlignment.Stretch;
+
         /// <summary>The shell's WPF element this control stands for (null for a control only added to the model).</summary>
-        public FrameworkElement ActualControl { get; set; }
+        public FrameworkElement ActualControl
+        {
+            get { return _actualControl as FrameworkElement; }
+            set { _actualControl = value; }
+        }
 
         public string Name { get; set; }
         public int ControlId { get; }
@@ -345,8 +360,17 @@ namespace TeltaTro.Types
         public object ToolTip { get; set; }
         public double Width { get; set; } = double.NaN;
         public double Height { get; set; } = double.NaN;
-        public HorizontalAlignment HorizontalAlignment { get; set; } = HorizontalAlignment.Stretch;
-        public VerticalAlignment VerticalAlignment { get; set; } = VerticalAlignment.Stretch;
+        public HorizontalAlignment HorizontalAlignment
+        {
+            get { return (HorizontalAlignment)_horizontalAlignment; }
+            set { _horizontalAlignment = (int)value; }
+        }
+
+        public VerticalAlignment VerticalAlignment
+        {
+            get { return (VerticalAlignment)_verticalAlignment; }
+            set { _verticalAlignment = (int)value; }
+        }
         public string KeyTip { get; set; }
 
         public Visibility Visibility
@@ -581,7 +605,13 @@ namespace TeltaTro.Types
                 Orientation = panel.Orientation;
         }
 
-        public Orientation Orientation { get; set; } = Orientation.Horizontal;
+        private int _orientation = (int)Orientation.Horizontal;
+
+        public Orientation Orientation
+        {
+            get { return (Orientation)_orientation; }
+            set { _orientation = (int)value; }
+        }
     }
 
     public partial class TeltaTroGalleryGroup : TeltaTroControlGroup, IRibbonGalleryGroup
@@ -716,7 +746,7 @@ namespace TeltaTro.Types
         /// <param name="miniToolbar">The shell's mini toolbar control (an ItemsControl whose items are the panels).</param>
         public MapMiniToolBar(object miniToolbar)
         {
-            ActualControl = miniToolbar as FrameworkElement;
+            _actualControl = miniToolbar;
             if (miniToolbar is ItemsControl items)
             {
                 foreach (var item in items.Items)
@@ -724,7 +754,9 @@ namespace TeltaTro.Types
             }
         }
 
-        public FrameworkElement ActualControl { get; }
+        private readonly object _actualControl;
+
+        public FrameworkElement ActualControl => _actualControl as FrameworkElement;
 
         public ITeltaTroControls Controls => _controls;
 

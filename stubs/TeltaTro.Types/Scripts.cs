@@ -320,31 +320,35 @@ namespace TeltaTro.Types
     {
         string Name { get; }
         void ExecutePythonCode(string code, string fileName);
-        IList<string> GetSymbols(string parent);
+        IList<IPythonSymbol> GetSymbols(string parent);
         string GetSymbolDescription(IPythonSymbol symbol);
     }
 
     /// <summary>A Python symbol the editor asks the scope to describe.</summary>
     public partial interface IPythonSymbol
     {
-        string Name { get; }
+        /// <summary>The symbol's name.</summary>
+        string Text { get; }
+        /// <summary>The object the symbol belongs to ("" at top level).</summary>
         string Stub { get; }
         bool IsInstance { get; }
+        string Description { get; }
     }
 
     /// <summary>Plain Python symbol.</summary>
     public partial class PythonSymbolImpl : IPythonSymbol
     {
-        public PythonSymbolImpl(string name, string stub, bool isInstance)
+        public PythonSymbolImpl(string text, string stub, bool isInstance)
         {
-            Name = name;
+            Text = text;
             Stub = stub;
             IsInstance = isInstance;
         }
 
-        public string Name { get; }
+        public string Text { get; }
         public string Stub { get; }
         public bool IsInstance { get; }
+        public string Description { get; set; }
     }
 
     /// <summary>Plain Python scope: the host has no Python engine here, so code handed to it is kept, in order.</summary>
@@ -369,11 +373,11 @@ namespace TeltaTro.Types
         }
 
         /// <summary>The names the executed code assigned at top level ("name = …", "def name", "class name", "import name").</summary>
-        public IList<string> GetSymbols(string parent)
+        public IList<IPythonSymbol> GetSymbols(string parent)
         {
             var names = new List<string>();
             if (!string.IsNullOrEmpty(parent))
-                return names;
+                return new List<IPythonSymbol>();
             foreach (var code in _executed)
             {
                 foreach (var raw in code.Split('\n'))
@@ -392,14 +396,14 @@ namespace TeltaTro.Types
                         names.Add(name);
                 }
             }
-            return names;
+            return names.Select(n => (IPythonSymbol)new PythonSymbolImpl(n, string.Empty, false) { Description = n }).ToList();
         }
 
         public string GetSymbolDescription(IPythonSymbol symbol)
         {
             if (symbol == null)
                 return string.Empty;
-            return string.IsNullOrEmpty(symbol.Stub) ? symbol.Name : symbol.Stub + "." + symbol.Name;
+            return string.IsNullOrEmpty(symbol.Stub) ? symbol.Text : symbol.Stub + "." + symbol.Text;
         }
     }
 }

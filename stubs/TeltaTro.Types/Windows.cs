@@ -42,12 +42,12 @@ namespace TeltaTro.Types
         {
         }
 
-        public WindowInfo(int windowId, WindowType windowType, string caption, FrameworkElement userControl = null)
+        public WindowInfo(int windowId, WindowType windowType, string caption, object userControl = null)
         {
             WindowId = windowId;
             WindowType = windowType;
             _caption = caption;
-            UserControl = userControl;
+            _userControl = userControl;
             IsDocumentWindow = windowType == WindowType.Map || windowType == WindowType.Browser || windowType == WindowType.Layout
                                || windowType == WindowType.ComposerView || windowType == WindowType.Graph || windowType == WindowType.Redistricter
                                || windowType == WindowType.LayoutDesigner || windowType == WindowType.Mapper3D || windowType == WindowType.Document;
@@ -60,7 +60,18 @@ namespace TeltaTro.Types
 
         public int WindowId { get; set; }
         public WindowType WindowType { get; set; }
-        public FrameworkElement UserControl { get; set; }
+
+        /// <summary>True when the given element is this window's control (compared without touching WPF types).</summary>
+        public bool HasUserControl(object control) => control != null && ReferenceEquals(_userControl, control);
+        // Kept as object so WindowInfo loads where WPF is absent (Mono test runs).
+        private object _userControl;
+
+        /// <summary>The shell's control that shows the window.</summary>
+        public FrameworkElement UserControl
+        {
+            get { return _userControl as FrameworkElement; }
+            set { _userControl = value; }
+        }
         public bool IsDocumentWindow { get; set; }
         public bool IsHideOnCloseButton { get; set; }
         public bool IsReparented { get; set; }
@@ -165,7 +176,8 @@ namespace TeltaTro.Types
     {
         int Count { get; }
         IWindowInfo FromId(int windowId);
-        IWindowInfo FromControl(FrameworkElement control);
+        /// <summary>The window whose UserControl is the given element (typed object so the list loads without WPF).</summary>
+        IWindowInfo FromControl(object control);
     }
 
     /// <summary>Plain window list: keeps the windows added to it and drops them when they close.</summary>
@@ -213,11 +225,11 @@ namespace TeltaTro.Types
             return _windows.FirstOrDefault(w => w.WindowId == windowId);
         }
 
-        public IWindowInfo FromControl(FrameworkElement control)
+        public IWindowInfo FromControl(object control)
         {
             if (control == null)
                 return null;
-            return _windows.OfType<WindowInfo>().FirstOrDefault(w => ReferenceEquals(w.UserControl, control));
+            return _windows.OfType<WindowInfo>().FirstOrDefault(w => w.HasUserControl(control));
         }
 
         public IEnumerator<IWindowInfo> GetEnumerator()

@@ -12,9 +12,7 @@ using TeltaTro.RasterEngine.UI.Models;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.ViewModels.Gridding;
 using TeltaTro.RasterEngine.IO;
-using TeltaTro.RasterEngine.Serialization;
 using System.ComponentModel;
-using TeltaTro.RasterEngine.UI.Controls.SaveTemplatePanel;
 namespace TeltaTro.RasterEngine.UI.Controls.Gridding
 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using TeltaTro.RasterEngine.OM;
-using TeltaTro.RasterEngine.UI.Controls.Properties;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
 

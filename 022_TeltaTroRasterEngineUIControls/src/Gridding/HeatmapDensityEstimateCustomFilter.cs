@@ -1,4 +1,3 @@
-using TeltaTro.RasterEngine.UI.Controls.Properties;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
 

@@ -1,11 +1,8 @@
-using TeltaTro.RasterEngine.UI.Auditing;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
-using TeltaTro.RasterEngine.UI.ViewModels.Processing.Raster;
 using System;
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Interactivity;
 using System.Windows.Media;
 
 namespace TeltaTro.RasterEngine.UI.Controls.Processing

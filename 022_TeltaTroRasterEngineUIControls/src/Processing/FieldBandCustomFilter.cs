@@ -1,4 +1,3 @@
-using TeltaTro.RasterEngine.UI.ViewModels.Controls;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
 
 namespace TeltaTro.RasterEngine.UI.Controls.Processing

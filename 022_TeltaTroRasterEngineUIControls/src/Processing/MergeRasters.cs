@@ -7,12 +7,9 @@ using System.ComponentModel;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.IO;
-using TeltaTro.Windows.Dialogs;
-using TeltaTro.RasterEngine.UI.Controls.AdvancedSymbolGrid;
 using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
 using System.Windows.Threading;
-using TeltaTro.RasterEngine.UI.ViewModels.Perspective;
 using TeltaTro.RasterEngine.UI.Resources;
 
 namespace TeltaTro.RasterEngine.UI.Controls.Processing

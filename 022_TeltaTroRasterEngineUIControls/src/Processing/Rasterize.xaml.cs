@@ -1,6 +1,5 @@
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.OM;
-using TeltaTro.RasterEngine.UI.Events;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
 using System;

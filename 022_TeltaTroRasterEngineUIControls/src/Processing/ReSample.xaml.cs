@@ -1,5 +1,4 @@
 using TeltaTro.RasterEngine.UI.ViewModels;
-using TeltaTro.RasterEngine.UI.ViewModels.Controls;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
 using System.ComponentModel;
 using System.Windows;

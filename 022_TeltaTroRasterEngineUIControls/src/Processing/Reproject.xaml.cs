@@ -1,7 +1,5 @@
 using TeltaTro.RasterEngine.UI.Helpers;
-using TeltaTro.RasterEngine.UI.OM;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
-using TeltaTro.RasterEngine.UI.ViewModels.Raster;
 using System;
 using System.ComponentModel;
 using System.Windows;

@@ -1,6 +1,4 @@
-using TeltaTro.RasterEngine.UI.Events;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
-using TeltaTro.UI;
 using System;
 using System.Windows;
 

@@ -116,8 +116,8 @@ namespace TeltaTro.MelsaNex.Models
         public int IsGraduationMethod { get; set; }
         public int GraduationMethod { get; set; }
         public bool IsHalfPie { get; set; }
-        public double StartAngle { get; set; }
-        public int Orientation { get; set; }
+        public short StartAngle { get; set; }
+        public short Orientation { get; set; }
     }
 
     /// <summary>Graduated symbol theme.</summary>
@@ -131,8 +131,7 @@ namespace TeltaTro.MelsaNex.Models
     /// <summary>Dot density theme.</summary>
     public class DotDensityThemeModel : ThemeModelBase
     {
-        /// <summary>Dot shape: 0 circle, 1 square.</summary>
-        public int DotType { get; set; }
+        public TeltaTro.MelsaNex.Dialogs.ThemeDotDensityMethod Method { get; set; }
         public int DotSize { get; set; }
         public double ValuePerDot { get; set; }
     }
@@ -165,6 +164,13 @@ namespace TeltaTro.MelsaNex.Dialogs
         DotDensity = 5,
         IndividualValue = 6,
         ValuesTheme = IndividualValue
+    }
+
+    /// <summary>Shape of the dots of a dot density theme.</summary>
+    public enum ThemeDotDensityMethod
+    {
+        Circle,
+        Square
     }
 
     /// <summary>How a graduated size varies with the value.</summary>
@@ -355,6 +361,17 @@ namespace GartaTix
         IEnumerable<string> ThemeRangeGetRangeRoundByItems(int mapId, int layerId, out int selectedIndex);
     }
 
+    public partial interface ICoreController
+    {
+        /// <summary>The core's thematic ribbon controller.</summary>
+        IThematicController ThematicRibbonController { get; }
+    }
+
+    public partial class CoreController
+    {
+        public IThematicController ThematicRibbonController { get; } = new ThematicController();
+    }
+
     /// <summary>The stand-in core's thematic controller: no layer is thematic, no dialog is shown.</summary>
     public class ThematicController : IThematicController
     {
@@ -397,7 +414,6 @@ namespace TeltaTro
     {
         private static readonly List<Connection> _connections = new List<Connection>();
         private static readonly List<SymbolProperties> _mruSymbols = new List<SymbolProperties>();
-        private static readonly IThematicController _thematic = new ThematicController();
 
         /// <summary>The open DBMS connections (the stand-in core opens none by itself).</summary>
         public static IEnumerable<Connection> GetConnections(this ICoreController controller)
@@ -447,8 +463,34 @@ namespace TeltaTro
                 return _mruSymbols.ToList();
         }
 
-        /// <summary>The thematic controller of the core.</summary>
-        public static IThematicController GetThematicRibbonController(this ICoreController controller) => _thematic;
+        /// <summary>
+        /// The default join of two tables as column numbers (Num, else 1-based position): the first pair of columns
+        /// with the same name, scored 1 (a join by name).
+        /// False when the tables are not open or share no column name.
+        /// </summary>
+        public static bool GetJoinCondition(this ICoreController controller, string table1, string table2, ref int column1, ref int column2, ref int score, bool interactive)
+        {
+            var tables = TeltaTro.Types.GartaTixApplication.ApplicationInstance?.Catalog?.Tables;
+            var t1 = tables?[table1];
+            var t2 = tables?[table2];
+            if (t1?.Columns == null || t2?.Columns == null)
+                return false;
+            for (int i = 0; i < t1.Columns.Count; i++)
+            {
+                for (int j = 0; j < t2.Columns.Count; j++)
+                {
+                    if (string.Equals(t1.Columns[i].Name, t2.Columns[j].Name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        column1 = t1.Columns[i].Num != 0 ? t1.Columns[i].Num : i + 1;
+                        column2 = t2.Columns[j].Num != 0 ? t2.Columns[j].Num : j + 1;
+                        score = 1;
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
     }
 }
 

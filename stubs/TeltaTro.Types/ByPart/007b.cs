@@ -139,3 +139,38 @@ namespace TeltaTro.Types.Properties
         public static string TimeConfiguration_WMS_TIME_Label => "WMS time dimension";
     }
 }
+
+namespace TeltaTro.Types
+{
+    public partial interface ITeltaTroScripts
+    {
+        /// <summary>The script of the given name (case-insensitive), or null.</summary>
+        ITeltaTroScript this[string name] { get; }
+    }
+
+    public partial class TeltaTroScripts
+    {
+        public ITeltaTroScript this[string name]
+        {
+            get
+            {
+                foreach (var script in this)
+                    if (string.Equals(script?.Name, name, System.StringComparison.OrdinalIgnoreCase))
+                        return script;
+                return null;
+            }
+        }
+    }
+}
+
+namespace TeltaTro.Types
+{
+    public partial class WaitDialogHandler
+    {
+        /// <summary>Shows the wait window with the given text over the owner, without Cancel.</summary>
+        public void Start(string waitText, System.IntPtr owner)
+        {
+            Start(null, waitText, owner, false);
+        }
+    }
+}

@@ -1,0 +1,80 @@
+// Stand-in for the host's TeltaTro.Types SDK helpers that the 3D add-in (004) uses: the wait dialog shown
+// while rasters are converted (text, progress message, optional Cancel).
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Interop;
+
+namespace TeltaTro.Types
+{
+    /// <summary>
+    /// A small "please wait" window over the owner. SetText updates the message and returns true
+    /// once the user has pressed Cancel, so the caller can stop its work.
+    /// </summary>
+    public partial class WaitDialogHandler
+    {
+        private Window _window;
+        private TextBlock _text;
+        private Button _cancel;
+        private bool _cancelled;
+
+        public void Start(string title, string waitText, IntPtr owner, bool showCancel)
+        {
+            Stop();
+            _cancelled = false;
+            _text = new TextBlock { Text = waitText, Margin = new Thickness(24, 16, 24, 8), MinWidth = 240 };
+            _cancel = new Button { Content = "Cancel", Margin = new Thickness(8), MinWidth = 75, HorizontalAlignment = HorizontalAlignment.Right };
+            _cancel.Click += (s, e) => _cancelled = true;
+            _cancel.Visibility = showCancel ? Visibility.Visible : Visibility.Collapsed;
+            var panel = new StackPanel();
+            panel.Children.Add(_text);
+            panel.Children.Add(_cancel);
+            _window = new Window
+            {
+                Title = title,
+                WindowStyle = WindowStyle.ToolWindow,
+                ResizeMode = ResizeMode.NoResize,
+                SizeToContent = SizeToContent.WidthAndHeight,
+                ShowInTaskbar = false,
+                WindowStartupLocation = WindowStartupLocation.CenterOwner,
+                Content = panel
+            };
+            if (owner != IntPtr.Zero)
+                new WindowInteropHelper(_window).Owner = owner;
+            _window.Show();
+        }
+
+        /// <summary>Sets the message; returns true if the user asked to cancel.</summary>
+        public bool SetText(string waitText)
+        {
+            return SetText(null, waitText);
+        }
+
+        /// <summary>Sets the title (when not null) and the message; returns true if the user asked to cancel.</summary>
+        public bool SetText(string title, string waitText)
+        {
+            if (_window != null)
+            {
+                if (title != null)
+                    _window.Title = title;
+                if (waitText != null)
+                    _text.Text = waitText;
+            }
+            return _cancelled;
+        }
+
+        public void ShowCancel(bool show)
+        {
+            if (_cancel != null)
+                _cancel.Visibility = show ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        public void Stop()
+        {
+            if (_window == null)
+                return;
+            _window.Close();
+            _window = null;
+        }
+    }
+}
