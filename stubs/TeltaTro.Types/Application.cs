@@ -137,6 +137,9 @@ namespace TeltaTro.Types
             // What the engine raises on the .NET events also reaches the add-ins' contract handlers.
             events.MapTimeSettingsChanged += (s, e) => RaiseContractEvent("MapTimeSettingsChanged", e);
             events.WindowChanged += (s, e) => RaiseContractEvent("WindowChanged", e);
+            events.WindowActivated += (s, e) => RaiseContractEvent("WindowActivated", e);
+            events.WindowClosed += (s, e) => RaiseContractEvent("WindowClosed", e);
+            events.WindowStateChanged += (s, e) => RaiseContractEvent("WindowStateChanged", e);
             events.FrontWindowChanged += (s, e) => RaiseContractEvent("FrontWindowChanged", e);
             events.SelectionChanged += (s, e) => RaiseContractEvent("SelectionChanged", e);
             events.LayerSelectionChanged += (s, e) => RaiseContractEvent("LayerSelectionChanged", e);
@@ -190,12 +193,15 @@ namespace TeltaTro.Types
             QuickAccessToolbar = host.HostQuickAccessToolbar ?? QuickAccessToolbar;
             TitleBar = host.HostTitleBar ?? TitleBar;
             DockingManager = host.HostDockingManager ?? DockingManager;
-            host.WindowActivated += (s, e) => RaiseContractEvent("WindowActivated", e);
-            host.WindowStateChanged += (s, e) => RaiseContractEvent("WindowStateChanged", e);
+            // Host events that the application's events object also offers go through it (it relays them to the
+            // add-in handlers); the others go to the add-in handlers directly.
+            var events = Events as ApplicationEvents;
+            host.WindowActivated += (s, e) => { if (events != null) events.RaiseWindowActivated(e); else RaiseContractEvent("WindowActivated", e); };
+            host.WindowStateChanged += (s, e) => { if (events != null) events.RaiseWindowStateChanged(e); else RaiseContractEvent("WindowStateChanged", e); };
             host.SelectedRibbonTabChanged += (s, e) => RaiseContractEvent("SelectedRibbonTabChanged", e);
             host.WindowShowing += (s, e) => RaiseContractEvent("WindowShowing", e);
             host.PreviewWindowClosing += (s, e) => RaiseContractEvent("PreviewWindowClosing", e);
-            host.WindowClosed += (s, e) => RaiseContractEvent("WindowClosed", e);
+            host.WindowClosed += (s, e) => { if (events != null) events.RaiseWindowClosed(e); else RaiseContractEvent("WindowClosed", e); };
             host.WindowCreated += (s, e) => RaiseContractEvent("WindowCreated", e);
             host.HelpExecuted += (s, e) => RaiseContractEvent("HelpExecuted", e);
             host.NotificationClicked += (s, e) => RaiseContractEvent("NotificationClicked", e);
@@ -434,6 +440,9 @@ namespace TeltaTro.Types
         {
             List<object> list;
             if (!_contractHandlers.TryGetValue(eventName, out list))
+                return;
+            EventArgEnum id;
+            if (Enum.TryParse(eventName == "LayerUpdate" ? "LayerUpdated" : eventName, out id) && CheckIfEventSuspended((long)id))
                 return;
             foreach (var handler in list.ToArray())
                 (handler as IEventHandler<T>)?.Handler(args);

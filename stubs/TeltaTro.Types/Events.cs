@@ -383,6 +383,9 @@ namespace TeltaTro.Types
     /// <summary>The events that both the add-in events object (TeltaTroEvents) and the application's events object offer.</summary>
     public partial interface IEventsCommon
     {
+        event EventHandler<WindowActivatedEventArgs> WindowActivated;
+        event EventHandler<IWindowInfo> WindowClosed;
+        event EventHandler<WindowStateChangedEventArgs> WindowStateChanged;
         event EventHandler<MapTimeSettingsEventArgs> MapTimeSettingsChanged;
         event EventHandler<IWindowInfo> WindowChanged;
         event EventHandler<IWindowInfo> FrontWindowChanged;
@@ -436,6 +439,9 @@ namespace TeltaTro.Types
     /// <summary>Plain event hub: the engine side calls the Raise methods, subscribers get the events.</summary>
     public partial class ApplicationEvents : CrossAppDomainObject, IApplicationEvents
     {
+        public event EventHandler<WindowActivatedEventArgs> WindowActivated;
+        public event EventHandler<IWindowInfo> WindowClosed;
+        public event EventHandler<WindowStateChangedEventArgs> WindowStateChanged;
         public event EventHandler<MapTimeSettingsEventArgs> MapTimeSettingsChanged;
         public event EventHandler<IWindowInfo> WindowChanged;
         public event EventHandler<IWindowInfo> FrontWindowChanged;
@@ -524,6 +530,9 @@ namespace TeltaTro.Types
         public void RaiseLayoutZoomChanged(LayoutChangedEventArgs e) => LayoutZoomChanged?.Invoke(this, e);
         public void RaiseLayoutFrameActivated(LayoutFrameChangedEventArgs e) => LayoutFrameActivated?.Invoke(this, e);
         public void RaiseCurrentToolChanged(CurrentToolChangedEventArgs e) => CurrentToolChanged?.Invoke(this, e);
+        public void RaiseWindowActivated(WindowActivatedEventArgs e) => WindowActivated?.Invoke(this, e);
+        public void RaiseWindowClosed(IWindowInfo e) => WindowClosed?.Invoke(this, e);
+        public void RaiseWindowStateChanged(WindowStateChangedEventArgs e) => WindowStateChanged?.Invoke(this, e);
         public void RaiseCloseAllExecutedForWorkspace() => CloseAllExecutedForWorkspace?.Invoke(this, EventArgs.Empty);
     }
 

@@ -230,8 +230,8 @@ namespace TeltaTro.Types.Data
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    /// <summary>Plain map record with the map's time settings. Setting a time value through the Set* methods
-    /// sends the matching MapBasic statement to the application (when one is set) and recomputes the periods.</summary>
+    /// <summary>Plain map record with the map's time settings: the Set* methods keep the values and recompute the
+    /// time periods (extents split by the step; each period lasts the interval).</summary>
     public partial class Map : CrossAppDomainObject, IMap, INotifyPropertyChanged
     {
         private const double EarthCircumferenceMiles = 24901.0;
@@ -255,7 +255,7 @@ namespace TeltaTro.Types.Data
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        /// <summary>The application the MapBasic statements go to (may be null).</summary>
+        /// <summary>The application the map belongs to (may be null).</summary>
         public IGartaTix Application { get; set; }
 
         public IWindowInfo WindowInfo { get; set; }
@@ -273,7 +273,6 @@ namespace TeltaTro.Types.Data
             {
                 if (_timeEnabled == value) return;
                 _timeEnabled = value;
-                Send("time " + (value ? "on" : "off"));
                 OnPropertyChanged();
             }
         }
@@ -348,7 +347,6 @@ namespace TeltaTro.Types.Data
             }
             TimeExtentStart = start;
             TimeExtentEnd = end;
-            Send(FormattableString.Invariant($"time extents \"{start:yyyyMMddHHmmssfff}\" \"{end:yyyyMMddHHmmssfff}\""));
             Recompute();
         }
 
@@ -356,7 +354,6 @@ namespace TeltaTro.Types.Data
         {
             TimeInterval = Math.Max(1, interval);
             TimeIntervalUnit = unit;
-            Send($"time interval {TimeInterval} \"{unit.GetDescription()}\"");
             Recompute();
         }
 
@@ -364,7 +361,6 @@ namespace TeltaTro.Types.Data
         {
             TimeStep = Math.Max(1, step);
             TimeStepUnit = unit;
-            Send($"time step {TimeStep} \"{unit.GetDescription()}\"");
             Recompute();
         }
 
@@ -372,7 +368,6 @@ namespace TeltaTro.Types.Data
         {
             TimeSnap = snap;
             TimeSnapUnit = unit;
-            Send(snap ? $"time snap \"{unit.GetDescription()}\"" : "time snap off");
             OnPropertyChanged(nameof(TimeSnap));
         }
 
@@ -382,14 +377,12 @@ namespace TeltaTro.Types.Data
             TimeCurrentStart = start;
             TimeCurrentEnd = end;
             TimePeriodCurrentIsCustom = true;
-            Send(FormattableString.Invariant($"time current \"{start:yyyyMMddHHmmssfff}\" \"{end:yyyyMMddHHmmssfff}\""));
             OnPropertyChanged(nameof(TimeCurrentStart));
         }
 
         /// <summary>Drops the periods past the extents end.</summary>
         public void RemoveEmptyTimePeriods()
         {
-            Send("time remove empty");
             Recompute();
         }
 
@@ -416,13 +409,6 @@ namespace TeltaTro.Types.Data
         public void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        }
-
-        private void Send(string clause)
-        {
-            if (_timeProcessingDisabled > 0 || Application == null || WindowInfo == null)
-                return;
-            Application.RunMapBasicCommand($"Set Map Window {WindowInfo.WindowId} {clause}", false, EchoMBStatement);
         }
 
         private void Recompute()

@@ -1,5 +1,5 @@
 // Stand-in for the host's TeltaTro.Types SDK helpers that the 3D add-in (004) uses: the wait dialog shown
-// while rasters are converted (text, progress message, optional Cancel).
+// while rasters are converted (text, progress message, optional Cancel), and a layer's label settings.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -76,5 +76,82 @@ namespace TeltaTro.Types
             _window.Close();
             _window = null;
         }
+    }
+}
+
+namespace TeltaTro.Types.Data
+{
+    /// <summary>Where a label sits around its anchor point (MapBasic numbering: centre, then top-left to bottom-right).</summary>
+    public enum LabelPosition
+    {
+        Center,
+        TopLeft,
+        Top,
+        TopRight,
+        Left,
+        Right,
+        BottomLeft,
+        Bottom,
+        BottomRight
+    }
+
+    /// <summary>A layer's label settings as the engine reports them.</summary>
+    public partial interface ILabelProperties
+    {
+        string Expression { get; }
+        ThemeStyle StyleOverride { get; }
+        int Translucency { get; }
+        LabelPosition LabelPosition { get; }
+        int LabelOffset { get; }
+        int LabelLines { get; }
+        bool Abbreviation { get; }
+        bool AllowCallouts { get; }
+        bool AllowDuplicates { get; }
+        bool AllowOverlap { get; }
+        bool AutoPosition { get; }
+        bool AutoSizes { get; }
+        bool LabelCurvedBestPosition { get; }
+        bool LabelCurvedFallback { get; }
+        int LabelCurvedOverhangPercentage { get; }
+        int LabelOrientation { get; }
+        int MaxLabelCount { get; }
+        bool PartialLableObjects { get; }
+        int PositionRetry { get; }
+        bool SuppressIfNoFit { get; }
+    }
+
+    /// <summary>Plain label settings record (the stand-in keeps what is set).</summary>
+    public partial class LabelPropertiesInfo : ILabelProperties
+    {
+        public string Expression { get; set; }
+        public ThemeStyle StyleOverride { get; set; } = new ThemeStyle();
+        public int Translucency { get; set; }
+        public LabelPosition LabelPosition { get; set; }
+        public int LabelOffset { get; set; }
+        public int LabelLines { get; set; }
+        public bool Abbreviation { get; set; }
+        public bool AllowCallouts { get; set; }
+        public bool AllowDuplicates { get; set; }
+        public bool AllowOverlap { get; set; }
+        public bool AutoPosition { get; set; }
+        public bool AutoSizes { get; set; }
+        public bool LabelCurvedBestPosition { get; set; }
+        public bool LabelCurvedFallback { get; set; }
+        public int LabelCurvedOverhangPercentage { get; set; }
+        public int LabelOrientation { get; set; }
+        public int MaxLabelCount { get; set; }
+        public bool PartialLableObjects { get; set; }
+        public int PositionRetry { get; set; }
+        public bool SuppressIfNoFit { get; set; }
+    }
+
+    public partial interface IDisplayLayer
+    {
+        ILabelProperties LabelProperties { get; }
+    }
+
+    public partial class Layer
+    {
+        public ILabelProperties LabelProperties { get; set; } = new LabelPropertiesInfo();
     }
 }
