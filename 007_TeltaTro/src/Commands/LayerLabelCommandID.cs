@@ -1,6 +1,4 @@
 using System.ServiceModel;
-using TeltaTro.Interop;
-using TeltaTro.Interop.Interfaces;
 
 namespace TeltaTro.Commands
 {

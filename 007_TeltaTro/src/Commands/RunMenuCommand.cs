@@ -48,7 +48,7 @@ namespace TeltaTro.Commands
         /// <param name="e">The routed event.</param>
         public static void Execute(object sender, ExecutedRoutedEventArgs e)
         {
-            ICoreController controller = MapBasicCommand.CommandController;
+            ICommandController controller = MapBasicCommand.CommandController;
             // Only a RunMenuCommand carries an MbCommand, so other routed commands are ignored.
             if (controller != null && e.Command is RunMenuCommand run)
             {

@@ -1,5 +1,4 @@
 using TeltaTro.Controls.Properties;
-using TeltaTro.Controls.Resources;
 using System;
 using System.Text.RegularExpressions;
 using System.Windows;

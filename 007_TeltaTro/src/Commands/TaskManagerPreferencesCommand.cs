@@ -35,7 +35,7 @@ namespace TeltaTro.Commands
             // this object.
             Window wnd = new TaskManagerPreferences();
             // Owning it by the main window keeps the dialog above that window.
-            wnd.Owner = Application.Current.MainWindow;
+            wnd.Owner = System.Windows.Application.Current.MainWindow;
             // ShowDialog blocks until the dialog closes, so Execute returns only after the user
             // dismisses it.
             wnd.ShowDialog();

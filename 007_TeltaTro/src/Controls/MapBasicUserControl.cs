@@ -1,7 +1,7 @@
 using ICSharpCode.AvalonEdit;
 using TeltaTro.Application;
 using TeltaTro.Commands;
-using TeltaTro.Commands.MapBasicCommand;
+using static TeltaTro.Commands.MapBasicCommand;
 using TeltaTro.Controls.Controls;
 using TeltaTro.Controls.Controls.SyntaxEditorControl;
 using TeltaTro.Controls.ViewModels;
@@ -103,9 +103,9 @@ namespace TeltaTro.Controls
 
       // Binding Ctrl+Shift+R and Ctrl+Shift+T to NotACommand stops the text box from acting on
       // these gestures.
-      MapBasicEditControl.TextBox.InputBindings.Add(new KeyBinding(ApplicationCommands.NotACommand,
+      MapBasicEditControl.TextBox.InputBindings.Add(new KeyBinding(System.Windows.Input.ApplicationCommands.NotACommand,
         new KeyGesture(Key.R, ModifierKeys.Control | ModifierKeys.Shift)));
-      MapBasicEditControl.TextBox.InputBindings.Add(new KeyBinding(ApplicationCommands.NotACommand,
+      MapBasicEditControl.TextBox.InputBindings.Add(new KeyBinding(System.Windows.Input.ApplicationCommands.NotACommand,
         new KeyGesture(Key.T, ModifierKeys.Control | ModifierKeys.Shift)));
 
       // Loaded can fire more than once, so the handler keeps its one-time work behind _loaded.

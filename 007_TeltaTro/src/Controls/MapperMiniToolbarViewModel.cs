@@ -516,7 +516,7 @@ namespace TeltaTro.Controls
                     }
                     else
                     {
-                        RibbonButton button = ((ribbonButton as TeltaTro.Types.TeltaTroRibbonButton).ActualControl);
+                        RibbonButton button = ((ribbonButton as TeltaTro.Types.TeltaTroRibbonButton).ActualControl) as RibbonButton;
 
                         MiniToolBarItem items = new MiniToolBarItem(button as UIElement) { Category = TeltaTro.Controls.Properties.Resources.MinitoolbarCustomization_CustomControls_Header };
                         ScreenTip tip = button.ToolTip as ScreenTip;
@@ -711,7 +711,7 @@ namespace TeltaTro.Controls
                 }
                 else
                 {
-                    RibbonButton button = (teltaTroControl as TeltaTro.Types.TeltaTroRibbonButton).ActualControl;
+                    RibbonButton button = (teltaTroControl as TeltaTro.Types.TeltaTroRibbonButton).ActualControl as RibbonButton;
 
                     MiniToolBarItem miniToolBarItem = new MiniToolBarItem(button as UIElement) { Category = TeltaTro.Controls.Properties.Resources.MinitoolbarCustomization_CustomControls_Header };
                     ScreenTip tip = button.ToolTip as ScreenTip;
@@ -822,7 +822,7 @@ namespace TeltaTro.Controls
                 }
                 else
                 {
-                    RibbonButton button = (control as TeltaTro.Types.TeltaTroRibbonButton).ActualControl;
+                    RibbonButton button = (control as TeltaTro.Types.TeltaTroRibbonButton).ActualControl as RibbonButton;
 
                     MiniToolBarItem items = new MiniToolBarItem(button as UIElement) { Category = TeltaTro.Controls.Properties.Resources.MinitoolbarCustomization_CustomControls_Header };
                     ScreenTip tip = button.ToolTip as ScreenTip;

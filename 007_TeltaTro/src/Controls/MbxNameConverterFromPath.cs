@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using TabVisibility=TeltaTro.MelsaNex.Interfaces.TabVisibility;
 
 namespace TeltaTro.Controls
 {

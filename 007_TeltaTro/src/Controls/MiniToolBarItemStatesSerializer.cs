@@ -85,7 +85,7 @@ namespace TeltaTro.Controls
     /// and on MiniToolBarItemState.
     /// </summary>
     [Serializable]
-    public class MiniToolBarItemStates : System.Collections.ICollection
+    public class MiniToolBarItemStates : System.Collections.ICollection, System.Collections.Generic.IEnumerable<MiniToolBarItemState>
     {
         public MiniToolBarItemStates() { }
         /// <summary>
@@ -118,7 +118,13 @@ namespace TeltaTro.Controls
             get { return false; }
         }
 
-        public System.Collections.IEnumerator GetEnumerator()
+        public System.Collections.Generic.IEnumerator<MiniToolBarItemState> GetEnumerator()
+        {
+            foreach (MiniToolBarItemState state in _miniToolBarItemStates)
+                yield return state;
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
             return _miniToolBarItemStates.GetEnumerator();
         }

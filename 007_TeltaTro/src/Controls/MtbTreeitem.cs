@@ -18,7 +18,7 @@ namespace TeltaTro.Controls
         {
         }
 
-        public MtbTreeItem(string name, MiniToolBarItem currentItem)
+        public MtbTreeItem(string name, MiniToolBarItem currentItem = null)
         {
             Name = name;
             CurrentItem = currentItem;

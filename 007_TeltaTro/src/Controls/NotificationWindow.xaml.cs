@@ -1,4 +1,4 @@
-using TeltaTro.Commands.MapBasicCommand;
+using static TeltaTro.Commands.MapBasicCommand;
 using TeltaTro.Types;
 using Syncfusion.Windows.Shared;
 using System;
@@ -246,7 +246,7 @@ namespace TeltaTro.Controls
         /// <summary>
         /// Selecting an item marks it read; deselecting never marks it unread again.
         /// </summary>
-        private void NotificationList_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void NotificationList_OnSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
 
             //set items as read

@@ -23,13 +23,13 @@ namespace TeltaTro.Controls
 				// The Selection table is never reported as in use, whatever its case.
 				if (!tableName.Equals("Selection", StringComparison.InvariantCultureIgnoreCase) &&
 					InteropUtility.IsPermanentTableInUse(tableName))
-					return new ValidationResult(false, Controls.Properties.Resources.Warning_Table_In_Use);
+					return new ValidationResult(false, Properties.Resources.Warning_Table_In_Use);
 			}
 			catch(Exception)
 			{
 				// Any failure, including a null or non-string value, is reported as the in-use
 				// warning instead of passing.
-				return new ValidationResult(false, Controls.Properties.Resources.Warning_Table_In_Use); 
+				return new ValidationResult(false, Properties.Resources.Warning_Table_In_Use); 
 			}
 
 			return new ValidationResult(true, null);

@@ -110,7 +110,7 @@ namespace TeltaTro.Controls
         /// <summary>
         /// Fixed at 10 inches in the current unit, e.g. 254 when that unit is millimetres.
         /// </summary>
-        public double MaxSizeUpperLimit => UnitConversion.ConvertUnits(10, PaperUnits.Inch, CurrentUnit.UnitType);     //limit to 10 inch
+        public double MaxSizeUpperLimit => UnitConversion.ConvertUnits(10, PaperUnits.Inches, CurrentUnit.UnitType);     //limit to 10 inch
         public double MaxSizeUpperLimitSlider { 
             get 
             {
@@ -119,7 +119,7 @@ namespace TeltaTro.Controls
                 double inches = 2.5;
                 // MaxSize is stored in the theme's dimension unit, but the result is shown in the
                 // current unit.
-                var currentMax = UnitConversion.ConvertUnits(MaxSize, ThemePaperUnit, PaperUnits.Inch);
+                var currentMax = UnitConversion.ConvertUnits(MaxSize, ThemePaperUnit, PaperUnits.Inches);
                 if (currentMax > inches)
                 {
                     inches = currentMax;
@@ -128,12 +128,12 @@ namespace TeltaTro.Controls
                 {
                     inches = 10;
                 }
-				var displayedUnit = UnitConversion.ConvertUnits(inches, PaperUnits.Inch, CurrentUnit.UnitType);
+				var displayedUnit = UnitConversion.ConvertUnits(inches, PaperUnits.Inches, CurrentUnit.UnitType);
                 return displayedUnit;
             }
         }
 
-        public double MaxSizeLowerLimit => UnitConversion.ConvertUnits(0.1, PaperUnits.Inch, CurrentUnit.UnitType);//limit to 0.1 inch
+        public double MaxSizeLowerLimit => UnitConversion.ConvertUnits(0.1, PaperUnits.Inches, CurrentUnit.UnitType);//limit to 0.1 inch
         public bool IsValueChanging { get; set; }
 
         public void RefreshValues(PieThemeModel pieModel)

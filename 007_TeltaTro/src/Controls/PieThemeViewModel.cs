@@ -52,20 +52,20 @@ namespace TeltaTro.Controls
                 ImageSouthWest = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Thematics/themePieOrient-sw.png",
                 ImageSouth = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Thematics/themePieOrient-s.png",
                 ImageSouthEast = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Thematics/themePieOrient-se.png",
-                Command = Commands.ThemeCommands.ThmPiePlacement
+                Command = TeltaTro.Commands.ThemeCommands.ThmPiePlacement
             };
 
             _pieStylesViewModel = new PieControlViewModel(_pieViewModel)
             {
-                Command = Commands.ThemeCommands.ThmCustomize
+                Command = TeltaTro.Commands.ThemeCommands.ThmCustomize
             };
             _pieSizeViewModel = new PieSizeViewModel(_pieViewModel)
             {
-                Command = Commands.ThemeCommands.ThmPieSize
+                Command = TeltaTro.Commands.ThemeCommands.ThmPieSize
             };
             _pieAngleViewModel = new PieAngleViewModel(_pieViewModel)
             {
-                Command = Commands.ThemeCommands.ThmPieAngle
+                Command = TeltaTro.Commands.ThemeCommands.ThmPieAngle
             };
         }
 

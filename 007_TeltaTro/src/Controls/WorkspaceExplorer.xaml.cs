@@ -10,10 +10,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using TeltaTro.MelsaNex.Preferences;
 using TeltaTro.Types;
-using GartaTixCore.Event.EventsDock;
-using TeltaTro.MelsaNex.Data;
-using Snapshot = TeltaTro.MelsaNex.EventsDock.Snapshot;
-using TabVisibility = TeltaTro.MelsaNex.Interfaces.TabVisibility;
 using TeltaTro.MelsaNex.Dialogs;
 
 

@@ -1,7 +1,7 @@
 namespace TeltaTro.Controls.Controls
 {
-    using Commands;
-    using MiPro.MiLiApiClient;
+    using TeltaTro.Commands;
+    using TeltaTro.MelsaNex.RensaVio;
     using System;
     using System.Diagnostics;
     using System.Windows;

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using TeltaTro.Commands.MapBasicCommand;
+using static TeltaTro.Commands.MapBasicCommand;
 using TeltaTro.Controls.Models;
 using TeltaTro.Types.Data;
 

@@ -79,7 +79,7 @@ namespace TeltaTro.Controls.Controls
                             iContext.InteractionKeyChar = '(';
                             iContext.ContextualWord = lastFuncName;
 
-                            FnContextBuilder iContextHandler = new FnContextBuilder(_provider, handlePseudoFunction: true);
+                            FnContextBuilder iContextHandler = new FnContextBuilder(_provider, buildAlways: true);
                             iContextHandler.BuildContext(editor, iContext);
                             if (iContextHandler.Handled)
                             {

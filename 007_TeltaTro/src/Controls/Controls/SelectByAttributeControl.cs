@@ -14,7 +14,7 @@ namespace TeltaTro.Controls.Controls
   using System.Windows.Data;
   using System.Windows.Input;
   using Application;
-  using Commands.MapBasicCommand;
+  using static TeltaTro.Commands.MapBasicCommand;
   using Models;
   using Syncfusion.Windows.Shared;
   using Syncfusion.Windows.Tools.Controls;
@@ -581,7 +581,7 @@ namespace TeltaTro.Controls.Controls
           {
           }
         }
-        else if (e.IsNumeric())
+        else if (ColumnHelper.IsNumeric(e))
         {
           try
           {
@@ -745,7 +745,7 @@ namespace TeltaTro.Controls.Controls
     /// </summary>
     /// <param name="sender">The source of the event.</param>
     /// <param name="e">The <see cref="SelectionChangedEventArgs" /> instance containing the event data.</param>
-    private void ComboBoxOperator_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+    private void ComboBoxOperator_OnSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
     {
       ComboBox cbeSender = sender as ComboBox;
       if (cbeSender != null)

@@ -30,7 +30,7 @@ namespace TeltaTro.Controls.Controls
             // Created before InitializeComponent so the item template's RelativeSource binding
             // finds a non-null command on first evaluation. The property raises no change
             // notification.
-            RemoveRecentItemCommand = new DelegateCommand(RemoveRecentItemExecuted, RemoveRecentItemCanExecute);
+            RemoveRecentItemCommand = new DelegateCommand<object>(RemoveRecentItemExecuted, RemoveRecentItemCanExecute);
             InitializeComponent();
             // DataContext is usually inherited only after the control joins the tree, so this may
             // be null. The handler below refreshes it.

@@ -3,8 +3,8 @@ namespace TeltaTro.Controls.Converters
     using System;
     using System.Globalization;
     using System.Windows.Data;
-    using Commands;
-    using MiPro.Dialogs;
+    using TeltaTro.Commands;
+    using TeltaTro.MelsaNex.Dialogs;
 
     /// <summary>
     /// Checked state for a bar theme's scaling radio buttons. The result is true only when the

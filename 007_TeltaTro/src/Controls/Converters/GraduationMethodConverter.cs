@@ -1,6 +1,6 @@
 namespace TeltaTro.Controls.Converters
 {
-    using MiPro.Dialogs;
+    using TeltaTro.MelsaNex.Dialogs;
     using System;
     using System.Globalization;
     using System.Windows;

@@ -1,7 +1,7 @@
 namespace TeltaTro.Controls.Converters
 {
-    using Commands;
-    using MiPro.Dialogs;
+    using TeltaTro.Commands;
+    using TeltaTro.MelsaNex.Dialogs;
     using System;
     using System.Globalization;
     using System.Windows.Data;

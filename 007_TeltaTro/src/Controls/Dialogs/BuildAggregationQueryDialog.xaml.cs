@@ -18,6 +18,7 @@ using TeltaTro.Application;
 using TeltaTro.Controls.Annotations;
 using TeltaTro.Types.Data;
 using TeltaTro.MelsaNex.Base;
+using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 
 namespace TeltaTro.Controls.Dialogs
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using TeltaTro.Commands.MapBasicCommand;
+using static TeltaTro.Commands.MapBasicCommand;
 
 namespace TeltaTro.Controls.Dialogs
 {

@@ -10,6 +10,7 @@ namespace TeltaTro.Controls.Dialogs
     using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
+    using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 
     /// <summary>
     /// Interaction logic for EditVariableDialog.xaml
@@ -117,135 +118,135 @@ namespace TeltaTro.Controls.Dialogs
                                               // stored DefaultValueExpr is then a quoted
                                               // expression, not a bare call such as CurDate().
                                               Name = "String",
-                                              ToolTip = Resources.VariableType_String_Description,
-                                              Prompt = Resources.VariableType_String_Prompt
+                                              ToolTip = Properties.Resources.VariableType_String_Description,
+                                              Prompt = Properties.Resources.VariableType_String_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "List",
-                                              ToolTip = Resources.VariableType_List_Description,
-                                              Prompt = Resources.VariableType_List_Prompt
+                                              ToolTip = Properties.Resources.VariableType_List_Description,
+                                              Prompt = Properties.Resources.VariableType_List_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Integer",
-                                              ToolTip = Resources.VariableType_Integer_Description,
-                                              Prompt = Resources.VariableType_Integer_Prompt
+                                              ToolTip = Properties.Resources.VariableType_Integer_Description,
+                                              Prompt = Properties.Resources.VariableType_Integer_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "SmallInt",
-                                              ToolTip = Resources.VariableType_SmallInt_Description,
-                                              Prompt = Resources.VariableType_Integer_Prompt
+                                              ToolTip = Properties.Resources.VariableType_SmallInt_Description,
+                                              Prompt = Properties.Resources.VariableType_Integer_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "LargeInt",
-                                              ToolTip = Resources.VariableType_LargeInt_Description,
-                                              Prompt = Resources.VariableType_Integer_Prompt
+                                              ToolTip = Properties.Resources.VariableType_LargeInt_Description,
+                                              Prompt = Properties.Resources.VariableType_Integer_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Float",
-                                              ToolTip = Resources.VariableType_Float_Description,
-                                              Prompt = Resources.VariableType_Float_Prompt
+                                              ToolTip = Properties.Resources.VariableType_Float_Description,
+                                              Prompt = Properties.Resources.VariableType_Float_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Logical",
-                                              ToolTip = Resources.VariableType_Logical_Description,
-                                              Prompt = Resources.DefaultVariablePrompt
+                                              ToolTip = Properties.Resources.VariableType_Logical_Description,
+                                              Prompt = Properties.Resources.DefaultVariablePrompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Date",
-                                              ToolTip = Resources.VariableType_Date_Description,
-                                              Prompt = Resources.VariableType_Date_Prompt,
+                                              ToolTip = Properties.Resources.VariableType_Date_Description,
+                                              Prompt = Properties.Resources.VariableType_Date_Prompt,
                                               DefaultValue = "CurDate()"
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Table",
-                                              ToolTip = Resources.VariableType_Table_Description,
-                                              Prompt = Resources.VariableType_Table_Prompt
+                                              ToolTip = Properties.Resources.VariableType_Table_Description,
+                                              Prompt = Properties.Resources.VariableType_Table_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Column",
-                                              ToolTip = Resources.VariableType_Column_Description,
-                                              Prompt = Resources.VariableType_Column_Prompt
+                                              ToolTip = Properties.Resources.VariableType_Column_Description,
+                                              Prompt = Properties.Resources.VariableType_Column_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Window",
-                                              ToolTip = Resources.VariableType_Window_Description,
-                                              Prompt = Resources.VariableType_Window_Prompt,
+                                              ToolTip = Properties.Resources.VariableType_Window_Description,
+                                              Prompt = Properties.Resources.VariableType_Window_Prompt,
                                               DefaultValue = "FrontWindow()"
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Layer",
-                                              ToolTip = Resources.VariableType_Layer_Description,
-                                              Prompt = Resources.VariableType_Layer_Prompt
+                                              ToolTip = Properties.Resources.VariableType_Layer_Description,
+                                              Prompt = Properties.Resources.VariableType_Layer_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Values",
-                                              ToolTip = Resources.VariableType_Values_Description,
-                                              Prompt = Resources.VariableType_List_Prompt
+                                              ToolTip = Properties.Resources.VariableType_Values_Description,
+                                              Prompt = Properties.Resources.VariableType_List_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "File",
-                                              ToolTip = Resources.VariableType_File_Description,
-                                              Prompt = Resources.VariableType_File_Prompt
+                                              ToolTip = Properties.Resources.VariableType_File_Description,
+                                              Prompt = Properties.Resources.VariableType_File_Prompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "CoordSys",
-                                              ToolTip = Resources.VariableType_CoordSys_Description,
-                                              Prompt = Resources.VariableType_CoordSys_Prompt,
+                                              ToolTip = Properties.Resources.VariableType_CoordSys_Description,
+                                              Prompt = Properties.Resources.VariableType_CoordSys_Prompt,
                                               DefaultValue = "\"" + sessionInfo + "\""
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "ReadOnly",
-                                              ToolTip = Resources.VariableType_ReadOnly_Description,
-                                              Prompt = Resources.DefaultVariablePrompt
+                                              ToolTip = Properties.Resources.VariableType_ReadOnly_Description,
+                                              Prompt = Properties.Resources.DefaultVariablePrompt
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Color",
-                                              ToolTip = Resources.VariableType_Color_Description,
-                                              Prompt = Resources.VariableType_Color_Prompt,
+                                              ToolTip = Properties.Resources.VariableType_Color_Description,
+                                              Prompt = Properties.Resources.VariableType_Color_Prompt,
                                               DefaultValue = "\"RGB(0,0,255)\""
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Brush",
-                                              ToolTip = Resources.VariableType_Brush_Description,
-                                              Prompt = Resources.VariableType_Brush_Prompt,
+                                              ToolTip = Properties.Resources.VariableType_Brush_Description,
+                                              Prompt = Properties.Resources.VariableType_Brush_Prompt,
                                               DefaultValue = "\"Brush(64, CYAN, BLUE)\""
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Pen",
-                                              ToolTip = Resources.VariableType_Pen_Description,
-                                              Prompt = Resources.VariableType_Pen_Prompt,
+                                              ToolTip = Properties.Resources.VariableType_Pen_Description,
+                                              Prompt = Properties.Resources.VariableType_Pen_Prompt,
                                               DefaultValue = "\"Pen(1, 2, BLUE)\""
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Symbol",
-                                              ToolTip = Resources.VariableType_Symbol_Description,
-                                              Prompt = Resources.VariableType_Symbol_Prompt,
+                                              ToolTip = Properties.Resources.VariableType_Symbol_Description,
+                                              Prompt = Properties.Resources.VariableType_Symbol_Prompt,
                                               DefaultValue = "\"Symbol (34, 255, 12)\""
                                           },
                                       new VariableInputType()
                                           {
                                               Name = "Font",
-                                              ToolTip = Resources.VariableType_Font_Description,
-                                              Prompt = Resources.VariableType_Font_Prompt,
+                                              ToolTip = Properties.Resources.VariableType_Font_Description,
+                                              Prompt = Properties.Resources.VariableType_Font_Prompt,
                                               DefaultValue = "\"Font(\"\"Tahoma\"\", 1, 12, BLACK, WHITE)\""
                                           },
                                   };
@@ -253,79 +254,79 @@ namespace TeltaTro.Controls.Dialogs
                               {
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_NoEmpty_Title,
-                                          Value = Resources.VariableProperty_NoEmpty_Value,
-                                          ToolTip =  Resources.VariableProperty_NoEmpty_Description
+                                          Title = Properties.Resources.VariableProperty_NoEmpty_Title,
+                                          Value = Properties.Resources.VariableProperty_NoEmpty_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_NoEmpty_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_LimitLength_Title,
-                                          Value = Resources.VariableProperty_LimitLength_Value,
-                                          ToolTip =  Resources.VariableProperty_LimitLength_Description
+                                          Title = Properties.Resources.VariableProperty_LimitLength_Title,
+                                          Value = Properties.Resources.VariableProperty_LimitLength_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_LimitLength_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_NumericMinMax_Title,
-                                          Value = Resources.VariableProperty_NumericMinMax_Value,
-                                          ToolTip =  Resources.VariableProperty_NumericMinMax_Description
+                                          Title = Properties.Resources.VariableProperty_NumericMinMax_Title,
+                                          Value = Properties.Resources.VariableProperty_NumericMinMax_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_NumericMinMax_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_NumericThousands_Title,
-                                          Value = Resources.VariableProperty_NumericThousands_Value,
-                                          ToolTip =  Resources.VariableProperty_NumericThousands_Description
+                                          Title = Properties.Resources.VariableProperty_NumericThousands_Title,
+                                          Value = Properties.Resources.VariableProperty_NumericThousands_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_NumericThousands_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_Currency_Title,
-                                          Value = Resources.VariableProperty_Currency_Value,
-                                          ToolTip =  Resources.VariableProperty_Currency_Description
+                                          Title = Properties.Resources.VariableProperty_Currency_Title,
+                                          Value = Properties.Resources.VariableProperty_Currency_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_Currency_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_DateRange_Title,
-                                          Value = Resources.VariableProperty_DateRange_Value,
-                                          ToolTip =  Resources.VariableProperty_DateRange_Description
+                                          Title = Properties.Resources.VariableProperty_DateRange_Title,
+                                          Value = Properties.Resources.VariableProperty_DateRange_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_DateRange_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_Editable_Title,
-                                          Value = Resources.VariableProperty_Editable_Value,
-                                          ToolTip =  Resources.VariableProperty_Editable_Description
+                                          Title = Properties.Resources.VariableProperty_Editable_Title,
+                                          Value = Properties.Resources.VariableProperty_Editable_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_Editable_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_AllowNoSelection_Title,
-                                          Value = Resources.VariableProperty_AllowNoSelection_Value,
-                                          ToolTip =  Resources.VariableProperty_AllowNoSelection_Description
+                                          Title = Properties.Resources.VariableProperty_AllowNoSelection_Title,
+                                          Value = Properties.Resources.VariableProperty_AllowNoSelection_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_AllowNoSelection_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_MultiSelect_Title,
-                                          Value = Resources.VariableProperty_MultiSelect_Value,
-                                          ToolTip =  Resources.VariableProperty_MultiSelect_Description
+                                          Title = Properties.Resources.VariableProperty_MultiSelect_Title,
+                                          Value = Properties.Resources.VariableProperty_MultiSelect_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_MultiSelect_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_Foreground_Title,
-                                          Value = Resources.VariableProperty_Foreground_Value,
-                                          ToolTip =  Resources.VariableProperty_Foreground_Description
+                                          Title = Properties.Resources.VariableProperty_Foreground_Title,
+                                          Value = Properties.Resources.VariableProperty_Foreground_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_Foreground_Description
                                          
                                       },
                                   new PropertyEntry()
                                       {
-                                          Title = Resources.VariableProperty_Width_Title,
-                                          Value = Resources.VariableProperty_Width_Value,
-                                          ToolTip =  Resources.VariableProperty_Width_Description
+                                          Title = Properties.Resources.VariableProperty_Width_Title,
+                                          Value = Properties.Resources.VariableProperty_Width_Value,
+                                          ToolTip =  Properties.Resources.VariableProperty_Width_Description
                                          
                                       }
                               };
@@ -370,8 +371,8 @@ namespace TeltaTro.Controls.Dialogs
         {
             var scriptVariable = new TeltaTro.Types.ScriptVariable(this.Script as TeltaTroScript)
             {
-                Name = String.Format(Resources.DefaultVariableName, this.Variables.Count + 1),
-                Prompt = Resources.DefaultVariablePrompt,
+                Name = String.Format(Properties.Resources.DefaultVariableName, this.Variables.Count + 1),
+                Prompt = Properties.Resources.DefaultVariablePrompt,
                 IsNew = true
             };
             this.Variables.Add(scriptVariable);
@@ -447,7 +448,7 @@ namespace TeltaTro.Controls.Dialogs
                     switch (this.SelectedType.Name)
                     {
                         case "List":
-                            expr = "\"" + Resources.VariableType_List_DefaultList + "\"";
+                            expr = "\"" + Properties.Resources.VariableType_List_DefaultList + "\"";
                             break;
                         case "File":
                             // File is the only type that adds a property instead of a values

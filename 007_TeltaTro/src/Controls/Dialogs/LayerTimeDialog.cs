@@ -29,6 +29,7 @@ using DateTimeUnit = TeltaTro.Types.Data.DateTimeUnit;
 using KeyboardFocusChangedEventArgs = System.Windows.Input.KeyboardFocusChangedEventArgs;
 using KeyEventArgs = System.Windows.Input.KeyEventArgs;
 using Label = System.Windows.Controls.Label;
+using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 
 namespace TeltaTro.Controls.Dialogs
 {
@@ -121,26 +122,26 @@ namespace TeltaTro.Controls.Dialogs
       }
             DateAndTimeUnits = new ObservableCollection<string>
       {
-        Resources.DateTimeUnit_Second_DisplayName,
-        Resources.DateTimeUnit_Minute_DisplayName,
-        Resources.DateTimeUnit_Hour_DisplayName,
-        Resources.DateTimeUnit_Day_DisplayName,
-        Resources.DateTimeUnit_Week_DisplayName,
-        Resources.DateTimeUnit_Month_DisplayName,
-        Resources.DateTimeUnit_Year_DisplayName
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Second_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Minute_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Hour_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Day_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Week_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Month_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Year_DisplayName
       };
       DateUnits = new ObservableCollection<string>
       {
-        Resources.DateTimeUnit_Day_DisplayName,
-        Resources.DateTimeUnit_Week_DisplayName,
-        Resources.DateTimeUnit_Month_DisplayName,
-        Resources.DateTimeUnit_Year_DisplayName
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Day_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Week_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Month_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Year_DisplayName
       };
       TimeUnits = new ObservableCollection<string>
       {
-        Resources.DateTimeUnit_Second_DisplayName,
-        Resources.DateTimeUnit_Minute_DisplayName,
-        Resources.DateTimeUnit_Hour_DisplayName
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Second_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Minute_DisplayName,
+        TeltaTro.Types.Properties.Resources.DateTimeUnit_Hour_DisplayName
       };
       // DataContext and the collections above are set first, so the XAML bindings resolve as the
       // window loads.
@@ -201,8 +202,8 @@ namespace TeltaTro.Controls.Dialogs
         // CanExecuteSubmitCommand checks for WMS layers.
         TimeConfigurations = new ObservableCollection<string>
         {
-          Resources.TimeConfiguration_None_Label,
-          Resources.TimeConfiguration_WMS_TIME_Label
+          TeltaTro.Types.Properties.Resources.TimeConfiguration_None_Label,
+          TeltaTro.Types.Properties.Resources.TimeConfiguration_WMS_TIME_Label
         };
         ComboBoxConfig.ItemsSource = TimeConfigurations;
       }
@@ -213,13 +214,13 @@ namespace TeltaTro.Controls.Dialogs
         // on the end-column and duration modes coming after the single-start modes.
         TimeConfigurations = new ObservableCollection<string>
       {
-        Resources.TimeConfiguration_None_Label,
-        Resources.TimeConfiguration_OneTime_Label,
-        Resources.TimeConfiguration_DateAndTime_Label,
-        Resources.TimeConfiguration_TwoTimes_Label,
-        Resources.TimeConfiguration_TwoDateAndTime_Label,
-        Resources.TimeConfiguration_OneDuration_Label,
-        Resources.TimeConfiguration_DateAndTimeDuration_Label,
+        TeltaTro.Types.Properties.Resources.TimeConfiguration_None_Label,
+        TeltaTro.Types.Properties.Resources.TimeConfiguration_OneTime_Label,
+        TeltaTro.Types.Properties.Resources.TimeConfiguration_DateAndTime_Label,
+        TeltaTro.Types.Properties.Resources.TimeConfiguration_TwoTimes_Label,
+        TeltaTro.Types.Properties.Resources.TimeConfiguration_TwoDateAndTime_Label,
+        TeltaTro.Types.Properties.Resources.TimeConfiguration_OneDuration_Label,
+        TeltaTro.Types.Properties.Resources.TimeConfiguration_DateAndTimeDuration_Label,
       };
         ComboBoxConfig.ItemsSource = TimeConfigurations;
       }
@@ -765,7 +766,7 @@ namespace TeltaTro.Controls.Dialogs
       }
     }
 
-    private string _intervalUnit = Resources.DateTimeUnit_Day_DisplayName;
+    private string _intervalUnit = TeltaTro.Types.Properties.Resources.DateTimeUnit_Day_DisplayName;
     public string IntervalUnit
     {
       get
@@ -779,7 +780,7 @@ namespace TeltaTro.Controls.Dialogs
       }
     }
 
-    private string _durationUnit = Resources.DateTimeUnit_Day_DisplayName;
+    private string _durationUnit = TeltaTro.Types.Properties.Resources.DateTimeUnit_Day_DisplayName;
     public string DurationUnit
     {
       get
@@ -1853,7 +1854,7 @@ namespace TeltaTro.Controls.Dialogs
         }
       }
       // Numeric columns supply the duration amount combo.
-      if (cdc.ExpressionType.IsNumeric() || cdc.ExpressionType.IsDouble())
+      if (ColumnHelper.IsNumeric(cdc.ExpressionType) || cdc.ExpressionType.IsDouble())
       {
         NumericColumns.Add(cdc);
       }
@@ -2005,7 +2006,7 @@ namespace TeltaTro.Controls.Dialogs
           return;
         }
 
-        if (Commands.MapBasicCommand.CommandController is GartaTix.ICoreController ci)
+        if (TeltaTro.Commands.MapBasicCommand.CommandController is GartaTix.ICoreController ci)
         {
           ci.ShowTableStatisticsDialog(selectedLayer.ActualTableName);
         }

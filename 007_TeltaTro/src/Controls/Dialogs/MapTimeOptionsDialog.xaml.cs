@@ -17,6 +17,7 @@ using TeltaTro.MelsaNex.Base;
 using TeltaTro.MelsaNex.NativeInterop;
 using TeltaTro.MelsaNex.Controls;
 
+
 namespace TeltaTro.Controls.Dialogs
 {
     /// <summary>
@@ -61,7 +62,7 @@ namespace TeltaTro.Controls.Dialogs
         public MapTimeOptionsDialog(ITeltaTroApplication application, IMap map)
         {
             // WindowStartupLocation="CenterOwner" in the XAML relies on this owner.
-            Owner = Application.Current.MainWindow;
+            Owner = System.Windows.Application.Current.MainWindow;
             _application = application;
             _map = map;
 

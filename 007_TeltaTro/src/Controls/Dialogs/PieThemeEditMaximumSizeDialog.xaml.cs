@@ -68,7 +68,7 @@ namespace TeltaTro.Controls.Dialogs
             if (binding != null)
             {
                 binding.ValidationRules.Clear();
-                var rule = new MinMaxRule { Min = viewModel.MaxSizeLowerLimit, Max = viewModel.MaxSizeUpperLimit };
+                var rule = new FloatMinMaxRule { FloatMinMaxRuleWrapper = new FloatMinMaxRuleWrapper { Min = viewModel.MaxSizeLowerLimit, Max = viewModel.MaxSizeUpperLimit } };
                 binding.ValidationRules.Add(rule);
                 var bind = TxtSize.GetBindingExpression(TextBox.TextProperty);
                 // Pushing the value through once makes the starting size get checked against the

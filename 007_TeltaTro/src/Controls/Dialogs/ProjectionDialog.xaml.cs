@@ -18,7 +18,6 @@ using TeltaTro.MelsaNex.Controls;
 using TeltaTro.MelsaNex.NativeInterop;
 using TeltaTro.MelsaNex.Preferences;
 using TeltaTro.Types.Data;
-using miinterop;
 
 namespace TeltaTro.Controls.Dialogs
 {

@@ -28,7 +28,6 @@ using TeltaTro.MelsaNex.Base;
 using TeltaTro.MelsaNex.Controls;
 using TeltaTro.MelsaNex.Interop;
 using TeltaTro.MelsaNex.NativeInterop;
-using TeltaTro.MelsaNex.Types;
 using TeltaTro.Types;
 using TeltaTro.Types.Data;
 using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;

@@ -1,5 +1,5 @@
 using TeltaTro.Controls.Models;
-using TeltaTro.Commands.MapBasicCommand;
+using static TeltaTro.Commands.MapBasicCommand;
 using System;
 using System.Globalization;
 using System.Windows.Data;

@@ -14,7 +14,6 @@ using System.Windows.Controls.Primitives;
 
 using TeltaTro.Commands;
 using TeltaTro.Controls.ViewModels;
-using TeltaTro.MelsaNex.ViewModels;
 using TeltaTro.Types;
 using TeltaTro.Types.Data;
 using TeltaTro.Application;

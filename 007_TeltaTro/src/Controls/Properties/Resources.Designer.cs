@@ -24,7 +24,7 @@ namespace TeltaTro.Controls.Properties {
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    resourceMan = new TeltaTro.Controls.Resources.GartaTixResourceManager();
+                    resourceMan = new TeltaTro.Controls.Properties.GartaTixResourceManager();
                 }
                 return resourceMan;
             }

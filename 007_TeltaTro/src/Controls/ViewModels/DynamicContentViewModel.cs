@@ -159,7 +159,7 @@ namespace TeltaTro.Controls.ViewModels
         {
             // The app setting "WelcomeRssUrl" overrides the built-in feed address when present.
             var defaultRssFeedUrl = ConfigurationManager.AppSettings["WelcomeRssUrl"] ??
-                                     "http://rss.example/WelcomeWindow/WelcomeWindow.xml";
+                                     "http://127.0.0.1/WelcomeWindow/WelcomeWindow.xml";
             try
             {
                 using (var response = CredentialManager.DefaultCredentialManager.MakeRequest(IntPtr.Zero, new Uri(defaultRssFeedUrl), 5, 5, false))

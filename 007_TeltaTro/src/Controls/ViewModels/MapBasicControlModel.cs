@@ -1,11 +1,12 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using TeltaTro.Controls.Controls;
 using TeltaTro.Types;
 using TeltaTro.Types.Data;
 using GartaTix;
-using static TeltaTro.Controls.Controls.SyntaxEditorControl;
+using TeltaTro.Controls.Controls.SyntaxEditorControl;
 
 namespace TeltaTro.Controls.ViewModels
 {

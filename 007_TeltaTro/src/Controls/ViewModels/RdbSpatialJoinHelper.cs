@@ -29,6 +29,9 @@ namespace TeltaTro.Controls.ViewModels
         public enum SpatialRelation
         {
             Unknown = 0,
+            // No relation chosen.
+            NoRelation = Unknown,
+            Default = Unknown,
             Contains = 1,
             ContainsEntire = 2,
             Intersects = 3,

@@ -18,7 +18,7 @@ namespace TeltaTro.Controls.ViewModels
             {
                 // The result is evaluated lazily, so later changes to the tables show up when the
                 // binding enumerates it.
-                return tables.SelectMany(x => x.Columns).Where(c => c.ColType != IntellisenseData.ColumnType.Undefined);
+                return tables.SelectMany(x => x.Columns).Where(c => c.ColType != FunctionDTType.None);
             }
             return null;
         }

@@ -22,7 +22,7 @@ namespace TeltaTro.Controls.ViewModels
                 {
                     if (values[0] is Collection<TableDataContext> tables && values[1] is TableColumnDataContext columns)
                     {
-                        result = (tables.Count == 1 && columns.ColType != IntellisenseData.ColumnType.Undefined) ? columns.Column.Name : columns.Alias;
+                        result = (tables.Count == 1 && columns.ColType != FunctionDTType.None) ? columns.Column.Name : columns.Alias;
                     }
                 }
             }

@@ -295,6 +295,8 @@ namespace TeltaTro.Controls.ViewModels
         public enum SpatialRelation
         {
             Unknown,
+            // No relation chosen.
+            Undefined = Unknown,
             Contains,
             ContainsEntire,
             Intersects,

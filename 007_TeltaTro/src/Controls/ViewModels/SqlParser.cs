@@ -24,7 +24,7 @@ namespace TeltaTro.Controls.ViewModels
         /// <summary>
         ///  Select regex
         /// </summary>
-        private const string SqlSelectRegex = @"\s*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*)|$))|$))|$))|$))|$))|$))|$))|$))|$))|$)";
+        private const string SqlSelectRegex = @"\s*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*?(?=(\bselect\b|\bfrom\b|cross\s+join|\bwhere\b|group\s+by|order\s+by|\binto\b|\blimit\b|\bnoselect\b|\bhide\b)\s*(.*)|$))|$))|$))|$))|$))|$))|$))|$))|$)";
 
         /// <summary>
         /// Update regex
@@ -659,7 +659,7 @@ namespace TeltaTro.Controls.ViewModels
                 //exit if no select keyword
                 if (selectIndex < 0) return null;
 
-                // The select regex nests ten lookahead levels, so at most ten keyword and body
+                // The select regex nests nine lookahead levels, so at most nine keyword and body
                 // pairs are captured. Anything beyond them ends up in the last body group.
                 var m = Regex.Match(sqlString, SqlSelectRegex, RegexOptions.IgnoreCase);
 

@@ -15,7 +15,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using TeltaTro.Application;
-using TeltaTro.Commands.HelpCommands;
+using static TeltaTro.Commands.HelpCommands;
 using TeltaTro.Constants;
 using TeltaTro.Controls.Controls.SyntaxEditorControl;
 using TeltaTro.Controls.Properties;

@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using TeltaTro.Commands;
-using TeltaTro.Commands.ApplicationCommandUtilities;
 using TeltaTro.Constants;
 using TeltaTro.Controls;
 using TeltaTro.Controls.Models;

@@ -40,6 +40,9 @@ namespace TeltaTro.Controls.ViewModels
 			}
 		}
 
+		/// <summary>The YouTube Data API's address: the YouTubeApiUrl setting, else this machine.</summary>
+		private static string YouTubeApiUrl => System.Configuration.ConfigurationManager.AppSettings["YouTubeApiUrl"] ?? "http://127.0.0.1/youtube/v3";
+
 		//Get an API key from Youtube https://developers.google.com/youtube/v3/getting-started 
 		private static string _apiKey
 		{
@@ -154,7 +157,7 @@ namespace TeltaTro.Controls.ViewModels
 			List<SearchResult> _searchResults = null;
 			try
 			{
-				string _youTubeApiUrl = $"https://www.googleapis.com/youtube/v3/search?key={_apiKey}&part=snippet&channelId={channelId}&maxResults={maxResults}&order=date&type=video";
+				string _youTubeApiUrl = $"{YouTubeApiUrl}/search?key={_apiKey}&part=snippet&channelId={channelId}&maxResults={maxResults}&order=date&type=video";
 				using (WebResponse _response = CredentialManager.DefaultCredentialManager.MakeRequest(IntPtr.Zero, new Uri(_youTubeApiUrl), 5, 5, false))
 				{
 					// The response is read inside the using block, because the stream goes away
@@ -187,7 +190,7 @@ namespace TeltaTro.Controls.ViewModels
 			{
 				// Only one page is requested, so at most maxResults items come back and
 				// nextPageToken is never followed.
-				string _youTubeApiUrl = $"https://www.googleapis.com/youtube/v3/playlistItems?part=snippet%2CcontentDetails&maxResults={maxResults}&playlistId={playlistId}&key={_apiKey}&order=date";
+				string _youTubeApiUrl = $"{YouTubeApiUrl}/playlistItems?part=snippet%2CcontentDetails&maxResults={maxResults}&playlistId={playlistId}&key={_apiKey}&order=date";
 				using (WebResponse _response = CredentialManager.DefaultCredentialManager.MakeRequest(IntPtr.Zero, new Uri(_youTubeApiUrl), 5, 5, false))
 				{
 					var _rsp = JsonRequestFactory.GetJsonResponse<PlaylistItemsResponse>(_response);

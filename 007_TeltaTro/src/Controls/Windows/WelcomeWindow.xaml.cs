@@ -76,7 +76,7 @@ namespace TeltaTro.Controls.Windows
                 {
                     // Failing to load the overlay image is ignored, because the taskbar badge is
                     // decoration only.
-                    this.TaskBarItemInfo.Overlay = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/TeltaTro.StyleResources;component/Images/Application/cloud.png", System.UriKind.RelativeOrAbsolute));
+                    this.TaskbarItemInfo.Overlay = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/TeltaTro.StyleResources;component/Images/Application/cloud.png", System.UriKind.RelativeOrAbsolute));
                 }
                 catch
                 {

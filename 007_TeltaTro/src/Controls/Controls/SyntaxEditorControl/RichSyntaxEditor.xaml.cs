@@ -682,7 +682,7 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
             _keywordLookup.Add(new Tuple<string, Color, string, int>(word, color, description, token));
         }
 
-        public void ClearSyntaxWordsByType(int[] tokens)
+        public void ClearSyntaxWordsByType(params int[] tokens)
         {
             foreach (var item in _keywordLookup.KeywordItems.ToArray())
             {
@@ -977,7 +977,7 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
                 return;
             }
             _contentLoaded = true;
-            Uri resourceLocater = new Uri("/TeltaTro.Controls;component/controls/syntaxeditorcontrol/richsyntaxeditor.xaml", UriKind.Relative);
+            Uri resourceLocater = new Uri("/TeltaTro.Controls;component/src/controls/controls/syntaxeditorcontrol/richsyntaxeditor.xaml", UriKind.Relative);
 
 
             Application.LoadComponent(this, resourceLocater);

@@ -237,7 +237,7 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
         /// in the given direction. At ContentStart going backward, or ContentEnd going forward, it
         /// returns null.
         /// </summary>
-        public static char? GetAdjacentChar(this RichTextBox textBox, LogicalDirection direction, TextPointer textPointer)
+        public static char? GetAdjacentChar(this RichTextBox textBox, LogicalDirection direction, TextPointer textPointer = null)
         {
             TextPointer ptr = textBox.CaretPosition;
             if (textPointer != null)

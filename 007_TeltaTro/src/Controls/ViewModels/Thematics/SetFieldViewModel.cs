@@ -9,6 +9,7 @@ using TeltaTro.Types;
 using miui.Properties;
 using GartaTix;
 
+
 namespace TeltaTro.Controls.ViewModels.Thematics
 {
 	public class SetFieldViewModel : ViewModelBase
@@ -119,7 +120,7 @@ namespace TeltaTro.Controls.ViewModels.Thematics
 							// Assignments are deferred to Background priority so they run after
 							// the combo box finishes its current change. Otherwise the binding
 							// would overwrite the value right away.
-							Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+							System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 							{
 								_fieldExpression = expression;
 								SetThemeModelField(expression);
@@ -128,7 +129,7 @@ namespace TeltaTro.Controls.ViewModels.Thematics
 						}
 						else
 						{
-							Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+							System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 							{
 								_fieldExpression = expression;
 								SelectedField = expression;
@@ -142,7 +143,7 @@ namespace TeltaTro.Controls.ViewModels.Thematics
 				{
 					if (GartaTixApplication.ApplicationInstance.Windows.FromId(currentWindowId) != null)
 						GartaTixApplication.ApplicationInstance.SetActiveWindow(currentWindowId);
-					Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+					System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 					{
 						// On cancel the old value is reselected, or null if it is no longer in the
 						// list, which the null check above then ignores.
@@ -172,14 +173,14 @@ namespace TeltaTro.Controls.ViewModels.Thematics
 						}
 					}
 
-					Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+					System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 					{
 						SelectedField = joinField;
 					}), DispatcherPriority.Background, null);
 				}
 				else
 				{
-					Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+					System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 					{
 						SelectedField = oldField;
 					}), DispatcherPriority.Background, null);
@@ -201,7 +202,7 @@ namespace TeltaTro.Controls.ViewModels.Thematics
 				themeModel.Fields[0] != SelectedField)
 			{
 				ThemeModel.Fields[0] = themeModel.Fields[0];
-				Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+				System.Windows.Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 				{
 					OnPropertyChanged("SelectedField");
 				}), DispatcherPriority.Background, null);
