@@ -141,8 +141,9 @@ namespace LANVARIO.Ogc.Ows.Client
         private HttpWebRequest HandleGetRequest(IRequest request)
 		{
 			int index = request.Url.IndexOf("?");
+			// A query already in the address is kept; the keys follow it after "&".
 			string url = 
-				((index > 0 ? request.Url.Substring(0, index + 1) : request.Url) + KVPEncode(request.Url, RequestKeyValuePairs(request)));
+				((index > 0 && index < request.Url.Length - 1 ? request.Url + "&" : request.Url) + KVPEncode(request.Url, RequestKeyValuePairs(request)));
 
 			HttpWebRequest webRequest = (HttpWebRequest) WebRequest.Create(url);
 

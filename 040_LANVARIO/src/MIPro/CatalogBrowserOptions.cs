@@ -75,7 +75,7 @@ namespace LANVARIO.MIPro
             dockState.DockState.CX = 500;
             dockState.DockState.CY = 450;
             dockState.DockState.Pinned = false;
-            dockState.DockState.Position = TeltaTro.MelsaNex.Interop.DockPosition.miDockPositionLeft;
+            dockState.DockState.Position = TeltaTro.MelsaNex.Interop.DockPosition.DockLeft;
 
             this.BBoxOverlayStyle = new BBoxOverlayStyle();
             this.DockWindowState = dockState;
@@ -276,9 +276,8 @@ namespace LANVARIO.MIPro
                         XmlAttribute attrWidth = node.Attributes[WIDTH_ATTR];
                         XmlAttribute attrHeight = node.Attributes[HEIGHT_ATTR];
 
-                        // The argument order mirrors the order the attributes are written in
-                        // WriteToFile: Top, Left, Width, Height.
-                        cbo.RecordDetailWindowPosition = new Rectangle(Convert.ToInt32(attr.Value), Convert.ToInt32(attrLeft.Value)
+                        // Rectangle takes x (Left) before y (Top).
+                        cbo.RecordDetailWindowPosition = new Rectangle(Convert.ToInt32(attrLeft.Value), Convert.ToInt32(attr.Value)
                                                                 , Convert.ToInt32(attrWidth.Value), Convert.ToInt32(attrHeight.Value));
                     }
                 }

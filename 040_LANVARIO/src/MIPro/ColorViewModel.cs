@@ -12,7 +12,7 @@ namespace LANVARIO.MIPro
         /// <summary>
         /// A new brush is built on every read, so it always reflects the current Color.
         /// </summary>
-        public Brush Brush { get { return new SolidColorBrush(this.Color); } }
+        public System.Windows.Media.Brush Brush { get { return new SolidColorBrush(this.Color); } }
 
         public string Name { get; set; }
     }

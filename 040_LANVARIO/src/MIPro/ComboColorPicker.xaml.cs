@@ -71,12 +71,12 @@ namespace LANVARIO.MIPro
         }
 
         public static readonly DependencyProperty SelectedBrushProperty = DependencyProperty.Register(
-    "SelectedBrush", typeof(Brush), typeof(ComboColorPicker),
+    "SelectedBrush", typeof(System.Windows.Media.Brush), typeof(ComboColorPicker),
     new FrameworkPropertyMetadata(new PropertyChangedCallback(OnSelectedBrushChanged)));
 
-        public Brush SelectedBrush
+        public System.Windows.Media.Brush SelectedBrush
         {
-            get { return (Brush)GetValue(SelectedBrushProperty); }
+            get { return (System.Windows.Media.Brush)GetValue(SelectedBrushProperty); }
             set { SetValue(SelectedBrushProperty, value); }
         }
 
@@ -114,8 +114,8 @@ namespace LANVARIO.MIPro
         /// <summary>
         /// A single static brush is shared by every picker instance.
         /// </summary>
-        private static Brush _CheckerBrush = CreateCheckerBrush();
-        public static Brush CheckerBrush
+        private static System.Windows.Media.Brush _CheckerBrush = CreateCheckerBrush();
+        public static System.Windows.Media.Brush CheckerBrush
         {
             get { return _CheckerBrush; }
         }
@@ -178,7 +178,7 @@ namespace LANVARIO.MIPro
         /// This draws an 8x8 white tile with black 4x4 squares in two opposite corners. A relative
         /// Viewport of 0.5 repeats the tile twice across and twice down the painted area.
         /// </summary>
-        public static Brush CreateCheckerBrush()
+        public static System.Windows.Media.Brush CreateCheckerBrush()
         {
             DrawingBrush checkerBrush = new DrawingBrush();
 

@@ -193,7 +193,7 @@ namespace LANVARIO.MIPro
                     try
                     {
                         IFilter idFilter = Utilities.CreatePropertyIsEqualToFilter(recDetail.ID, "Identifier", null);
-                        recCount = _manager.DeleteByFilter(ProtocolMethod.GET, idFilter);
+                        recCount = _manager.DeleteByFilter(ProtocolMethod.Get, idFilter);
                         if (0 == recCount)
                             errMsg = Resources.RV_NORECORDSDELETED;
                     }

@@ -1,6 +1,7 @@
 using SchemaProviderDefinitions;
 using System;
 using System.Collections.Generic;
+using LANVARIO.MelsaNex;
 
 namespace LANVARIO.MIPro
 {

@@ -1,14 +1,13 @@
 using System;
 using System.Globalization;
-using TeltaTro.MelsaNex.Interop;
-using TeltaTro.MelsaNex.Interop.InteropServices;
+using static TeltaTro.MelsaNex.Interop.InteropServices;
 
 namespace LANVARIO.MIPro
 {
     /// <summary>
     /// Provides common functionality for TeltaTro Pro Interop. 
     /// </summary>
-    internal static class InteropHelper
+    internal static partial class InteropHelper
     {
         public const string WINDOW_INFO_COMMAND_FORMAT = "WindowInfo({0},{1})";
         public const string WINDOW_ID_COMMAND_FORMAT = "WindowId({0})";

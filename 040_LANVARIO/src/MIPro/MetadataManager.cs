@@ -22,6 +22,7 @@ using TeltaTro;
 using Utilities;
 using System.Diagnostics;
 using System.Collections.Specialized;
+using LANVARIO.MelsaNex;
 
 namespace LANVARIO.MIPro
 {
@@ -816,7 +817,7 @@ namespace LANVARIO.MIPro
 			ConfigurationData.TimeoutConfigurationData = LoadCatalogBrowserOptions().TimeoutConfigurationData;
 			Discovery discovery = new Discovery(new OGC_Service(catalogServer.Url, catalogServer.Capabilities, ConfigurationData.TimeoutConfigurationData));
 			GetRecordsRequest request = discovery.CreateGetRecordsRequest();
-			request.ElementSetName = ElementSetType.Full;
+			request.ElementSetName = ElementSetType.full;
 			request.ConstraintLanguageValue = ConstraintLanguage.Filter;
 			string fileName = Path.GetFileName(tabFilePath);
 			// Backslash is the escape character of the LIKE filter. With "*" as the wildcard,
@@ -954,7 +955,7 @@ namespace LANVARIO.MIPro
 						GetRecordByIdResponse rec = null;
 						using (new WaitCursor())
 						{
-							rec = discovery.GetRecordById(ElementSetType.Full, outputSchema, new string[] { uuid });
+							rec = discovery.GetRecordById(ElementSetType.full, outputSchema, new string[] { uuid });
 						}
 						// An empty result leaves ret null, so the code after this block still goes
 						// on to create a record.
@@ -1024,7 +1025,7 @@ namespace LANVARIO.MIPro
 						{
 							ConfigurationData.TimeoutConfigurationData = LoadCatalogBrowserOptions().TimeoutConfigurationData;
 							Discovery discovery = new Discovery(new OGC_Service(server.Url, server.Capabilities, ConfigurationData.TimeoutConfigurationData));
-							GetRecordByIdResponse rec = discovery.GetRecordById(ElementSetType.Full, outputSchema, new string[] { uuid });
+							GetRecordByIdResponse rec = discovery.GetRecordById(ElementSetType.full, outputSchema, new string[] { uuid });
 							if (rec != null && rec.Records != null && rec.Records.Count > 0)
 							{
 								return MetadataManager.ViewEditRecord(hMainWnd, server, rec);
@@ -1638,7 +1639,7 @@ namespace LANVARIO.MIPro
 				GetRecordByIdResponse rec = null;
 				using (new WaitCursor())
 				{
-					rec = discovery.GetRecordById(ElementSetType.Full, outputSchema, new string[] { identifier });
+					rec = discovery.GetRecordById(ElementSetType.full, outputSchema, new string[] { identifier });
 				}
 				if (rec != null && rec.Records != null && rec.Records.Count > 0)
 				{
@@ -1656,7 +1657,7 @@ namespace LANVARIO.MIPro
 		{
 			string ret = string.Empty;
 			// Only the first record of the response is shown.
-			IRecordViewer viewer = SchemaViewerFactory.GetViewerForRecord(ElementSetType.Full.ToString(), idr.Records[0].RawValue, new SchemaInfo(catalogServer));
+			IRecordViewer viewer = SchemaViewerFactory.GetViewerForRecord(ElementSetType.full.ToString(), idr.Records[0].RawValue, new SchemaInfo(catalogServer));
 			if (viewer == null)
 			{
 				return ret;

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using TeltaTro.MelsaNex.Interop;
-using TeltaTro.MelsaNex.Interop.InteropServices;
+using static TeltaTro.MelsaNex.Interop.InteropServices;
 using System.Windows.Input; 
 
 namespace LANVARIO.MIPro

@@ -1,4 +1,5 @@
 using SchemaProviderDefinitions;
+using LANVARIO.MIPro;
 namespace LANVARIO.MelsaNex
 {
     /// <summary>

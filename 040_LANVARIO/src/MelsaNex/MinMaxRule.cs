@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Controls;
-using LANVARIO.MelsaNex.Properties;
+using LANVARIO.MIPro.Properties;
 namespace LANVARIO.MelsaNex
 {
     ///<summary>

@@ -4,6 +4,7 @@ using System.IO;
 using Microsoft.Win32;
 using SchemaProviderDefinitions;
 using System.Net;
+using LANVARIO.MIPro;
 // Custom handler to retrieve web archives and view them
 namespace LANVARIO.MelsaNex
 {

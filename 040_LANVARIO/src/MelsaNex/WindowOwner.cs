@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using LANVARIO.MIPro;
 namespace LANVARIO.MelsaNex
 {
     /// <summary>

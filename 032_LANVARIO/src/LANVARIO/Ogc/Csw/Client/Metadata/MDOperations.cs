@@ -776,11 +776,10 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             Shell objSh = new Shell();
             Folder objFs = objSh.NameSpace(Path.GetDirectoryName(strFilePath));
             FolderItem objFi = objFs.ParseName(Path.GetFileName(strFilePath));
-            // Column 9 of the shell folder details; the value is read but the method returns the
-            // path it was given.
+            // Column 9 of the shell folder details.
             string strAttr = objFs.GetDetailsOf(objFi, 9);
 
-            return strFilePath;
+            return strAttr;
         }
 
         /// <summary>

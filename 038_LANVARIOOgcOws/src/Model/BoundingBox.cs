@@ -1,5 +1,3 @@
-// LANVARIO.Ogc.Ows.BoundingBox belongs to 038's assembly (LANVARIO.Ogc.Ows, issue 13), which does not
-// build yet; it stands here until that assembly holds it, then this file leaves the build.
 using System.Windows;
 
 namespace LANVARIO.Ogc.Ows
@@ -21,5 +19,19 @@ namespace LANVARIO.Ogc.Ows
         public Point UpperCornerXY { get; set; }
 
         public string CoordinateReferenceSystem { get; set; }
+    }
+
+    /// <summary>
+    /// A bounding box in WGS 84 longitude/latitude (ows:WGS84BoundingBox).
+    /// </summary>
+    public class WGS84BoundingBox : BoundingBox
+    {
+        public const string WGS84_CRS = "urn:ogc:def:crs:OGC:2:84";
+
+        public WGS84BoundingBox(double minX, double minY, double maxX, double maxY)
+            : base(minX, minY, maxX, maxY)
+        {
+            CoordinateReferenceSystem = WGS84_CRS;
+        }
     }
 }

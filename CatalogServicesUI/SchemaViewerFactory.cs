@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using SchemaProviderDefinitions;
+
+namespace CatalogServicesUI
+{
+    /// <summary>
+    /// Finds the schema provider for a record: each provider registered by the plug-ins is asked in
+    /// turn, and the first that recognises the record answers. The more specific providers come
+    /// first (VelteRel's IXVEMEX records before plain ISO 19139).
+    /// </summary>
+    public static class SchemaViewerFactory
+    {
+        private static List<ISchemaViewerProvider> _viewerProviders;
+        private static List<ISearchSemanticsProvider> _searchProviders;
+        private static readonly object _lock = new object();
+
+        private static void EnsureProviders()
+        {
+            lock (_lock)
+            {
+                if (_viewerProviders != null)
+                    return;
+                List<ISchemaViewerProvider> viewers = new List<ISchemaViewerProvider>();
+                List<ISearchSemanticsProvider> searches = new List<ISearchSemanticsProvider>();
+                MimdSchemaProvider.Register.AddProviders(viewers);
+                VelteRel.Register.AddProviders(viewers);
+                UKGeminiSchemaProvider.Register.AddProviders(viewers);
+                Iso19139SchemaProvider.Register.AddProviders(viewers);
+                FGDCSchemaProvider.Register.AddProviders(viewers);
+                CswRecordSchemaProvider.Register.AddProviders(viewers);
+                MimdSchemaProvider.Register.AddProviders(searches);
+                VelteRel.Register.AddProviders(searches);
+                UKGeminiSchemaProvider.Register.AddProviders(searches);
+                Iso19139SchemaProvider.Register.AddProviders(searches);
+                FGDCSchemaProvider.Register.AddProviders(searches);
+                CswRecordSchemaProvider.Register.AddProviders(searches);
+                _searchProviders = searches;
+                _viewerProviders = viewers;
+            }
+        }
+
+        /// <summary>
+        /// The viewer ("full", "summary" or "brief") of the first provider that knows the record, or null.
+        /// </summary>
+        public static IRecordViewer GetViewerForRecord(string viewName, string xmlRecord, ISchemaInfo schemaInfo)
+        {
+            EnsureProviders();
+            foreach (ISchemaViewerProvider provider in _viewerProviders)
+            {
+                IRecordViewer viewer = provider.GetViewerForRecord(viewName, xmlRecord, schemaInfo);
+                if (viewer != null)
+                {
+                    if (viewer.SchemaInfo == null)
+                        viewer.SchemaInfo = schemaInfo;
+                    return viewer;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The editor of the first provider that can edit the record, or null.</summary>
+        public static IRecordViewer GetEditorForRecord(IRecordViewer record, ISchemaInfo schemaInfo)
+        {
+            EnsureProviders();
+            foreach (ISchemaViewerProvider provider in _viewerProviders)
+            {
+                if (!provider.CanEditMetadataRecord(record, schemaInfo))
+                    continue;
+                IRecordViewer editor = provider.GetEditorForRecord(record, schemaInfo);
+                if (editor != null)
+                    return editor;
+            }
+            return null;
+        }
+
+        /// <summary>True when a provider can edit the record.</summary>
+        public static bool CanEditRecord(IRecordViewer record, ISchemaInfo schemaInfo)
+        {
+            EnsureProviders();
+            foreach (ISchemaViewerProvider provider in _viewerProviders)
+            {
+                if (provider.CanEditMetadataRecord(record, schemaInfo))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The search semantics for the catalogue's support key: the first provider that knows the
+        /// key, else the first active-by-default provider's, else null.
+        /// </summary>
+        public static ISearchSemanticsDefinition GetSearchSemantics(string providerSupportKey)
+        {
+            EnsureProviders();
+            foreach (ISearchSemanticsProvider provider in _searchProviders)
+            {
+                ISearchSemanticsDefinition d = provider.GetSearchSemantics(providerSupportKey);
+                if (d != null)
+                    return d;
+            }
+            return null;
+        }
+    }
+}

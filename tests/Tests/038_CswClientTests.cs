@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using LANVARIO.Ogc.Csw.Client;
+using LANVARIO.Ogc.Filter;
+using LANVARIO.Ogc.Ows.Client;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A small CSW 2.0.2 catalogue on 127.0.0.1: answers GetCapabilities (GET) and GetRecords (POST)
+    /// over a list of Dublin Core records, matching the posted PropertyIsLike literal against the
+    /// record titles. With Fail set it answers every request with an ows:ExceptionReport.
+    /// Stops when disposed.
+    /// </summary>
+    internal sealed class LocalCswServer : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly Thread _thread;
+        public readonly string Url;
+        public readonly List<string> Bodies = new List<string>();
+        public readonly Dictionary<string, string> Records = new Dictionary<string, string>();
+        public bool Fail;
+
+        public LocalCswServer()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = "http://127.0.0.1:" + port + "/csw";
+            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            _listener.Start();
+            _thread = new Thread(Serve) { IsBackground = true };
+            _thread.Start();
+        }
+
+        private void Serve()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = _listener.GetContext(); }
+                catch (Exception) { return; }
+                string body;
+                using (var reader = new StreamReader(context.Request.InputStream)) body = reader.ReadToEnd();
+                lock (Bodies) Bodies.Add(context.Request.HttpMethod + " " + context.Request.Url.Query + " " + body);
+                string reply = Fail ? ExceptionReport() : body.Length > 0 ? Answer(body) : Capabilities();
+                byte[] bytes = Encoding.UTF8.GetBytes(reply);
+                context.Response.ContentType = "application/xml";
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
+
+        private string Capabilities()
+        {
+            string op = "<ows:Operation name=\"{0}\"><ows:DCP><ows:HTTP><ows:Get xlink:href=\"" + Url + "\"/><ows:Post xlink:href=\"" + Url + "\"/></ows:HTTP></ows:DCP></ows:Operation>";
+            return "<csw:Capabilities version=\"2.0.2\" xmlns:csw=\"http://www.opengis.net/cat/csw/2.0.2\" xmlns:ows=\"http://www.opengis.net/ows\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">" +
+                   "<ows:ServiceIdentification><ows:Title>Local test catalogue</ows:Title><ows:ServiceType>CSW</ows:ServiceType><ows:ServiceTypeVersion>2.0.2</ows:ServiceTypeVersion></ows:ServiceIdentification>" +
+                   "<ows:ServiceProvider><ows:ProviderName>Tests</ows:ProviderName><ows:ServiceContact><ows:IndividualName>Ann</ows:IndividualName></ows:ServiceContact></ows:ServiceProvider>" +
+                   "<ows:OperationsMetadata>" + string.Format(op, "GetCapabilities") + string.Format(op, "GetRecords") + string.Format(op, "GetRecordById") +
+                   "<ows:ExtendedCapabilities><ows:Value name=\"RepositoryURL\"><ows:Value>http://127.0.0.1/repository</ows:Value></ows:Value></ows:ExtendedCapabilities>" +
+                   "</ows:OperationsMetadata></csw:Capabilities>";
+        }
+
+        private static string ExceptionReport()
+        {
+            return "<ows:ExceptionReport version=\"1.2.0\" xmlns:ows=\"http://www.opengis.net/ows\"><ows:Exception exceptionCode=\"NoApplicableCode\"><ows:ExceptionText>catalogue offline</ows:ExceptionText></ows:Exception></ows:ExceptionReport>";
+        }
+
+        private string Answer(string body)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(body);
+            var ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("csw", "http://www.opengis.net/cat/csw/2.0.2");
+            ns.AddNamespace("ogc", "http://www.opengis.net/ogc");
+            var like = doc.SelectSingleNode("//ogc:PropertyIsLike", ns);
+            string pattern = like == null ? "" : like.SelectSingleNode("ogc:Literal", ns).InnerText.Replace(like.Attributes["wildCard"].Value, "");
+            var hits = Records.Where(r => r.Value.IndexOf(pattern, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
+            string setName = doc.SelectSingleNode("//csw:ElementSetName", ns).InnerText;
+            var sb = new StringBuilder();
+            foreach (var r in hits)
+                sb.Append("<csw:SummaryRecord><dc:identifier>" + r.Key + "</dc:identifier><dc:title>" + r.Value + "</dc:title></csw:SummaryRecord>");
+            return "<csw:GetRecordsResponse version=\"2.0.2\" xmlns:csw=\"http://www.opengis.net/cat/csw/2.0.2\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\">" +
+                   "<csw:SearchStatus timestamp=\"2026-01-01T00:00:00\"/>" +
+                   "<csw:SearchResults numberOfRecordsMatched=\"" + hits.Count + "\" numberOfRecordsReturned=\"" + hits.Count + "\" nextRecord=\"0\" elementSet=\"" + setName + "\">" +
+                   sb + "</csw:SearchResults></csw:GetRecordsResponse>";
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+            _thread.Join(2000);
+        }
+    }
+
+    public class CswClientTests
+    {
+        private static readonly OperationTimeouts Timeouts = new OperationTimeouts(1000, 5000, 5000);
+
+        [Fact]
+        public void GetCapabilitiesParsesTitleOperationsAndRepositoryUrl()
+        {
+            using (var server = new LocalCswServer())
+            {
+                var service = new OGC_Service(server.Url, Timeouts);
+
+                Assert.Equal("Local test catalogue", service.Title);
+                Assert.Equal(new[] { "GetCapabilities", "GetRecords", "GetRecordById" },
+                    service.Capabilities.OperationsMetadata.Operations.Select(o => o.Name).ToArray());
+                Assert.Equal("Ann", service.Capabilities.ServiceProvider.Contact.ResponsibleParty.IndividualName);
+                Assert.Equal("http://127.0.0.1/repository", service.Capabilities.OperationsMetadata.LanvarioExtendedCapabilities.RepositoryUrl);
+                Assert.Null(service.SupportsOperation("LANVARIO.InsertMIMDMetadata"));
+                Assert.Contains(server.Bodies, b => b.StartsWith("GET ?SERVICE=CSW&REQUEST=GetCapabilities"));
+            }
+        }
+
+        [Fact]
+        public void GetKeepsTheQueryAlreadyInTheServiceAddress()
+        {
+            using (var server = new LocalCswServer())
+            {
+                new OGC_Service(server.Url + "?map=catalog.map", Timeouts);
+
+                Assert.Contains(server.Bodies, b => b.StartsWith("GET ?map=catalog.map&SERVICE=CSW&REQUEST=GetCapabilities"));
+            }
+        }
+
+        [Fact]
+        public void ExceptionReportRaisesOwsServerException()
+        {
+            using (var server = new LocalCswServer { Fail = true })
+            {
+                var ex = Assert.Throws<OwsServerException>(() => new OGC_Service(server.Url, Timeouts));
+                Assert.Contains("NoApplicableCode", ex.Message);
+                Assert.Contains("catalogue offline", ex.Message);
+            }
+        }
+
+        [Fact]
+        public void GetRecordsSearchReturnsMatchingRecords()
+        {
+            using (var server = new LocalCswServer())
+            {
+                server.Records.Add("r1", "Roads of Kent");
+                server.Records.Add("r2", "Rivers of Kent");
+                server.Records.Add("r3", "Roads of Devon");
+                var discovery = new Discovery(new OGC_Service(server.Url, Timeouts));
+                GetRecordsRequest request = discovery.CreateGetRecordsRequest();
+                request.ElementSetName = ElementSetType.summary;
+                request.FilterConstraint = new PropertyIsLike("*", "_", "\\", new PropertyName(null, "AnyText", null), new Literal("*Kent"));
+
+                GetRecordsResponse response = discovery.GetRecords(request);
+
+                Assert.Equal(ProtocolMethod.Post, request.RequestMethod);
+                Assert.Equal(2, response.SearchResults.NumberOfRecordsMatched);
+                Assert.Equal("summary", response.SearchResults.ElementSet);
+                Assert.All(response.SearchResults.Records, r => Assert.Contains("Kent", r.RawValue));
+            }
+        }
+    }
+}
