@@ -229,10 +229,7 @@ namespace TeltaTro.Controls
             try
             {
                 var serializer = MiniToolbarCustomizationSerializer.Instance();
-                if (TeltaTroApplication != null)
-                {
-                    serializer.StoreDefaultCustomizationIfNotPresent(CustomizationType, TeltaTroApplication);
-                }
+                StoreSystemDefaultCustomization();
                 GroupDictionary.Clear();
                 CreateGroups();
                 RefreshCustomizationNames();
@@ -253,6 +250,36 @@ namespace TeltaTro.Controls
             {
                 _loading = false;
             }
+        }
+
+        /// <summary>
+        /// Saves the toolbar's own items as the system default customization, once.
+        /// </summary>
+        private void StoreSystemDefaultCustomization()
+        {
+            var serializer = MiniToolbarCustomizationSerializer.Instance();
+            var customizations = serializer.GetCustomizations(CustomizationType) ?? new MiniToolbarCustomizations();
+            if (customizations.CustomizationStates != null &&
+                customizations.CustomizationStates.IndexOfItem(MiniToolbarCustomizationSerializer.SystemDefaultCustomizationName) > -1)
+            {
+                return;
+            }
+            var state = new MiniToolBarCustomizationState
+            {
+                CustomizationName = MiniToolbarCustomizationSerializer.SystemDefaultCustomizationName,
+                FileName = MiniToolBarCustomizationState.GenerateFileName(CustomizationType)
+            };
+            serializer.SaveMiniToolBarItemStates(CustomizationType, state, GetSystemDefaultMiniToolBarItemStates());
+            if (customizations.CustomizationStates == null)
+            {
+                customizations.CustomizationStates = new MiniToolBarCustomizationStates();
+            }
+            customizations.CustomizationStates.Add(state);
+            if (string.IsNullOrEmpty(customizations.DefaultCustomization))
+            {
+                customizations.DefaultCustomization = MiniToolbarCustomizationSerializer.SystemDefaultCustomizationName;
+            }
+            serializer.Save(customizations, CustomizationType, false);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
-// Stand-in for the host's TeltaTro.Types assembly: the members 007's controls (part one) call and the
-// other stand-in files lack — the open connections the Explorer lists.
+// Stand-in for the host's TeltaTro.Types assembly: the members 007's controls and commands (part one) call and the
+// other stand-in files lack — the open connections the Explorer lists, the add-in tool buttons and custom
+// callback parameters of the commands, and the docking host of tool windows.
 namespace TeltaTro.Types
 {
     /// <summary>An open database connection of the session.</summary>
