@@ -16,6 +16,7 @@ using TeltaTro.ThreeD.Properties;
 using Newtonsoft.Json;
 using LayerModel = TeltaTro.ThreeD.Api.LayerModel;
 using ThemeStyle = TeltaTro.ThreeD.Api.ThemeStyle;
+using Column = TeltaTro.ThreeD.Api.Column;
 using Size = System.Drawing.Size;
 
 namespace TeltaTro.ThreeD
@@ -473,7 +474,7 @@ namespace TeltaTro.ThreeD
 				{
 					Name = c.Name,
 					Width = c.Width,
-					DecimalPlaces = c.DecimalPlaces,
+					DecimalPlaces = (short)c.DecimalPlaces,
 					Indexed = c.Indexed,
 					Editable = c.Editable,
 					Num = c.Num,
@@ -545,7 +546,7 @@ namespace TeltaTro.ThreeD
 						{
 							//Need to reproject this image to Web Mercador
 							WaitDlgHandler.SetText(Resources.ProcessRaster_Reproject);
-							converter.ReProjectRaster(imageName, coordSys, ref reprojectedSource, ref needsUpdate);
+							converter.ReProjectRaster(imageName, coordSys, ref reprojectedSource, out needsUpdate);
 							var imageNameGhx = Converter.GetGhxFile(imageName);
 							if (File.Exists(imageNameGhx))
 							{
@@ -585,7 +586,7 @@ namespace TeltaTro.ThreeD
 						try
 						{
 							WaitDlgHandler.SetText(Resources.ProcessRaster_Render);
-							converter.RenderRasterToTifImage(reprojectedSource, ref renderedFile, ref needsUpdate);
+							converter.RenderRasterToTifImage(reprojectedSource, ref renderedFile, out needsUpdate);
 						}
 						catch (Exception e)
 						{
@@ -603,7 +604,7 @@ namespace TeltaTro.ThreeD
 							WaitDlgHandler.SetText(Resources.ProcessRaster_Clip);
 							bool goodData = false;
 							double rectMinX = 0, rectMinY = 0, rectMaxX = 0, rectMaxY = 0;
-							converter.ClipRasterToTif(renderedFile, ref finalSource, ref goodData, ref rectMinX, ref rectMinY, ref rectMaxX, ref rectMaxY);
+							converter.ClipRasterToTif(renderedFile, ref finalSource, out goodData, out rectMinX, out rectMinY, out rectMaxX, out rectMaxY);
 							if (rasterProcessing.NeedBounds)
 							{
 								// The clip rectangle comes back in Web Mercator metres, so it is
@@ -858,7 +859,7 @@ namespace TeltaTro.ThreeD
 						{
 							WaitDlgHandler.SetText(Resources.ProcessRaster_FieldBand);
 							converter.ConvertToSingleFieldSingleBand(sourceImageFile, source.Field, source.Band,
-								ref singleFieldSingleBandFile, ref needsUpdate);
+								ref singleFieldSingleBandFile, out needsUpdate);
 						}
 						catch (Exception e)
 						{
@@ -878,7 +879,7 @@ namespace TeltaTro.ThreeD
 						try
 						{
 							WaitDlgHandler.SetText(Resources.ProcessRaster_Reproject);
-							converter.ReProjectRaster(singleFieldSingleBandFile, coordSys, ref reprojectFile, ref needsUpdate);
+							converter.ReProjectRaster(singleFieldSingleBandFile, coordSys, ref reprojectFile, out needsUpdate);
 							// After reprojection, coordSys describes the new file in Web Mercator.
 							// The clip-bounds conversion below depends on this.
 							coordSys = "CoordSys Earth Projection 10, 157, \"m\", 0";
@@ -900,8 +901,8 @@ namespace TeltaTro.ThreeD
 							WaitDlgHandler.SetText(Resources.ProcessRaster_Clip);
 							bool goodData = false;
 							double rectMinX = 0, rectMinY = 0, rectMaxX = 0, rectMaxY = 0;
-							converter.ClipRasterToTif(reprojectFile, ref clippedFile, ref goodData, ref rectMinX, ref rectMinY,
-								ref rectMaxX, ref rectMaxY);
+							converter.ClipRasterToTif(reprojectFile, ref clippedFile, out goodData, out rectMinX, out rectMinY,
+								out rectMaxX, out rectMaxY);
 
 							if (source.RasterProcessing.NeedBounds)
 							{
@@ -949,7 +950,7 @@ namespace TeltaTro.ThreeD
 						{
 							WaitDlgHandler.SetText(Resources.ProcessRaster_Encode);
 							converter.ConvertRasterElevationToTifRgb(clippedFile, source.Field, source.Band, rgbFile, source.NullElevationValue,
-								source.ElevationScale, ref needsUpdate);
+								source.ElevationScale, out needsUpdate);
 
 							// These decoder values must match the RGB encoding written by
 							// ConvertRasterElevationToTifRgb. Height = R*256 + G + B/256 - 32768;
@@ -1499,7 +1500,7 @@ namespace TeltaTro.ThreeD
 
 			if (lobj.LabelProperties != null)
 			{
-				layer.LabelProperties.Position = lobj.LabelProperties.LabelPosition;
+				layer.LabelProperties.Position = (LabelProperties.LabelPosition)lobj.LabelProperties.LabelPosition;
 				layer.LabelProperties.LableAlignmentBaseLineLabel =
 					layer.LabelProperties.Position == LabelProperties.LabelPosition.Top ||
 					layer.LabelProperties.Position == LabelProperties.LabelPosition.TopRight ||

@@ -9,6 +9,7 @@ using TeltaTro.ThreeD.Api;
 using TeltaTro.ThreeD.Helper;
 using TeltaTro.ThreeD.Properties;
 using TeltaTro.Types;
+using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 
 namespace TeltaTro.ThreeD
 {
@@ -100,15 +101,15 @@ namespace TeltaTro.ThreeD
 
       InputTypes = new[]
       {
-        new VariableInputType() { Name = "String", ToolTip = Resources.VariableType_String_Description, Prompt = Resources.VariableType_String_Prompt },
-        new VariableInputType() { Name = "List", ToolTip = Resources.VariableType_List_Description, Prompt = Resources.VariableType_List_Prompt },
-        new VariableInputType() { Name = "Integer", ToolTip = Resources.VariableType_Integer_Description, Prompt = Resources.VariableType_Integer_Prompt ,DefaultValue = "0"},
-        new VariableInputType() { Name = "SmallInt", ToolTip = Resources.VariableType_SmallInt_Description, Prompt = Resources.VariableType_Integer_Prompt , DefaultValue = "0"},
-        new VariableInputType() { Name = "LargeInt", ToolTip = Resources.VariableType_LargeInt_Description, Prompt = Resources.VariableType_Integer_Prompt , DefaultValue = "0"},
-        new VariableInputType() { Name = "Float", ToolTip = Resources.VariableType_Float_Description, Prompt = Resources.VariableType_Float_Prompt ,DefaultValue = "0.0"},
-        new VariableInputType() { Name = "Logical", ToolTip = Resources.VariableType_Logical_Description, Prompt = Resources.DefaultVariablePrompt,DefaultValue = "False" },
-        new VariableInputType() { Name = "Date", ToolTip = Resources.VariableType_Date_Description, Prompt = Resources.VariableType_Date_Prompt ,DefaultValue = "CurDate()"},
-        new VariableInputType() { Name = "JavaScriptExpression", ToolTip = Resources.VariableType_JavaScriptExpression_Description, Prompt = Resources.DefaultVariablePrompt, DefaultValue = "" },
+        new VariableInputType() { Name = "String", ToolTip = ThreeD.Properties.Resources.VariableType_String_Description, Prompt = ThreeD.Properties.Resources.VariableType_String_Prompt },
+        new VariableInputType() { Name = "List", ToolTip = ThreeD.Properties.Resources.VariableType_List_Description, Prompt = ThreeD.Properties.Resources.VariableType_List_Prompt },
+        new VariableInputType() { Name = "Integer", ToolTip = ThreeD.Properties.Resources.VariableType_Integer_Description, Prompt = ThreeD.Properties.Resources.VariableType_Integer_Prompt ,DefaultValue = "0"},
+        new VariableInputType() { Name = "SmallInt", ToolTip = ThreeD.Properties.Resources.VariableType_SmallInt_Description, Prompt = ThreeD.Properties.Resources.VariableType_Integer_Prompt , DefaultValue = "0"},
+        new VariableInputType() { Name = "LargeInt", ToolTip = ThreeD.Properties.Resources.VariableType_LargeInt_Description, Prompt = ThreeD.Properties.Resources.VariableType_Integer_Prompt , DefaultValue = "0"},
+        new VariableInputType() { Name = "Float", ToolTip = ThreeD.Properties.Resources.VariableType_Float_Description, Prompt = ThreeD.Properties.Resources.VariableType_Float_Prompt ,DefaultValue = "0.0"},
+        new VariableInputType() { Name = "Logical", ToolTip = ThreeD.Properties.Resources.VariableType_Logical_Description, Prompt = ThreeD.Properties.Resources.DefaultVariablePrompt,DefaultValue = "False" },
+        new VariableInputType() { Name = "Date", ToolTip = ThreeD.Properties.Resources.VariableType_Date_Description, Prompt = ThreeD.Properties.Resources.VariableType_Date_Prompt ,DefaultValue = "CurDate()"},
+        new VariableInputType() { Name = "JavaScriptExpression", ToolTip = ThreeD.Properties.Resources.VariableType_JavaScriptExpression_Description, Prompt = ThreeD.Properties.Resources.DefaultVariablePrompt, DefaultValue = "" },
       };
       // Must come after InputTypes is filled, because the Property setter loops over InputTypes
       // and would throw on null.
@@ -141,7 +142,7 @@ namespace TeltaTro.ThreeD
         InputType = "string",
         OutputType = "string",
         Key = "key",
-        Prompt = Resources.DefaultVariablePrompt
+        Prompt = ThreeD.Properties.Resources.DefaultVariablePrompt
       };
       Properties.Add(newLayerProperty);
       // Only the first variable is made current here. Later ones become current when the list

@@ -15,6 +15,7 @@ using TeltaTro.Types;
 using TeltaTro.ThreeD.Api;
 using Syncfusion.Windows.Shared;
 using Application = System.Windows.Application;
+using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 
 
 namespace TeltaTro.ThreeD
@@ -1206,7 +1207,7 @@ namespace TeltaTro.ThreeD
                 {
                     // The layer view model is taken from the enclosing DockPanel in the layer
                     // template, so the TextBox must stay inside that DockPanel.
-                    if (ControlExtension.FindParent<DockPanel>(fe).DataContext is LayerViewModel lvm)
+                    if (TeltaTro.RasterEngine.UI.Controls.MIRasterVisualTreeHelper.FindParent<DockPanel>(fe).DataContext is LayerViewModel lvm)
                     {
                         // A blank or whitespace name is not kept; the name from before editing
                         // comes back.
@@ -1721,7 +1722,7 @@ namespace TeltaTro.ThreeD
                         // Properties list inside a layer template, whose DataContext is the layer
                         // view model. The direct cast throws if a different ItemsControl is found
                         // first, and the catch shows that error.
-                        var items = VisualTreeHelperEx.FindVisualAncestorByType<ItemsControl>(fe);
+                        var items = TeltaTro.RasterEngine.UI.Controls.MIRasterVisualTreeHelper.FindParent<ItemsControl>(fe);
                         LayerViewModel lvm = null;
                         if (items != null)
                         {

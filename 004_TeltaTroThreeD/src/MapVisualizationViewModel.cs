@@ -132,13 +132,13 @@ namespace TeltaTro.ThreeD
                 // empty.
                 switch (Model.ViewType)
                 {
-                    case ViewType.MapView:
+                    case ViewType.Map:
                         return Resources.LayerControl_MapView_Keyboard_ToolTip;
-                    case ViewType.GlobeView:
+                    case ViewType.Globe:
                         return Resources.LayerControl_GlobeView_Keyboard_ToolTip;
-                    case ViewType.FirstPersonView:
+                    case ViewType.FirstPerson:
                         return Resources.LayerControl_FirstPersonView_Keyboard_ToolTip;
-                    case ViewType.OrthographicView:
+                    case ViewType.Orthographic:
                         return Resources.LayerControl_OrthographicView_Keyboard_ToolTip;
                 }
                 return null;
@@ -152,13 +152,13 @@ namespace TeltaTro.ThreeD
                 // empty.
                 switch (Model.ViewType)
                 {
-                    case ViewType.MapView:
+                    case ViewType.Map:
                         return Resources.LayerControl_MapView_Mouse_ToolTip;
-                    case ViewType.GlobeView:
+                    case ViewType.Globe:
                         return Resources.LayerControl_GlobeView_Mouse_ToolTip;
-                    case ViewType.FirstPersonView:
+                    case ViewType.FirstPerson:
                         return Resources.LayerControl_FirstPersonView_Mouse_ToolTip;
-                    case ViewType.OrthographicView:
+                    case ViewType.Orthographic:
                         return Resources.LayerControl_OrthographicView_Mouse_ToolTip;
                 }
                 return null;

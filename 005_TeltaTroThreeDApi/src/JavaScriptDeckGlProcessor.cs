@@ -216,7 +216,7 @@ namespace TeltaTro.ThreeD.Api
                     // The MapView form is the default for any view type not matched below. It is
                     // overwritten for Mapbox, Orthographic, Globe and FirstPerson.
                     string newViewParam = string.Format(CultureInfo.InvariantCulture, "views: new MapView({{altitude: {0}}})", model.DefaultView.altitude);
-                    if (model.ViewType == ViewType.Mapbox)
+                    if (model.ViewType == ViewType.Map)
                     {
                         newViewParam = string.Format(CultureInfo.InvariantCulture, "views: new MapView({{altitude: {0}, orthographic: {1}}})", model.DefaultView.altitude, model.DefaultView.orthographic.ToString().ToLower());
                     }
@@ -241,7 +241,7 @@ namespace TeltaTro.ThreeD.Api
                     // An unmatched view type replaces the placeholder with an empty string, which
                     // drops initialViewState from the page.
                     string newViewStateParam = "";
-                    if (model.ViewType == ViewType.Mapbox)
+                    if (model.ViewType == ViewType.Map)
                     {
                         // G17 keeps latitude and longitude at full double precision, so the camera
                         // returns to the same spot.
@@ -328,7 +328,7 @@ namespace TeltaTro.ThreeD.Api
                 transitionAnim += ", onTransitionEnd: onViewTransitionEnd";
             }
 
-            if (model.ViewType == ViewType.Mapbox)
+            if (model.ViewType == ViewType.Map)
             {
                 viewState = string.Format(CultureInfo.InvariantCulture, "{0}{{ latitude: {1:G17}, longitude: {2:G17}, zoom: {3}, minZoom: {4}, maxZoom: {5}, pitch: {6}, bearing: {7}, maxPitch: {8}, minPitch: {9}{10} }}", prefix,
                     model.DefaultView.latitude, model.DefaultView.longitude, model.DefaultView.zoom, model.DefaultView.minZoom, model.DefaultView.maxZoom, model.DefaultView.pitch,
@@ -1120,13 +1120,11 @@ namespace TeltaTro.ThreeD.Api
                     {
                         // Bins with no shape are skipped. The default style's mapping is always
                         // added last.
-                        swTheme.Write(FormattableString.Invariant($"{delim}" +
-                            $"{GetIconMappingString(bin.Style.SymbolShape, bin.Style.CustomSymbol, bin.Style.CustomSymbolImageSize)}"));
+                        swTheme.Write(FormattableString.Invariant($"{delim}{GetIconMappingString(bin.Style.SymbolShape, bin.Style.CustomSymbol, bin.Style.CustomSymbolImageSize)}"));
                         delim = ",";
                     }
                 }
-                swTheme.Write(FormattableString.Invariant($"{delim}" +
-                    $"{GetIconMappingString(theme.DefaultStyle.SymbolShape, theme.DefaultStyle.CustomSymbol, theme.DefaultStyle.CustomSymbolImageSize)}"));
+                swTheme.Write(FormattableString.Invariant($"{delim}{GetIconMappingString(theme.DefaultStyle.SymbolShape, theme.DefaultStyle.CustomSymbol, theme.DefaultStyle.CustomSymbolImageSize)}"));
                 swTheme.WriteLine("}");
                 themesString += swTheme.ToString();
             }
@@ -1246,14 +1244,11 @@ namespace TeltaTro.ThreeD.Api
                 symbolShape = (theme.Bins.Count > 0) ? theme.Bins[0].Style.SymbolShape : theme.DefaultStyle.SymbolShape;
                 if (dominantObjectType.ToLower() == "point")
                 {
-                    getIcon = FormattableString.Invariant($"f => getRangedIcon(f.properties.{theme.Expression}, " +
-                        $"theme{_themeCounter}_values, theme{_themeCounter}_symbols)");
+                    getIcon = FormattableString.Invariant($"f => getRangedIcon(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_symbols)");
 
                     GetThemeSymbolRotation(layer, theme, ref themesString);
 
-                    getIconAngle = FormattableString.Invariant($"f => getRangedAngle(f.properties.{theme.Expression}, " +
-
-                        $"theme{_themeCounter}_values, theme{_themeCounter}_symbolAngles)");
+                    getIconAngle = FormattableString.Invariant($"f => getRangedAngle(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_symbolAngles)");
                 }
 
                 if (dominantObjectType.ToLower() == "point" || dominantObjectType.ToLower() == "area")
@@ -1261,8 +1256,7 @@ namespace TeltaTro.ThreeD.Api
                     // Fill follows the theme unless it varies only the line.
                     if (theme.VaryStyleBy.ToLower() != "line")
                     {
-                        getFillColor = FormattableString.Invariant($"f => getRangedThemeColor(f.properties.{theme.Expression}, " +
-                            $"theme{_themeCounter}_values, theme{_themeCounter}_fillColors)");
+                        getFillColor = FormattableString.Invariant($"f => getRangedThemeColor(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_fillColors)");
                     }
                 }
 
@@ -1270,8 +1264,7 @@ namespace TeltaTro.ThreeD.Api
                 // built only for other point layers.
                 if (dominantObjectType.ToLower() == "point" && theme.VaryStyleBy.ToLower() != "color" && layer.ThreeDLayerType.ToLower() != "columnlayer" && layer.ThreeDLayerType.ToLower() != "scenegraphlayer")
                 {
-                    getPointRadius = FormattableString.Invariant($"f => getRangedThemeSize(f.properties.{theme.Expression}, " +
-                        $"theme{_themeCounter}_values, theme{_themeCounter}_symbolSizes)");
+                    getPointRadius = FormattableString.Invariant($"f => getRangedThemeSize(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_symbolSizes)");
                 }
 
                 if (dominantObjectType.ToLower() == "line" || dominantObjectType.ToLower() == "area" || dominantObjectType.ToLower() == "point")
@@ -1279,14 +1272,12 @@ namespace TeltaTro.ThreeD.Api
                     // Line colour follows the theme unless the theme varies only size.
                     if (theme.VaryStyleBy.ToLower() != "size")
                     {
-                        getLineColor = FormattableString.Invariant($"f => getRangedThemeColor(f.properties.{theme.Expression}, " +
-                            $"theme{_themeCounter}_values, theme{_themeCounter}_lineColors)");
+                        getLineColor = FormattableString.Invariant($"f => getRangedThemeColor(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_lineColors)");
                     }
 
                     if (theme.VaryStyleBy.ToLower() != "color")
                     {
-                        getLineWidth = FormattableString.Invariant($"f => getRangedThemeWidth(f.properties.{theme.Expression}, " +
-                            $"theme{_themeCounter}_values, theme{_themeCounter}_lineWidths)");
+                        getLineWidth = FormattableString.Invariant($"f => getRangedThemeWidth(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_lineWidths)");
                     }
                 }
             }
@@ -1308,16 +1299,14 @@ namespace TeltaTro.ThreeD.Api
                 }
                 if (dominantObjectType.ToLower() == "point" && theme.VaryStyleBy.ToLower() != "color")
                 {
-                    getIcon = FormattableString.Invariant($"f => getUniqueThemeIcon(f.properties.{theme.Expression}, " +
-                        $"theme{_themeCounter}_values, theme{_themeCounter}_symbols)");
+                    getIcon = FormattableString.Invariant($"f => getUniqueThemeIcon(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_symbols)");
                 }
 
                 if (dominantObjectType.ToLower() == "point" || dominantObjectType.ToLower() == "area")
                 {
                     if (theme.VaryStyleBy.ToLower() != "line")
                     {
-                        getFillColor = FormattableString.Invariant($"f => getUniqueThemeColor(f.properties.{theme.Expression}, " +
-                            $"theme{_themeCounter}_values, theme{_themeCounter}_fillColors)");
+                        getFillColor = FormattableString.Invariant($"f => getUniqueThemeColor(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_fillColors)");
                     }
                 }
 
@@ -1325,28 +1314,24 @@ namespace TeltaTro.ThreeD.Api
                 {
                     if (theme.VaryStyleBy.ToLower() != "color" && layer.ThreeDLayerType.ToLower() != "columnlayer" && layer.ThreeDLayerType.ToLower() != "scenegraphlayer")
                     {
-                        getPointRadius = FormattableString.Invariant($"f => getUniqueThemeSize(f.properties.{theme.Expression}, " +
-                            $"theme{_themeCounter}_values, theme{_themeCounter}_symbolSizes)");
+                        getPointRadius = FormattableString.Invariant($"f => getUniqueThemeSize(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_symbolSizes)");
                     }
                     // Point themes always get angles, even for colour-only themes, because the
                     // angle array is built whenever the features are points.
                     GetThemeSymbolRotation(layer, theme, ref themesString);
-                    getIconAngle = FormattableString.Invariant($"f => getUniqueThemeAngle(f.properties.{theme.Expression}, " +
-                        $"theme{_themeCounter}_values, theme{_themeCounter}_symbolAngles)");
+                    getIconAngle = FormattableString.Invariant($"f => getUniqueThemeAngle(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_symbolAngles)");
                 }
 
                 if (dominantObjectType.ToLower() == "line" || dominantObjectType.ToLower() == "area" || dominantObjectType.ToLower() == "point")
                 {
                     if (theme.VaryStyleBy.ToLower() != "size")
                     {
-                        getLineColor = FormattableString.Invariant($"f => getUniqueThemeColor(f.properties.{theme.Expression}, " +
-                            $"theme{_themeCounter}_values, theme{_themeCounter}_lineColors)");
+                        getLineColor = FormattableString.Invariant($"f => getUniqueThemeColor(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_lineColors)");
                     }
 
                     if (theme.VaryStyleBy.ToLower() != "color")
                     {
-                        getLineWidth = FormattableString.Invariant($"f => getUniqueThemeWidth(f.properties.{theme.Expression}, " +
-                            $"theme{_themeCounter}_values, theme{_themeCounter}_lineWidths)");
+                        getLineWidth = FormattableString.Invariant($"f => getUniqueThemeWidth(f.properties.{theme.Expression}, theme{_themeCounter}_values, theme{_themeCounter}_lineWidths)");
                     }
                 }
             }

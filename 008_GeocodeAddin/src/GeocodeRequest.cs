@@ -5,6 +5,7 @@ using GeocodeAddin.Model;
 using TeltaTro.Data;
 using TeltaTro.MelsaNex.MiGeocode;
 using TeltaTro.Types;
+using TeltaTro.ThreeD.Api;
 using GeocodeAddin.Properties;
 
 namespace GeocodeAddin

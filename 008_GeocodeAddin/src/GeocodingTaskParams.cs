@@ -3,10 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using GeocodeAddin.Model;
 using TeltaTro.Data;
-using TeltaTro.Tools;
 using TeltaTro.Types;
 using TeltaTro.Types.Data;
-using TeltaTro.Windows.Commands;
 using GeocodeAddin.Properties;
 
 namespace GeocodeAddin

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using TeltaTro.Windows.Application;
 
 namespace TeltaTro.ThreeD.Dialogs
 {

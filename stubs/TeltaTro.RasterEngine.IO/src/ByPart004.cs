@@ -378,4 +378,69 @@ namespace TeltaTro.RasterEngine.Operations
             tracker?.Report("Rendering", 1);
         }
     }
+
+// The converter's five RasterProcessing calls (Calculate, ValidateCalculatorExpression, Reproject, Clip, Convert).
+    public static partial class RasterProcessing
+    {
+        /// <summary>Checks a calculator expression: every input raster must exist and an expression be given.</summary>
+        public static void ValidateCalculatorExpression(RasterExpressionInputs[] inputs, uint primaryRasterIndex, string[] expressions,
+            char decimalSeparator, char argumentSeparator, string[] variableNames, double[] variableValues, bool ignoreNulls,
+            RasterFieldType fieldType, bool validateInputs, bool validateOutput, object options)
+        {
+            if (inputs == null || inputs.Length == 0 || primaryRasterIndex >= inputs.Length)
+                throw new RasterException("No input raster.");
+            if (expressions == null || expressions.Length == 0 || string.IsNullOrWhiteSpace(expressions[0]))
+                throw new RasterException("No expression.");
+            if (validateInputs)
+                foreach (var input in inputs)
+                    if (!System.IO.File.Exists(input.filePath))
+                        throw new RasterException("Input file not found: " + input.filePath);
+        }
+
+        public static void Calculate(RasterExpressionInputs[] inputs, uint primaryRasterIndex, string outputFile, string driverId,
+            string[] expressions, char decimalSeparator, char argumentSeparator, string[] variableNames, double[] variableValues,
+            bool ignoreNulls, RasterFieldType fieldType, bool createOutput, RasterBandDataType dataType, RasterResampleMethod resample,
+            bool overwrite, bool append, RasterApiOptions options, RasterProgressTracker tracker)
+        {
+            ValidateCalculatorExpression(inputs, primaryRasterIndex, expressions, decimalSeparator, argumentSeparator, variableNames,
+                variableValues, ignoreNulls, fieldType, true, false, null);
+            var request = new RasterOperationRequest("Calculate") { OutputFile = outputFile, DriverId = driverId };
+            request.InputFiles.Add(inputs[primaryRasterIndex].filePath);
+            request.Arguments["expression"] = expressions[0];
+            Run(request, tracker);
+        }
+
+        public static void Reproject(string inputFile, string outputFile, string driverId, string coordSys, RasterResampleMethod resample,
+            RasterApiOptions options, RasterProgressTracker tracker)
+        {
+            var request = new RasterOperationRequest("Reproject") { OutputFile = outputFile, DriverId = driverId };
+            request.InputFiles.Add(inputFile);
+            request.Arguments["coordsys"] = coordSys;
+            Run(request, tracker);
+        }
+
+        public static void Clip(string inputFile, string outputFile, string driverId, RasterEnvelope clip, bool inside,
+            RasterApiOptions options, RasterProgressTracker tracker)
+        {
+            var request = new RasterOperationRequest("Clip") { OutputFile = outputFile, DriverId = driverId };
+            request.InputFiles.Add(inputFile);
+            if (clip != null)
+                request.Arguments["envelope"] = FormattableString.Invariant($"{clip.MinX},{clip.MinY},{clip.MaxX},{clip.MaxY}");
+            Run(request, tracker);
+        }
+
+        public static void Convert(string inputFile, string outputFile, string driverId, RasterApiOptions options, RasterProgressTracker tracker)
+        {
+            var request = new RasterOperationRequest("Convert") { OutputFile = outputFile, DriverId = driverId };
+            request.InputFiles.Add(inputFile);
+            Run(request, tracker);
+        }
+
+        private static void Run(RasterOperationRequest request, RasterProgressTracker tracker)
+        {
+            tracker?.Report(request.Operation, 0);
+            Execute(request);
+            tracker?.Report(request.Operation, 1);
+        }
+    }
 }

@@ -194,7 +194,7 @@ namespace TeltaTro.RasterEngine.Operations
         }
     }
 
-    public static class RasterProcessing
+    public static partial class RasterProcessing
     {
         private static readonly List<RasterOperationRequest> _history = new List<RasterOperationRequest>();
 

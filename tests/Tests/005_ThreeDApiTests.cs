@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Globalization;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using TeltaTro.ThreeD.Api;
+using Xunit;
+
+namespace Tests
+{
+    public class ThreeDApiTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "t005_" + Guid.NewGuid().ToString("N"));
+
+        public ThreeDApiTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(_dir, true); } catch (Exception) { }
+        }
+
+        // A view as saved by the add-in: enums stored as numbers.
+        private const string SavedView = @"{
+  ""Caption"": ""City"",
+  ""Version"": 1.5,
+  ""Processor"": ""jsdeck"",
+  ""Template"": ""deck.html"",
+  ""DefaultView"": { ""latitude"": 41.9, ""longitude"": 12.5, ""zoom"": 11.25, ""target"": ""[12.5, 41.9, 0]"" },
+  ""ViewType"": 3,
+  ""Layers2D"": [ {
+    ""Id"": ""roads"", ""Name"": ""Roads"", ""ThreeDLayerType"": ""GeoJsonLayer"", ""UseMask"": true,
+    ""PrimaryDatasource"": { ""TableAlias"": ""Roads"", ""CachedDataFilePath"": ""Roads(1).geojson"", ""DominantObjectType"": ""Line"",
+      ""Bounds"": { ""Left"": 12.1, ""Top"": 42.0, ""Right"": 12.9, ""Bottom"": 41.7 } },
+    ""Style"": { ""LineColor"": ""255,0,0,255"", ""Themes"": [ { ""Id"": ""t1"", ""Type"": ""Unique"", ""Expression"": ""kind"",
+      ""Bins"": [ { ""Value"": ""main"", ""Style"": { ""LineColor"": ""0,0,255,255"" } } ] } ] },
+    ""LabelProperties"": { ""Position"": 3, ""LabelAnchor"": 2, ""LabelFont"": { ""Name"": ""Arial"", ""Size"": ""9"" } },
+    ""Properties"": [ { ""Key"": ""lineWidthScale"", ""Value"": ""2"", ""OutputType"": ""number"", ""InputType"": ""float"" } ]
+  } ],
+  ""ElevationSources"": [ { ""Id"": ""dem"", ""Name"": ""DEM"", ""Type"": ""RGBTiles"", ""Uri"": ""http://127.0.0.1/t/{z}/{x}/{y}.png"", ""Field"": 1,
+    ""ElevationDecoder"": { ""rScaler"": 256.0, ""gScaler"": 1.0, ""bScaler"": 0.00390625, ""offset"": -32768.0 } } ]
+}";
+
+        // DeserializeModel and the writers' GenerateHtml show a WPF MessageBox on failure, so under
+        // Mono (no PresentationFramework) those methods do not compile; the view is read here with
+        // the settings DeserializeModel uses, and written back with SerializeModel.
+        private static MapVisualizationModel Load(string file)
+        {
+            return JsonConvert.DeserializeObject<MapVisualizationModel>(File.ReadAllText(file),
+                new JsonSerializerSettings { Culture = CultureInfo.InvariantCulture });
+        }
+
+        [Fact]
+        public void SavedView_LoadsAndSavesBackTheSame()
+        {
+            var file = Path.Combine(_dir, "city.json");
+            File.WriteAllText(file, SavedView);
+
+            var model = Load(file);
+            Assert.Equal(ViewType.Orthographic, model.ViewType);
+            Assert.Equal(LabelProperties.LabelPosition.TopRight, model.Layers2D[0].LabelProperties.Position);
+            Assert.Equal(LabelProperties.Anchor.End, model.Layers2D[0].LabelProperties.LabelAnchor);
+            Assert.Equal("main", model.Layers2D[0].Style.Themes[0].Bins[0].Value);
+            Assert.Equal(1u, model.ElevationSources[0].Field);
+
+            var saved = Path.Combine(_dir, "saved.json");
+            Assert.True(MapVisualizationModel.SerializeModel(saved, model));
+            var written = JObject.Parse(File.ReadAllText(saved));
+            AssertContains(JObject.Parse(SavedView), written);
+            Assert.Equal(3, (int)written["ViewType"]);
+
+            var again = Path.Combine(_dir, "again.json");
+            Assert.True(MapVisualizationModel.SerializeModel(again, Load(saved)));
+            Assert.Equal(File.ReadAllText(saved), File.ReadAllText(again));
+        }
+
+        [Fact]
+        public void SerializeModel_RefusesANullModel()
+        {
+            var file = Path.Combine(_dir, "null.json");
+            Assert.False(MapVisualizationModel.SerializeModel(file, null));
+            Assert.False(File.Exists(file));
+        }
+
+        /// <summary>Every value of expected is found, at the same path, in actual.</summary>
+        private static void AssertContains(JToken expected, JToken actual)
+        {
+            if (expected is JObject eo)
+            {
+                foreach (var p in eo.Properties())
+                {
+                    Assert.True(actual[p.Name] != null, "missing " + p.Path);
+                    AssertContains(p.Value, actual[p.Name]);
+                }
+            }
+            else if (expected is JArray ea)
+            {
+                Assert.Equal(ea.Count, ((JArray)actual).Count);
+                for (var i = 0; i < ea.Count; i++)
+                    AssertContains(ea[i], actual[i]);
+            }
+            else
+            {
+                Assert.True(JToken.DeepEquals(expected, actual) || expected.ToString() == actual.ToString(),
+                    expected.Path + ": " + expected + " != " + actual);
+            }
+        }
+
+        private static MapVisualizationModel CameraModel(ViewType viewType)
+        {
+            return new MapVisualizationModel
+            {
+                ViewType = viewType == ViewType.Orthographic ? ViewType.Map : viewType,
+                DefaultView = new ViewState { latitude = 41.5, longitude = 12.25, zoom = 9.5, pitch = 30, bearing = 10, maxZoom = 20 }
+            };
+        }
+
+        [Fact]
+        public void Writers_GiveTheCurrentViewOfEachViewType()
+        {
+            IWebGlProcessor[] writers = { new JavaScriptDeckGlProcessor(null, _dir), new JavaScriptMapLibreProcessor(null, _dir) };
+            foreach (var writer in writers)
+            {
+                var map = writer.GetCurrentView(CameraModel(ViewType.Map), false, "setViewState(");
+                Assert.StartsWith("setViewState({ latitude: 41.5, longitude: 12.25, zoom: 9.5", map);
+                Assert.Contains("pitch: 30, ", map);
+                Assert.Contains("bearing: 10, ", map);
+                Assert.DoesNotContain("transition", map);
+
+                var globe = writer.GetCurrentView(CameraModel(ViewType.Globe), true);
+                Assert.Contains("maxZoom: 20", globe);
+                Assert.Contains("transitionDuration: 'auto', onTransitionStart: onViewTransitionStart", globe);
+
+                var ortho = CameraModel(ViewType.Map);
+                ortho.ViewType = ViewType.Orthographic;
+                Assert.Contains("target: [12.25, 41.5, 0]", writer.GetCurrentView(ortho, false));
+            }
+        }
+    }
+}
