@@ -44,6 +44,7 @@ namespace GeocodeAddin.ViewModel
     private bool _isBusy;
     private string _status = string.Empty;
     private GeocodingTaskParams _lastRun;
+    private string _activePanel = "Main";
 
     public GeoCodeControlViewModel()
     {
@@ -56,6 +57,7 @@ namespace GeocodeAddin.ViewModel
       CancelCommand = new DelegateCommand(p => Cancel(), p => IsBusy);
       CommitOutputCommand = new DelegateCommand(p => EndEdits(true), p => _lastRun != null && !IsBusy);
       RevertOutputCommand = new DelegateCommand(p => EndEdits(false), p => _lastRun != null && !IsBusy);
+      ShowPanelCommand = new DelegateCommand(p => ActivePanel = p as string ?? "Main");
 
       // The table list comes from the host's catalog; without a host (no add-in started) it stays empty.
       if (MiApplication.MiApp != null)
@@ -94,9 +96,20 @@ namespace GeocodeAddin.ViewModel
         if (value == _selectedInputTable) return;
         _selectedInputTable = value;
         OnPropertyChanged();
+        OnPropertyChanged(nameof(TotalRecords));
         LoadFields(value?.Table);
         RaiseCommandsChanged();
       }
+    }
+
+    /// <summary>Number of rows in the input table.</summary>
+    public int TotalRecords => SelectedInputTable?.Table?.RowCount() ?? 0;
+
+    /// <summary>The panel shown: "Main", "InputOutput" (the column mapping) or "Options"; ShowPanelCommand switches it.</summary>
+    public string ActivePanel
+    {
+      get { return _activePanel; }
+      set { _activePanel = value; OnPropertyChanged(); }
     }
 
     /// <summary>The table the answers go to; null writes them back into the input table.</summary>
@@ -176,6 +189,7 @@ namespace GeocodeAddin.ViewModel
     public ICommand CancelCommand { get; }
     public ICommand CommitOutputCommand { get; }
     public ICommand RevertOutputCommand { get; }
+    public ICommand ShowPanelCommand { get; }
 
     #endregion
 
