@@ -8,7 +8,6 @@ using TeltaTro.RasterEngine.UI.Controls;
 using TeltaTro.RasterEngine.UI.Controls.Gridding;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Resources;
-using TeltaTro.RasterEngine.UI.OM;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.RasterEngine.UI.ViewModels.Processing;
 using TeltaTro.Types;

@@ -3,11 +3,9 @@ using System.AddIn.Pipeline;
 using System.Windows.Controls;
 using System.Windows;
 using TeltaTro.RasterEngine.OM;
-using TeltaTro.RasterEngine.UI.Controls.Profile;
 using TeltaTro.Types;
 using Strings = TeltaTro.RasterEngine.UI.Resources.Strings;
 using TeltaTro.RasterEngine.UI.ViewModels;
-using TeltaTro.RasterEngine.UI.ViewModels.LinearProfile;
 
 namespace TeltaTro.RasterEngine.UI.Addin.Commands
 {

@@ -4,7 +4,6 @@ using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.Types;
 using Strings = TeltaTro.RasterEngine.UI.Resources.Strings;
-using TeltaTro.RasterEngine.UI.ViewModels.LinearProfile;
 
 namespace TeltaTro.RasterEngine.UI.Addin.Commands
 {

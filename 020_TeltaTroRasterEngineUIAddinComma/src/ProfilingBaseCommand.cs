@@ -33,7 +33,7 @@ namespace TeltaTro.RasterEngine.UI.Addin.Commands
 			var activefileName = AddInRibbon.GetActiveFileName();
 			if (!string.IsNullOrEmpty(activefileName))
 			{
-				var currentRaster = CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName == activefileName);
+				var currentRaster = ViewModels.CommonVM.GlobalRasterContainer.GlobalRasterList.FirstOrDefault(x => x.FileName == activefileName);
 				RasterFieldViewModel firstrasterband = null;
 				if (currentRaster != null)
 					firstrasterband = currentRaster.FieldList.FirstOrDefault();

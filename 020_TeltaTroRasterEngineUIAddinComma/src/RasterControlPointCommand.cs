@@ -24,7 +24,7 @@ namespace TeltaTro.RasterEngine.UI.Addin.Commands
             bool result = true;
             // The != true test also disables the command when the raster list is null, besides
             // when every raster is vector.
-            if (CommonVM.GlobalRasterContainer.GlobalRasterList?.Any(x => x.RasterImageType != Models.RasterItemType.Vector) != true)
+            if (ViewModels.CommonVM.GlobalRasterContainer.GlobalRasterList?.Any(x => x.RasterImageType != Models.RasterItemType.Vector) != true)
                 result = false;
             return result;
         }

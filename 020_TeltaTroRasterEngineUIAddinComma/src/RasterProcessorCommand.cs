@@ -7,7 +7,6 @@ using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.UI.Controls.Utilities;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Resources;
-using TeltaTro.RasterEngine.UI.OM;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.Types;
 

@@ -5,7 +5,6 @@ using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.UI.Controls.Processing;
 using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.Resources;
-using TeltaTro.RasterEngine.UI.OM;
 using TeltaTro.Types;
 using ViewModels = TeltaTro.RasterEngine.UI.ViewModels;
 

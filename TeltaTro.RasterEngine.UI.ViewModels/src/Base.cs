@@ -76,6 +76,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         public string TaskImageName { get; set; }
 
+        public System.Windows.Input.ICommand ShowOutputCommand { get; set; }
+
+        public static System.Collections.Generic.List<RasterItem> RasterItems { get; } = new System.Collections.Generic.List<RasterItem>();
+
         /// <summary>The panel's Run button.</summary>
         public System.Windows.Input.ICommand RunCommand { get; private set; }
 
@@ -247,5 +251,15 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
             get { return _selectedIndex >= 0 && _selectedIndex < ItemSource.Count ? ItemSource[_selectedIndex] : default(T); }
         }
+    }
+}
+
+namespace TeltaTro.RasterEngine.UI.ViewModels
+{
+    public class RasterItem
+    {
+        public string RasterItemFullName { get; set; }
+        public Models.RasterItemType RasterImageType { get; set; }
+        public System.Collections.Generic.Dictionary<int, TeltaTro.RasterEngine.Common.RasterFieldType> GetRasterItemFieldTypes() { return new System.Collections.Generic.Dictionary<int, TeltaTro.RasterEngine.Common.RasterFieldType>(); }
     }
 }

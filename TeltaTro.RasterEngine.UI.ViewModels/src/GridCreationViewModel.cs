@@ -119,6 +119,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         void UpdateModelSettings();
 
         void ResetMethodType(GridCreationMethodTypes method);
+
+        string TaskTile { get; set; }
+        string TaskDescription { get; set; }
+        string TaskImageName { get; set; }
     }
 
     /// <summary>

@@ -369,6 +369,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
     /// </summary>
     public class HeatmapDensityEstimateVm : ViewModelBase
     {
+        public Processing.RasterInputSelectorVm RasterInputSelector { get; } = new Processing.RasterInputSelectorVm();
+
         public HeatmapDensityEstimateVm()
         {
             HeatmapSettingsVM = new HeatmapSettingsVM();

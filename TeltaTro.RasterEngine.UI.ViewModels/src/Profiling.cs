@@ -171,6 +171,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         }
 
         /// <summary>Adds a profile of <paramref name="samples"/> as a new series and selects it.</summary>
+        public DataSeries AddCrossSectionSeries(System.Collections.Generic.List<System.Windows.Point> points, string rasterFile) { return AddCrossSectionSeries(rasterFile, new RasterCrossSection[0]); }
+
         public DataSeries AddCrossSectionSeries(string title, IEnumerable<RasterCrossSection> samples)
         {
             var series = new DataSeries { Title = title };

@@ -93,6 +93,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         public int BandIndex { get; private set; }
 
+        public TeltaTro.RasterEngine.Common.RasterBandType BandType { get; set; }
+
         public string Name { get; private set; }
 
         public bool IsSelected
@@ -120,6 +122,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         public RasterViewModel Parent { get; private set; }
 
         public int FieldIndex { get; private set; }
+
+        public TeltaTro.RasterEngine.Common.RasterFieldType FieldType { get; set; }
 
         public string Name { get; private set; }
 
@@ -154,6 +158,8 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         public string FileName { get; set; }
 
         public string RasterCoordinateString { get; set; }
+
+        public string DriverId { get; set; }
 
         public Models.RasterItemType RasterImageType { get; set; }
 

@@ -306,6 +306,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             set { SetField(ref _selectedPseudoBandInfo, value, "SelectedPseudoBandInfo"); }
         }
 
+        [DisplayName("Ribbon_ColorMenu_DisplayMode")]
         public RenderStyleType SelectedRenderStyleType
         {
             get { return _selectedRenderStyleType; }
@@ -342,6 +343,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         }
 
         /// <summary>Percentage of the value range below which cells take the first colour.</summary>
+        [DisplayName("Min %")]
         public double StretchMinimumPercent
         {
             get { return _stretchMinimumPercent; }
@@ -349,6 +351,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         }
 
         /// <summary>Percentage of the value range above which cells take the last colour.</summary>
+        [DisplayName("Max %")]
         public double StretchMaximumPercent
         {
             get { return _stretchMaximumPercent; }
@@ -494,27 +497,28 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Styles
 
         public ICommand HelpCommand { get; private set; }
 
+        [DisplayName("DisplayPreferences_EnableSunShade")]
         public bool IsHillShadeOn
         {
             get { return _isHillShadeOn; }
             set { SetField(ref _isHillShadeOn, value, "IsHillShadeOn"); }
         }
 
-        [DisplayName("Hillshade_Azimuth")]
+        [DisplayName("DisplayPreferences_SunAngle")]
         public double Azimuth
         {
             get { return _azimuth; }
             set { SetField(ref _azimuth, ((value % 360) + 360) % 360, "Azimuth"); }
         }
 
-        [DisplayName("Hillshade_Altitude")]
+        [DisplayName("DisplayPreferences_SunElevation")]
         public double Altitude
         {
             get { return _altitude; }
             set { SetField(ref _altitude, Math.Max(0, Math.Min(value, 90)), "Altitude"); }
         }
 
-        [DisplayName("Hillshade_ZFactor")]
+        [DisplayName("ZFactor")]
         public double ZFactor
         {
             get { return _zFactor; }

@@ -15,7 +15,17 @@ namespace TeltaTro.RasterEngine.Common
         Image,
         ImagePalette,
         Data,
-        Vector
+        Vector,
+        Thematic,
+        RGB,
+        MultiChannel
+    }
+
+    public enum RasterBandType
+    {
+        Continuous,
+        Float,
+        Classified
     }
 
     /// <summary>Engine driver identifiers; <see cref="DriverIDExtensions.GetString"/> gives the engine's ID string.</summary>

@@ -6,7 +6,6 @@ using TeltaTro.RasterEngine.UI.Addin.Commands;
 using TeltaTro.RasterEngine.UI.Addin.Utililty;
 using TeltaTro.RasterEngine.UI.Common;
 using TeltaTro.RasterEngine.UI.Common.Commands;
-using TeltaTro.RasterEngine.UI.Common.Rasters;
 using TeltaTro.RasterEngine.UI.Controls;
 using TeltaTro.RasterEngine.UI.Controls.Preferences;
 using TeltaTro.RasterEngine.UI.Helpers;
