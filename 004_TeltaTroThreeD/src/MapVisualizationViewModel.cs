@@ -18,7 +18,7 @@ namespace TeltaTro.ThreeD
   /// View model for the 3D visualization panel. It mirrors the model's 2D, 3D and elevation layers
   /// as LayerViewModel collections and raises "Apply" on any watched change while AutoApply is on.
   /// </summary>
-  public class MapVisualizationViewModel : CrossAppDomainObject, INotifyPropertyChanged
+  public partial class MapVisualizationViewModel : CrossAppDomainObject, INotifyPropertyChanged
     {
         #region Fields
         private MapVisualizationModel _model;
@@ -237,6 +237,7 @@ namespace TeltaTro.ThreeD
                     }
                     _model = value;
                     _model.PropertyChanged += AnyPropertyChanged;
+                    WatchModel();
                     Layers2D.Clear();
                     foreach (var layer in _model.Layers2D)
                     {

@@ -44,6 +44,18 @@ namespace TeltaTro.ThreeD
             }
         }
 
+        /// <summary>The label placements offered in the layer panel (LabelProperties.Placement).</summary>
+        public IEnumerable<Enum> LabelPlacements { get; } = Enum.GetValues(typeof(LabelProperties.LabelPosition)).Cast<Enum>().ToList();
+
+        /// <summary>The line width units offered in the layer panel: the choices of the layers' lineWidthUnits property.</summary>
+        public List<string> LineWidthUnits { get; } = new List<string> { "meters", "common", "pixels" };
+
+        /// <summary>The point types offered in the layer panel (LayerStyle.PointType).</summary>
+        public IEnumerable<string> PointTypes => LayerStyle.PointTypes;
+
+        /// <summary>The height modes offered in the layer panel (Height.HeightMode).</summary>
+        public IEnumerable<string> HeightModes => Height.HeightModes;
+
         /// <summary>The file name of the layer's scenegraph shape.</summary>
         public string ShapeName => Path.GetFileName(LayerModel?.Style?.SymbolShape ?? string.Empty);
 
@@ -410,6 +422,151 @@ namespace TeltaTro.ThreeD
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+
+    /// <summary>
+    /// The map settings of the layer panel: the camera of the view (Model.DefaultView), the view
+    /// type and the selection options, under the names the panel binds. Camera changes the page
+    /// reports are passed on to the panel.
+    /// </summary>
+    public partial class MapVisualizationViewModel
+    {
+        private MapVisualizationModel _watchedModel;
+        private ViewState _watchedView;
+
+        public double Longitude
+        {
+            get => Model.DefaultView.longitude;
+            set => Model.DefaultView.longitude = value;
+        }
+
+        public double Latitude
+        {
+            get => Model.DefaultView.latitude;
+            set => Model.DefaultView.latitude = value;
+        }
+
+        public double Pitch
+        {
+            get => Model.DefaultView.pitch;
+            set => Model.DefaultView.pitch = value;
+        }
+
+        public double Bearing
+        {
+            get => Model.DefaultView.bearing;
+            set => Model.DefaultView.bearing = value;
+        }
+
+        public int MinZoom
+        {
+            get => Model.DefaultView.minZoom;
+            set => Model.DefaultView.minZoom = value;
+        }
+
+        public int MaxZoom
+        {
+            get => Model.DefaultView.maxZoom;
+            set => Model.DefaultView.maxZoom = value;
+        }
+
+        public int MinPitch
+        {
+            get => Model.DefaultView.minPitch;
+            set => Model.DefaultView.minPitch = value;
+        }
+
+        public int MaxPitch
+        {
+            get => Model.DefaultView.maxPitch;
+            set => Model.DefaultView.maxPitch = value;
+        }
+
+        /// <summary>The view types offered (ViewTypes).</summary>
+        public IEnumerable<Enum> Views => ViewTypes;
+
+        /// <summary>The view type of the page (Model.ViewType).</summary>
+        public Enum View
+        {
+            get => Model.ViewType;
+            set
+            {
+                if (value is ViewType viewType)
+                    Model.ViewType = viewType;
+            }
+        }
+
+        /// <summary>Whether a click in the page selects the object in its table (Model.SelectObjectInBaseTable).</summary>
+        public bool SelectObjects
+        {
+            get => Model.SelectObjectInBaseTable;
+            set => Model.SelectObjectInBaseTable = value;
+        }
+
+        /// <summary>Whether the selected object is then found in the map (Model.FindSelection).</summary>
+        public bool FindSelection
+        {
+            get => Model.FindSelection;
+            set => Model.FindSelection = value;
+        }
+
+        /// <summary>Follows the model and its camera so the panel shows what the page reports.</summary>
+        private void WatchModel()
+        {
+            if (_watchedModel != null)
+                _watchedModel.PropertyChanged -= WatchedModelChanged;
+            _watchedModel = _model;
+            if (_watchedModel != null)
+                _watchedModel.PropertyChanged += WatchedModelChanged;
+            WatchView();
+            OnPropertyChanged(string.Empty);
+        }
+
+        private void WatchView()
+        {
+            if (_watchedView != null)
+                _watchedView.PropertyChanged -= WatchedViewChanged;
+            _watchedView = _model?.DefaultView;
+            if (_watchedView != null)
+                _watchedView.PropertyChanged += WatchedViewChanged;
+        }
+
+        private void WatchedModelChanged(object sender, PropertyChangedEventArgs e)
+        {
+            switch (e.PropertyName)
+            {
+                case nameof(MapVisualizationModel.DefaultView):
+                    WatchView();
+                    foreach (var name in new[] { nameof(Longitude), nameof(Latitude), nameof(Pitch), nameof(Bearing),
+                                 nameof(MinZoom), nameof(MaxZoom), nameof(MinPitch), nameof(MaxPitch) })
+                        OnPropertyChanged(name);
+                    break;
+                case nameof(MapVisualizationModel.ViewType):
+                    OnPropertyChanged(nameof(View));
+                    break;
+                case nameof(MapVisualizationModel.SelectObjectInBaseTable):
+                    OnPropertyChanged(nameof(SelectObjects));
+                    break;
+                case nameof(MapVisualizationModel.FindSelection):
+                    OnPropertyChanged(nameof(FindSelection));
+                    break;
+            }
+        }
+
+        private void WatchedViewChanged(object sender, PropertyChangedEventArgs e)
+        {
+            switch (e.PropertyName)
+            {
+                case nameof(ViewState.longitude): OnPropertyChanged(nameof(Longitude)); break;
+                case nameof(ViewState.latitude): OnPropertyChanged(nameof(Latitude)); break;
+                case nameof(ViewState.pitch): OnPropertyChanged(nameof(Pitch)); break;
+                case nameof(ViewState.bearing): OnPropertyChanged(nameof(Bearing)); break;
+                case nameof(ViewState.minZoom): OnPropertyChanged(nameof(MinZoom)); break;
+                case nameof(ViewState.maxZoom): OnPropertyChanged(nameof(MaxZoom)); break;
+                case nameof(ViewState.minPitch): OnPropertyChanged(nameof(MinPitch)); break;
+                case nameof(ViewState.maxPitch): OnPropertyChanged(nameof(MaxPitch)); break;
+            }
         }
     }
 }

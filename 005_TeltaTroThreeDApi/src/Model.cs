@@ -37,6 +37,7 @@ namespace TeltaTro.ThreeD.Api
         private ObservableCollectionEx<ElevationSource> _elevationSources = new ObservableCollectionEx<ElevationSource>();
         private ViewType _viewType;
         private string _caption;
+        private string _description;
         private double _version;
         private string _template;
         private ViewState _defaultView;
@@ -121,6 +122,26 @@ namespace TeltaTro.ThreeD.Api
                 _caption = value;
                 OnPropertyChanged();
                 OnPropertyChanged(nameof(Caption));
+            }
+        }
+
+        /// <summary>The view's title as the layer panel binds it (Model.Title); it is the Caption.</summary>
+        [JsonIgnore]
+        public string Title
+        {
+            get => Caption;
+            set => Caption = value;
+        }
+
+        /// <summary>The view's description, edited in the layer panel and saved with the view.</summary>
+        public string Description
+        {
+            get => _description;
+            set
+            {
+                if (value == _description) return;
+                _description = value;
+                OnPropertyChanged();
             }
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
 using TeltaTro.Types;
 
 namespace TeltaTro.ThreeD.Api
@@ -142,7 +143,6 @@ namespace TeltaTro.ThreeD.Api
         private string _heightExpression;
         private double _heightScale = 1;
         private bool _is3D;
-        private string _heightMode;
         private string _color;
 
         public bool Absolute
@@ -153,6 +153,7 @@ namespace TeltaTro.ThreeD.Api
                 if (value == _absolute) return;
                 _absolute = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(HeightMode));
             }
         }
 
@@ -164,6 +165,7 @@ namespace TeltaTro.ThreeD.Api
                 if (value == _relativeToTerrain) return;
                 _relativeToTerrain = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(HeightMode));
             }
         }
 
@@ -175,6 +177,7 @@ namespace TeltaTro.ThreeD.Api
                 if (value == _drape) return;
                 _drape = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(HeightMode));
             }
         }
 
@@ -222,16 +225,32 @@ namespace TeltaTro.ThreeD.Api
             }
         }
 
+        /// <summary>
+        /// The height mode the layer panel picks (see HeightModes): "Absolute", "RelativeToTerrain"
+        /// or "Drape". It reads and sets the three flags the page writers use, in the order they
+        /// test them.
+        /// </summary>
+        [JsonIgnore]
         public string HeightMode
         {
-            get => _heightMode;
+            get
+            {
+                if (Absolute) return "Absolute";
+                if (RelativeToTerrain) return "RelativeToTerrain";
+                if (Drape) return "Drape";
+                return null;
+            }
             set
             {
-                if (value == _heightMode) return;
-                _heightMode = value;
-                OnPropertyChanged();
+                if (value == HeightMode) return;
+                Absolute = value == "Absolute";
+                RelativeToTerrain = value == "RelativeToTerrain";
+                Drape = value == "Drape";
             }
         }
+
+        /// <summary>The choices of HeightMode.</summary>
+        public static string[] HeightModes { get; } = { "Absolute", "RelativeToTerrain", "Drape" };
 
         public string Color
         {
@@ -735,7 +754,6 @@ namespace TeltaTro.ThreeD.Api
         private string _symbolTranslation;
         private string _highlightColor;
         private string _lineWidthUnits;
-        private string _pointType;
         private string _tintColor;
         private string _transparentColor;
         private ObservableCollectionEx<Theme> _themes = new ObservableCollectionEx<Theme>();
@@ -920,16 +938,24 @@ namespace TeltaTro.ThreeD.Api
             }
         }
 
+        /// <summary>
+        /// The point type the layer panel picks (see PointTypes); the writers read it as
+        /// SymbolType ("circle" or "icon"; with labels they add "+text").
+        /// </summary>
+        [JsonIgnore]
         public string PointType
         {
-            get => _pointType;
+            get => SymbolType;
             set
             {
-                if (value == _pointType) return;
-                _pointType = value;
+                if (value == SymbolType) return;
+                SymbolType = value;
                 OnPropertyChanged();
             }
         }
+
+        /// <summary>The choices of PointType: the symbol types the symbol clause parser gives.</summary>
+        public static string[] PointTypes { get; } = { "circle", "icon" };
 
         public string TintColor
         {
@@ -1353,6 +1379,14 @@ namespace TeltaTro.ThreeD.Api
             }
         }
 
+        /// <summary>Extensions under the name the variable editor binds (Property.Extension).</summary>
+        [JsonIgnore]
+        public string Extension
+        {
+            get => Extensions;
+            set => Extensions = value;
+        }
+
         /// <summary>The value a new property of this input type starts with.</summary>
         public string DefaultValue
         {
@@ -1529,6 +1563,7 @@ namespace TeltaTro.ThreeD.Api
                 if (value == _haloColor) return;
                 _haloColor = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(OutlineColor));
             }
         }
 
@@ -1562,7 +1597,50 @@ namespace TeltaTro.ThreeD.Api
                 if (value == _position) return;
                 _position = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(Placement));
             }
+        }
+
+        /// <summary>Position under the name the layer panel binds (label placement).</summary>
+        [JsonIgnore]
+        public LabelPosition Placement
+        {
+            get => Position;
+            set => Position = value;
+        }
+
+        /// <summary>The label text colour the layer panel binds; the writers read it from LabelFont.ForegroundColor.</summary>
+        [JsonIgnore]
+        public string Color
+        {
+            get => LabelFont?.ForegroundColor;
+            set
+            {
+                if (LabelFont == null) LabelFont = new LabelFont();
+                LabelFont.ForegroundColor = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>The label background colour the layer panel binds; the writers read it from LabelFont.BackgroundColor.</summary>
+        [JsonIgnore]
+        public string BackgroundColor
+        {
+            get => LabelFont?.BackgroundColor;
+            set
+            {
+                if (LabelFont == null) LabelFont = new LabelFont();
+                LabelFont.BackgroundColor = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>The label outline colour the layer panel binds; the writers draw the outline from HaloColor.</summary>
+        [JsonIgnore]
+        public string OutlineColor
+        {
+            get => HaloColor;
+            set => HaloColor = value;
         }
 
         public AlignmentBaseLine LableAlignmentBaseLineLabel

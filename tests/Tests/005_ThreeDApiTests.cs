@@ -78,6 +78,23 @@ namespace Tests
         }
 
         [Fact]
+        public void HeightMode_SetsTheFlagsTheWritersRead()
+        {
+            var height = new Height();
+            Assert.Equal("Absolute", height.HeightMode);
+
+            height.HeightMode = "Drape";
+            Assert.True(height.Drape);
+            Assert.False(height.Absolute);
+            Assert.False(height.RelativeToTerrain);
+
+            // Saved as the flags only; read back, the mode is the same.
+            var json = JsonConvert.SerializeObject(height);
+            Assert.DoesNotContain("HeightMode", json);
+            Assert.Equal("Drape", JsonConvert.DeserializeObject<Height>(json).HeightMode);
+        }
+
+        [Fact]
         public void SerializeModel_RefusesANullModel()
         {
             var file = Path.Combine(_dir, "null.json");
