@@ -76,6 +76,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
         public string TaskImageName { get; set; }
 
+        /// <summary>Opens a tool's output file (the command parameter) in the host; set by the add-in command.</summary>
         public System.Windows.Input.ICommand ShowOutputCommand { get; set; }
 
         public static System.Collections.Generic.List<RasterItem> RasterItems { get; } = new System.Collections.Generic.List<RasterItem>();
@@ -86,6 +87,13 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// <summary>Runs the tool (validate, build the engine request, hand it to the engine).</summary>
         protected virtual void RunTool()
         {
+        }
+
+        /// <summary>Hands a tool's finished output to <see cref="ShowOutputCommand"/>, when the add-in gave one.</summary>
+        protected void ShowOutput(string outputFile)
+        {
+            if (ShowOutputCommand != null && ShowOutputCommand.CanExecute(outputFile))
+                ShowOutputCommand.Execute(outputFile);
         }
 
         /// <summary>True when the input has several fields or bands to choose from.</summary>
@@ -256,10 +264,48 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
 
 namespace TeltaTro.RasterEngine.UI.ViewModels
 {
+    /// <summary>A raster open in the host as the raster menus see it: its file, its kind and the kind of each field.</summary>
     public class RasterItem
     {
+        private readonly Dictionary<int, TeltaTro.RasterEngine.Common.RasterFieldType> _fieldTypes = new Dictionary<int, TeltaTro.RasterEngine.Common.RasterFieldType>();
+
+        public RasterItem()
+        {
+        }
+
+        /// <summary>The item of a loaded raster: its file, kind and field kinds by field index.</summary>
+        public RasterItem(RasterViewModel raster)
+        {
+            RasterItemFullName = raster.FileName;
+            RasterImageType = raster.RasterImageType;
+            foreach (var field in raster.FieldList)
+                _fieldTypes[field.FieldIndex] = field.FieldType;
+        }
+
         public string RasterItemFullName { get; set; }
+
         public Models.RasterItemType RasterImageType { get; set; }
-        public System.Collections.Generic.Dictionary<int, TeltaTro.RasterEngine.Common.RasterFieldType> GetRasterItemFieldTypes() { return new System.Collections.Generic.Dictionary<int, TeltaTro.RasterEngine.Common.RasterFieldType>(); }
+
+        /// <summary>The kind of each field, by field index.</summary>
+        public Dictionary<int, TeltaTro.RasterEngine.Common.RasterFieldType> GetRasterItemFieldTypes()
+        {
+            return new Dictionary<int, TeltaTro.RasterEngine.Common.RasterFieldType>(_fieldTypes);
+        }
+
+        /// <summary>
+        /// The kind of a raster from its driver and field kinds: vector data, an image (image, palette or RGB
+        /// fields), a grid, or a plain raster when no driver reads it.
+        /// </summary>
+        public static Models.RasterItemType GetItemType(string driverId, IEnumerable<TeltaTro.RasterEngine.Common.RasterFieldType> fieldTypes)
+        {
+            if (string.IsNullOrEmpty(driverId))
+                return Models.RasterItemType.Raster;
+            var types = fieldTypes.ToList();
+            if (types.Contains(TeltaTro.RasterEngine.Common.RasterFieldType.Vector))
+                return Models.RasterItemType.Vector;
+            if (types.Any(t => t == TeltaTro.RasterEngine.Common.RasterFieldType.Image || t == TeltaTro.RasterEngine.Common.RasterFieldType.ImagePalette || t == TeltaTro.RasterEngine.Common.RasterFieldType.RGB))
+                return Models.RasterItemType.Image;
+            return Models.RasterItemType.Grid;
+        }
     }
 }

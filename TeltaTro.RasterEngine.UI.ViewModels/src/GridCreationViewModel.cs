@@ -541,7 +541,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             }
             try
             {
-                return RasterGridding.CreateGrid(BuildGridRequest());
+                var result = RasterGridding.CreateGrid(BuildGridRequest());
+                ShowOutput(result.OutputFile);
+                return result;
             }
             catch (RasterException ex)
             {

@@ -328,7 +328,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
             }
             try
             {
-                RasterGridding.CreateGrid(BuildGridRequest());
+                ShowOutput(RasterGridding.CreateGrid(BuildGridRequest()).OutputFile);
             }
             catch (RasterException ex)
             {
@@ -443,7 +443,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
             }
             try
             {
-                RasterGridding.CreateGrid(BuildGridRequest());
+                ShowOutput(RasterGridding.CreateGrid(BuildGridRequest()).OutputFile);
             }
             catch (RasterException ex)
             {

@@ -215,6 +215,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
         {
         }
 
+        /// <summary>Whether a finished run's output is opened in the host.</summary>
+        protected virtual bool DisplaysOutput
+        {
+            get { return true; }
+        }
+
         /// <summary>Validates, then runs the operation in the engine; shows the error otherwise.</summary>
         public bool Run()
         {
@@ -225,7 +231,10 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
             }
             try
             {
-                RasterProcessing.Execute(BuildRequest());
+                var request = BuildRequest();
+                RasterProcessing.Execute(request);
+                if (DisplaysOutput)
+                    ShowOutput(request.OutputFile);
                 return true;
             }
             catch (RasterException ex)
@@ -577,6 +586,11 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 
         [DisplayName("Merge_DisplayMergeOutput"), Category("Category_Output"), PropertyId("ID_Merge_DisplayMergeOutput")]
         public bool DisplayMergeOutput { get; set; }
+
+        protected override bool DisplaysOutput
+        {
+            get { return DisplayMergeOutput; }
+        }
 
         protected override List<string> InputFiles()
         {

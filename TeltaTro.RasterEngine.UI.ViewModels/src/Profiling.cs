@@ -170,9 +170,50 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             }
         }
 
-        /// <summary>Adds a profile of <paramref name="samples"/> as a new series and selects it.</summary>
-        public DataSeries AddCrossSectionSeries(System.Collections.Generic.List<System.Windows.Point> points, string rasterFile) { return AddCrossSectionSeries(rasterFile, new RasterCrossSection[0]); }
+        /// <summary>
+        /// Adds the profile of <paramref name="rasterFile"/> along the drawn line <paramref name="points"/>: the engine
+        /// samples the raster along the line. For a line of sight each sample also tells whether it is seen from the
+        /// source view point (its offset above the surface); the line's two ends carry the offsets. A raster the
+        /// engine cannot sample gives a series with no points.
+        /// </summary>
+        public DataSeries AddCrossSectionSeries(List<Point> points, string rasterFile)
+        {
+            IList<TeltaTro.RasterEngine.IO.RasterLineSample> samples;
+            try
+            {
+                samples = TeltaTro.RasterEngine.IO.RasterSampler.SampleLine(rasterFile, points.Select(p => new[] { p.X, p.Y }).ToList());
+            }
+            catch (TeltaTro.RasterEngine.Operations.RasterException)
+            {
+                samples = new List<TeltaTro.RasterEngine.IO.RasterLineSample>();
+            }
+            if (!LineOfSightApplicable)
+                return AddCrossSectionSeries(rasterFile, samples.Select(s => new RasterCrossSection { X = s.X, Y = s.Y, Distance = s.Distance, Value = s.Value }));
 
+            var sightPoints = samples.Select(s => new LineOfSightPoint { X = s.X, Y = s.Y, Distance = s.Distance, Value = s.Value }).ToList();
+            if (sightPoints.Count > 0)
+            {
+                var source = sightPoints[0];
+                var destination = sightPoints[sightPoints.Count - 1];
+                double sourceOffset = Options.SourceViewPoint != null ? Options.SourceViewPoint.Offset : Options.SourceOffSet;
+                double destinationOffset = Options.DestinationViewPoint != null ? Options.DestinationViewPoint.Offset : Options.DestinationOffSet;
+                source.OffsetRequired = destination.OffsetRequired = true;
+                double eye = source.Value + sourceOffset;
+                double maxSlope = double.NegativeInfinity;
+                source.IsVisible = true;
+                foreach (var point in sightPoints.Skip(1))
+                {
+                    double run = point.Distance - source.Distance;
+                    double height = point == destination ? point.Value + destinationOffset : point.Value;
+                    double slope = run > 0 ? (height - eye) / run : double.NegativeInfinity;
+                    point.IsVisible = slope >= maxSlope;
+                    maxSlope = Math.Max(maxSlope, run > 0 ? (point.Value - eye) / run : maxSlope);
+                }
+            }
+            return AddCrossSectionSeries(rasterFile, sightPoints);
+        }
+
+        /// <summary>Adds a profile of <paramref name="samples"/> as a new series and selects it.</summary>
         public DataSeries AddCrossSectionSeries(string title, IEnumerable<RasterCrossSection> samples)
         {
             var series = new DataSeries { Title = title };
@@ -310,6 +351,22 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.CommonVM
         public static ObservableCollection<RasterViewModel> GlobalRasterList
         {
             get { return _globalRasterList; }
+        }
+
+        /// <summary>
+        /// Makes the list (and <see cref="ViewModelBase.RasterItems"/>) hold the rasters in <paramref name="openRasterFiles"/>:
+        /// rasters no longer open are dropped, newly opened ones are read from the engine, the others are kept.
+        /// </summary>
+        public static void UpdateOpenRasters(IEnumerable<string> openRasterFiles)
+        {
+            var files = openRasterFiles.Where(f => !string.IsNullOrEmpty(f)).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+            foreach (var closed in _globalRasterList.Where(r => !files.Contains(r.FileName, StringComparer.OrdinalIgnoreCase)).ToList())
+                _globalRasterList.Remove(closed);
+            foreach (var file in files.Where(f => !_globalRasterList.Any(r => string.Equals(r.FileName, f, StringComparison.OrdinalIgnoreCase))))
+                _globalRasterList.Add(new RasterViewModel(file));
+
+            ViewModelBase.RasterItems.Clear();
+            ViewModelBase.RasterItems.AddRange(_globalRasterList.Select(r => new RasterItem(r)));
         }
     }
 }

@@ -119,6 +119,15 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
                 BandList.Add(new RasterBandViewModel(this, i, "Band " + (i + 1)));
         }
 
+        /// <summary>A field as the engine reports it: its kind, and its bands with their kind.</summary>
+        public RasterFieldViewModel(RasterViewModel parent, int fieldIndex, TeltaTro.RasterEngine.IO.RasterFieldInfo info)
+            : this(parent, fieldIndex, info.Name, Math.Max(1, info.BandCount))
+        {
+            FieldType = info.Type;
+            foreach (var band in BandList)
+                band.BandType = info.BandType;
+        }
+
         public RasterViewModel Parent { get; private set; }
 
         public int FieldIndex { get; private set; }
@@ -149,10 +158,19 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
         }
 
+        /// <summary>The raster <paramref name="fileName"/> with its driver, coordinate system and fields, as the engine reads them.</summary>
         public RasterViewModel(string fileName)
         {
             FileName = fileName;
             FieldList = new ObservableCollection<RasterFieldViewModel>();
+            if (string.IsNullOrEmpty(fileName))
+                return;
+            var info = TeltaTro.RasterEngine.IO.RasterInfo.Read(fileName);
+            DriverId = info.DriverID;
+            RasterCoordinateString = info.CoordSysString;
+            for (int i = 0; i < info.FieldInfo.Count; i++)
+                FieldList.Add(new RasterFieldViewModel(this, i, info.FieldInfo[i]));
+            RasterImageType = RasterItem.GetItemType(DriverId, info.FieldInfo.Select(f => f.Type));
         }
 
         public string FileName { get; set; }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Controls;
 using TeltaTro.Events;
 using TeltaTro.RasterEngine.OM;
@@ -11,7 +12,8 @@ namespace TeltaTro.RasterEngine.UI.Addin
 {
     /// <summary>
     /// The raster add-in the host loads: on Initialize it starts the object model's host notifications and
-    /// builds the Raster tab (AddInRibbon); on Unload it removes them again. Its MapBasic program calls
+    /// builds the Raster tab (AddInRibbon); it keeps the list of open rasters as tables open and close; on Unload it
+    /// removes them again. Its MapBasic program calls
     /// <see cref="OnObjSelChange"/> when the selected objects change.
     /// </summary>
     public class RasterAddIn : MiProAddInBase
@@ -38,6 +40,10 @@ namespace TeltaTro.RasterEngine.UI.Addin
             MiApplication.MiAppEvents.FrontWindowChanged += MiUtility.Instance.OnFrontWindowChanged;
             MiApplication.MiAppEvents.LayerSelectionChanged += MiUtility.Instance.OnLayerSelectionChanged;
             MiApplication.MiAppEvents.CloseAllExecuted += MiUtility.Instance.OnCloseAllExecuted;
+            MiApplication.MiAppEvents.TableOpened += OnTableOpened;
+            MiApplication.MiAppEvents.TableClosed += OnTableClosed;
+            MiApplication.MiAppEvents.CloseAllExecuted += OnCloseAllExecuted;
+            UpdateOpenRasters(null);
 
             _addInRibbon = new AddInRibbon(this);
             _addInRibbon.AddRasterTab();
@@ -55,8 +61,37 @@ namespace TeltaTro.RasterEngine.UI.Addin
                 MiApplication.MiAppEvents.FrontWindowChanged -= MiUtility.Instance.OnFrontWindowChanged;
                 MiApplication.MiAppEvents.LayerSelectionChanged -= MiUtility.Instance.OnLayerSelectionChanged;
                 MiApplication.MiAppEvents.CloseAllExecuted -= MiUtility.Instance.OnCloseAllExecuted;
+                MiApplication.MiAppEvents.TableOpened -= OnTableOpened;
+                MiApplication.MiAppEvents.TableClosed -= OnTableClosed;
+                MiApplication.MiAppEvents.CloseAllExecuted -= OnCloseAllExecuted;
             }
             base.Unload();
+        }
+
+        /// <summary>
+        /// Makes the add-in's raster list (GlobalRasterContainer, ViewModelBase.RasterItems) hold the image files of
+        /// the host's open raster tables, leaving out the table <paramref name="closingAlias"/>.
+        /// </summary>
+        public static void UpdateOpenRasters(string closingAlias)
+        {
+            UI.ViewModels.CommonVM.GlobalRasterContainer.UpdateOpenRasters(MiUtility.Instance.TableList
+                .Where(t => t.IsRasterImage && !string.Equals(t.TableAlias, closingAlias, StringComparison.OrdinalIgnoreCase))
+                .Select(t => t.ImageFileName));
+        }
+
+        private void OnTableOpened(object sender, TableEventArgs e)
+        {
+            UpdateOpenRasters(null);
+        }
+
+        private void OnTableClosed(object sender, TableEventArgs e)
+        {
+            UpdateOpenRasters(e.TableAlias);
+        }
+
+        private void OnCloseAllExecuted(object sender, EventArgs e)
+        {
+            UpdateOpenRasters(null);
         }
 
         /// <summary>

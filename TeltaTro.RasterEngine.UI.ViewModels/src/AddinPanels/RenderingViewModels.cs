@@ -454,7 +454,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
             if (FieldItemSource == null || index < 0 || index >= FieldItemSource.Count)
                 return;
             var field = FieldItemSource[index];
-            var fieldVm = new RasterFieldViewModel(null, index, field.Name, Math.Max(1, field.BandCount));
+            var fieldVm = new RasterFieldViewModel(null, index, field);
             SelectedFieldInfo = field;
             BandItemSource = fieldVm.BandList.ToList();
             RgbBandMappingVm.SetBands(BandItemSource);

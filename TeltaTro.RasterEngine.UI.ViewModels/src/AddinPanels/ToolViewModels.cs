@@ -129,7 +129,9 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
             }
             try
             {
-                RasterProcessing.Execute(BuildRequest());
+                var request = BuildRequest();
+                RasterProcessing.Execute(request);
+                ShowOutput(request.OutputFile);
             }
             catch (RasterException ex)
             {
