@@ -459,6 +459,12 @@ namespace TeltaTro.ThreeD
             set => Model.DefaultView.bearing = value;
         }
 
+        public double Zoom
+        {
+            get => Model.DefaultView.zoom;
+            set => Model.DefaultView.zoom = value;
+        }
+
         public int MinZoom
         {
             get => Model.DefaultView.minZoom;
@@ -481,6 +487,13 @@ namespace TeltaTro.ThreeD
         {
             get => Model.DefaultView.maxPitch;
             set => Model.DefaultView.maxPitch = value;
+        }
+
+        /// <summary>Length of the camera flight in milliseconds; empty for 'auto' (Model.DefaultView.transitionDuration).</summary>
+        public int? TransitionDuration
+        {
+            get => Model.DefaultView.transitionDuration;
+            set => Model.DefaultView.transitionDuration = value;
         }
 
         /// <summary>The view types offered (ViewTypes).</summary>
@@ -539,7 +552,7 @@ namespace TeltaTro.ThreeD
                 case nameof(MapVisualizationModel.DefaultView):
                     WatchView();
                     foreach (var name in new[] { nameof(Longitude), nameof(Latitude), nameof(Pitch), nameof(Bearing),
-                                 nameof(MinZoom), nameof(MaxZoom), nameof(MinPitch), nameof(MaxPitch) })
+                                 nameof(Zoom), nameof(MinZoom), nameof(MaxZoom), nameof(MinPitch), nameof(MaxPitch), nameof(TransitionDuration) })
                         OnPropertyChanged(name);
                     break;
                 case nameof(MapVisualizationModel.ViewType):
@@ -562,10 +575,12 @@ namespace TeltaTro.ThreeD
                 case nameof(ViewState.latitude): OnPropertyChanged(nameof(Latitude)); break;
                 case nameof(ViewState.pitch): OnPropertyChanged(nameof(Pitch)); break;
                 case nameof(ViewState.bearing): OnPropertyChanged(nameof(Bearing)); break;
+                case nameof(ViewState.zoom): OnPropertyChanged(nameof(Zoom)); break;
                 case nameof(ViewState.minZoom): OnPropertyChanged(nameof(MinZoom)); break;
                 case nameof(ViewState.maxZoom): OnPropertyChanged(nameof(MaxZoom)); break;
                 case nameof(ViewState.minPitch): OnPropertyChanged(nameof(MinPitch)); break;
                 case nameof(ViewState.maxPitch): OnPropertyChanged(nameof(MaxPitch)); break;
+                case nameof(ViewState.transitionDuration): OnPropertyChanged(nameof(TransitionDuration)); break;
             }
         }
     }

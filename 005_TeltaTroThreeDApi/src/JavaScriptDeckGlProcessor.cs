@@ -256,7 +256,7 @@ namespace TeltaTro.ThreeD.Api
                     }
                     else if (model.ViewType == ViewType.Globe)
                     {
-                        newViewStateParam = string.Format(CultureInfo.InvariantCulture, "initialViewState: {{ latitude: {0:G17}, longitude: {1:G17}, zoom: {2}, minZoom: {3}, maxZoom: {4}, transitionInterpolator: new deck.FlyToInterpolator({{speed: 1 }}), transitionDuration: 'auto' }},\r\n", model.DefaultView.latitude, model.DefaultView.longitude, model.DefaultView.zoom, model.DefaultView.minZoom, model.DefaultView.maxZoom);
+                        newViewStateParam = string.Format(CultureInfo.InvariantCulture, "initialViewState: {{ latitude: {0:G17}, longitude: {1:G17}, zoom: {2}, minZoom: {3}, maxZoom: {4}, transitionInterpolator: new deck.FlyToInterpolator({{speed: 1 }}), transitionDuration: {5} }},\r\n", model.DefaultView.latitude, model.DefaultView.longitude, model.DefaultView.zoom, model.DefaultView.minZoom, model.DefaultView.maxZoom, (model.DefaultView.transitionDuration?.ToString(CultureInfo.InvariantCulture) ?? "'auto'"));
                     }
                     else if (model.ViewType == ViewType.FirstPerson)
                     {
@@ -323,7 +323,7 @@ namespace TeltaTro.ThreeD.Api
             string transitionAnim = "";
             if (addTransition)
             {
-                transitionAnim = ", transitionInterpolator: new deck.FlyToInterpolator({ speed: 1 }), transitionDuration: 'auto'";
+                transitionAnim = ", transitionInterpolator: new deck.FlyToInterpolator({ speed: 1 }), transitionDuration: " + (model.DefaultView.transitionDuration?.ToString(CultureInfo.InvariantCulture) ?? "'auto'");
                 transitionAnim += ", onTransitionStart: onViewTransitionStart";
                 transitionAnim += ", onTransitionEnd: onViewTransitionEnd";
             }

@@ -261,7 +261,7 @@ namespace TeltaTro.ThreeD.Api
                         else
                         if (model.ViewType == ViewType.Globe)
                         {
-                            viewstateString = FormattableString.Invariant($"initialViewState: {{ latitude: {model.DefaultView.latitude:G17}, longitude: {model.DefaultView.longitude:G17}, zoom: {model.DefaultView.zoom}, minZoom: {model.DefaultView.minZoom}, maxZoom: {model.DefaultView.maxZoom}, transitionInterpolator: new deck.FlyToInterpolator({{speed: 1 }}), transitionDuration: 'auto' }},\r\n");
+                            viewstateString = FormattableString.Invariant($"initialViewState: {{ latitude: {model.DefaultView.latitude:G17}, longitude: {model.DefaultView.longitude:G17}, zoom: {model.DefaultView.zoom}, minZoom: {model.DefaultView.minZoom}, maxZoom: {model.DefaultView.maxZoom}, transitionInterpolator: new deck.FlyToInterpolator({{speed: 1 }}), transitionDuration: {(model.DefaultView.transitionDuration?.ToString(CultureInfo.InvariantCulture) ?? "'auto'")} }},\r\n");
                         }
                         else
                         if (model.ViewType == ViewType.FirstPerson)
@@ -327,7 +327,7 @@ namespace TeltaTro.ThreeD.Api
             string transitionString = "";
             if (addTransition)
             {
-                transitionString = ", transitionInterpolator: new deck.FlyToInterpolator({ speed: 1 }), transitionDuration: 'auto'";
+                transitionString = ", transitionInterpolator: new deck.FlyToInterpolator({ speed: 1 }), transitionDuration: " + (model.DefaultView.transitionDuration?.ToString(CultureInfo.InvariantCulture) ?? "'auto'");
                 transitionString += ", onTransitionStart: onViewTransitionStart";
                 transitionString += ", onTransitionEnd: onViewTransitionEnd";
 

@@ -749,6 +749,7 @@ namespace TeltaTro.ThreeD.Api
         private int _maxPitch = 180;
         private int _minPitch;
         private int _minZoom;
+        private int? _transitionDuration;
 
         /// <summary>
         /// Latitude of the center of the Map
@@ -900,6 +901,20 @@ namespace TeltaTro.ThreeD.Api
             {
                 if (value == _minPitch) return;
                 _minPitch = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Length of the camera flight to this view in milliseconds; none lets the page work it out ('auto').
+        /// </summary>
+        public int? transitionDuration
+        {
+            get => _transitionDuration;
+            set
+            {
+                if (value == _transitionDuration) return;
+                _transitionDuration = value;
                 OnPropertyChanged();
             }
         }

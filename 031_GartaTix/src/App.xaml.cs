@@ -84,6 +84,7 @@ namespace GartaTix
                 // The core controller has already started here, before any Application object
                 // exists; OnStartup runs later, inside Run.
                 var app = new App();
+                app.InitializeComponent();
                 var window = new MainWindow();
 
                 //This event is used to decouple the StackPanel(containing the ribbon and document tab host) being visible while the application is exiting

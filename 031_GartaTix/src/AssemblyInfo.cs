@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Resources;
 using System.Security;
 using System.Windows;
-using TeltaTro.Tools;
 
 // General Information about an assembly is controlled through the following 
 // set of attributes. Change these attribute values to modify the information

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows;
+using System.Windows.Documents;
 using System.Windows.Controls;
 using System.Windows.Data;
 using TeltaTro.Application;
@@ -8,7 +9,6 @@ using TeltaTro.Commands;
 using TeltaTro.Controls;
 using TeltaTro.MelsaNex.Controls;
 using TeltaTro.Types;
-using TeltaTro.WPF.Controls;
 using Syncfusion.Windows.Tools.Controls;
 
 namespace GartaTix

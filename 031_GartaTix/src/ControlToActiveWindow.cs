@@ -2,7 +2,6 @@ using TeltaTro.Application;
 using TeltaTro.Controls;
 using TeltaTro.MelsaNex.Controls;
 using TeltaTro.Types;
-using TeltaTro.WPF.Controls;
 using System;
 using System.Globalization;
 using System.Windows;

@@ -1,7 +1,6 @@
 using TeltaTro.Application;
 using TeltaTro.Commands;
 using TeltaTro.Constants;
-using TeltaTro.Layouts;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,6 +1,5 @@
 using TeltaTro.Application;
 using TeltaTro.Controls;
-using TeltaTro.Mapping;
 using TeltaTro.MelsaNex.Controls;
 using TeltaTro.StyleResources.Converters;
 using System;

@@ -2,18 +2,13 @@ namespace GartaTix
 {
     using global::GartaTix.Properties;
     using TeltaTro.Application;
+    using TeltaTro.Licensing;
     using TeltaTro.Commands;
     using TeltaTro.Controls;
     using TeltaTro.Data;
     using TeltaTro.Engine;
-    using TeltaTro.Mapping;
-    using TeltaTro.Mapping.Docking;
     using TeltaTro.MelsaNex;
     using TeltaTro.Types;
-    using TeltaTro.Windows.LegendDesigner;
-    using TeltaTro.Windows.Utilities;
-    using GartaTix.Module.WMS;
-    using TeltaTro.Windows;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows;
@@ -21,16 +16,13 @@ namespace GartaTix
     using System.Windows.Input;
     using System.Windows.Media;
     using System.Windows.Media.Animation;
-    using Syncfusion;
     using Syncfusion.Windows.Tools;
     using Syncfusion.Windows.Tools.Controls;
 #if MILICENSEMANAGERV2
-    using MiLiApiClient;
+    using TeltaTro.MelsaNex.RensaVio;
 #endif
     using Brush = System.Windows.Media.Brush;
     using Cursors = System.Windows.Input.Cursors;
-    using TeltaTro.Services;
-    using Module.Autosave;
     using WpfKeyboard = System.Windows.Input.Keyboard;
     //------------------------------------------------------------
 #pragma warning disable 1587
@@ -48,14 +40,14 @@ namespace GartaTix
                                                                                                 TeltaTroCommand.GetGesture("CTRL+F4"));
         private static readonly TeltaTroCommand CopyWorkspacePathToClipboardCommand = new TeltaTroCommand("", "CopyWorkspacePathToClipboard", null)
         {
-            Text = Resources.Command_CopyWorkspacePathToClipboard_Text,
-            ToolTipText = Resources.Command_CopyWorkspacePathToClipboard_ToolTip_Text
+            Text = Properties.Resources.Command_CopyWorkspacePathToClipboard_Text,
+            ToolTipText = Properties.Resources.Command_CopyWorkspacePathToClipboard_ToolTip_Text
         };
 
         private static readonly TeltaTroCommand OpenFolderInFileExplorerCommand = new TeltaTroCommand("", "OpenFolderInFileExplorer", null)
         {
-            Text = Resources.Command_OpenFolderInFileExplorer_Text,
-            ToolTipText = Resources.Command_OpenFolderInFileExplorer_ToolTip_Text
+            Text = Properties.Resources.Command_OpenFolderInFileExplorer_Text,
+            ToolTipText = Properties.Resources.Command_OpenFolderInFileExplorer_ToolTip_Text
         };
         /// <summary>
         /// The `OnCommandBindingExecuted` method executes a command bound in the TeltaTro main window. 

@@ -21,13 +21,8 @@ using TeltaTro.Application;
 using TeltaTro.Commands;
 using TeltaTro.Controls.Controls;
 using TeltaTro.Geometry;
-using TeltaTro.Persistence;
 using TeltaTro.StyleResources.Converters;
-using TeltaTro.Tools;
-using TeltaTro.Tools.Notification;
-using TeltaTro.Tools.TaskAssist;
 using TeltaTro.Types;
-using TeltaTro.Windows.Commands;
 using GartaTix.Properties;
 using Syncfusion.Windows.Tools.Controls;
 using ApplicationCommands = TeltaTro.Commands.ApplicationCommands;
@@ -563,9 +558,9 @@ namespace GartaTix
             RibbonButton copyWrkSpcPathBtn = new RibbonButton()
             {
                 Name = "CopyWrkSpc",
-                Label = CopyWorkspacePathToClipboard.Text,
-                ToolTip = CopyWorkspacePathToClipboard.ToolTipText,
-                Command = CopyWorkspacePathToClipboard,
+                Label = CopyWorkspacePathToClipboardCommand.Text,
+                ToolTip = CopyWorkspacePathToClipboardCommand.ToolTipText,
+                Command = CopyWorkspacePathToClipboardCommand,
                 SizeForm = SizeForm.Small,
                 SmallIcon = new BitmapImage(),
                 IsSmallImageVisible = false,
@@ -577,9 +572,9 @@ namespace GartaTix
             RibbonButton openWrkSpcFolderBtn = new RibbonButton()
             {
                 Name = "OpenWrkSpcFolder",
-                Label = OpenFolderInFileExplorer.Text,
-                ToolTip = OpenFolderInFileExplorer.ToolTipText,
-                Command = OpenFolderInFileExplorer,
+                Label = OpenFolderInFileExplorerCommand.Text,
+                ToolTip = OpenFolderInFileExplorerCommand.ToolTipText,
+                Command = OpenFolderInFileExplorerCommand,
                 SizeForm = SizeForm.Small,
                 SmallIcon = new BitmapImage(),
                 IsSmallImageVisible = false,

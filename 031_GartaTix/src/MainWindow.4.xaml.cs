@@ -17,13 +17,8 @@ using System.Windows.Navigation;
 using TeltaTro.Application;
 using TeltaTro.Commands;
 using TeltaTro.Controls.Dialogs;
-using TeltaTro.Controls.Dockables;
-using TeltaTro.Controls.Docking.Layouts;
-using TeltaTro.Controls.GalleryUI;
 using TeltaTro.Data;
-using TeltaTro.Layouts;
 using TeltaTro.Licensing;
-using TeltaTro.SolvoVio;
 using TeltaTro.Types;
 using Syncfusion.SfRadialMenu.Wpf;
 using Syncfusion.Windows.Shared;
@@ -32,17 +27,11 @@ using Syncfusion.Windows.Tools.Controls;
 using Font = System.Drawing.Font;
 using TeltaTro.StyleResources;
 using TeltaTro.MelsaNex.SolvoVio;
-using GartaTix.Utilities;
 using GartaTix.Tabs;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using GartaTix.AppUpdater;
-using GartaTix.AppUpdater.ViewModels;
 using System.Windows.Threading;
-using TeltaTro.Controls.Ribbon;
-using TeltaTro.Controls.Utilities;
 using GartaTix.Controls;
-using TeltaTro.Controls.QuickAccessToolbar;
 
 namespace GartaTix
 {
@@ -647,7 +636,7 @@ namespace GartaTix
                 {
                     Title = notifyIcon.BalloonTipTitle,
                     Message = notifyIcon.BalloonTipText,
-                    Type = notifyIcon.BalloonTipIcon,
+                    Type = (NotificationType)notifyIcon.BalloonTipIcon,
                     NotificationLocation = notifyIcon.BalloonTipLocation
                 },
                     e.RoutedEvent.Name));
@@ -673,7 +662,7 @@ namespace GartaTix
                     {
                         Title = notifyIcon.BalloonTipTitle,
                         Message = notifyIcon.BalloonTipText,
-                        Type = notifyIcon.BalloonTipIcon,
+                        Type = (NotificationType)notifyIcon.BalloonTipIcon,
                         NotificationLocation = notifyIcon.BalloonTipLocation
                     };
                 }

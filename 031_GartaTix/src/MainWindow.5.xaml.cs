@@ -18,26 +18,16 @@ using System.Windows.Media;
 using Environment = System.Environment;
 using System.Collections.ObjectModel;
 using TeltaTro.Constants;
-using TeltaTro.Application.Controls.Controls;
-using TeltaTro.Application.Infrastructure;
-using TeltaTro.Shared.Infrastructure.Controller;
 using TeltaTro.StyleResources.Converters;
 using System.ComponentModel;
 using System.Windows.Interop;
-using TeltaTro.Data.FileSystem;
-using TeltaTro.Data.FormatManagement;
-using TeltaTro.FeatureDimension.MapWindowControllers.Custom;
 using TeltaTro.MelsaNex.Interop;
-using TeltaTro.MelsaNex.PlatformServices;
-using TeltaTro.SolvoVio.Core.FeatureInfo;
-using TeltaTro.SolvoVio.Core.Settings;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 using TeltaTro.MelsaNex.Preferences;
-using TeltaTro.Mapping;
 using TeltaTro.MelsaNex.RensaVio;
-using TeltaTro.Shared;
 using MiVisualTreeHelper = TeltaTro.MelsaNex.Controls.MiVisualTreeHelper;
 
+using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 namespace GartaTix
 {
     /// <summary>

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using TeltaTro.Application;
 using TeltaTro.Controls;
 using TeltaTro.MelsaNex.Preferences;
-using TeltaTro.Services;
 using TeltaTro.Types;
 using GartaTix.Tabs;
 using Syncfusion.Windows.Tools;

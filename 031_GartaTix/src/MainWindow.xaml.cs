@@ -14,43 +14,20 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using TeltaTro.AddIns;
 using TeltaTro.Data;
 using Syncfusion.Windows.Tools.Controls;
 using HyperlinkText = System.Windows.Documents.Hyperlink;
-using TeltaTro.Diagnostics;
 using TeltaTro.Commands;
 using TeltaTro.Controls;
 using TeltaTro.Controls.Controls;
-using TeltaTro.Documents;
-using TeltaTro.Enums;
 using TeltaTro.Engine;
 using TeltaTro.Geometry;
-using TeltaTro.Hosting.Interfaces;
-using TeltaTro.Hosting.Utilities;
-using TeltaTro.Layout;
-using TeltaTro.Layouts;
-using TeltaTro.Menus;
-using TeltaTro.Observables;
-using TeltaTro.Properties;
 using TeltaTro.Styles;
-using TeltaTro.UserPreferences;
-using TeltaTro.Utilities;
-using TeltaTro.Windows.Controls;
-using TeltaTro.Windows.Extensions;
-using TeltaTro.Windows.ViewModels;
-using TeltaTro.WindowsControls;
-using GartaTix.Constants;
-using GartaTix.Helpers;
-using GartaTix.Localization;
 using GartaTix.Tabs;
-using GartaTix.Utilities;
-using GartaTix.Windows;
 using TeltaTro.Types;
 using Application = System.Windows.Application;
 using Image = System.Windows.Controls.Image;
 using MessageBoxResult = System.Windows.MessageBoxResult;
-using TeltaTro.Engine.Forms;
 using Point = System.Windows.Point;
 using ScrollViewer = System.Windows.Controls.ScrollViewer;
 
@@ -657,7 +634,7 @@ namespace GartaTix
 
             NotificationWindow.BalloonTipTitle = notify.Title;
             NotificationWindow.BalloonTipText = notify.Message;
-            NotificationWindow.BalloonTipIcon = notify.Type;
+            NotificationWindow.BalloonTipIcon = (BalloonTipIcon)notify.Type;
             // A custom image replaces the type icon. If the URI cannot be parsed or loaded, the
             // bundled notifications image is used instead, so a CustomLogo icon is still set.
             if (!string.IsNullOrEmpty(notify.Image))

@@ -6,9 +6,7 @@ using System.Windows.Data;
 using TeltaTro.Application;
 using TeltaTro.Controls;
 using TeltaTro.StyleResources.Converters;
-using TeltaTro.Tools;
 using TeltaTro.Types;
-using TeltaTro.WPF.Controls;
 using Syncfusion.Windows.Tools.Controls;
 
 namespace GartaTix

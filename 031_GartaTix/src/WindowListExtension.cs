@@ -1,6 +1,5 @@
 using TeltaTro.Controls;
 using TeltaTro.Types;
-using TeltaTro.WPF.Controls;
 using System.Windows;
 
 namespace GartaTix

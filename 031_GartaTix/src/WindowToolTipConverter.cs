@@ -1,7 +1,6 @@
 using TeltaTro.Application;
 using TeltaTro.MelsaNex.Controls;
 using TeltaTro.Types;
-using TeltaTro.WPF.Controls;
 using GartaTix.Properties;
 using Syncfusion.Windows.Tools.Controls;
 using System;

@@ -54,6 +54,9 @@ namespace TeltaTro.Application
             ContextMenus = new NativeContextMenus();
             TeltaTroCore.WindowOpened += OnCoreWindowOpened;
             TeltaTroCore.WindowClosed += OnCoreWindowClosed;
+            TeltaTroCore.MruChanged += () => MICore.Instance.MIApplication?.NotifyMruChanged();
+            TeltaTroCore.WorkspaceOpened += path => MICore.Instance.MIApplication?.NotifyWorkspacesOpened(path, false);
+            TeltaTroCore.SelectionChanged += table => MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperSelected, table ?? "");
             if (GartaTixApplication.ApplicationInstance == null)
             {
                 GartaTixApplication.ApplicationInstance = this;
@@ -144,12 +147,16 @@ namespace TeltaTro.Application
         {
         }
 
-        /// <summary>A window the core opened joins the window list and is shown by the shell.</summary>
+        /// <summary>A window the core opened joins the window list, gets its docked container from the shell, and is shown.</summary>
         private void OnCoreWindowOpened(CoreWindow window)
         {
-            var info = new WindowInfo(window.Id, window.Type == CoreWindowType.Map ? WindowType.Map : WindowType.Browser,
+            var type = window.Type == CoreWindowType.Map ? WindowType.Map : WindowType.Browser;
+            var info = new WindowInfo(window.Id, type,
                 string.Join(", ", window.Tables) + (window.Type == CoreWindowType.Map ? " Map" : " Browser"));
             (Windows as WindowList)?.Add(info);
+            bool reparented;
+            MICore.Instance.MIApplication?.CreateUserControl((int)type, window.Id, TeltaTro.MelsaNex.DockingWindowState.Document,
+                System.Drawing.Rectangle.Empty, false, out reparented);
             _integratedMappingApplication?.WindowShowing(info, true);
         }
 

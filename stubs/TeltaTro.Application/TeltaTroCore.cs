@@ -74,6 +74,15 @@ namespace TeltaTro.Application
         /// <summary>Raised when a statement closed a window.</summary>
         public static event Action<CoreWindow> WindowClosed;
 
+        /// <summary>Raised when a document joins the recent-files list.</summary>
+        public static event Action MruChanged;
+
+        /// <summary>Raised with the path of a workspace the core ran.</summary>
+        public static event Action<string> WorkspaceOpened;
+
+        /// <summary>Raised with the table that is now selected from, null when nothing is selected.</summary>
+        public static event Action<string> SelectionChanged;
+
         /// <summary>
         /// Reads the start-up arguments: every argument that names a file is a document to open
         /// once the shell is up (and then the welcome window is not shown). Returns the command
@@ -227,7 +236,12 @@ namespace TeltaTro.Application
                 else if (m.Groups["application"].Success)
                 {
                     var path = m.Groups["application"].Value;
-                    AddToMru(path, Path.GetExtension(path).ToLowerInvariant() == ".wor" ? FileType.Workspace : FileType.MapBasic);
+                    var isWorkspace = Path.GetExtension(path).ToLowerInvariant() == ".wor";
+                    AddToMru(path, isWorkspace ? FileType.Workspace : FileType.MapBasic);
+                    if (isWorkspace)
+                    {
+                        WorkspaceOpened?.Invoke(path);
+                    }
                 }
                 else if (m.Groups["maptables"].Success)
                 {
@@ -249,6 +263,7 @@ namespace TeltaTro.Application
                     if (Same(SelectionTable, alias))
                     {
                         SelectionTable = null;
+                        SelectionChanged?.Invoke(null);
                     }
                 }
                 else if (m.Groups["closewindow"].Success)
@@ -262,7 +277,11 @@ namespace TeltaTro.Application
                         CloseWindow(w.Id);
                     }
                     _tables.Clear();
-                    SelectionTable = null;
+                    if (SelectionTable != null)
+                    {
+                        SelectionTable = null;
+                        SelectionChanged?.Invoke(null);
+                    }
                 }
                 else if (m.Groups["front"].Success)
                 {
@@ -275,6 +294,7 @@ namespace TeltaTro.Application
                 else if (m.Groups["select"].Success)
                 {
                     SelectionTable = Unquote(m.Groups["select"].Value);
+                    SelectionChanged?.Invoke(SelectionTable);
                     if (m.Groups["into"].Success)
                     {
                         var into = Unquote(m.Groups["into"].Value);
@@ -323,6 +343,7 @@ namespace TeltaTro.Application
         {
             _mru.RemoveAll(e => Same(e.Key, path));
             _mru.Insert(0, new KeyValuePair<string, int>(path, (int)type));
+            MruChanged?.Invoke();
         }
 
         private static void AddWindow(CoreWindowType type, params string[] tables)

@@ -485,7 +485,7 @@ namespace TeltaTro.Types
         public event EventHandler PreferencesChanged;
         public event EventHandler PaperUnitChanged;
         public event EventHandler SubscriptionChanged;
-        public event EventHandler CloseAllExecutedForWorkspace;
+        public event EventHandler<CloseAllEventArgs> CloseAllExecutedForWorkspace;
 
         public void RaiseFrontWindowChanged(IWindowInfo e) => FrontWindowChanged?.Invoke(this, e);
         public void RaiseLayoutSelectionChanged(IWindowInfo e) => LayoutSelectionChanged?.Invoke(this, e);
@@ -533,7 +533,7 @@ namespace TeltaTro.Types
         public void RaiseWindowActivated(WindowActivatedEventArgs e) => WindowActivated?.Invoke(this, e);
         public void RaiseWindowClosed(IWindowInfo e) => WindowClosed?.Invoke(this, e);
         public void RaiseWindowStateChanged(WindowStateChangedEventArgs e) => WindowStateChanged?.Invoke(this, e);
-        public void RaiseCloseAllExecutedForWorkspace() => CloseAllExecutedForWorkspace?.Invoke(this, EventArgs.Empty);
+        public void RaiseCloseAllExecutedForWorkspace(CloseAllEventArgs e) => CloseAllExecutedForWorkspace?.Invoke(this, e);
     }
 
     /// <summary>A handler handed across the add-in boundary for one host event.</summary>

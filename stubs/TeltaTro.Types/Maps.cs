@@ -299,8 +299,10 @@ namespace TeltaTro.Types.Data
         public bool TimePeriodCurrentIsCustom { get; private set; }
         public DateTime TimeCurrentStart { get; private set; }
         public DateTime TimeCurrentEnd { get; private set; }
-        public DateTime TimePeriodStart => TimeCurrentStart;
-        public DateTime TimePeriodEnd => TimeCurrentEnd;
+        /// <summary>The start of each period, in period order.</summary>
+        public DateTime[] TimePeriodStart => PeriodBounds(false);
+        /// <summary>The end of each period, in period order.</summary>
+        public DateTime[] TimePeriodEnd => PeriodBounds(true);
         public PlaybackDirection PlaybackDirection { get; set; }
         public bool PlaybackRepeat { get; set; }
         public bool PlaybackReverse { get; set; }
@@ -431,6 +433,18 @@ namespace TeltaTro.Types.Data
             if (!TimePeriodCurrentIsCustom)
                 UpdateCurrentPeriod();
             OnPropertyChanged(nameof(TimePeriodCount));
+        }
+
+        private DateTime[] PeriodBounds(bool end)
+        {
+            var bounds = new DateTime[TimePeriodCount];
+            var start = TimeExtentStart;
+            for (var i = 0; i < bounds.Length; i++)
+            {
+                bounds[i] = end ? Add(start, TimeInterval, TimeIntervalUnit) : start;
+                start = Add(start, TimeStep, TimeStepUnit);
+            }
+            return bounds;
         }
 
         private void UpdateCurrentPeriod()

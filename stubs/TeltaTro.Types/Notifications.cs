@@ -9,11 +9,12 @@ namespace TeltaTro.Types
 {
     public enum NotificationType
     {
+        // None..Error in the order of the notify icon's BalloonTipIcon, which the shell casts to and from.
         None,
-        Simple,
         Info,
         Warning,
         Error,
+        Simple,
     }
 
     /// <summary>A notification shown by the shell (balloon and notification list).</summary>

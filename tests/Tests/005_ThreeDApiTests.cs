@@ -156,5 +156,15 @@ namespace Tests
                 Assert.Contains("target: [12.25, 41.5, 0]", writer.GetCurrentView(ortho, false));
             }
         }
+
+        [Fact]
+        public void Writers_FlyForTheTransitionDurationOfTheView()
+        {
+            var model = CameraModel(ViewType.Globe);
+            model.DefaultView.transitionDuration = 1500;
+            IWebGlProcessor[] writers = { new JavaScriptDeckGlProcessor(null, _dir), new JavaScriptMapLibreProcessor(null, _dir) };
+            foreach (var writer in writers)
+                Assert.Contains("transitionDuration: 1500, onTransitionStart: onViewTransitionStart", writer.GetCurrentView(model, true));
+        }
     }
 }

@@ -8,6 +8,11 @@ namespace TeltaTro.Commands
     public enum LabelRules
     {
         /// <summary>
+        /// No label rule
+        /// </summary>
+        [ShowInMoreCommands(false)]
+        None = 0,
+        /// <summary>
         /// Regions, AutoSize default
         /// </summary>
         [ShowInMoreCommands(false)]

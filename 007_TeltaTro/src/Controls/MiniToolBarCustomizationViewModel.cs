@@ -57,8 +57,14 @@ namespace TeltaTro.Controls
 
         public MiniToolBarCustomizationType CustomizationType { get; protected set; }
 
-        /// <summary>The running application; its context menus hold the mini toolbars.</summary>
-        public ITeltaTroApplication TeltaTroApplication => GartaTixApplication.ApplicationInstance;
+        private ITeltaTroApplication _teltaTroApplication;
+
+        /// <summary>The running application (the one the shell hands in, else the global one); its context menus hold the mini toolbars.</summary>
+        public ITeltaTroApplication TeltaTroApplication
+        {
+            get => _teltaTroApplication ?? GartaTixApplication.ApplicationInstance;
+            set => _teltaTroApplication = value;
+        }
 
         /// <summary>The title of the screen.</summary>
         public virtual string MiniToolBarCustomizationHeader => Resources.MinitoolbarCustomization_WindowTitle;

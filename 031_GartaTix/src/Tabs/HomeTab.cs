@@ -1,23 +1,10 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
-using TeltaTro.UI;
 using TeltaTro.Controls;
 using TeltaTro.Types;
-using GartaTix.Commands;
 using GartaTix.Properties;
 using Syncfusion.Windows.Shared;
 using Syncfusion.Windows.Tools.Controls;
-using FileMenu = TeltaTro.Windows.Controls.StandardCommands.FileMenu;
-using FileOpenMenu = TeltaTro.Windows.Controls.StandardCommands.FileOpenMenu;
-using FileSaveMenu = TeltaTro.Windows.Controls.StandardCommands.FileSaveMenu;
-using FileSaveWorkspaceMenu = TeltaTro.Windows.Controls.StandardCommands.FileSaveWorkspaceMenu;
-using TeltaTro.Windows.Commands;
-using TeltaTro.Windows.Controls.StandardCommands;
-using EditMenu = TeltaTro.Windows.Controls.StandardCommands.EditMenu;
-using WindowMenu = TeltaTro.Windows.Controls.StandardCommands.WindowMenu;
-using TeltaTro.Tables;
-using GartaTix.UserInterface.Content.Window;
-using GartaTix.UserInterface.Windows.Docking;
 
 namespace GartaTix.Tabs
 {

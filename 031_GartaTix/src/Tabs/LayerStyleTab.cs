@@ -4,8 +4,6 @@ using TeltaTro.Constants;
 using TeltaTro.MelsaNex.Dialogs;
 using TeltaTro.MelsaNex.Interop;
 using TeltaTro.Types;
-using GartaTix.Helpers;
-using GartaTix.Localization;
 using GartaTix.Properties;
 using Syncfusion.Windows.Controls.Navigation;
 using Syncfusion.Windows.Tools.Controls;

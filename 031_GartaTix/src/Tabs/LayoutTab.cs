@@ -16,24 +16,23 @@ using System.Windows.Shapes;
 using TeltaTro.MelsaNex;
 using TeltaTro.MelsaNex.Interop;
 using TeltaTro.MelsaNex.Controls;
-using TeltaTro.MelsaNex.Tasks;
-using TeltaTro.Tools;
-using TeltaTro.MelsaNex.Controls.Layout;
-using TeltaTro.MelsaNex.Controls.Layout.SmartTextEvaluator;
 using TeltaTro.MelsaNex.Base;
 using System.Collections;
 using System.Collections.ObjectModel;
 using Syncfusion.Windows.Tools.Controls;
-using TeltaTro.MelsaNex.Commands;
 using TeltaTro.Commands;
 using TeltaTro.Application;
 using TeltaTro.Types;
-using TeltaTro.MelsaNex.Controls.Layout.UndoRedo;
-using TeltaTro.MelsaNex.Tasks.Models;
 using TeltaTro.Constants;
+using TeltaTro.MelsaNex.Controls.Layout;
+using TeltaTro.MelsaNex.Controls.Layout.SmartTextEvaluator;
+using TeltaTro.MelsaNex.Controls.Layout.UndoRedo;
+using TeltaTro.MelsaNex.NativeInterop;
+using ColorPaletteSplitButton = TeltaTro.Controls.ColorPaletteSplitButton;
+using SymbolPatternUserControl = TeltaTro.Controls.SymbolPatternUserControl;
 using static TeltaTro.Commands.MapBasicCommand;
-using Resources = TeltaTro.StyleResources.Localization.Resources;
 
+using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 namespace GartaTix.Tabs
 {
     /// <summary>

@@ -11,6 +11,7 @@ using TeltaTro.MelsaNex.Controls;
 using TeltaTro.Types;
 using Syncfusion.Windows.Tools.Controls;
 
+using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 namespace GartaTix.Tabs
 {
     /// <summary>

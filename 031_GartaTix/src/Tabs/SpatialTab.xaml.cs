@@ -7,33 +7,12 @@ using Syncfusion.Windows.Tools.Controls;
 using TeltaTro.Application;
 using TeltaTro.Controls;
 using TeltaTro.Data;
-using TeltaTro.SolvoVio;
-using TeltaTro.Mapping;
-using TeltaTro.Mapping.Fusion;
-using TeltaTro.Routing;
 using TeltaTro.Styles;
-using TeltaTro.Tools;
 using TeltaTro.Types;
 using GartaTix.Controls;
-using GartaTix.Dialogs;
-using GartaTix.UtilityServices;
-using GartaTix.Tools.Logic;
 using TeltaTro;
-using TeltaTro.Application.Layout;
-using GartaTix.Dialogs.LayoutObjectStyles;
-using GartaTix.Dialogs.LayoutObjectStyles.ViewModel;
-using GartaTix.Registry_Editor;
-using GartaTix.Dialogs.Enterprise;
-using GartaTix.Docking;
-using TeltaTro.Internal;
-using GartaTix.Connections;
-using GartaTix.Dialogs.ColumnMapping;
-using TeltaTro.Internal.DataTapTransportWrapper;
-using TeltaTro.Application.Layout.ViewModel;
 
 using Win32= Microsoft.Win32;
-using GartaTix.POI;
-using GartaTix.Utilities;
 
 namespace GartaTix.Tabs
 {

@@ -22,6 +22,7 @@ using Syncfusion.Windows.Tools.Controls;
 using Cursors = System.Windows.Input.Cursors;
 using DateTimeUnit = TeltaTro.Types.Data.DateTimeUnit;
 
+using SelectionChangedEventArgs = System.Windows.Controls.SelectionChangedEventArgs;
 namespace GartaTix.Tabs
 {
   /// <summary>

@@ -258,7 +258,11 @@ namespace TeltaTro.MelsaNex.NativeInterop
         {
             Vector,
             TrueType,
-            Bitmap
+            Bitmap,
+            /// <summary>The layout code's name for a font (TrueType) symbol.</summary>
+            EfficientFonts = TrueType,
+            /// <summary>The layout code's name for an enhanced vector (custom) symbol.</summary>
+            EnhancedVector = Vector
         }
 
         public SymbolType Type { get; set; }
@@ -282,6 +286,19 @@ namespace TeltaTro.MelsaNex.NativeInterop
         public double Angle { get; set; }
 
         public override string ToMapBasic() => string.Format("Symbol ({0},{1},{2},\"{3}\",{4},{5})", Code, Color, Size, FontName, FontStyle, Angle);
+
+        /// <summary>The background effect (0 none, 1 halo, 2 border).</summary>
+        public int Background { get; set; }
+
+        /// <summary>The font symbol's shadow and bold flags.</summary>
+        public SymbolInfo SymbolInfo { get; set; } = new SymbolInfo();
+    }
+
+    /// <summary>The style flags of a font symbol.</summary>
+    public class SymbolInfo
+    {
+        public bool Shadow { get; set; }
+        public bool Bold { get; set; }
     }
 
     /// <summary>A bitmap (custom) symbol.</summary>
@@ -302,6 +319,8 @@ namespace TeltaTro.MelsaNex.NativeInterop
     /// <summary>A symbol's background effect (border, halo, shadow) and its colours.</summary>
     public class SymbolPatternInfo
     {
+        /// <summary>The kind of symbol the pattern is for.</summary>
+        public SymbolProperties.SymbolType Type { get; set; }
         public int Pattern { get; set; }
         public int ForegroundColor { get; set; }
         public int BackgroundColor { get; set; }
@@ -352,6 +371,8 @@ namespace GartaTix
     /// <summary>The core's thematic ribbon controller: theme models and the theme dialogs.</summary>
     public interface IThematicController
     {
+        /// <summary>Set while the ribbon loads a theme's state, so its controls' changes send no commands.</summary>
+        bool IsUpdating { get; set; }
         ThemeModelBase GetThemeModel(int mapId, int layerId, bool refresh);
         bool IsValidThematicLayer(int mapId, int layerId, out TeltaTro.Types.LayerType layerType, out ThemeType themeType, out bool layerFlag, out UIntPtr viewLayerHandle);
         IEnumerable<string> ThemeGetFields(int mapId, int layerId, ref string fieldExpression);
@@ -375,6 +396,8 @@ namespace GartaTix
     /// <summary>The stand-in core's thematic controller: no layer is thematic, no dialog is shown.</summary>
     public class ThematicController : IThematicController
     {
+        public bool IsUpdating { get; set; }
+
         public ThemeModelBase GetThemeModel(int mapId, int layerId, bool refresh) => null;
 
         public bool IsValidThematicLayer(int mapId, int layerId, out TeltaTro.Types.LayerType layerType, out ThemeType themeType, out bool layerFlag, out UIntPtr viewLayerHandle)

@@ -216,6 +216,7 @@ namespace TeltaTro.MelsaNex.NativeInterop
     {
         public TTFSymbolPatternInfo(int background, bool dropShadow, bool bold)
         {
+            Type = SymbolProperties.SymbolType.EfficientFonts;
             Pattern = background;
             Background = background;
             DropShadow = dropShadow;
@@ -232,6 +233,7 @@ namespace TeltaTro.MelsaNex.NativeInterop
     {
         public CustomSymbolPatternInfo(bool showBackground, bool applyColor, bool displayAtActualSize, bool disableApplyColor)
         {
+            Type = SymbolProperties.SymbolType.EnhancedVector;
             ShowBackground = showBackground;
             ApplyColor = applyColor;
             DisplayAtActualSize = displayAtActualSize;

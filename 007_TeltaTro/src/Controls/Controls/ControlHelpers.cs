@@ -115,6 +115,35 @@ namespace TeltaTro.MelsaNex.Controls
             }
             return null;
         }
+
+        /// <summary>The first descendant of <paramref name="parent"/> in the visual tree of type <typeparamref name="T"/>, searched breadth first; null when none.</summary>
+        public static T FindChild<T>(DependencyObject parent) where T : DependencyObject
+        {
+            if (parent == null)
+            {
+                return null;
+            }
+            var queue = new System.Collections.Generic.Queue<DependencyObject>();
+            queue.Enqueue(parent);
+            while (queue.Count > 0)
+            {
+                var current = queue.Dequeue();
+                if (!(current is Visual) && !(current is System.Windows.Media.Media3D.Visual3D))
+                {
+                    continue;
+                }
+                for (int i = 0; i < VisualTreeHelper.GetChildrenCount(current); i++)
+                {
+                    var child = VisualTreeHelper.GetChild(current, i);
+                    if (child is T typed)
+                    {
+                        return typed;
+                    }
+                    queue.Enqueue(child);
+                }
+            }
+            return null;
+        }
     }
 }
 

@@ -25,3 +25,21 @@ namespace Syncfusion.Windows.Tools.Controls
     {
     }
 }
+
+namespace Syncfusion.Windows.Tools.Controls
+{
+    using System.Windows;
+
+    public partial class ListViewItem
+    {
+        /// <summary>The key tip of the item (its shortcut key while key tips show).</summary>
+        public static readonly DependencyProperty KeyTipProperty = DependencyProperty.Register(
+            nameof(KeyTip), typeof(string), typeof(ListViewItem), new PropertyMetadata(null));
+
+        public string KeyTip
+        {
+            get { return (string)GetValue(KeyTipProperty); }
+            set { SetValue(KeyTipProperty, value); }
+        }
+    }
+}

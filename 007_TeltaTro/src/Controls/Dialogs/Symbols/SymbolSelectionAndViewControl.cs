@@ -150,9 +150,16 @@ namespace TeltaTro.Controls.Dialogs
     }
   }
 
-  /// <summary>The symbol's background effect (none, halo, border).</summary>
+}
+
+namespace TeltaTro.Controls
+{
+  /// <summary>The symbol's background effect (none, halo, border). Used by the symbol dialog and the layout ribbon.</summary>
   public class SymbolPatternUserControl : UserControl
   {
+    /// <summary>Raised, with the control as sender, when the user picks another effect in any of these controls.</summary>
+    public static event EventHandler SymbolPatternChangedEvent;
+
     public const uint TN_SYMBOL_BACKGROUND_EFFECTS = 0x0010;
 
     private readonly ComboBox _pattern = new ComboBox { Width = 120 };
@@ -163,7 +170,11 @@ namespace TeltaTro.Controls.Dialogs
       _pattern.Items.Add("Halo");
       _pattern.Items.Add("Border");
       _pattern.SelectedIndex = 0;
-      _pattern.SelectionChanged += (s, e) => Changed = true;
+      _pattern.SelectionChanged += (s, e) =>
+      {
+        Changed = true;
+        SymbolPatternChangedEvent?.Invoke(this, new EventArgs());
+      };
       var panel = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(0, 6, 0, 0) };
       panel.Children.Add(new Label { Content = "_Background:", Target = _pattern });
       panel.Children.Add(_pattern);
@@ -173,6 +184,6 @@ namespace TeltaTro.Controls.Dialogs
     /// <summary>Whether the user chose another effect.</summary>
     public bool Changed { get; private set; }
 
-    public SymbolPatternInfo PatternInfo => new SymbolPatternInfo { Pattern = _pattern.SelectedIndex };
+    public SymbolPatternInfo PatternInfo => new TTFSymbolPatternInfo(_pattern.SelectedIndex, false, false);
   }
 }

@@ -25,7 +25,8 @@ namespace TeltaTro.Commands
     ThmBarMethodSquareRoot,
     ThmBarOrientation,
     ThmDotDensityCircleCommand,
-    ThmDotDensitySquareCommand
+    ThmDotDensitySquareCommand,
+    ThmBarHeight
   }
 
   /// <summary>A thematic ribbon command: runs its menu command and reports when the core refuses it.</summary>
@@ -122,5 +123,6 @@ namespace TeltaTro.Commands
     public static ThemeBarCommand ThmBarOrientation { get; } = new ThemeBarCommand(ThemeCommandId.ThmBarOrientation);
     public static ThemeDotDensityCommand ThmDotDensityCircleCommand { get; } = new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensityCircleCommand);
     public static ThemeDotDensityCommand ThmDotDensitySquareCommand { get; } = new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySquareCommand);
+    public static ThemeBarCommand ThmBarHeight { get; } = new ThemeBarCommand(ThemeCommandId.ThmBarHeight);
   }
 }

@@ -49,6 +49,9 @@ namespace TeltaTro.Controls
 
     public BarThemeModel ThemeModel => _themeModel;
 
+    /// <summary>Sends the bar size set in the dimension dialog to the core.</summary>
+    public TeltaTro.Commands.ThemeBarCommand ThemeBarHeight => TeltaTro.Commands.ThemeCommands.ThmBarHeight;
+
     public bool IsValueChanging { get; set; }
 
     public int MinHeight { get; set; } = 1;

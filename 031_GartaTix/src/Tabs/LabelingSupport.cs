@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Input;
+using TeltaTro.Commands;
+using TeltaTro.Types;
+
+namespace GartaTix.Tabs
+{
+    /// <summary>
+    /// The label rules of the selected layers, as the labeling tab previews and applies them:
+    /// which geometries the layers hold (so only the fitting rule groups show), the rule to try,
+    /// and the preview on the map (restore puts the labels back as they were).
+    /// </summary>
+    public interface ILabelRule
+    {
+        bool HasRegions();
+
+        bool HasLines();
+
+        bool HasPoints();
+
+        /// <summary>Chooses the rule to preview or apply.</summary>
+        void SetRule(LabelRules rule);
+
+        /// <summary>Redraws the labels with the chosen rule; with restore, with the layers' own settings.</summary>
+        void Preview(bool restore = false);
+    }
+
+    /// <summary>The controller of an open layer control (layer list window or workspace explorer), through which label rules reach the selected layers.</summary>
+    public interface ILayerControlController
+    {
+        ILabelRule Previewer();
+    }
+
+    /// <summary>The layer controls that are open; each registers its controller while it is shown.</summary>
+    public static class DialogControllers
+    {
+        /// <summary>The layer list window's controller; null while it is closed.</summary>
+        public static ILayerControlController LcController { get; set; }
+
+        /// <summary>The workspace explorer's layer controller; null while it is closed.</summary>
+        public static ILayerControlController WorkspaceExplorerLcController { get; set; }
+    }
+
+    /// <summary>Whether label rules are previewed on the map while the pointer rests on them.</summary>
+    public class LabelPreviewController
+    {
+        public static LabelPreviewController Instance { get; } = new LabelPreviewController();
+
+        public bool IsPreviewOn { get; set; } = true;
+    }
+
+    /// <summary>The command of a label rule button: applies the rule (its parameter) to the selected layers.</summary>
+    public class LabelRulesCommand : RoutedCommand
+    {
+        public LabelRulesCommand() : base("LabelRules", typeof(LabelRulesCommand))
+        {
+        }
+
+        /// <summary>The controller of the open layer control; null when none is open.</summary>
+        public static ILayerControlController GetController()
+        {
+            return DialogControllers.LcController ?? DialogControllers.WorkspaceExplorerLcController;
+        }
+
+        /// <summary>What choosing the rule does: the previewer takes it as its rule.</summary>
+        public static Action LabelRuleAction(LabelRules rule, ILabelRule previewer)
+        {
+            if (previewer == null)
+                return null;
+            return () => previewer.SetRule(rule);
+        }
+    }
+
+    /// <summary>An entry of the label expression list: a column, an expression, or the button that opens the expression builder.</summary>
+    public class ExpressionItem
+    {
+        public enum ItemType
+        {
+            Column,
+            Expression,
+            Button
+        }
+
+        public ExpressionItem(string name, ItemType type)
+        {
+            Name = name;
+            Type = type;
+        }
+
+        public string Name { get; }
+
+        public ItemType Type { get; }
+
+        public override string ToString() => Name;
+    }
+
+    /// <summary>The label settings of the selected layer that the labeling tab edits.</summary>
+    public class LabelProperties
+    {
+        public string Expression { get; set; }
+
+        public string AbbreviationExpression { get; set; }
+
+        public string Offset { get; set; }
+    }
+
+    /// <summary>The layer properties being edited (the selected layer's labels).</summary>
+    public static class LayerPropsController
+    {
+        public static LayerLabelController LayerController { get; } = new LayerLabelController();
+    }
+
+    /// <summary>
+    /// Keeps the label settings of the selected layer and hands changes to the core as MapBasic
+    /// (Set Map Window … Layer … Label …).
+    /// </summary>
+    public class LayerLabelController
+    {
+        private KeyValuePair<int, int>? _layer;
+
+        public LayerLabelController()
+        {
+            var events = GartaTixApplication.ApplicationInstance?.Events;
+            if (events != null)
+            {
+                events.LayerSelectionChanged += (s, e) =>
+                {
+                    _layer = e.Items.Count == 1 && e.Items[0].Value >= 0 ? e.Items[0] : (KeyValuePair<int, int>?)null;
+                    LabelProps = new LabelProperties();
+                };
+            }
+        }
+
+        public LabelProperties LabelProps { get; private set; } = new LabelProperties();
+
+        /// <summary>Applies the label settings to the selected layer; nothing happens when no single layer is selected.</summary>
+        public void ApplyChanges()
+        {
+            if (_layer == null)
+                return;
+            var command = string.Format(CultureInfo.InvariantCulture, "Set Map Window {0} Layer {1} Label", _layer.Value.Key, _layer.Value.Value);
+            if (!string.IsNullOrEmpty(LabelProps.Expression))
+                command += " With " + LabelProps.Expression;
+            if (!string.IsNullOrEmpty(LabelProps.Offset))
+                command += " Offset " + LabelProps.Offset;
+            GartaTixApplication.ApplicationInstance?.RunMapBasicCommand(command);
+        }
+
+        /// <summary>
+        /// Starts a new label expression from the current one; the expression builder is not part
+        /// of the shell, so the current expression is kept (null: nothing new was chosen).
+        /// </summary>
+        public ExpressionItem SetNewExpression(string currentExpression)
+        {
+            return null;
+        }
+
+        public void OnExpressionSelection(ExpressionItem item)
+        {
+            LabelProps.Expression = item?.Name;
+            ApplyChanges();
+        }
+
+        /// <summary>Takes the abbreviation expression; false when it is not a valid expression (empty).</summary>
+        public bool SetNewAbbreviationExpression(string expression)
+        {
+            if (string.IsNullOrWhiteSpace(expression))
+                return false;
+            LabelProps.AbbreviationExpression = expression;
+            return true;
+        }
+
+        public void OnAbbreviationExpressionSelection()
+        {
+            ApplyChanges();
+        }
+    }
+}
