@@ -86,6 +86,8 @@ namespace GartaTix
                 var app = new App();
                 app.InitializeComponent();
                 var window = new MainWindow();
+                // The window has handed the usage logger its controller; the session start is logged once.
+                UsageLogger.LogStartupEvent(TeltaTroCore._systemCharset, TeltaTroConstants.IsSubscription.ToString(), TeltaTroConstants.SubscriptionPlan);
 
                 //This event is used to decouple the StackPanel(containing the ribbon and document tab host) being visible while the application is exiting
                 app.Activated += window.App_OnActivated;

@@ -102,14 +102,14 @@ namespace GartaTix
         }
     }
 
-    /// <summary>The controls in the main window's title bar (IGartaTixHost.HostTitleBar).</summary>
-    public class TeltaTroTitleBar : CrossAppDomainObject, ITitleBar
+    /// <summary>A bar of the main window whose elements the object model sees as its controls.</summary>
+    public abstract class TeltaTroControlBar : CrossAppDomainObject
     {
         private readonly TeltaTroControls _controls = new TeltaTroControls();
 
-        public TeltaTroTitleBar(StackPanel panel)
+        protected TeltaTroControlBar(IEnumerable elements)
         {
-            foreach (var element in panel.Children.OfType<FrameworkElement>())
+            foreach (var element in elements.OfType<FrameworkElement>())
             {
                 _controls.Add(new TeltaTroUnknownControl(element));
             }
@@ -118,20 +118,20 @@ namespace GartaTix
         public ITeltaTroControls Controls => _controls;
     }
 
-    /// <summary>The main window's status bar fields (IGartaTixHost.HostStatusBar).</summary>
-    public class TeltaTroStatusBar : CrossAppDomainObject, IStatusBar
+    /// <summary>The controls in the main window's title bar (IGartaTixHost.HostTitleBar).</summary>
+    public class TeltaTroTitleBar : TeltaTroControlBar, ITitleBar
     {
-        private readonly TeltaTroControls _controls = new TeltaTroControls();
-
-        public TeltaTroStatusBar(StatusBar statusBar)
+        public TeltaTroTitleBar(StackPanel panel) : base(panel.Children)
         {
-            foreach (var item in statusBar.Items.OfType<FrameworkElement>())
-            {
-                _controls.Add(new TeltaTroUnknownControl(item));
-            }
         }
+    }
 
-        public ITeltaTroControls Controls => _controls;
+    /// <summary>The main window's status bar fields (IGartaTixHost.HostStatusBar).</summary>
+    public class TeltaTroStatusBar : TeltaTroControlBar, IStatusBar
+    {
+        public TeltaTroStatusBar(StatusBar statusBar) : base(statusBar.Items)
+        {
+        }
     }
 
     /// <summary>The backstage of the main ribbon (IGartaTixHost.HostBackStage): its tabs and the options tab.</summary>

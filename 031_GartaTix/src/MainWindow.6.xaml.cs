@@ -59,13 +59,14 @@ namespace GartaTix
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 
             UsageLogger.UsageLoggingController = new ShellUsageLoggingController(this);
+            // The cloud account's sign-in state is kept in the shell's preferences.
+            CommerceCloudUserInfo.Instance.UserPreferences = new CommerceCloudUserPreferences();
 
             InitializeComponent();
 
-            // The object model hands the ribbon, status bar and docking manager on to the shell's wrappers.
-            TeltaTroApplication.Instance.Ribbon = HostRibbon;
-            TeltaTroApplication.Instance.StatusBar = HostStatusBar;
-            TeltaTroApplication.Instance.DockingManager = HostDockingManager;
+            // The object model hands the ribbon, status bar, backstage, quick access toolbar, title bar and
+            // docking manager on to the shell's wrappers, and relays this window's events to the add-ins.
+            TeltaTroApplication.Instance.AttachHost(this);
             SourceInitialized += (s, e) => TeltaTroApplication.Instance.MainHwnd = new System.Windows.Interop.WindowInteropHelper(this).Handle;
 
             SetSerializationFileNames();

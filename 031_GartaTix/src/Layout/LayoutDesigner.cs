@@ -213,7 +213,7 @@ namespace TeltaTro.MelsaNex.Controls.Layout
     /// The layout designer of a layout window, as the layout tab drives it: pages of frames, the
     /// selected frames and their text and symbol styles, the grid, guides and tools.
     /// </summary>
-    public class LayoutControl : UserControl, global::GartaTix.ILayoutCommand, INotifyPropertyChanged
+    public class LayoutControl : DesignGridControl, global::GartaTix.ILayoutCommand
     {
         /// <summary>The kinds of frames a layout holds.</summary>
         public enum FrameType
@@ -229,9 +229,6 @@ namespace TeltaTro.MelsaNex.Controls.Layout
         public static List<string> PaperGridSizes { get; } = new List<string> { "0.125", "0.25", "0.5", "1" };
 
         private readonly List<DesignerCanvas> _pages = new List<DesignerCanvas>();
-        private int _gridSizeIndex;
-        private bool _snapToGrid;
-        private bool _gridLinesVisible;
         private bool _enableSmartGuides = true;
         private DesignerCanvas.Tool _selectedTool = DesignerCanvas.Tool.Select;
         private bool _isTextFrameSelected;
@@ -248,8 +245,6 @@ namespace TeltaTro.MelsaNex.Controls.Layout
             InsertTextCommand = new DelegateTextCommand(this);
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
         /// <summary>Raised when frames were rotated.</summary>
         public event EventHandler<DesignerItem> FrameAngleChanged;
 
@@ -260,24 +255,6 @@ namespace TeltaTro.MelsaNex.Controls.Layout
         public int PageIndex { get; set; }
 
         public DesignerCanvas CurrentPageCanvas => PageIndex >= 0 && PageIndex < _pages.Count ? _pages[PageIndex] : null;
-
-        public int GridSizeIndex
-        {
-            get { return _gridSizeIndex; }
-            set { _gridSizeIndex = value; OnPropertyChanged(); }
-        }
-
-        public bool SnapToGrid
-        {
-            get { return _snapToGrid; }
-            set { _snapToGrid = value; OnPropertyChanged(); }
-        }
-
-        public bool GridLinesVisible
-        {
-            get { return _gridLinesVisible; }
-            set { _gridLinesVisible = value; OnPropertyChanged(); }
-        }
 
         public bool EnableSmartGuides
         {
@@ -517,11 +494,6 @@ namespace TeltaTro.MelsaNex.Controls.Layout
             var attributes = text.Attributes.Clone();
             change(attributes);
             text.SetAttributes(attributes);
-        }
-
-        private void OnPropertyChanged([CallerMemberName] string propertyName = null)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         private class DelegateTextCommand : ICommand

@@ -39,6 +39,7 @@ namespace TeltaTro.MelsaNex.Preferences
     public static DockingPrefs Docking => Store.Docking;
     public static WorkspacePrefs WorkspacePreferences => Store.WorkspacePreferences;
     public static WorkspaceExplorerPrefs WorkspaceExplorer => Store.WorkspaceExplorer;
+    public static SignInPrefs SignIn => Store.SignIn;
     public static SessionPrefs SessionPreferences { get; } = new SessionPrefs();
 
     /// <summary>Forgets the loaded values; the next access reads the file again.</summary>
@@ -106,6 +107,7 @@ namespace TeltaTro.MelsaNex.Preferences
     public DockingPrefs Docking { get; set; } = new DockingPrefs();
     public WorkspacePrefs WorkspacePreferences { get; set; } = new WorkspacePrefs();
     public WorkspaceExplorerPrefs WorkspaceExplorer { get; set; } = new WorkspaceExplorerPrefs();
+    public SignInPrefs SignIn { get; set; } = new SignInPrefs();
   }
 
   /// <summary>Base of a section: a changed value is saved at once.</summary>
@@ -222,6 +224,22 @@ namespace TeltaTro.MelsaNex.Preferences
     public bool MapBasicSyntaxHighlight { get => _mapBasicSyntaxHighlight; set => Set(ref _mapBasicSyntaxHighlight, value); }
     /// <summary>Whether Ctrl+Enter in the MapBasic window behaves as in the old window.</summary>
     public bool MapBasicOldCtrlKeyBehavior { get => _mapBasicOldCtrlKeyBehavior; set => Set(ref _mapBasicOldCtrlKeyBehavior, value); }
+  }
+
+  /// <summary>The stored sign-in state of the cloud account: its email, the LI API key and secret, and the OAuth tokens.</summary>
+  public class SignInPrefs : PrefsBase
+  {
+    private string _email;
+    private string _apiKey;
+    private string _apiSecret;
+    private string _oktaToken;
+    private string _oktaRefreshToken;
+
+    public string Email { get => _email; set => Set(ref _email, value); }
+    public string ApiKey { get => _apiKey; set => Set(ref _apiKey, value); }
+    public string ApiSecret { get => _apiSecret; set => Set(ref _apiSecret, value); }
+    public string OktaToken { get => _oktaToken; set => Set(ref _oktaToken, value); }
+    public string OktaRefreshToken { get => _oktaRefreshToken; set => Set(ref _oktaRefreshToken, value); }
   }
 
   /// <summary>The preferences of the running session.</summary>
