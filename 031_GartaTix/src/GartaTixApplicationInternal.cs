@@ -171,9 +171,10 @@ namespace GartaTix
             if (info.UserControl == null)
             {
                 info.IsDocumentWindow = state == DockingWindowState.Document;
+                var content = info.WindowType == WindowType.MapBasic ? (object)CreateMapBasicControl(info) : new XvtHwndHost(windowId);
                 info.UserControl = info.IsDocumentWindow
-                    ? (FrameworkElement)new DocumentWindowContainer(windowId, new XvtHwndHost(windowId))
-                    : new ToolWindowContainer { WindowId = windowId, DocumentContent = new XvtHwndHost(windowId) };
+                    ? (FrameworkElement)new DocumentWindowContainer(windowId, content)
+                    : new ToolWindowContainer { WindowId = windowId, DocumentContent = content };
             }
             _mainWindow.DockingManager.Children.Add(info.UserControl);
             Syncfusion.Windows.Tools.Controls.DockingManager.SetHeader(info.UserControl, info.Caption);
@@ -182,6 +183,14 @@ namespace GartaTix
             {
                 SetActiveWindow(windowId);
             }
+        }
+
+        /// <summary>The MapBasic window, with the shell's controller (its font, the posted commands).</summary>
+        private static TeltaTro.Controls.MapBasicUserControl CreateMapBasicControl(WindowInfo info)
+        {
+            var control = new TeltaTro.Controls.MapBasicUserControl(Application, Application.Catalog) { WindowInfo = info };
+            control.Controller = new MapBasicController(control, info.WindowId);
+            return control;
         }
 
         public void CreateWorkspaceExplorer(int winType, int windowId, DockingWindowState state, Rectangle position,
@@ -194,13 +203,16 @@ namespace GartaTix
 
         public void DestroyWorkspaceExplorerContent()
         {
+            TeltaTro.MelsaNex.Dialogs.DialogControllers.WorkspaceExplorerLcController = null;
         }
 
-        /// <summary>The layer list and table list of the explorer are the core's own; the stand-in core has none.</summary>
+        /// <summary>The explorer's layer list and table list are the core's own controls; the layer list's controller is registered for the labeling tab.</summary>
         public void CreateWorkspaceExplorerContent(out FrameworkElement lcControl, out FrameworkElement tlControl)
         {
-            lcControl = null;
-            tlControl = null;
+            var layerControl = new TeltaTro.MelsaNex.Dialogs.LcControl_Ux();
+            TeltaTro.MelsaNex.Dialogs.DialogControllers.WorkspaceExplorerLcController = layerControl;
+            lcControl = layerControl;
+            tlControl = new TeltaTro.MelsaNex.Dialogs.TlvControl_Ux();
         }
 
         public void EmbeddedWindowCreated(int winId, int winType, int intoWinId, bool activatable)

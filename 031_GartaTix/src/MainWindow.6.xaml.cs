@@ -71,6 +71,11 @@ namespace GartaTix
 
             SetSerializationFileNames();
             SetStyleOverrides();
+            // The map and layout mini toolbars are handed to the context menus, where the
+            // customization screens (DefaultMiniToolBarInstanceProvider) look for them.
+            var contextMenus = (NativeContextMenus)Application.ContextMenus;
+            contextMenus.MapMiniToolBar = new MiniToolbar { Items = { new MapperMiniToolbarLayout() } };
+            contextMenus.LayoutMiniToolBar = new MiniToolbar { Items = { new LayoutMiniToolbarLayout() } };
             SetOptionTab();
 
             CommandBindings.AddRange(Application.InitializeCommandBindings(OnCommandBindingExecuted, TeltaTroApplication.Instance.CommandBinding_OnCanExecute));
@@ -194,7 +199,10 @@ namespace GartaTix
         /// <summary>The file the docking layout is saved to and loaded from at start.</summary>
         public string DockStateFile { get; private set; }
 
-        /// <summary>The file the ribbon state (quick access toolbar) is saved to.</summary>
+        /// <summary>
+        /// The file the ribbon state (window placement and quick access toolbar) is saved to: the
+        /// one WelcomeWindow reads its placement from (per plan and UI language).
+        /// </summary>
         public string RibbonStateFile { get; private set; }
 
         private void SetSerializationFileNames()
@@ -202,7 +210,9 @@ namespace GartaTix
             var folder = ConstantsC.GetProAppDataFolder();
             var suffix = TeltaTroConstants.IsSubscription ? "Subscription" : string.Empty;
             DockStateFile = Path.Combine(folder, "DockState" + suffix + ".xml");
-            RibbonStateFile = Path.Combine(folder, "RibbonState" + suffix + ".xml");
+            var plans = TeltaTroConstants.IsSubscription ? TeltaTroConstants.SubscriptionPlan.Split(',') : new string[0];
+            var planName = plans.Length == 0 ? string.Empty : plans.Length == 1 ? "_" + plans[0] : "_Multiple";
+            RibbonStateFile = Path.Combine(TeltaTroConstants.TeltaTroLocalAppDataFolder, $"GartaTix.RibbonState{planName}.{CultureInfo.CurrentUICulture.TwoLetterISOLanguageName}.xml");
         }
 
         /// <summary>Subscriptions show the plan in the window title.</summary>

@@ -150,12 +150,14 @@ namespace TeltaTro.Application
         /// <summary>A window the core opened joins the window list, gets its docked container from the shell, and is shown.</summary>
         private void OnCoreWindowOpened(CoreWindow window)
         {
-            var type = window.Type == CoreWindowType.Map ? WindowType.Map : WindowType.Browser;
-            var info = new WindowInfo(window.Id, type,
-                string.Join(", ", window.Tables) + (window.Type == CoreWindowType.Map ? " Map" : " Browser"));
+            var type = window.Type == CoreWindowType.Map ? WindowType.Map : window.Type == CoreWindowType.MapBasic ? WindowType.MapBasic : WindowType.Browser;
+            var info = new WindowInfo(window.Id, type, window.Type == CoreWindowType.MapBasic ? "MapBasic"
+                : string.Join(", ", window.Tables) + (window.Type == CoreWindowType.Map ? " Map" : " Browser"));
             (Windows as WindowList)?.Add(info);
             bool reparented;
-            MICore.Instance.MIApplication?.CreateUserControl((int)type, window.Id, TeltaTro.MelsaNex.DockingWindowState.Document,
+            // The MapBasic window is a tool window: it docks beside the documents.
+            MICore.Instance.MIApplication?.CreateUserControl((int)type, window.Id,
+                type == WindowType.MapBasic ? TeltaTro.MelsaNex.DockingWindowState.Docked : TeltaTro.MelsaNex.DockingWindowState.Document,
                 System.Drawing.Rectangle.Empty, false, out reparented);
             _integratedMappingApplication?.WindowShowing(info, true);
         }

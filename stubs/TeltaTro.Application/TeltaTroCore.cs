@@ -83,6 +83,9 @@ namespace TeltaTro.Application
         /// <summary>Raised with the table that is now selected from, null when nothing is selected.</summary>
         public static event Action<string> SelectionChanged;
 
+        /// <summary>Raised with each command run to be shown (showcommand), which the MapBasic window echoes.</summary>
+        public static event EventHandler<string> PostCommand;
+
         /// <summary>
         /// Reads the start-up arguments: every argument that names a file is a document to open
         /// once the shell is up (and then the welcome window is not shown). Returns the command
@@ -171,6 +174,10 @@ namespace TeltaTro.Application
                 _commands.Add(command);
                 Interpret(command ?? "");
             }
+            if (showcommand)
+            {
+                PostCommand?.Invoke(null, command);
+            }
         }
 
         /// <summary>
@@ -214,6 +221,7 @@ namespace TeltaTro.Application
             @"|\bclose\s+window\s+(?<closewindow>" + Name + @")" +
             @"|\bclose\s+all\b(?<closeall>)" +
             @"|\bset\s+window\s+(?<front>" + Name + @")\s+front\b" +
+            @"|\brun\s+menu\s+command\s+608\b(?<mapbasicwindow>)" +
             @"|^\s*select\s+.+?\s+from\s+(?<select>" + Name + @")(?:.*?\binto\s+(?<into>" + Name + @"))?", Opt);
 
         private static void Interpret(string command)
@@ -289,6 +297,19 @@ namespace TeltaTro.Application
                     if (_windows.Any(w => w.Id == id))
                     {
                         FrontWindowId = id;
+                    }
+                }
+                else if (m.Groups["mapbasicwindow"].Success)
+                {
+                    // Menu command 608 (WindowCommandID.MapBasicWindow) shows the one MapBasic window.
+                    var window = _windows.FirstOrDefault(w => w.Type == CoreWindowType.MapBasic);
+                    if (window == null)
+                    {
+                        AddWindow(CoreWindowType.MapBasic);
+                    }
+                    else
+                    {
+                        FrontWindowId = window.Id;
                     }
                 }
                 else if (m.Groups["select"].Success)
@@ -411,7 +432,8 @@ namespace TeltaTro.Application
     public enum CoreWindowType
     {
         Map,
-        Browser
+        Browser,
+        MapBasic
     }
 
     /// <summary>A window that the stand-in core created: its id, kind and the tables it shows.</summary>

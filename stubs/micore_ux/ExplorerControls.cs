@@ -1,5 +1,5 @@
 // Stand-in for the host's micore_ux assembly: the Explorer's layer control (LcControl_Ux) and table list
-// (TlvControl_Ux), on standard WPF controls, with the members 007's WorkspaceExplorer calls.
+// (TlvControl_Ux), on standard WPF controls, with the members 007's WorkspaceExplorer calls (the layer control's controller is in LayerControlController.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,7 +24,7 @@ namespace TeltaTro.MelsaNex.Dialogs
     }
 
     /// <summary>The Explorer's layer control: the layer tree and the add/remove/move buttons.</summary>
-    public class LcControl_Ux : UserControl
+    public partial class LcControl_Ux : UserControl
     {
         public readonly Button buttonAddLayer = new Button();
         public readonly Button buttonRemoveLayer = new Button();
@@ -36,6 +36,11 @@ namespace TeltaTro.MelsaNex.Dialogs
             LcLayerContainer = new LcLayerContainer();
             Content = LcLayerContainer;
             buttonRemoveLayer.IsEnabled = buttonMoveUp.IsEnabled = buttonMoveDown.IsEnabled = false;
+            var events = TeltaTro.Types.GartaTixApplication.ApplicationInstance?.Events;
+            if (events != null)
+            {
+                events.LayerSelectionChanged += OnLayerSelectionChanged;
+            }
         }
 
         public LcLayerContainer LcLayerContainer { get; }

@@ -4,46 +4,11 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Input;
 using TeltaTro.Commands;
+using TeltaTro.MelsaNex.Dialogs;
 using TeltaTro.Types;
 
 namespace GartaTix.Tabs
 {
-    /// <summary>
-    /// The label rules of the selected layers, as the labeling tab previews and applies them:
-    /// which geometries the layers hold (so only the fitting rule groups show), the rule to try,
-    /// and the preview on the map (restore puts the labels back as they were).
-    /// </summary>
-    public interface ILabelRule
-    {
-        bool HasRegions();
-
-        bool HasLines();
-
-        bool HasPoints();
-
-        /// <summary>Chooses the rule to preview or apply.</summary>
-        void SetRule(LabelRules rule);
-
-        /// <summary>Redraws the labels with the chosen rule; with restore, with the layers' own settings.</summary>
-        void Preview(bool restore = false);
-    }
-
-    /// <summary>The controller of an open layer control (layer list window or workspace explorer), through which label rules reach the selected layers.</summary>
-    public interface ILayerControlController
-    {
-        ILabelRule Previewer();
-    }
-
-    /// <summary>The layer controls that are open; each registers its controller while it is shown.</summary>
-    public static class DialogControllers
-    {
-        /// <summary>The layer list window's controller; null while it is closed.</summary>
-        public static ILayerControlController LcController { get; set; }
-
-        /// <summary>The workspace explorer's layer controller; null while it is closed.</summary>
-        public static ILayerControlController WorkspaceExplorerLcController { get; set; }
-    }
-
     /// <summary>Whether label rules are previewed on the map while the pointer rests on them.</summary>
     public class LabelPreviewController
     {
@@ -70,7 +35,7 @@ namespace GartaTix.Tabs
         {
             if (previewer == null)
                 return null;
-            return () => previewer.SetRule(rule);
+            return () => previewer.SetRule((int)rule);
         }
     }
 

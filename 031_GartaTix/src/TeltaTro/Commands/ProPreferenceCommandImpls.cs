@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Xml.Serialization;
 using GartaTix;
+using TeltaTro.Controls.Models;
 using TeltaTro.MelsaNex.Preferences;
 
 namespace TeltaTro.Commands
@@ -56,7 +57,7 @@ namespace TeltaTro.Commands
         }
     }
 
-    /// <summary>232: the quick access toolbar items the user added are saved to the ribbon state file.</summary>
+    /// <summary>232: the main window's placement and the quick access toolbar items the user added are saved to the ribbon state file.</summary>
     internal class SaveRibbonStateCommand : ProPreferenceCommandBase
     {
         protected override void Execute(MainWindow mainWindow)
@@ -69,7 +70,12 @@ namespace TeltaTro.Commands
             Directory.CreateDirectory(Path.GetDirectoryName(mainWindow.RibbonStateFile));
             using (var stream = File.Create(mainWindow.RibbonStateFile))
             {
-                new XmlSerializer(typeof(List<int>)).Serialize(stream, ribbon.QATItemCollection.PersistItems.ToList());
+                // Top, Left, Width, Height: the order WelcomeWindow reads them back in.
+                var bounds = mainWindow.RestoreBounds;
+                var state = new RibbonStateParams { QATItems = ribbon.QATItemCollection.PersistItems.ToList() };
+                state.RibbonStateParamsWindowStates.ArrayList.Double = new[] { bounds.Top, bounds.Left, bounds.Width, bounds.Height };
+                state.RibbonStateParamsWindowStates.ArrayList.IsWindowMaximized = mainWindow.WindowState == WindowState.Maximized;
+                new XmlSerializer(typeof(RibbonStateParams)).Serialize(stream, state);
             }
         }
     }

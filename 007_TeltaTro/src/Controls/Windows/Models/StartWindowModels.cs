@@ -1,5 +1,6 @@
 // Records of the start window and the projection picker; the code names them without a home in the repo.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using TeltaTro.Types;
@@ -32,11 +33,14 @@ namespace TeltaTro.Controls.Models
     public override string ToString() => Name;
   }
 
-  /// <summary>The main window's placement as the ribbon-state file keeps it.</summary>
+  /// <summary>The main window's placement (and the kept quick access toolbar items) as the ribbon-state file keeps it.</summary>
   [XmlRoot("RibbonStateParams")]
   public class RibbonStateParams
   {
     public RibbonStateParamsWindowStates RibbonStateParamsWindowStates { get; set; } = new RibbonStateParamsWindowStates();
+
+    /// <summary>Control ids of the quick access toolbar items the user added.</summary>
+    public List<int> QATItems { get; set; } = new List<int>();
   }
 
   public class RibbonStateParamsWindowStates

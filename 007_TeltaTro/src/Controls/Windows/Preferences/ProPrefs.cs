@@ -210,6 +210,11 @@ namespace TeltaTro.MelsaNex.Preferences
     private string _connectionsHeight = "Auto";
     private bool _mapBasicSyntaxHighlight = true;
     private bool _mapBasicOldCtrlKeyBehavior;
+    private string _mapBasicFontFamily = "Courier New";
+    private double _mapBasicFontSize = 10;
+    private bool _mapBasicFontItalic;
+    private bool _mapBasicFontBold;
+    private string _mapBasicFontColor = "#000000";
 
     public bool ShowMaps { get => _showMaps; set => Set(ref _showMaps, value); }
     public bool ShowTables { get => _showTables; set => Set(ref _showTables, value); }
@@ -224,6 +229,12 @@ namespace TeltaTro.MelsaNex.Preferences
     public bool MapBasicSyntaxHighlight { get => _mapBasicSyntaxHighlight; set => Set(ref _mapBasicSyntaxHighlight, value); }
     /// <summary>Whether Ctrl+Enter in the MapBasic window behaves as in the old window.</summary>
     public bool MapBasicOldCtrlKeyBehavior { get => _mapBasicOldCtrlKeyBehavior; set => Set(ref _mapBasicOldCtrlKeyBehavior, value); }
+    /// <summary>The MapBasic window's font: family, size in points, style and text colour (#RRGGBB).</summary>
+    public string MapBasicFontFamily { get => _mapBasicFontFamily; set => Set(ref _mapBasicFontFamily, value); }
+    public double MapBasicFontSize { get => _mapBasicFontSize; set => Set(ref _mapBasicFontSize, value); }
+    public bool MapBasicFontItalic { get => _mapBasicFontItalic; set => Set(ref _mapBasicFontItalic, value); }
+    public bool MapBasicFontBold { get => _mapBasicFontBold; set => Set(ref _mapBasicFontBold, value); }
+    public string MapBasicFontColor { get => _mapBasicFontColor; set => Set(ref _mapBasicFontColor, value); }
   }
 
   /// <summary>The stored sign-in state of the cloud account: its email, the LI API key and secret, and the OAuth tokens.</summary>
