@@ -198,7 +198,15 @@ namespace GartaTix
         {
             bool reparented;
             CreateUserControl(winType, windowId, state, position, false, out reparented, hwnd);
-            CreateWorkspaceExplorerContent(out lcControl, out tlControl);
+            // The Explorer window shows 007's WorkspaceExplorer, whose layer and table lists are the ones handed back.
+            var explorer = new TeltaTro.Controls.WorkspaceExplorer();
+            if ((Application.Windows.FromId(windowId) as WindowInfo)?.UserControl is ToolWindowContainer container)
+            {
+                container.DocumentContent = explorer;
+            }
+            TeltaTro.MelsaNex.Dialogs.DialogControllers.WorkspaceExplorerLcController = explorer.LayerControl;
+            lcControl = explorer.LayerControl;
+            tlControl = explorer.TableList;
         }
 
         public void DestroyWorkspaceExplorerContent()
@@ -598,9 +606,22 @@ namespace GartaTix
             CommandManager.InvalidateRequerySuggested();
         }
 
-        /// <summary>Runs the core's menu command of that id.</summary>
+        /// <summary>Runs the command of that id: the shell's own preference commands here, any other the core's menu command.</summary>
         public void InvokeCommandById(int id)
         {
+            if (Enum.IsDefined(typeof(TeltaTro.Commands.ProPreferenceCommandId), id))
+            {
+                var name = ((TeltaTro.Commands.ProPreferenceCommandId)id).ToString();
+                (typeof(TeltaTro.Commands.ProPreferenceCommands).GetProperty(name).GetValue(null) as ICommand)?.Execute(null);
+                return;
+            }
+            var preference = new[] { TeltaTro.Commands.PreferenceCommands.ExplorerPreferences, TeltaTro.Commands.PreferenceCommands.TaskManagerPreferences,
+                TeltaTro.Commands.PreferenceCommands.WindowListPreferences }.FirstOrDefault(c => c.CommandId == id);
+            if (preference != null)
+            {
+                preference.Execute(_mainWindow, null);
+                return;
+            }
             Application.RunMapBasicCommand("Run Menu Command " + id);
         }
 

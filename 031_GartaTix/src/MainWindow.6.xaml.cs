@@ -78,10 +78,11 @@ namespace GartaTix
             contextMenus.LayoutMiniToolBar = new MiniToolbar { Items = { new LayoutMiniToolbarLayout() } };
             SetOptionTab();
 
-            CommandBindings.AddRange(Application.InitializeCommandBindings(OnCommandBindingExecuted, TeltaTroApplication.Instance.CommandBinding_OnCanExecute));
             CommandBindings.Add(new CommandBinding(TeltaTroHelp, HelpCommand_Executed));
             CommandBindings.Add(new CommandBinding(CloseCurrentDocumentWindowCommand, CloseCurrentDocumentWindow_Executed, CloseCurrentDocumentWindow_CanExecute));
             CommandBindings.Add(new CommandBinding(ApplicationCommands.SaveCurrentWorkspace, SaveCurrentWorkspaceCommand_OnExecuted, SaveCurrentWorkspaceCommand_OnCanExecute));
+            // After the window's own bindings, so those run first for the commands they share.
+            CommandBindings.AddRange(Application.InitializeCommandBindings(OnCommandBindingExecuted, TeltaTroApplication.Instance.CommandBinding_OnCanExecute));
             // Split buttons of the main ribbon remember the command last run from them, as the floating ribbons do.
             CommandManager.AddPreviewExecutedHandler(MainRibbon, PreviewCommandExecutedHandler);
             ButtonCopyAbout.Command = new DelegateCommand<object>(ButtonCopyAbout_OnClick);

@@ -120,6 +120,25 @@ namespace TeltaTro.Application
             return InitializeCommandBindings(CommandBinding_OnExecuted, CommandBinding_OnCanExecute);
         }
 
+        /// <summary>
+        /// The commands the application binds: the routed commands of the command tables that the
+        /// command-id enums name ([Command(typeof(XCommands))]) in TeltaTro.Controls and the assemblies using it.
+        /// </summary>
+        protected override System.Collections.IEnumerable GetBindableCommands()
+        {
+            var tables = AppDomain.CurrentDomain.GetAssemblies()
+                .Where(a => !a.IsDynamic && (a.GetName().Name == "TeltaTro.Controls" || a.GetReferencedAssemblies().Any(r => r.Name == "TeltaTro.Controls")))
+                .SelectMany(a => a.GetTypes().Where(t => t.IsEnum))
+                .SelectMany(t => t.GetCustomAttributesData().Where(d => d.AttributeType.FullName == "TeltaTro.Commands.CommandAttribute"))
+                .Select(d => d.ConstructorArguments[0].Value as Type)
+                .Where(t => t != null)
+                .Distinct();
+            return tables.SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => f.GetValue(null)))
+                .OfType<RoutedCommand>()
+                .Distinct()
+                .ToList();
+        }
+
         /// <summary>Runs a routed command that reached the application's bindings through its own Execute.</summary>
         public void CommandBinding_OnExecuted(object sender, ExecutedRoutedEventArgs e)
         {
@@ -150,16 +169,32 @@ namespace TeltaTro.Application
         /// <summary>A window the core opened joins the window list, gets its docked container from the shell, and is shown.</summary>
         private void OnCoreWindowOpened(CoreWindow window)
         {
-            var type = window.Type == CoreWindowType.Map ? WindowType.Map : window.Type == CoreWindowType.MapBasic ? WindowType.MapBasic : WindowType.Browser;
-            var info = new WindowInfo(window.Id, type, window.Type == CoreWindowType.MapBasic ? "MapBasic"
+            var type = window.Type == CoreWindowType.Map ? WindowType.Map : window.Type == CoreWindowType.MapBasic ? WindowType.MapBasic
+                : window.Type == CoreWindowType.Explorer ? WindowType.Tool : WindowType.Browser;
+            var info = new WindowInfo(window.Id, type, window.Type == CoreWindowType.MapBasic ? "MapBasic" : window.Type == CoreWindowType.Explorer ? "Explorer"
                 : string.Join(", ", window.Tables) + (window.Type == CoreWindowType.Map ? " Map" : " Browser"));
             (Windows as WindowList)?.Add(info);
             bool reparented;
-            // The MapBasic window is a tool window: it docks beside the documents.
-            MICore.Instance.MIApplication?.CreateUserControl((int)type, window.Id,
-                type == WindowType.MapBasic ? TeltaTro.MelsaNex.DockingWindowState.Docked : TeltaTro.MelsaNex.DockingWindowState.Document,
-                System.Drawing.Rectangle.Empty, false, out reparented);
+            if (window.Type == CoreWindowType.Explorer)
+            {
+                CreateWorkspaceExplorer(info);
+            }
+            else
+            {
+                // The MapBasic window is a tool window: it docks beside the documents.
+                MICore.Instance.MIApplication?.CreateUserControl((int)type, window.Id,
+                    type == WindowType.MapBasic ? TeltaTro.MelsaNex.DockingWindowState.Docked : TeltaTro.MelsaNex.DockingWindowState.Document,
+                    System.Drawing.Rectangle.Empty, false, out reparented);
+            }
             _integratedMappingApplication?.WindowShowing(info, true);
+        }
+
+        /// <summary>The Explorer is the shell's docked tool window, which hands back its layer and table lists (a method of its own: its WPF types stay out of the caller).</summary>
+        private static void CreateWorkspaceExplorer(WindowInfo info)
+        {
+            System.Windows.FrameworkElement lcControl, tlControl;
+            MICore.Instance.MIApplication?.CreateWorkspaceExplorer((int)info.WindowType, info.WindowId, TeltaTro.MelsaNex.DockingWindowState.Docked,
+                System.Drawing.Rectangle.Empty, out lcControl, out tlControl);
         }
 
         /// <summary>A window the core closed leaves the window list, and the shell is told.</summary>

@@ -221,7 +221,8 @@ namespace TeltaTro.Application
             @"|\bclose\s+window\s+(?<closewindow>" + Name + @")" +
             @"|\bclose\s+all\b(?<closeall>)" +
             @"|\bset\s+window\s+(?<front>" + Name + @")\s+front\b" +
-            @"|\brun\s+menu\s+command\s+608\b(?<mapbasicwindow>)" +
+            @"|\brun\s+menu\s+command\s+(?<toolwindow>608|829)\b" +
+            @"|\brun\s+menu\s+command\s+(?<preference>227|229|230|23[1-5])\b" +
             @"|^\s*select\s+.+?\s+from\s+(?<select>" + Name + @")(?:.*?\binto\s+(?<into>" + Name + @"))?", Opt);
 
         private static void Interpret(string command)
@@ -299,18 +300,24 @@ namespace TeltaTro.Application
                         FrontWindowId = id;
                     }
                 }
-                else if (m.Groups["mapbasicwindow"].Success)
+                else if (m.Groups["toolwindow"].Success)
                 {
-                    // Menu command 608 (WindowCommandID.MapBasicWindow) shows the one MapBasic window.
-                    var window = _windows.FirstOrDefault(w => w.Type == CoreWindowType.MapBasic);
+                    // Menu commands 608 and 829 (WindowCommandID.MapBasicWindow, WorkspaceExplorer) show the one MapBasic window or Explorer.
+                    var type = m.Groups["toolwindow"].Value == "608" ? CoreWindowType.MapBasic : CoreWindowType.Explorer;
+                    var window = _windows.FirstOrDefault(w => w.Type == type);
                     if (window == null)
                     {
-                        AddWindow(CoreWindowType.MapBasic);
+                        AddWindow(type);
                     }
                     else
                     {
                         FrontWindowId = window.Id;
                     }
+                }
+                else if (m.Groups["preference"].Success)
+                {
+                    // The preference commands (227, 229-235) are the shell's: the core hands them back to it.
+                    MICore.Instance.MIApplication?.OpenPreferenceManagedDialog(int.Parse(m.Groups["preference"].Value, CultureInfo.InvariantCulture));
                 }
                 else if (m.Groups["select"].Success)
                 {
@@ -433,7 +440,8 @@ namespace TeltaTro.Application
     {
         Map,
         Browser,
-        MapBasic
+        MapBasic,
+        Explorer
     }
 
     /// <summary>A window that the stand-in core created: its id, kind and the tables it shows.</summary>

@@ -24,6 +24,15 @@ namespace GartaTix.Tabs
         {
         }
 
+        /// <summary>The one command the label rule buttons share.</summary>
+        public static LabelRulesCommand Instance { get; } = new LabelRulesCommand();
+
+        /// <summary>Applies the rule: the core runs the rule's menu command on the selected layers.</summary>
+        public static void Apply(LabelRules rule)
+        {
+            TeltaTro.Application.TeltaTroApplication.Instance.RunMapBasicCommand("Run Menu Command " + (int)rule);
+        }
+
         /// <summary>The controller of the open layer control; null when none is open.</summary>
         public static ILayerControlController GetController()
         {

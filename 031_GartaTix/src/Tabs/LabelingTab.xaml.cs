@@ -39,6 +39,8 @@ namespace GartaTix.Tabs
         {
             InitBinding = initBinding;
             InitializeComponent();
+            CommandBindings.Add(new CommandBinding(LabelRulesCommand.Instance, (s, e) => LabelRulesCommand.Apply((LabelRules)e.Parameter),
+                (s, e) => e.CanExecute = e.Parameter is LabelRules rule && rule != LabelRules.None));
             CommandManager.AddPreviewExecutedHandler(this, PreviewCommandExecutedHandler);
         }
         #region implement IDisposable
