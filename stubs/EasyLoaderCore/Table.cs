@@ -1,7 +1,8 @@
 // Stand-in for EasyLoaderCore.Table and TableUploadStatus (the native upload engine's source table):
-// keeps what the program sets; the constructor reads the row count from the table's .dat (dBase) file when there is one.
+// keeps what the program sets; the constructor reads the row count from the table's .dat file when there is one.
 using System;
 using System.IO;
+using System.Linq;
 
 namespace EasyLoaderCore
 {
@@ -119,22 +120,13 @@ namespace EasyLoaderCore
                 AdjustServerTableName(UnadjustedServerNameString);
         }
 
-        /// <summary>Record count from the dBase header of the table's .dat file (bytes 4-7), or 0.</summary>
+        /// <summary>Row count of the table's .dat file, where the mapping engine keeps one row per line, or 0.</summary>
         private static long ReadRowCount(string fileName)
         {
             try
             {
                 var dat = Path.ChangeExtension(fileName, ".dat");
-                if (!File.Exists(dat))
-                    return 0;
-                using (var stream = File.OpenRead(dat))
-                using (var reader = new BinaryReader(stream))
-                {
-                    if (stream.Length < 8)
-                        return 0;
-                    stream.Position = 4;
-                    return reader.ReadUInt32();
-                }
+                return File.Exists(dat) ? File.ReadLines(dat).LongCount() : 0;
             }
             catch (Exception)
             {

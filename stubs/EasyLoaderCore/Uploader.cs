@@ -1,16 +1,21 @@
 // Stand-in for EasyLoaderCore.Uploader (the native upload engine). It keeps the settings and the log the
-// program hands it, checks ODBC connections through System.Data.Odbc and the ODBC driver manager, and
-// keeps the map catalogue of the tables it registered in this process. It has no reader for the mapping
-// engine's tables, so every table upload ends with an error saying so.
+// program hands it, checks ODBC connections through System.Data.Odbc and the ODBC driver manager, reads
+// each source table through the mapping engine's catalog (TeltaTro.CoreEngine) and writes its rows to the
+// server table over ODBC, and keeps the map catalogue of the tables it registered in this process.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Odbc;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using Column = TeltaTro.Data.Column;
+using MIConnection = TeltaTro.Data.MIConnection;
+using MIDbType = TeltaTro.Data.MIDbType;
+using Session = TeltaTro.Engine.Session;
 
 namespace EasyLoaderCore
 {
@@ -29,6 +34,8 @@ namespace EasyLoaderCore
         private int _nextTable;
         private long _rowsDone;
         private bool _networkStatusChanged;
+        /// <summary>Server tables written in this upload; a later OptionAppendAll table appends to them.</summary>
+        private readonly HashSet<string> _written = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>Registered tables per connection string: owner, table, spatial column, source, rows.</summary>
         private static readonly Dictionary<string, List<List<string>>> Catalogs =
@@ -85,29 +92,37 @@ namespace EasyLoaderCore
         /// <summary>Opens the connection once. A failure sets HasError and ErrorMessage on it.</summary>
         public bool TryConnection(Connection connection)
         {
+            using (var odbc = Open(connection))
+                return odbc != null;
+        }
+
+        /// <summary>The open ODBC connection, or null with HasError and ErrorMessage set on connection.</summary>
+        private static OdbcConnection Open(Connection connection)
+        {
             if (connection == null)
-                return false;
+                return null;
             connection.ClearStatus();
             if (string.IsNullOrWhiteSpace(connection.ConnectionString))
             {
                 connection.SetError("The connection string is empty.");
-                return false;
+                return null;
             }
             if (connection.IsOracle)
             {
                 connection.SetError("This engine stand-in has no Oracle client.");
-                return false;
+                return null;
             }
+            var odbc = new OdbcConnection(connection.ConnectionString);
             try
             {
-                using (var odbc = new OdbcConnection(connection.ConnectionString))
-                    odbc.Open();
-                return true;
+                odbc.Open();
+                return odbc;
             }
             catch (Exception ex)
             {
+                odbc.Dispose();
                 connection.SetError(ex.Message);
-                return false;
+                return null;
             }
         }
 
@@ -144,6 +159,7 @@ namespace EasyLoaderCore
         {
             _nextTable = 0;
             _rowsDone = 0;
+            _written.Clear();
             Run(uploadSettings, progress, token);
         }
 
@@ -168,44 +184,216 @@ namespace EasyLoaderCore
             _settings = uploadSettings;
             _uploading = true;
             var tables = uploadSettings.Tables.ToList();
-            var total = tables.Sum(t => t.TableUploadStatus.rowCount);
             WriteToLog("Upload: " + DateTime.Now.ToString("s"));
             if (tables.Count > 0)
                 progress?.Invoke(tables[Math.Min(_nextTable, tables.Count - 1)], _nextTable, tables.Count, _rowsDone, 0);
-            if (!TryConnection(uploadSettings.connection))
-            {
+            var odbc = Open(uploadSettings.connection);
+            if (odbc == null)
                 WriteToLog("Connection failed: " + uploadSettings.connection?.ErrorMessage);
-                return;
-            }
             var failed = 0;
-            for (; _nextTable < tables.Count; _nextTable++)
+            try
             {
-                if (token.IsCancellationRequested)
-                    return;
-                // After a network change the connection is checked again before the next table.
-                if (_networkStatusChanged)
+                for (; _nextTable < tables.Count; _nextTable++)
                 {
-                    _networkStatusChanged = false;
-                    if (!TryConnection(uploadSettings.connection))
+                    if (token.IsCancellationRequested)
+                        return;
+                    // After a network change, or when the connection could not be opened, it is opened
+                    // again before the next table.
+                    if (_networkStatusChanged || odbc == null || odbc.State != ConnectionState.Open)
                     {
-                        WriteToLog("Connection lost: " + uploadSettings.connection.ErrorMessage);
+                        _networkStatusChanged = false;
+                        odbc?.Dispose();
+                        odbc = Open(uploadSettings.connection);
+                    }
+                    var table = tables[_nextTable];
+                    progress?.Invoke(table, _nextTable, tables.Count, _rowsDone, tables.Sum(t => t.TableUploadStatus.rowCount));
+                    var status = table.TableUploadStatus;
+                    try
+                    {
+                        if (odbc == null)
+                            throw new InvalidOperationException("Connection failed: " + uploadSettings.connection?.ErrorMessage);
+                        var rows = UploadTable(odbc, tables, progress);
+                        status.Message = string.Format("{0} rows uploaded", rows);
+                        status.Uploaded = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        status.Message = ex.Message;
+                        status.HasError = true;
+                        failed++;
+                    }
+                    WriteToLog(string.Format("{0} -> {1} ({2}): {3}", table.FileName, table.ServerTableNameString,
+                        table.Operation, status.Message));
+                    if (failed * 100 > uploadSettings.TableUploadErrorThreshold * tables.Count)
+                    {
+                        WriteToLog("Table error threshold reached.");
+                        _nextTable++;
                         return;
                     }
                 }
-                var table = tables[_nextTable];
-                progress?.Invoke(table, _nextTable, tables.Count, _rowsDone, total);
-                var status = table.TableUploadStatus;
-                status.Message = "No reader for the source table in this engine stand-in.";
-                status.HasError = true;
-                WriteToLog(string.Format("{0} -> {1} ({2}): {3}", table.FileName, table.ServerTableNameString,
-                    table.Operation, status.Message));
-                failed++;
-                if (failed * 100 > uploadSettings.TableUploadErrorThreshold * tables.Count)
+            }
+            finally
+            {
+                odbc?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Reads the current table through the engine, creates, replaces or appends its server table and
+        /// inserts its rows as parameters, committing and reporting progress every CommitInterval rows.
+        /// </summary>
+        private long UploadTable(OdbcConnection odbc, List<Table> tables, UploadProgress progress)
+        {
+            var table = tables[_nextTable];
+            var status = table.TableUploadStatus;
+            var rows = ReadSourceTable(table.FileName, out var sourceColumns);
+            status.rowCount = rows.Count;
+            status.currentRowReported = 0;
+            var total = tables.Sum(t => t.TableUploadStatus.rowCount);
+
+            // Style columns go under StyleColumnName, or are left out when the style column is off.
+            var columns = Enumerable.Range(0, sourceColumns.Count)
+                .Where(i => sourceColumns[i].DataType != MIDbType.Style || _settings.UseStyleColumn).ToList();
+            var builder = new OdbcCommandBuilder();
+            string Quote(string identifier) => builder.QuoteIdentifier(identifier, odbc);
+            string ColumnName(Column column) => column.DataType == MIDbType.Style && !string.IsNullOrEmpty(_settings.StyleColumnName)
+                ? _settings.StyleColumnName : column.Alias;
+            var name = (string.IsNullOrEmpty(_settings.Schema) ? "" : Quote(_settings.Schema) + ".") +
+                       Quote(table.ServerTableNameString);
+
+            var operation = table.Operation;
+            if (operation == Operation.OptionAppendAll)
+                operation = _written.Contains(name) ? Operation.Append : _settings.AppendAllBaseOperation;
+            if (operation == Operation.Replace)
+            {
+                try
                 {
-                    WriteToLog("Table error threshold reached.");
-                    _nextTable++;
-                    return;
+                    Execute(odbc, "DROP TABLE " + name);
                 }
+                catch (OdbcException)
+                {
+                    // No table to replace: it is created below.
+                }
+            }
+            if (operation == Operation.Create || operation == Operation.Replace)
+                Execute(odbc, string.Format("CREATE TABLE {0} ({1})", name,
+                    string.Join(", ", columns.Select(i => Quote(ColumnName(sourceColumns[i])) + " " + SqlType(sourceColumns[i])))));
+            _written.Add(name);
+
+            using (var insert = odbc.CreateCommand())
+            {
+                insert.CommandText = string.Format("INSERT INTO {0} ({1}) VALUES ({2})", name,
+                    string.Join(", ", columns.Select(i => Quote(ColumnName(sourceColumns[i])))),
+                    string.Join(", ", columns.Select(i => "?")));
+                foreach (var i in columns)
+                    insert.Parameters.Add(new OdbcParameter("@" + sourceColumns[i].Alias, OdbcTypeOf(sourceColumns[i])));
+                var interval = _settings.CommitInterval > 0 ? _settings.CommitInterval : long.MaxValue;
+                OdbcTransaction transaction = null;
+                try
+                {
+                    for (var r = 0; r < rows.Count; r++)
+                    {
+                        transaction ??= odbc.BeginTransaction();
+                        insert.Transaction = transaction;
+                        for (var p = 0; p < columns.Count; p++)
+                        {
+                            var value = rows[r][columns[p]];
+                            insert.Parameters[p].Value = value == null || (_settings.TreatEmptyStringAsNull && "".Equals(value))
+                                ? DBNull.Value : value;
+                        }
+                        insert.ExecuteNonQuery();
+                        if ((r + 1) % interval != 0 && r + 1 < rows.Count)
+                            continue;
+                        transaction.Commit();
+                        transaction = null;
+                        _rowsDone += r + 1 - status.currentRowReported;
+                        status.currentRowReported = r + 1;
+                        progress?.Invoke(table, _nextTable, tables.Count, _rowsDone, total);
+                    }
+                }
+                finally
+                {
+                    transaction?.Rollback();
+                }
+            }
+
+            if (table.AddToMapCatalog)
+                Register(_settings.connection, _settings.Schema ?? _settings.connection?.UserId ?? "", table,
+                    sourceColumns.FirstOrDefault(c => c.DataType == MIDbType.FeatureGeometry), rows.Count);
+            return rows.Count;
+        }
+
+        /// <summary>Opens the table file in the engine's catalog and reads its columns and rows.</summary>
+        private static List<object[]> ReadSourceTable(string fileName, out List<Column> columns)
+        {
+            var catalog = Session.Current.Catalog;
+            var source = catalog.OpenTable(fileName, catalog.GetValidTableName(fileName, "Source"));
+            try
+            {
+                using (var connection = new MIConnection())
+                using (var command = connection.CreateCommand())
+                {
+                    connection.Open();
+                    command.CommandText = "select * from " + source.Alias;
+                    using (var reader = command.ExecuteReader())
+                    {
+                        columns = reader.Columns.ToList();
+                        var rows = new List<object[]>();
+                        while (reader.Read())
+                            rows.Add(Enumerable.Range(0, columns.Count).Select(i => reader.IsDBNull(i) ? null : reader.GetValue(i)).ToArray());
+                        return rows;
+                    }
+                }
+            }
+            finally
+            {
+                source.Close();
+            }
+        }
+
+        private static void Execute(OdbcConnection odbc, string sql)
+        {
+            using (var command = odbc.CreateCommand())
+            {
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Server column and parameter types; geometry (kept by the engine as text) and style go into text.</summary>
+        private static readonly Dictionary<MIDbType, (string Sql, OdbcType Odbc)> ServerTypes =
+            new Dictionary<MIDbType, (string Sql, OdbcType Odbc)>
+            {
+                { MIDbType.SmallInt, ("SMALLINT", OdbcType.SmallInt) },
+                { MIDbType.Int, ("INTEGER", OdbcType.Int) },
+                { MIDbType.Float, ("DOUBLE PRECISION", OdbcType.Double) },
+                { MIDbType.Decimal, ("DECIMAL", OdbcType.Decimal) },
+                { MIDbType.Boolean, ("BOOLEAN", OdbcType.Bit) },
+                { MIDbType.Date, ("DATE", OdbcType.Date) },
+                { MIDbType.DateTime, ("TIMESTAMP", OdbcType.DateTime) },
+            };
+
+        private static string SqlType(Column column)
+        {
+            if (column.DataType == MIDbType.Char)
+                return "VARCHAR(" + Math.Max(column.Width, 1) + ")";
+            if (column.DataType == MIDbType.Decimal)
+                return "DECIMAL(" + column.Width + "," + column.Decimals + ")";
+            return ServerTypes.TryGetValue(column.DataType, out var type) ? type.Sql : "TEXT";
+        }
+
+        private static OdbcType OdbcTypeOf(Column column) =>
+            ServerTypes.TryGetValue(column.DataType, out var type) ? type.Odbc : OdbcType.NVarChar;
+
+        /// <summary>Adds the uploaded table to the connection's map catalogue, replacing an earlier entry.</summary>
+        private static void Register(Connection connection, string owner, Table table, Column spatialColumn, long rows)
+        {
+            var catalog = GetCatalog(connection);
+            lock (Catalogs)
+            {
+                catalog.RemoveAll(r => r[0] == owner && r[1] == table.ServerTableNameString);
+                catalog.Add(new List<string> { owner, table.ServerTableNameString, spatialColumn?.Alias ?? "", table.FileName,
+                    rows.ToString() });
             }
         }
 
