@@ -755,11 +755,11 @@ namespace TeltaTro.ThreeD.Api
                         sw.WriteLine("getFillColor: [" + layer.Style.FillColor + "],");
                 }
 
-                if (layer.PrimaryDatasource.DominantObjectType.ToLower() == "area" || layer.Style.StyleType == "column")
+                if (layer.PrimaryDatasource?.DominantObjectType.ToLower() == "area" || layer.Style.StyleType == "column")
                 {
                     sw.WriteLine("wireframe: " + (layer.Style.Wireframe).ToString().ToLower() + ",");
                 }
-                if (layer.PrimaryDatasource.DominantObjectType.ToLower() == "point")
+                if (layer.PrimaryDatasource?.DominantObjectType.ToLower() == "point")
                 {
                     string pointRadius = "getPointRadius";
                     if (layer.Style.StyleType == "column")

@@ -9,6 +9,20 @@ using Xunit;
 
 namespace Tests
 {
+    /// <summary>
+    /// Runs only where PresentationFramework is there at run time: GenerateHtml names WPF's
+    /// MessageBox (on a failed script copy), so Mono, which has no PresentationFramework, cannot
+    /// compile it.
+    /// </summary>
+    public sealed class WpfRuntimeFactAttribute : FactAttribute
+    {
+        public WpfRuntimeFactAttribute()
+        {
+            if (Type.GetType("System.Windows.MessageBox, PresentationFramework, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35") == null)
+                Skip = "needs PresentationFramework at run time (Mono has none)";
+        }
+    }
+
     public class ThreeDApiTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "t005_" + Guid.NewGuid().ToString("N"));
@@ -155,6 +169,21 @@ namespace Tests
                 ortho.ViewType = ViewType.Orthographic;
                 Assert.Contains("target: [12.25, 41.5, 0]", writer.GetCurrentView(ortho, false));
             }
+        }
+
+        [WpfRuntimeFact]
+        public void DeckGl_WritesThePageOfANewViewWithTheDefaultTerrain()
+        {
+            // A new view as the add-in makes it, with the default tile terrain source (no data source).
+            File.WriteAllText(Path.Combine(_dir, "deckgl.html"), "initialViewState: {},\nviews: [],\nlayers: [],\n// themes\nfunction getTooltip({ object, layer }) {}");
+            var model = new MapVisualizationModel { DefaultView = new ViewState(), Version = 1, Template = "deckgl.html" };
+            model.ElevationSources.Add(new ElevationSource { Name = "Terrain", Type = "RGBTiles", Tiled = true, Uri = "http://127.0.0.1/terrain/{z}/{x}/{y}.png", MaxZoom = 15 });
+
+            var page = Path.Combine(_dir, "_view.html");
+            Assert.True(new JavaScriptDeckGlProcessor(null, _dir).GenerateHtml(model, page));
+            var html = File.ReadAllText(page);
+            Assert.Contains("new deck.TerrainLayer({", html);
+            Assert.Contains("elevationData: \"http://127.0.0.1/terrain/{z}/{x}/{y}.png\",", html);
         }
 
         [Fact]
