@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Globalization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -9,20 +10,6 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>
-    /// Runs only where PresentationFramework is there at run time: GenerateHtml names WPF's
-    /// MessageBox (on a failed script copy), so Mono, which has no PresentationFramework, cannot
-    /// compile it.
-    /// </summary>
-    public sealed class WpfRuntimeFactAttribute : FactAttribute
-    {
-        public WpfRuntimeFactAttribute()
-        {
-            if (Type.GetType("System.Windows.MessageBox, PresentationFramework, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35") == null)
-                Skip = "needs PresentationFramework at run time (Mono has none)";
-        }
-    }
-
     public class ThreeDApiTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "t005_" + Guid.NewGuid().ToString("N"));
@@ -171,19 +158,18 @@ namespace Tests
             }
         }
 
-        [WpfRuntimeFact]
-        public void DeckGl_WritesThePageOfANewViewWithTheDefaultTerrain()
+        [Fact]
+        public void DeckGl_WritesTheTerrainLayerOfANewViewWithTheDefaultTerrain()
         {
-            // A new view as the add-in makes it, with the default tile terrain source (no data source).
-            File.WriteAllText(Path.Combine(_dir, "deckgl.html"), "initialViewState: {},\nviews: [],\nlayers: [],\n// themes\nfunction getTooltip({ object, layer }) {}");
+            // A new view's default tile terrain source has no data source. GenerateHtml names WPF's MessageBox,
+            // which Mono cannot load, so the page's layer writer that it calls for each elevation source runs here.
             var model = new MapVisualizationModel { DefaultView = new ViewState(), Version = 1, Template = "deckgl.html" };
-            model.ElevationSources.Add(new ElevationSource { Name = "Terrain", Type = "RGBTiles", Tiled = true, Uri = "http://127.0.0.1/terrain/{z}/{x}/{y}.png", MaxZoom = 15 });
-
-            var page = Path.Combine(_dir, "_view.html");
-            Assert.True(new JavaScriptDeckGlProcessor(null, _dir).GenerateHtml(model, page));
-            var html = File.ReadAllText(page);
-            Assert.Contains("new deck.TerrainLayer({", html);
-            Assert.Contains("elevationData: \"http://127.0.0.1/terrain/{z}/{x}/{y}.png\",", html);
+            var source = new ElevationSource { Name = "Terrain", Type = "RGBTiles", Tiled = true, Uri = "http://127.0.0.1/terrain/{z}/{x}/{y}.png", MaxZoom = 15 };
+            var sw = new StringWriter(CultureInfo.InvariantCulture);
+            typeof(JavaScriptDeckGlProcessor).GetMethod("ProcessElevationSource", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new JavaScriptDeckGlProcessor(null, _dir), new object[] { model, source, sw, null });
+            Assert.Contains("new deck.TerrainLayer({", sw.ToString());
+            Assert.Contains("elevationData: \"http://127.0.0.1/terrain/{z}/{x}/{y}.png\",", sw.ToString());
         }
 
         [Fact]
