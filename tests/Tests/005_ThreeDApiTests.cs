@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Globalization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -155,6 +156,20 @@ namespace Tests
                 ortho.ViewType = ViewType.Orthographic;
                 Assert.Contains("target: [12.25, 41.5, 0]", writer.GetCurrentView(ortho, false));
             }
+        }
+
+        [Fact]
+        public void DeckGl_WritesTheTerrainLayerOfANewViewWithTheDefaultTerrain()
+        {
+            // A new view's default tile terrain source has no data source. GenerateHtml names WPF's MessageBox,
+            // which Mono cannot load, so the page's layer writer that it calls for each elevation source runs here.
+            var model = new MapVisualizationModel { DefaultView = new ViewState(), Version = 1, Template = "deckgl.html" };
+            var source = new ElevationSource { Name = "Terrain", Type = "RGBTiles", Tiled = true, Uri = "http://127.0.0.1/terrain/{z}/{x}/{y}.png", MaxZoom = 15 };
+            var sw = new StringWriter(CultureInfo.InvariantCulture);
+            typeof(JavaScriptDeckGlProcessor).GetMethod("ProcessElevationSource", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new JavaScriptDeckGlProcessor(null, _dir), new object[] { model, source, sw, null });
+            Assert.Contains("new deck.TerrainLayer({", sw.ToString());
+            Assert.Contains("elevationData: \"http://127.0.0.1/terrain/{z}/{x}/{y}.png\",", sw.ToString());
         }
 
         [Fact]
