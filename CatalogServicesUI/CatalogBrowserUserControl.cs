@@ -283,7 +283,18 @@ namespace CatalogServicesUI
             }
             List<IFilter> parts = new List<IFilter>();
             if (!string.IsNullOrEmpty(text))
-                parts.Add(new PropertyIsLike("*", "_", "\\", new PropertyName(null, "AnyText", null), new Literal("*" + text + "*")));
+            {
+                // The record type comes from the capabilities, which are read here on first use.
+                try
+                {
+                    parts.Add(SchemaViewerFactory.CreateTextFilter(server.RecordTypeName, text));
+                }
+                catch (Exception ex)
+                {
+                    SearchFailed(ex);
+                    return;
+                }
+            }
             MapperWindowInfo extent = _filterPanel.SelectedExtent;
             if (extent != null && extent.BBox != null)
             {
@@ -307,6 +318,7 @@ namespace CatalogServicesUI
                 if (_discovery == null)
                     _discovery = new Discovery(new OGC_Service(_searchServer.Url, _searchServer.Capabilities, ConfigurationData.TimeoutConfigurationData));
                 GetRecordsRequest request = _discovery.CreateGetRecordsRequest();
+                request.TypeNames = _searchServer.RecordTypeName;
                 request.ElementSetName = ElementSetType.summary;
                 request.ConstraintLanguageValue = ConstraintLanguage.Filter;
                 request.FilterConstraint = _searchFilter;
@@ -317,14 +329,19 @@ namespace CatalogServicesUI
             }
             catch (Exception ex)
             {
-                _records.Clear();
-                _status.Text = string.Format(Properties.Resources.CB_SEARCHFAILED, ex.Message);
-                _previous.IsEnabled = _next.IsEnabled = false;
+                SearchFailed(ex);
             }
             finally
             {
                 Mouse.OverrideCursor = previous;
             }
+        }
+
+        private void SearchFailed(Exception ex)
+        {
+            _records.Clear();
+            _status.Text = string.Format(Properties.Resources.CB_SEARCHFAILED, ex.Message);
+            _previous.IsEnabled = _next.IsEnabled = false;
         }
 
         private void ShowResults(int startPosition, SearchResults results)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LANVARIO.Ogc.Filter;
 using SchemaProviderDefinitions;
 
 namespace CatalogServicesUI
@@ -99,6 +100,32 @@ namespace CatalogServicesUI
                     return d;
             }
             return null;
+        }
+
+        /// <summary>
+        /// The filter of a text search on records of the type: the text matches any of the title,
+        /// abstract and keyword fields that the type's search semantics name, or AnyText when no
+        /// provider knows the type.
+        /// </summary>
+        public static IFilter CreateTextFilter(string recordTypeName, string text)
+        {
+            Literal literal = new Literal("*" + text + "*");
+            ISearchSemanticsDefinition semantics = GetSearchSemantics(recordTypeName);
+            IList<string> fields = semantics == null ? new List<string>()
+                : semantics.GetFieldNames(SearchSemantic.Title, SearchSemantic.Abstract, SearchSemantic.Keyword);
+            if (fields.Count == 0)
+                return new PropertyIsLike("*", "_", "\\", new PropertyName(null, "AnyText", null), literal);
+            List<IFilter> likes = new List<IFilter>();
+            foreach (string field in fields)
+            {
+                // A prefixed name declares its prefix; a path goes as the provider wrote it.
+                int colon = field.IndexOf(':');
+                PropertyName name = colon > 0 && field.IndexOf('/') < 0
+                    ? new PropertyName(field.Substring(0, colon), field.Substring(colon + 1), semantics.Namespaces.LookupNamespace(field.Substring(0, colon)))
+                    : new PropertyName(null, field, null);
+                likes.Add(new PropertyIsLike("*", "_", "\\", name, literal));
+            }
+            return likes.Count == 1 ? likes[0] : new Or(likes);
         }
     }
 }

@@ -68,21 +68,41 @@ namespace CatalogServicesUI
         /// </summary>
         public Collection<string> GetOutputSchemas(string operationName)
         {
-            Collection<string> schemas = new Collection<string>();
-            OperationsMetadata om = Capabilities.OperationsMetadata;
-            Operation op = om == null ? null : om.GetOperation(operationName);
-            NamedWithValues p = op == null ? null : op.GetParameter("outputSchema");
-            if (p == null && om != null)
-                p = om.GetParameter("outputSchema");
-            if (p != null)
-            {
-                foreach (string v in p.Values)
-                    if (!string.IsNullOrEmpty(v) && !schemas.Contains(v.Trim()))
-                        schemas.Add(v.Trim());
-            }
+            Collection<string> schemas = GetParameterValues(operationName, "outputSchema");
             if (schemas.Count == 0)
                 schemas.Add(CswCommon.CSW_NAMESPACE_URI);
             return schemas;
+        }
+
+        /// <summary>
+        /// The record type searched on this catalogue: the first typeNames value its capabilities
+        /// give for GetRecords, csw:Record when they give none.
+        /// </summary>
+        public string RecordTypeName
+        {
+            get
+            {
+                Collection<string> typeNames = GetParameterValues("GetRecords", "typeNames");
+                return typeNames.Count > 0 ? typeNames[0] : "csw:Record";
+            }
+        }
+
+        /// <summary>The values the capabilities give for the operation's parameter (else for all operations).</summary>
+        private Collection<string> GetParameterValues(string operationName, string parameterName)
+        {
+            Collection<string> values = new Collection<string>();
+            OperationsMetadata om = Capabilities.OperationsMetadata;
+            Operation op = om == null ? null : om.GetOperation(operationName);
+            NamedWithValues p = op == null ? null : op.GetParameter(parameterName);
+            if (p == null && om != null)
+                p = om.GetParameter(parameterName);
+            if (p != null)
+            {
+                foreach (string v in p.Values)
+                    if (!string.IsNullOrEmpty(v) && !values.Contains(v.Trim()))
+                        values.Add(v.Trim());
+            }
+            return values;
         }
 
         public override string ToString()

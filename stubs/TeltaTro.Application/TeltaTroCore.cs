@@ -362,6 +362,11 @@ namespace TeltaTro.Application
                     return _windows.Count.ToString(CultureInfo.InvariantCulture);
                 case "numtables":
                     return _tables.Count.ToString(CultureInfo.InvariantCulture);
+                case "tableinfo":
+                    // TableInfo(n, 1) (TAB_INFO_NAME): the n-th table's alias, 0 being the last one opened.
+                    var tableInfo = Regex.Match(call.Groups["arg"].Value, @"^(?<n>\d+)\s*,\s*1\s*$");
+                    var tableNumber = tableInfo.Success ? int.Parse(tableInfo.Groups["n"].Value, CultureInfo.InvariantCulture) : -1;
+                    return tableNumber >= 0 && tableNumber <= _tables.Count && _tables.Count > 0 ? _tables[tableNumber == 0 ? _tables.Count - 1 : tableNumber - 1].Alias : "";
                 default:
                     return "";
             }

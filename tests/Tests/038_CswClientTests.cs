@@ -17,7 +17,8 @@ namespace Tests
     /// <summary>
     /// A small CSW 2.0.2 catalogue on 127.0.0.1: answers GetCapabilities (GET) and GetRecords (POST)
     /// over a list of Dublin Core records, matching the posted PropertyIsLike literal against the
-    /// record titles. With Fail set it answers every request with an ows:ExceptionReport.
+    /// record titles. With Fail set it answers every request with an ows:ExceptionReport; with
+    /// TypeName set its capabilities give that typeNames value for GetRecords.
     /// Stops when disposed.
     /// </summary>
     internal sealed class LocalCswServer : IDisposable
@@ -28,6 +29,7 @@ namespace Tests
         public readonly List<string> Bodies = new List<string>();
         public readonly Dictionary<string, string> Records = new Dictionary<string, string>();
         public bool Fail;
+        public string TypeName;
 
         public LocalCswServer()
         {
@@ -63,11 +65,12 @@ namespace Tests
 
         private string Capabilities()
         {
-            string op = "<ows:Operation name=\"{0}\"><ows:DCP><ows:HTTP><ows:Get xlink:href=\"" + Url + "\"/><ows:Post xlink:href=\"" + Url + "\"/></ows:HTTP></ows:DCP></ows:Operation>";
+            string op = "<ows:Operation name=\"{0}\"><ows:DCP><ows:HTTP><ows:Get xlink:href=\"" + Url + "\"/><ows:Post xlink:href=\"" + Url + "\"/></ows:HTTP></ows:DCP>{1}</ows:Operation>";
+            string typeNames = TypeName == null ? "" : "<ows:Parameter name=\"typeNames\"><ows:Value>" + TypeName + "</ows:Value></ows:Parameter>";
             return "<csw:Capabilities version=\"2.0.2\" xmlns:csw=\"http://www.opengis.net/cat/csw/2.0.2\" xmlns:ows=\"http://www.opengis.net/ows\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">" +
                    "<ows:ServiceIdentification><ows:Title>Local test catalogue</ows:Title><ows:ServiceType>CSW</ows:ServiceType><ows:ServiceTypeVersion>2.0.2</ows:ServiceTypeVersion></ows:ServiceIdentification>" +
                    "<ows:ServiceProvider><ows:ProviderName>Tests</ows:ProviderName><ows:ServiceContact><ows:IndividualName>Ann</ows:IndividualName></ows:ServiceContact></ows:ServiceProvider>" +
-                   "<ows:OperationsMetadata>" + string.Format(op, "GetCapabilities") + string.Format(op, "GetRecords") + string.Format(op, "GetRecordById") +
+                   "<ows:OperationsMetadata>" + string.Format(op, "GetCapabilities", "") + string.Format(op, "GetRecords", typeNames) + string.Format(op, "GetRecordById", "") +
                    "<ows:ExtendedCapabilities><ows:Value name=\"RepositoryURL\"><ows:Value>http://127.0.0.1/repository</ows:Value></ows:Value></ows:ExtendedCapabilities>" +
                    "</ows:OperationsMetadata></csw:Capabilities>";
         }
@@ -166,6 +169,19 @@ namespace Tests
                 Assert.Equal(2, response.SearchResults.NumberOfRecordsMatched);
                 Assert.Equal("summary", response.SearchResults.ElementSet);
                 Assert.All(response.SearchResults.Records, r => Assert.Contains("Kent", r.RawValue));
+            }
+        }
+
+        [Fact]
+        public void TwentySearchesInARowAllAnswer()
+        {
+            using (var server = new LocalCswServer())
+            {
+                server.Records.Add("r1", "Roads of Kent");
+                var discovery = new Discovery(new OGC_Service(server.Url, Timeouts));
+
+                for (int i = 0; i < 20; i++)
+                    Assert.Equal(1, discovery.GetRecords(discovery.CreateGetRecordsRequest()).SearchResults.NumberOfRecordsMatched);
             }
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using LANVARIO.MIPro;
+using LANVARIO.Ogc.Csw.Client;
 using SchemaProviderDefinitions;
 using TeltaTro.Application;
 using Xunit;
@@ -105,6 +106,33 @@ namespace Tests
             {
                 File.Delete(file);
             }
+        }
+    }
+
+    public class CatalogSearchTests
+    {
+        [Fact]
+        public void TextSearchOnARecordTypeWithSemanticsNamesItsFields()
+        {
+            // CatalogBrowserUserControl.NewSearch and Page (WPF) join these calls.
+            using (var server = new LocalCswServer { TypeName = "gmd:MD_Metadata" })
+            {
+                server.Records.Add("r1", "Roads of Kent");
+                var catalog = new CatalogServicesUI.Server("Local", server.Url);
+                var discovery = new Discovery(new OGC_Service(catalog.Url, catalog.Capabilities, null));
+                GetRecordsRequest request = discovery.CreateGetRecordsRequest();
+                request.TypeNames = catalog.RecordTypeName;
+                request.FilterConstraint = CatalogServicesUI.SchemaViewerFactory.CreateTextFilter(catalog.RecordTypeName, "Kent");
+
+                Assert.Equal(1, discovery.GetRecords(request).SearchResults.NumberOfRecordsMatched);
+                string body = server.Bodies.Last();
+                Assert.Contains("typeNames=\"gmd:MD_Metadata\"", body);
+                Assert.Contains("<ogc:PropertyName xmlns:gmd=\"http://www.isotc211.org/2005/gmd\">gmd:title</ogc:PropertyName>", body);
+                Assert.Contains(">gmd:abstract<", body);
+                Assert.Contains(">gmd:keyword<", body);
+                Assert.DoesNotContain("AnyText", body);
+            }
+            Assert.Contains(">AnyText<", LANVARIO.Ogc.Filter.Utilities.ToXmlString(CatalogServicesUI.SchemaViewerFactory.CreateTextFilter("rim:RegistryPackage", "Kent")));
         }
     }
 }

@@ -131,7 +131,8 @@ namespace LANVARIO.Ogc.Ows.Client
         {
             XmlDocument xDoc = new XmlDocument();
             // Any load failure, including a broken connection or malformed XML, surfaces as
-            // OwsServerException with the original exception kept as the inner one.
+            // OwsServerException with the original exception kept as the inner one. The response
+            // is closed once read, so its connection is free for the next request.
             try
             {
                 xDoc.Load(this.WebResponse.GetResponseStream());
@@ -139,6 +140,10 @@ namespace LANVARIO.Ogc.Ows.Client
             catch (Exception ex)
             {
                 throw new OwsServerException(ex.Message, ex);
+            }
+            finally
+            {
+                this.WebResponse.Close();
             }
             
             // The raw text is kept before the SOAP and exception-report handling below, so it is
