@@ -223,6 +223,7 @@ namespace TeltaTro.Application
             @"|\bset\s+window\s+(?<front>" + Name + @")\s+front\b" +
             @"|\brun\s+menu\s+command\s+(?<toolwindow>608|829)\b" +
             @"|\brun\s+menu\s+command\s+(?<preference>227|229|230|23[1-5])\b" +
+            @"|\brun\s+menu\s+command\s+(?<windowtable>10[34]|60[12]|622)\b" +
             @"|^\s*select\s+.+?\s+from\s+(?<select>" + Name + @")(?:.*?\binto\s+(?<into>" + Name + @"))?", Opt);
 
         private static void Interpret(string command)
@@ -318,6 +319,10 @@ namespace TeltaTro.Application
                 {
                     // The preference commands (227, 229-235) are the shell's: the core hands them back to it.
                     MICore.Instance.MIApplication?.OpenPreferenceManagedDialog(int.Parse(m.Groups["preference"].Value, CultureInfo.InvariantCulture));
+                }
+                else if (m.Groups["windowtable"].Success)
+                {
+                    RunWindowTableMenuCommand(int.Parse(m.Groups["windowtable"].Value, CultureInfo.InvariantCulture));
                 }
                 else if (m.Groups["select"].Success)
                 {

@@ -64,6 +64,41 @@ namespace TeltaTro.Commands
     }
 
     /// <summary>
+    /// The commands of <see cref="LayerLabelCommandID"/>, with the texts of their Command_* resources.
+    /// </summary>
+    public static partial class LayerLabelCommands
+    {
+        private const string CategoryKey = "Command_Category_LayerLabelCommands";
+
+        public static readonly MapBasicRunMenuCommand AllCaps = CommandTable.Create(LayerLabelCommandID.AllCaps, CategoryKey);
+        public static readonly MapBasicRunMenuCommand Bold = CommandTable.Create(LayerLabelCommandID.Bold, CategoryKey);
+        public static readonly MapBasicRunMenuCommand Expanded = CommandTable.Create(LayerLabelCommandID.Expanded, CategoryKey);
+        public static readonly MapBasicRunMenuCommand FontColor = CommandTable.Create(LayerLabelCommandID.FontColor, CategoryKey);
+        public static readonly MapBasicRunMenuCommand FontSize = CommandTable.Create(LayerLabelCommandID.FontSize, CategoryKey);
+        public static readonly MapBasicRunMenuCommand FontFamily = CommandTable.Create(LayerLabelCommandID.FontFamily, CategoryKey);
+        public static readonly MapBasicRunMenuCommand Halo = CommandTable.Create(LayerLabelCommandID.Halo, CategoryKey);
+        public static readonly MapBasicRunMenuCommand Highlight = CommandTable.Create(LayerLabelCommandID.Highlight, CategoryKey);
+        public static readonly MapBasicRunMenuCommand Italic = CommandTable.Create(LayerLabelCommandID.Italic, CategoryKey);
+        public static readonly MapBasicRunMenuCommand Shadow = CommandTable.Create(LayerLabelCommandID.Shadow, CategoryKey);
+        public static readonly MapBasicRunMenuCommand Underline = CommandTable.Create(LayerLabelCommandID.Underline, CategoryKey);
+        public static readonly MapBasicRunMenuCommand IncreaseFontSize = CommandTable.Create(LayerLabelCommandID.IncreaseFontSize, CategoryKey);
+        public static readonly MapBasicRunMenuCommand DecreaseFontSize = CommandTable.Create(LayerLabelCommandID.DecreaseFontSize, CategoryKey);
+        public static readonly MapBasicRunMenuCommand BackgroundColor = CommandTable.Create(LayerLabelCommandID.BackgroundColor, CategoryKey);
+        public static readonly MapBasicRunMenuCommand AllowDuplicate = CommandTable.Create(LayerLabelCommandID.AllowDuplicate, CategoryKey);
+        public static readonly MapBasicRunMenuCommand LabelPartialObject = CommandTable.Create(LayerLabelCommandID.LabelPartialObject, CategoryKey);
+        public static readonly MapBasicRunMenuCommand DiscardOverlapLabel = CommandTable.Create(LayerLabelCommandID.DiscardOverlapLabel, CategoryKey);
+        public static readonly MapBasicRunMenuCommand PositionRetry = CommandTable.Create(LayerLabelCommandID.PositionRetry, CategoryKey);
+        public static readonly MapBasicRunMenuCommand AllowOverlapLabel = CommandTable.Create(LayerLabelCommandID.AllowOverlapLabel, CategoryKey);
+        public static readonly MapBasicRunMenuCommand LabelPosition = CommandTable.Create(LayerLabelCommandID.LabelPosition, CategoryKey);
+        public static readonly MapBasicRunMenuCommand LineLeaderNone = CommandTable.Create(LayerLabelCommandID.LineLeaderNone, CategoryKey);
+        public static readonly MapBasicRunMenuCommand LineLeaderSimple = CommandTable.Create(LayerLabelCommandID.LineLeaderSimple, CategoryKey);
+        public static readonly MapBasicRunMenuCommand LineLeaderArrow = CommandTable.Create(LayerLabelCommandID.LineLeaderArrow, CategoryKey);
+        public static readonly MapBasicRunMenuCommand LabelUsing = CommandTable.Create(LayerLabelCommandID.LabelUsing, CategoryKey);
+        public static readonly MapBasicRunMenuCommand AbbreviationsUsing = CommandTable.Create(LayerLabelCommandID.AbbreviationsUsing, CategoryKey);
+        public static readonly MapBasicRunMenuCommand LabelPreview = CommandTable.Create(LayerLabelCommandID.LabelPreview, CategoryKey);
+    }
+
+    /// <summary>
     /// The commands of <see cref="MapCommandID"/>, with the texts of their Command_* resources.
     /// </summary>
     public static partial class MapCommands

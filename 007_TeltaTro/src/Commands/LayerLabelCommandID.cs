@@ -5,6 +5,7 @@ namespace TeltaTro.Commands
 	/// <summary>
 	/// LayerLabelCommandID
 	/// </summary>
+	[Command(typeof(LayerLabelCommands))]
 	public enum LayerLabelCommandID
 	{
 		/// <summary>

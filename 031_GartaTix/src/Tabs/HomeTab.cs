@@ -1,5 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
+using System.Windows.Input;
+using TeltaTro.Commands;
 using TeltaTro.Controls;
 using TeltaTro.Types;
 using GartaTix.Properties;
@@ -41,6 +43,9 @@ namespace GartaTix.Tabs
             InitBinding = initBinding;
 
             InitializeComponent();
+            // Recover Windows (RecoverOffscreenWindowsMenuItem) is the shell's: it brings floating windows back on screen.
+            var recover = new RecoverOffscreenWindowsImpl();
+            CommandBindings.Add(new CommandBinding(WindowCommands.RecoverWindows, (s, e) => recover.Execute(e.Parameter), (s, e) => e.CanExecute = recover.CanExecute(e.Parameter)));
 
             TeltaTroControlCustomProperties.SetIsTabTrackedProperty(this, false);
         }

@@ -79,6 +79,9 @@ namespace GartaTix.Tabs
         public string AbbreviationExpression { get; set; }
 
         public string Offset { get; set; }
+
+        /// <summary>The label position clause: Center, Above, Below, Left, Right or a pair such as Above Left.</summary>
+        public string Position { get; set; }
     }
 
     /// <summary>The layer properties being edited (the selected layer's labels).</summary>
@@ -118,9 +121,18 @@ namespace GartaTix.Tabs
             var command = string.Format(CultureInfo.InvariantCulture, "Set Map Window {0} Layer {1} Label", _layer.Value.Key, _layer.Value.Value);
             if (!string.IsNullOrEmpty(LabelProps.Expression))
                 command += " With " + LabelProps.Expression;
+            if (!string.IsNullOrEmpty(LabelProps.Position))
+                command += " Position " + LabelProps.Position;
             if (!string.IsNullOrEmpty(LabelProps.Offset))
                 command += " Offset " + LabelProps.Offset;
             GartaTixApplication.ApplicationInstance?.RunMapBasicCommand(command);
+        }
+
+        /// <summary>Places the selected layer's labels at that position.</summary>
+        public void SetPosition(string position)
+        {
+            LabelProps.Position = position;
+            ApplyChanges();
         }
 
         /// <summary>

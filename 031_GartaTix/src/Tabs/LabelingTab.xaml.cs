@@ -41,6 +41,9 @@ namespace GartaTix.Tabs
             InitializeComponent();
             CommandBindings.Add(new CommandBinding(LabelRulesCommand.Instance, (s, e) => LabelRulesCommand.Apply((LabelRules)e.Parameter),
                 (s, e) => e.CanExecute = e.Parameter is LabelRules rule && rule != LabelRules.None));
+            // The label position items give their position (Above Left, Center…) to the selected layer's labels.
+            CommandBindings.Add(new CommandBinding(LayerLabelCommands.LabelPosition, (s, e) => LayerPropsController.LayerController.SetPosition((string)e.Parameter),
+                (s, e) => e.CanExecute = e.Parameter is string));
             CommandManager.AddPreviewExecutedHandler(this, PreviewCommandExecutedHandler);
         }
         #region implement IDisposable
