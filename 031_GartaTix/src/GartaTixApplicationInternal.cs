@@ -80,7 +80,8 @@ namespace GartaTix
         {
             var dialog = new SelectByAttributeDialog(Application, Application.Catalog, initWithSelection);
             SetOwner(dialog, owner);
-            return dialog.ShowDialog() == true;
+            dialog.ShowDialog();
+            return dialog.QueryExecuted;
         }
 
         public bool ShowLayerTimeDialog(IntPtr owner, int mapWin, ref string executingMB, int layerId = -1, bool bReturnMBOnly = false)

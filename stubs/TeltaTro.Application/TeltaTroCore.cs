@@ -156,11 +156,14 @@ namespace TeltaTro.Application
             }
         }
 
-        /// <summary>Opens the core's projection dialog, which the shell's implementation shows.</summary>
+        /// <summary>Opens the core's projection dialog, which the shell's implementation shows, on the projections the core knows; the chosen one becomes the current projection.</summary>
         public static void ShowProjectionDlg()
         {
-            int row = 0;
-            MICore.Instance.MIApplication?.WpfProjectionDialog("Choose Projection", new Dictionary<string, object>(), ref row, IntPtr.Zero);
+            int row = CurrentProjectionRow;
+            if (MICore.Instance.MIApplication?.WpfProjectionDialog("Choose Projection", ProjectionList(), ref row, IntPtr.Zero) == true)
+            {
+                SetCurrentProjection(row);
+            }
         }
 
         /// <summary>
@@ -173,6 +176,7 @@ namespace TeltaTro.Application
             {
                 _commands.Add(command);
                 Interpret(command ?? "");
+                InterpretTheme(command ?? "");
             }
             if (showcommand)
             {
@@ -207,6 +211,7 @@ namespace TeltaTro.Application
                 _lastWindowId = 0;
                 FrontWindowId = 0;
                 SelectionTable = null;
+                ResetThemes();
             }
         }
 

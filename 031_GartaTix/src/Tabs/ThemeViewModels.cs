@@ -78,6 +78,7 @@ namespace GartaTix.Tabs
         private void ChangeSize(double factor)
         {
             _themeModel.MaxSize = Math.Max(1, Math.Round(_themeModel.MaxSize * factor, 1));
+            ThemeRibbonCommands.Run(CoreController, ThemeCommandId.ThmSymbolSize);
             OnPropertyChanged(nameof(ThemeModel));
         }
 
@@ -111,6 +112,13 @@ namespace GartaTix.Tabs
 
         public ICommand DotSizeDecreaseCommand { get; }
 
+        /// <summary>The dot size the size box shows and sets.</summary>
+        public int DotDensityDotSize
+        {
+            get { return _themeModel.DotSize; }
+            set { ChangeDotSize(value - _themeModel.DotSize); }
+        }
+
         public override void RefreshState(ThemeModelBase model)
         {
             var dots = model as DotDensityThemeModel;
@@ -118,6 +126,7 @@ namespace GartaTix.Tabs
                 return;
             _themeModel = dots;
             OnPropertyChanged(nameof(ThemeModel));
+            OnPropertyChanged(nameof(DotDensityDotSize));
         }
 
         private void SetShape(object parameter)
@@ -133,7 +142,9 @@ namespace GartaTix.Tabs
         private void ChangeDotSize(int step)
         {
             _themeModel.DotSize = Math.Max(1, _themeModel.DotSize + step);
+            ThemeRibbonCommands.Run(CoreController, ThemeCommandId.ThmDotDensitySize);
             OnPropertyChanged(nameof(ThemeModel));
+            OnPropertyChanged(nameof(DotDensityDotSize));
         }
     }
 
@@ -159,7 +170,7 @@ namespace GartaTix.Tabs
         }
     }
 
-    /// <summary>Runs a thematic ribbon command through the core, as the run-menu commands do.</summary>
+    /// <summary>Runs a thematic ribbon command through the core, as the run-menu commands do: the core applies the theme model its controller handed the ribbon.</summary>
     internal static class ThemeRibbonCommands
     {
         public static void Run(ICoreController controller, ThemeCommandId command)

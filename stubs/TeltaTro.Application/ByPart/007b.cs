@@ -97,6 +97,14 @@ namespace TeltaTro.MelsaNex.Models
         public string Field { get; set; }
         public List<string> Fields { get; set; } = new List<string>();
         public bool ReplaceLayerStyle { get; set; }
+
+        /// <summary>A copy with its own field list (the core hands out copies of the themes it keeps).</summary>
+        internal ThemeModelBase Copy()
+        {
+            var copy = (ThemeModelBase)MemberwiseClone();
+            copy.Fields = new List<string>(Fields);
+            return copy;
+        }
     }
 
     /// <summary>Ranged theme: number of ranges and rounding.</summary>
@@ -393,39 +401,49 @@ namespace GartaTix
         public IThematicController ThematicRibbonController { get; } = new ThematicController();
     }
 
-    /// <summary>The stand-in core's thematic controller: no layer is thematic, no dialog is shown.</summary>
+    /// <summary>
+    /// The stand-in core's thematic controller: it answers from the theme the core keeps for each layer (made by a
+    /// Shade statement). The model it hands the ribbon is the one the ribbon's commands apply; no dialog is shown.
+    /// </summary>
     public class ThematicController : IThematicController
     {
+        /// <summary>The round-by choices of a ranged theme.</summary>
+        private static readonly string[] RoundByItems = { "None", "0.01", "0.1", "1", "10", "100", "1000" };
+
         public bool IsUpdating { get; set; }
 
-        public ThemeModelBase GetThemeModel(int mapId, int layerId, bool refresh) => null;
+        /// <summary>A copy of the layer's theme; without refresh it is the ribbon's model, which the ribbon's commands apply.</summary>
+        public ThemeModelBase GetThemeModel(int mapId, int layerId, bool refresh) => TeltaTro.Application.TeltaTroCore.ThemeModel(mapId, layerId, !refresh);
 
         public bool IsValidThematicLayer(int mapId, int layerId, out TeltaTro.Types.LayerType layerType, out ThemeType themeType, out bool layerFlag, out UIntPtr viewLayerHandle)
         {
-            layerType = default(TeltaTro.Types.LayerType);
-            themeType = ThemeType.None;
+            themeType = TeltaTro.Application.TeltaTroCore.ThemeOf(mapId, layerId, out viewLayerHandle);
+            layerType = themeType == ThemeType.None ? default(TeltaTro.Types.LayerType) : TeltaTro.Types.LayerType.ThematicMap;
             layerFlag = false;
-            viewLayerHandle = UIntPtr.Zero;
-            return false;
+            return themeType != ThemeType.None;
         }
 
-        public IEnumerable<string> ThemeGetFields(int mapId, int layerId, ref string fieldExpression) => new List<string>();
+        public IEnumerable<string> ThemeGetFields(int mapId, int layerId, ref string fieldExpression) => TeltaTro.Application.TeltaTroCore.ThemeFields(mapId, layerId, out fieldExpression);
 
         public bool ThemeShowExpressionDialog(int mapId, int layerId, ref string expression) => false;
 
         public bool ThemeShowJoinDialog(int mapId, int layerId, ref string joinField) => false;
 
+        /// <summary>The pie theme's size and its unit.</summary>
         public bool ThemePieGetDimensions(int mapId, int layerId, out int units, out double size)
         {
-            units = 0;
-            size = 0;
-            return false;
+            var pie = TeltaTro.Application.TeltaTroCore.ThemeModel(mapId, layerId, false) as PieThemeModel;
+            units = pie?.DimUnits ?? 0;
+            size = pie?.MaxSize ?? 0;
+            return pie != null;
         }
 
+        /// <summary>The round-by choices, with the ranged theme's own rounding selected (None when it rounds by nothing).</summary>
         public IEnumerable<string> ThemeRangeGetRangeRoundByItems(int mapId, int layerId, out int selectedIndex)
         {
-            selectedIndex = -1;
-            return new List<string>();
+            var range = TeltaTro.Application.TeltaTroCore.ThemeModel(mapId, layerId, false) as RangeThemeModel;
+            selectedIndex = range == null ? -1 : Math.Max(0, Array.IndexOf(RoundByItems, range.RoundBy));
+            return range == null ? new List<string>() : RoundByItems.ToList();
         }
     }
 }

@@ -113,6 +113,12 @@ namespace TeltaTro.Controls.Dialogs
             }
         }
 
+        /// <summary>
+        /// True once a query ran. The dialog stays open after a run and its Closing hides it instead of
+        /// closing it, so the caller reads this rather than a DialogResult.
+        /// </summary>
+        public bool QueryExecuted { get; private set; }
+
         public SelectByAttributeModel Model
         {
             get { return _model; }
@@ -668,6 +674,7 @@ namespace TeltaTro.Controls.Dialogs
 
                     // only inits the IntoTable box after successful execution of a scrit, and there are more than one tables which means there's a selection table.
                     _cleanIntoTableSelection = true;
+                    QueryExecuted = true;
                 }
                 catch (Exception ex)
                 {

@@ -37,14 +37,30 @@ namespace TeltaTro.Controls.Dialogs
       _initial = symbol;
       UsrCntrlSymbolView.Select(symbol);
       UsrCntrlSymbolRotation.Angle = (symbol as TTFSymbolProperties)?.Angle ?? 0;
+      UsrCntrlSymbolView.UsrContrlSymbolPattern.Show((symbol as TTFSymbolProperties)?.Background ?? 0);
     }
 
-    /// <summary>The chosen symbol; null when no symbol is chosen.</summary>
+    /// <summary>
+    /// The chosen symbol, of the kind the dialog was given: a bitmap symbol keeps its file with the chosen size, a vector
+    /// symbol takes the chosen code and size, a font symbol (also for a new symbol) the code, size, rotation and background.
+    /// Null when no code is chosen for a vector or font symbol.
+    /// </summary>
     public SymbolProperties CollectSelectedSymbolProperties()
     {
       int? code = UsrCntrlSymbolView.SelectedCode;
+      if (_initial is BitmapSymbolProperties bitmap)
+        return new BitmapSymbolProperties { FileName = bitmap.FileName, FontStyleBits = bitmap.FontStyleBits, Code = bitmap.Code, Color = bitmap.Color, Size = UsrCntrlSymbolView.SymbolSize };
       if (code == null)
         return null;
+      if (_initial != null && _initial.Type == SymbolProperties.SymbolType.Vector)
+      {
+        var eff = _initial as EFFSymbolProperties;
+        var vector = eff == null ? new SymbolProperties() : new EFFSymbolProperties { ShowBackground = eff.ShowBackground, ApplyColor = eff.ApplyColor, RenderNativeSize = eff.RenderNativeSize, Extended = eff.Extended };
+        vector.Code = code.Value;
+        vector.Size = UsrCntrlSymbolView.SymbolSize;
+        vector.Color = _initial.Color;
+        return vector;
+      }
       var initialTtf = _initial as TTFSymbolProperties;
       return new TTFSymbolProperties
       {
@@ -53,7 +69,9 @@ namespace TeltaTro.Controls.Dialogs
         Color = _initial?.Color ?? 0,
         FontName = initialTtf?.FontName ?? new TTFSymbolProperties().FontName,
         FontStyle = initialTtf?.FontStyle ?? 0,
-        Angle = UsrCntrlSymbolRotation.Angle
+        Angle = UsrCntrlSymbolRotation.Angle,
+        Background = UsrCntrlSymbolView.UsrContrlSymbolPattern.PatternInfo.Pattern,
+        SymbolInfo = initialTtf?.SymbolInfo ?? new SymbolInfo()
       };
     }
 
@@ -172,6 +190,8 @@ namespace TeltaTro.Controls
       _pattern.SelectedIndex = 0;
       _pattern.SelectionChanged += (s, e) =>
       {
+        if (_showing)
+          return;
         Changed = true;
         SymbolPatternChangedEvent?.Invoke(this, new EventArgs());
       };
@@ -183,6 +203,16 @@ namespace TeltaTro.Controls
 
     /// <summary>Whether the user chose another effect.</summary>
     public bool Changed { get; private set; }
+
+    private bool _showing;
+
+    /// <summary>Shows a symbol's own effect (0 none, 1 halo, 2 border) without counting it as the user's choice.</summary>
+    public void Show(int background)
+    {
+      _showing = true;
+      _pattern.SelectedIndex = background >= 0 && background < _pattern.Items.Count ? background : 0;
+      _showing = false;
+    }
 
     public SymbolPatternInfo PatternInfo => new TTFSymbolPatternInfo(_pattern.SelectedIndex, false, false);
   }

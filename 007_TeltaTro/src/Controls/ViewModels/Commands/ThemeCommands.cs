@@ -26,7 +26,9 @@ namespace TeltaTro.Commands
     ThmBarOrientation,
     ThmDotDensityCircleCommand,
     ThmDotDensitySquareCommand,
-    ThmBarHeight
+    ThmBarHeight,
+    ThmSymbolSize,
+    ThmDotDensitySize
   }
 
   /// <summary>A thematic ribbon command: runs its menu command and reports when the core refuses it.</summary>
