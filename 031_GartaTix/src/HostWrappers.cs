@@ -1,7 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -12,8 +15,8 @@ namespace GartaTix
 {
     /// <summary>
     /// The main ribbon (or a floating window's ribbon) as the core and add-ins see it
-    /// (IGartaTixHost.HostRibbon): its tabs, its contextual tab groups, and the controls the
-    /// user added to the quick access toolbar.
+    /// (IGartaTixHost.HostRibbon): its tabs (each tab's bars are its groups, HostRibbonElements),
+    /// its contextual tab groups, and the controls the user added to the quick access toolbar.
     /// </summary>
     public class TeltaTroRibbon : CrossAppDomainObject, IRibbon
     {
@@ -25,9 +28,10 @@ namespace GartaTix
             _ribbon = ribbon;
             foreach (var tab in ribbon.Items.OfType<RibbonTab>())
             {
-                _tabs.Add(tab.Name, tab.Caption ?? tab.Name);
+                _tabs.Add(HostRibbonElements.Tab(tab));
             }
-            ContextualTabGroups = new HostContextualTabGroups(ribbon);
+            HostRibbonElements.Join(_tabs, ribbon.Items);
+            ContextualTabGroups = new HostContextualTabGroups(ribbon, _tabs);
         }
 
         public Ribbon Ribbon => _ribbon;
@@ -71,9 +75,9 @@ namespace GartaTix
         {
             private readonly List<IContextualTabGroup> _groups;
 
-            public HostContextualTabGroups(Ribbon ribbon)
+            public HostContextualTabGroups(Ribbon ribbon, IRibbonTabs ribbonTabs)
             {
-                _groups = ribbon.ContextTabGroups.Select(g => (IContextualTabGroup)new HostContextualTabGroup(g)).ToList();
+                _groups = ribbon.ContextTabGroups.Select(g => (IContextualTabGroup)new HostContextualTabGroup(g, ribbonTabs)).ToList();
             }
 
             public int Count => _groups.Count;
@@ -89,12 +93,13 @@ namespace GartaTix
         {
             private readonly TeltaTroRibbonTabs _tabs = new TeltaTroRibbonTabs();
 
-            public HostContextualTabGroup(ContextTabGroup group) : base(group)
+            /// <param name="ribbonTabs">The ribbon's tab records: a contextual tab shows in the ribbon too, and is the same record.</param>
+            public HostContextualTabGroup(ContextTabGroup group, IRibbonTabs ribbonTabs) : base(group)
             {
                 Caption = group.Label;
                 foreach (var tab in group.Items)
                 {
-                    _tabs.Add(tab.Name, tab.Caption ?? tab.Name);
+                    _tabs.Add(ribbonTabs.OfType<TeltaTroControl>().FirstOrDefault(t => t.ActualControl == tab) as IRibbonTab ?? HostRibbonElements.Tab(tab));
                 }
             }
 
@@ -212,7 +217,8 @@ namespace GartaTix
 
     /// <summary>
     /// The docking manager as the core and add-ins see it (IGartaTixHost.HostDockingManager):
-    /// the active window is the main window's, and an add-in's control is docked as a tool window.
+    /// the active window is the main window's, and an add-in's control is docked as a tool window:
+    /// a pane of the docking manager that takes the docking manager's settings it is given by name.
     /// </summary>
     public class TeltaTroDockingManager : CrossAppDomainObject, IDockingManager
     {
@@ -242,24 +248,49 @@ namespace GartaTix
 
         public IWindowInfo DockUserControl(NativeHandleContractInsulator content, string caption, IList<KeyValuePair<string, string>> properties)
         {
-            var window = new WindowInfo(0, WindowType.Tool, caption) { IsHideOnCloseButton = true };
+            var pane = new ToolWindowContainer { DocumentContent = content?.ToView() };
+            var window = new WindowInfo(0, WindowType.Tool, caption, pane) { IsHideOnCloseButton = true };
             (_application.Windows as WindowList)?.Add(window);
+            pane.WindowId = window.WindowId;
+            DockingManager.SetHeader(pane, caption);
             var settings = new Dictionary<string, string>();
             if (properties != null)
             {
                 foreach (var p in properties)
+                {
                     settings[p.Key] = p.Value;
+                    // A setting that names one of the docking manager's properties (State, SideInDockedMode, …) is set on the pane.
+                    var property = DockingProperty(p.Key);
+                    if (property != null && p.Value != null)
+                        pane.SetValue(property, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(p.Value));
+                }
             }
             _properties[window] = settings;
-            window.Closed += (s, e) => _properties.Remove(window);
+            _dockingManager.Children.Add(pane);
+            // The add-in closes its window as the core closes one: the shell takes the pane out and tells the add-ins.
+            window.Closed += (s, e) =>
+            {
+                _properties.Remove(window);
+                ((TeltaTro.Application.IIntegratedMappingApplication)_mainWindow).WindowClosed(window);
+            };
             return window;
         }
 
+        /// <summary>The pane's present value of a docking manager property, else the setting it was docked with; null when neither.</summary>
         public string GetDockingManagerProperty(IWindowInfo window, string propertyName)
         {
+            var property = propertyName == null ? null : DockingProperty(propertyName);
+            if (property != null && (window as WindowInfo)?.UserControl is FrameworkElement pane && _properties.ContainsKey(window))
+                return Convert.ToString(pane.GetValue(property), CultureInfo.InvariantCulture);
             if (window != null && propertyName != null && _properties.TryGetValue(window, out var settings) && settings.TryGetValue(propertyName, out var value))
                 return value;
             return null;
+        }
+
+        /// <summary>The docking manager's attached property of that name (its "…Property" field), or null.</summary>
+        private static DependencyProperty DockingProperty(string name)
+        {
+            return typeof(DockingManager).GetField(name + "Property", BindingFlags.Public | BindingFlags.Static)?.GetValue(null) as DependencyProperty;
         }
     }
 }

@@ -361,6 +361,8 @@ namespace GartaTix
             // Items with a negative layer index (Value) do not count as selected layers. A pure
             // gridline selection never counts, even if its indices are non-negative.
             _selectedLayers = e.Items.Any(x => x.Value >= 0) && !_gridlineSelected;
+            // The layer style tab is in the Layer Tools group, which shows while layers are selected.
+            LayerTools.IsGroupVisible = _selectedLayers;
             // The ribbon tab is chosen from the three flags set above, so they must be updated
             // before this call.
             SetRibbonTab();

@@ -15,6 +15,7 @@ using System.Windows.Threading;
 using TeltaTro.Tools;
 using TeltaTro.Serialization;
 using Microsoft.Win32;
+using TeltaTro.Application;
 
 namespace TeltaTro.MelsaNex.Interop
 {
@@ -649,9 +650,28 @@ namespace TeltaTro.MelsaNex.Interop
 
         internal IntPtr _dispatch { get; private set; }
 
-        internal object TeltaTroApplicationInstance { get; set; }
+        private object _teltaTroApplicationInstance;
+        private bool _isNewUx;
 
-        internal bool IsNewUx { get; set; }
+        /// <summary>
+        /// The application object handed to the native host (GetTeltaTroApplicationInstance): the one set by the host,
+        /// else, in the shell's own process, the shell's application object.
+        /// </summary>
+        internal object TeltaTroApplicationInstance
+        {
+            get { return _teltaTroApplicationInstance ?? (TeltaTroApplication._sIsGartaTix ? TeltaTroApplication.Instance : null); }
+            set { _teltaTroApplicationInstance = value; }
+        }
+
+        /// <summary>
+        /// True when this domain serves the new UX: set so by the host, or the GartaTix shell (the new UX) marked its
+        /// process when it started (App.StartApplication).
+        /// </summary>
+        internal bool IsNewUx
+        {
+            get { return _isNewUx || TeltaTroApplication._sIsGartaTix; }
+            set { _isNewUx = value; }
+        }
 
         private static Assembly LoadAssembly(string assemblyName)
         {

@@ -433,9 +433,17 @@ namespace TeltaTro.Types
         public ITeltaTroControl Insert(int index, string name, string caption, ControlType controlType)
         {
             var control = TeltaTroControl.Create(name, caption, controlType);
-            _controls.Insert(Math.Max(0, Math.Min(index, _controls.Count)), control);
+            index = Math.Max(0, Math.Min(index, _controls.Count));
+            _controls.Insert(index, control);
+            Inserted?.Invoke(index, control);
             return control;
         }
+
+        /// <summary>Raised after Add/Insert made a control (its index, the control): the shell makes its element.</summary>
+        public event Action<int, ITeltaTroControl> Inserted;
+
+        /// <summary>Raised after Remove/RemoveAt took a control out: the shell drops its element.</summary>
+        public event Action<ITeltaTroControl> Removed;
 
         /// <summary>Adds an existing control (the shell's wrappers).</summary>
         public void Add(ITeltaTroControl control)
@@ -444,12 +452,18 @@ namespace TeltaTro.Types
                 _controls.Add(control);
         }
 
-        public bool Remove(ITeltaTroControl control) => _controls.Remove(control);
+        public bool Remove(ITeltaTroControl control)
+        {
+            if (!_controls.Remove(control))
+                return false;
+            Removed?.Invoke(control);
+            return true;
+        }
 
         public void RemoveAt(int index)
         {
             if (index >= 0 && index < _controls.Count)
-                _controls.RemoveAt(index);
+                Remove(_controls[index]);
         }
 
         public void Clear() => _controls.Clear();
@@ -634,8 +648,12 @@ namespace TeltaTro.Types
         {
             var group = new TeltaTroGalleryGroup(name, caption);
             _groups.Add(group);
+            Inserted?.Invoke(_groups.Count - 1, group);
             return group;
         }
+
+        /// <summary>Raised after Add made a group (its index, the group): the shell makes its element.</summary>
+        public event Action<int, IRibbonGalleryGroup> Inserted;
 
         public bool Remove(IRibbonGalleryGroup group) => _groups.Remove(group);
         public IEnumerator<IRibbonGalleryGroup> GetEnumerator() => _groups.ToList().GetEnumerator();
@@ -702,17 +720,35 @@ namespace TeltaTro.Types
 
         public int Count => _groups.Count;
         public IRibbonControlGroup this[int index] => index >= 0 && index < _groups.Count ? _groups[index] : null;
-        public IRibbonControlGroup this[string name] => _groups.FirstOrDefault(g => g.Name == name);
+        /// <summary>The group of that name; the shell names its bars with a "Bar" suffix (TableDataBar), which a name may leave out (TableData).</summary>
+        public IRibbonControlGroup this[string name] => _groups.FirstOrDefault(g => g.Name == name) ?? _groups.FirstOrDefault(g => g.Name == name + "Bar");
         public IRibbonControlGroup Add(string name, string caption) => Insert(_groups.Count, name, caption);
 
         public IRibbonControlGroup Insert(int index, string name, string caption)
         {
             var group = new TeltaTroControlGroup(name, caption);
-            _groups.Insert(Math.Max(0, Math.Min(index, _groups.Count)), group);
+            index = Math.Max(0, Math.Min(index, _groups.Count));
+            _groups.Insert(index, group);
+            Inserted?.Invoke(index, group);
             return group;
         }
 
-        public bool Remove(IRibbonControlGroup group) => _groups.Remove(group);
+        /// <summary>Adds the record of a group the shell already shows (raises no Inserted).</summary>
+        public void Add(IRibbonControlGroup group) => _groups.Add(group);
+
+        /// <summary>Raised after Add/Insert made a group (its index, the group): the shell makes its element.</summary>
+        public event Action<int, IRibbonControlGroup> Inserted;
+
+        /// <summary>Raised after Remove took a group out: the shell drops its element.</summary>
+        public event Action<IRibbonControlGroup> Removed;
+
+        public bool Remove(IRibbonControlGroup group)
+        {
+            if (!_groups.Remove(group))
+                return false;
+            Removed?.Invoke(group);
+            return true;
+        }
         public IEnumerator<IRibbonControlGroup> GetEnumerator() => _groups.ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -729,11 +765,28 @@ namespace TeltaTro.Types
         public IRibbonTab Insert(int index, string name, string caption)
         {
             var tab = new TeltaTroRibbonTab(name, caption);
-            _tabs.Insert(Math.Max(0, Math.Min(index, _tabs.Count)), tab);
+            index = Math.Max(0, Math.Min(index, _tabs.Count));
+            _tabs.Insert(index, tab);
+            Inserted?.Invoke(index, tab);
             return tab;
         }
 
-        public bool Remove(IRibbonTab tab) => _tabs.Remove(tab);
+        /// <summary>Adds the record of a tab the shell already shows (raises no Inserted).</summary>
+        public void Add(IRibbonTab tab) => _tabs.Add(tab);
+
+        /// <summary>Raised after Add/Insert made a tab (its index, the tab): the shell makes its element.</summary>
+        public event Action<int, IRibbonTab> Inserted;
+
+        /// <summary>Raised after Remove took a tab out: the shell drops its element.</summary>
+        public event Action<IRibbonTab> Removed;
+
+        public bool Remove(IRibbonTab tab)
+        {
+            if (!_tabs.Remove(tab))
+                return false;
+            Removed?.Invoke(tab);
+            return true;
+        }
         public IEnumerator<IRibbonTab> GetEnumerator() => _tabs.ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
