@@ -171,7 +171,7 @@ namespace GartaTix
             if (info.UserControl == null)
             {
                 info.IsDocumentWindow = state == DockingWindowState.Document;
-                var content = info.WindowType == WindowType.MapBasic ? (object)CreateMapBasicControl(info) : new XvtHwndHost(windowId);
+                var content = info.WindowType == WindowType.MapBasic ? (object)CreateMapBasicControl(info) : CreateToolWindowContent(info) ?? new XvtHwndHost(windowId);
                 info.UserControl = info.IsDocumentWindow
                     ? (FrameworkElement)new DocumentWindowContainer(windowId, content)
                     : new ToolWindowContainer { WindowId = windowId, DocumentContent = content };
@@ -193,13 +193,31 @@ namespace GartaTix
             return control;
         }
 
+        /// <summary>007's SQL editor, Python console or notification list for those tool windows; null for the core's own windows.</summary>
+        private static object CreateToolWindowContent(WindowInfo info)
+        {
+            switch (info.WindowType)
+            {
+                case WindowType.SqlQueryBuilder:
+                    return new TeltaTro.Controls.SqlQueryBuilder(Application, Application.Catalog);
+                case WindowType.PythonConsole:
+                    return new TeltaTro.Controls.Controls.PythonEditorControl.PythonConsoleUserControl { WindowInfo = info };
+                case WindowType.Notifications:
+                    var notifications = new TeltaTro.Controls.NotificationWindow();
+                    notifications.SetListSource(TeltaTroNotifications.InternalNotificationCollection);
+                    return notifications;
+                default:
+                    return null;
+            }
+        }
+
         public void CreateWorkspaceExplorer(int winType, int windowId, DockingWindowState state, Rectangle position,
             out FrameworkElement lcControl, out FrameworkElement tlControl, IntPtr hwnd = default(IntPtr))
         {
             bool reparented;
             CreateUserControl(winType, windowId, state, position, false, out reparented, hwnd);
             // The Explorer window shows 007's WorkspaceExplorer, whose layer and table lists are the ones handed back.
-            var explorer = new TeltaTro.Controls.WorkspaceExplorer();
+            var explorer = new TeltaTro.Controls.WorkspaceExplorer { OpenConnectionList = Application.Connections.Cast<IConnection>().ToList() };
             if ((Application.Windows.FromId(windowId) as WindowInfo)?.UserControl is ToolWindowContainer container)
             {
                 container.DocumentContent = explorer;

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -76,6 +77,10 @@ namespace GartaTix
             var contextMenus = (NativeContextMenus)Application.ContextMenus;
             contextMenus.MapMiniToolBar = new MiniToolbar { Items = { new MapperMiniToolbarLayout() } };
             contextMenus.LayoutMiniToolBar = new MiniToolbar { Items = { new LayoutMiniToolbarLayout() } };
+            // Their rows hold the applied customization: the saved one now, and each one applied later.
+            ApplyMiniToolBarCustomization(MiniToolBarCustomizationType.Mapper);
+            ApplyMiniToolBarCustomization(MiniToolBarCustomizationType.Layout);
+            MiniToolbarCustomizationSerializer.Instance().CustomizationUpdated += (s, e) => ApplyMiniToolBarCustomization(e.CustomizationType);
             SetOptionTab();
 
             CommandBindings.Add(new CommandBinding(TeltaTroHelp, HelpCommand_Executed));
@@ -96,6 +101,42 @@ namespace GartaTix
             SubscribeEvents();
             InitializeStatusBarPopUp();
             ClearStatusBarText();
+        }
+
+        /// <summary>
+        /// Puts the saved rows of the applied customization on the mini toolbar: a button for each command, in its
+        /// row and order. The buttons of the rows before are replaced; the other controls stay.
+        /// </summary>
+        private void ApplyMiniToolBarCustomization(MiniToolBarCustomizationType type)
+        {
+            var serializer = MiniToolbarCustomizationSerializer.Instance();
+            var customizations = serializer.GetCustomizations(type);
+            var applied = customizations?.CustomizationStates?.FirstOrDefault(c => c.CustomizationName == customizations.DefaultCustomization);
+            var items = applied == null ? null : serializer.GetMiniToolBarSelections(applied.FileName);
+            var contextMenus = (NativeContextMenus)Application.ContextMenus;
+            var toolbar = (type == MiniToolBarCustomizationType.Mapper ? contextMenus.MapMiniToolBar : contextMenus.LayoutMiniToolBar) as MiniToolbar;
+            var rows = toolbar?.Items[0] is MapperMiniToolbarLayout mapper ? new Panel[] { mapper.Row1, mapper.Row2 }
+                : toolbar?.Items[0] is LayoutMiniToolbarLayout layout ? new Panel[] { layout.Row1, layout.Row2 } : null;
+            if (items == null || rows == null)
+            {
+                return;
+            }
+            var commands = typeof(TeltaTro.Commands.CommandAttribute).Assembly.GetTypes().Where(t => t.IsEnum)
+                .Select(t => t.GetCustomAttribute<TeltaTro.Commands.CommandAttribute>()?.CommandsType).Where(t => t != null).Distinct()
+                .SelectMany(t => t.GetFields(BindingFlags.Public | BindingFlags.Static)).Select(f => f.GetValue(null)).OfType<TeltaTro.Commands.TeltaTroCommand>()
+                .GroupBy(c => c.Name).ToDictionary(g => g.Key, g => g.First());
+            foreach (var row in rows)
+            {
+                foreach (var button in row.Children.OfType<RibbonButton>().Where(b => b.Command is TeltaTro.Commands.TeltaTroCommand).ToList())
+                {
+                    row.Children.Remove(button);
+                }
+            }
+            foreach (var state in items.Where(i => i.RowIndex >= 0 && i.RowIndex < rows.Length && i.Name != null && commands.ContainsKey(i.Name)))
+            {
+                var saved = new MiniToolBarItem(state);
+                rows[state.RowIndex].Children.Add(new RibbonButton { Command = commands[state.Name], Label = saved.Label, SmallIcon = saved.SmallIcon });
+            }
         }
 
         /// <summary>The window's title: the workspace name and the product name.</summary>

@@ -54,6 +54,8 @@ namespace TeltaTro.Application
             ContextMenus = new NativeContextMenus();
             TeltaTroCore.WindowOpened += OnCoreWindowOpened;
             TeltaTroCore.WindowClosed += OnCoreWindowClosed;
+            TeltaTroCore.TableOpened += OnCoreTableOpened;
+            TeltaTroCore.TableClosed += OnCoreTableClosed;
             TeltaTroCore.MruChanged += () => MICore.Instance.MIApplication?.NotifyMruChanged();
             TeltaTroCore.WorkspaceOpened += path => MICore.Instance.MIApplication?.NotifyWorkspacesOpened(path, false);
             TeltaTroCore.SelectionChanged += table => MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperSelected, table ?? "");
@@ -169,10 +171,8 @@ namespace TeltaTro.Application
         /// <summary>A window the core opened joins the window list, gets its docked container from the shell, and is shown.</summary>
         private void OnCoreWindowOpened(CoreWindow window)
         {
-            var type = window.Type == CoreWindowType.Map ? WindowType.Map : window.Type == CoreWindowType.MapBasic ? WindowType.MapBasic
-                : window.Type == CoreWindowType.Explorer ? WindowType.Tool : WindowType.Browser;
-            var info = new WindowInfo(window.Id, type, window.Type == CoreWindowType.MapBasic ? "MapBasic" : window.Type == CoreWindowType.Explorer ? "Explorer"
-                : string.Join(", ", window.Tables) + (window.Type == CoreWindowType.Map ? " Map" : " Browser"));
+            var type = ToWindowType(window.Type);
+            var info = new WindowInfo(window.Id, type, CaptionOf(window));
             (Windows as WindowList)?.Add(info);
             bool reparented;
             if (window.Type == CoreWindowType.Explorer)
@@ -181,20 +181,33 @@ namespace TeltaTro.Application
             }
             else
             {
-                // The MapBasic window is a tool window: it docks beside the documents.
+                // The MapBasic, SQL, Python and notifications windows are tool windows: they dock beside the documents.
                 MICore.Instance.MIApplication?.CreateUserControl((int)type, window.Id,
-                    type == WindowType.MapBasic ? TeltaTro.MelsaNex.DockingWindowState.Docked : TeltaTro.MelsaNex.DockingWindowState.Document,
+                    type != WindowType.Map && type != WindowType.Browser ? TeltaTro.MelsaNex.DockingWindowState.Docked : TeltaTro.MelsaNex.DockingWindowState.Document,
                     System.Drawing.Rectangle.Empty, false, out reparented);
             }
             _integratedMappingApplication?.WindowShowing(info, true);
+            if (_explorerLayers != null && window.Type == CoreWindowType.Map)
+            {
+                FillExplorerLists();
+            }
         }
 
-        /// <summary>The Explorer is the shell's docked tool window, which hands back its layer and table lists (a method of its own: its WPF types stay out of the caller).</summary>
-        private static void CreateWorkspaceExplorer(WindowInfo info)
+        /// <summary>
+        /// The Explorer is the shell's docked tool window, which hands back its layer and table lists; they are
+        /// filled with the core's map windows and open tables (a method of its own: its WPF types stay out of the caller).
+        /// </summary>
+        private void CreateWorkspaceExplorer(WindowInfo info)
         {
-            System.Windows.FrameworkElement lcControl, tlControl;
+            System.Windows.FrameworkElement lcControl = null, tlControl = null;
             MICore.Instance.MIApplication?.CreateWorkspaceExplorer((int)info.WindowType, info.WindowId, TeltaTro.MelsaNex.DockingWindowState.Docked,
                 System.Drawing.Rectangle.Empty, out lcControl, out tlControl);
+            _explorerLayers = lcControl as TeltaTro.MelsaNex.Dialogs.LcControl_Ux;
+            _explorerTables = tlControl as TeltaTro.MelsaNex.Dialogs.TlvControl_Ux;
+            if (_explorerLayers != null)
+            {
+                FillExplorerLists();
+            }
         }
 
         /// <summary>A window the core closed leaves the window list, and the shell is told.</summary>
@@ -205,6 +218,14 @@ namespace TeltaTro.Application
             {
                 (Windows as WindowList)?.Remove(info);
                 _integratedMappingApplication?.WindowClosed(info);
+            }
+            if (window.Type == CoreWindowType.Explorer)
+            {
+                _explorerLayers = _explorerTables = null;
+            }
+            else if (_explorerLayers != null && window.Type == CoreWindowType.Map)
+            {
+                FillExplorerLists();
             }
         }
 

@@ -115,6 +115,7 @@ namespace TeltaTro.Application
         public static bool StartCoreController(string commandLine)
         {
             IsStarted = true;
+            Directory.CreateDirectory(ConstantsC.GetProLocalAppDataFolder());
             return IsLicensed;
         }
 
@@ -221,7 +222,7 @@ namespace TeltaTro.Application
             @"|\bclose\s+window\s+(?<closewindow>" + Name + @")" +
             @"|\bclose\s+all\b(?<closeall>)" +
             @"|\bset\s+window\s+(?<front>" + Name + @")\s+front\b" +
-            @"|\brun\s+menu\s+command\s+(?<toolwindow>608|829)\b" +
+            @"|\brun\s+menu\s+command\s+(?<toolwindow>608|829|1401|624|859)\b" +
             @"|\brun\s+menu\s+command\s+(?<preference>227|229|230|23[1-5])\b" +
             @"|^\s*select\s+.+?\s+from\s+(?<select>" + Name + @")(?:.*?\binto\s+(?<into>" + Name + @"))?", Opt);
 
@@ -235,7 +236,7 @@ namespace TeltaTro.Application
                     var alias = m.Groups["alias"].Success ? Unquote(m.Groups["alias"].Value) : Path.GetFileNameWithoutExtension(path.Replace('\\', '/'));
                     if (!_tables.Any(t => Same(t.Alias, alias)))
                     {
-                        _tables.Add(new CoreTable(alias, path));
+                        AddTable(alias, path, false);
                     }
                     if (m.Groups["path"].Value.StartsWith("\""))
                     {
@@ -264,7 +265,7 @@ namespace TeltaTro.Application
                 else if (m.Groups["closetable"].Success)
                 {
                     var alias = Unquote(m.Groups["closetable"].Value);
-                    _tables.RemoveAll(t => Same(t.Alias, alias));
+                    RemoveTables(t => Same(t.Alias, alias));
                     foreach (var w in _windows.Where(w => w.Tables.Any(t => Same(t, alias))).ToList())
                     {
                         CloseWindow(w.Id);
@@ -285,7 +286,7 @@ namespace TeltaTro.Application
                     {
                         CloseWindow(w.Id);
                     }
-                    _tables.Clear();
+                    RemoveTables(t => true);
                     if (SelectionTable != null)
                     {
                         SelectionTable = null;
@@ -302,8 +303,9 @@ namespace TeltaTro.Application
                 }
                 else if (m.Groups["toolwindow"].Success)
                 {
-                    // Menu commands 608 and 829 (WindowCommandID.MapBasicWindow, WorkspaceExplorer) show the one MapBasic window or Explorer.
-                    var type = m.Groups["toolwindow"].Value == "608" ? CoreWindowType.MapBasic : CoreWindowType.Explorer;
+                    // Menu commands 608, 829, 1401, 624 and 859 (WindowCommandID.MapBasicWindow, WorkspaceExplorer, SqlWindow,
+                    // PythonWindow, NotificationsWindow) show the one window of their kind.
+                    var type = ToolWindowType(m.Groups["toolwindow"].Value);
                     var window = _windows.FirstOrDefault(w => w.Type == type);
                     if (window == null)
                     {
@@ -328,7 +330,7 @@ namespace TeltaTro.Application
                         var into = Unquote(m.Groups["into"].Value);
                         if (!_tables.Any(t => Same(t.Alias, into)))
                         {
-                            _tables.Add(new CoreTable(into, null));
+                            AddTable(into, null, Regex.IsMatch(command.Substring(m.Index + m.Length), @"\bhide\b", Opt));
                         }
                     }
                 }
@@ -441,7 +443,10 @@ namespace TeltaTro.Application
         Map,
         Browser,
         MapBasic,
-        Explorer
+        Explorer,
+        Sql,
+        Python,
+        Notifications
     }
 
     /// <summary>A window that the stand-in core created: its id, kind and the tables it shows.</summary>

@@ -315,7 +315,8 @@ namespace TeltaTro.Types
             TeltaTroPythonScope scope;
             if (!_pythonScopes.TryGetValue(scopeName ?? "__main__", out scope))
             {
-                scope = new TeltaTroPythonScope(scopeName ?? "__main__");
+                // What the code prints goes to the message window, as the MapBasic Print statement does.
+                scope = new TeltaTroPythonScope(scopeName ?? "__main__") { Output = line => RunMapBasicCommand("Print \"" + line.Replace("\"", "\"\"") + "\"") };
                 _pythonScopes.Add(scope.Name, scope);
             }
             return scope;

@@ -31,6 +31,8 @@ namespace TeltaTro.Types
         TaskManager = 22,
         WindowsList = 23,
         Tool = 24,
+        PythonConsole = 25,
+        Notifications = 26,
     }
 
     public enum ContextMenuId

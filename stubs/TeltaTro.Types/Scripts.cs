@@ -1,11 +1,17 @@
 // Stand-in for the host's TeltaTro.Types object model (served by the native engine): scripts (saved SQL and
-// MapBasic statements), script variables and Python scopes.
+// MapBasic statements), script variables and Python scopes. The host's Python is IronPython here (NuGet package).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Globalization;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
+using IronPython.Hosting;
+using IronPython.Runtime.Types;
+using Microsoft.Scripting;
+using Microsoft.Scripting.Hosting;
 
 namespace TeltaTro.Types
 {
@@ -351,59 +357,99 @@ namespace TeltaTro.Types
         public string Description { get; set; }
     }
 
-    /// <summary>Plain Python scope: the host has no Python engine here, so code handed to it is kept, in order.</summary>
+    /// <summary>
+    /// A Python scope of the host, run on IronPython: each scope is a module of its own engine. What the code
+    /// prints goes to Output line by line; an error is thrown as "Type : message" (a syntax error adds
+    /// ", file, line, column").
+    /// </summary>
     public partial class TeltaTroPythonScope : CrossAppDomainObject, ITeltaTroPythonScope
     {
-        private readonly List<string> _executed = new List<string>();
+        private readonly ScriptEngine _engine = Python.CreateEngine();
+        private readonly MemoryStream _printed = new MemoryStream();
+        private readonly ScriptScope _scope;
 
         public TeltaTroPythonScope(string name)
         {
             Name = name;
+            _engine.Runtime.IO.SetOutput(_printed, Encoding.UTF8);
+            _engine.Runtime.IO.SetErrorOutput(_printed, Encoding.UTF8);
+            _scope = _engine.CreateScope();
         }
 
         public string Name { get; }
 
-        /// <summary>The code handed to this scope.</summary>
-        public IList<string> ExecutedCode => _executed;
+        /// <summary>Takes each line the code prints; null drops them.</summary>
+        public Action<string> Output { get; set; }
 
         public void ExecutePythonCode(string code, string fileName)
         {
-            if (code != null)
-                _executed.Add(code);
+            if (code == null)
+                return;
+            try
+            {
+                _engine.CreateScriptSourceFromString(code, fileName ?? "<string>", SourceCodeKind.Statements).Execute(_scope);
+            }
+            catch (Exception e)
+            {
+                string message, typeName;
+                _engine.GetService<ExceptionOperations>().GetExceptionMessage(e, out message, out typeName);
+                var syntax = e as SyntaxErrorException;
+                throw new InvalidOperationException(syntax == null ? typeName + " : " + e.Message
+                    : string.Format(CultureInfo.InvariantCulture, "{0} : {1}, {2}, {3}, {4}", typeName, e.Message, syntax.SourcePath, syntax.Line, syntax.Column), e);
+            }
+            finally
+            {
+                var printed = Encoding.UTF8.GetString(_printed.ToArray()).Replace("\r\n", "\n").TrimEnd('\n');
+                _printed.SetLength(0);
+                if (printed.Length > 0)
+                    foreach (var line in printed.Split('\n'))
+                        Output?.Invoke(line);
+            }
         }
 
-        /// <summary>The names the executed code assigned at top level ("name = …", "def name", "class name", "import name").</summary>
+        /// <summary>The names the scope's code defined (parent empty), or the members of the object a dotted parent names.</summary>
         public IList<IPythonSymbol> GetSymbols(string parent)
         {
-            var names = new List<string>();
-            if (!string.IsNullOrEmpty(parent))
-                return new List<IPythonSymbol>();
-            foreach (var code in _executed)
+            IEnumerable<string> names;
+            if (string.IsNullOrEmpty(parent))
             {
-                foreach (var raw in code.Split('\n'))
-                {
-                    var line = raw.TrimEnd();
-                    if (line.Length == 0 || char.IsWhiteSpace(line[0]))
-                        continue;
-                    string name = null;
-                    if (line.StartsWith("def ") || line.StartsWith("class "))
-                        name = new string(line.Substring(line.IndexOf(' ') + 1).TakeWhile(c => char.IsLetterOrDigit(c) || c == '_').ToArray());
-                    else if (line.StartsWith("import "))
-                        name = new string(line.Substring(7).Trim().TakeWhile(c => char.IsLetterOrDigit(c) || c == '_' || c == '.').ToArray());
-                    else if (line.Contains("=") && !line.Contains("=="))
-                        name = line.Substring(0, line.IndexOf('=')).Trim();
-                    if (!string.IsNullOrEmpty(name) && name.All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.') && !names.Contains(name))
-                        names.Add(name);
-                }
+                names = _scope.GetVariableNames().Where(n => n != "__builtins__");
             }
-            return names.Select(n => (IPythonSymbol)new PythonSymbolImpl(n, string.Empty, false) { Description = n }).ToList();
+            else
+            {
+                var owner = Resolve(parent);
+                if (owner == null)
+                    return new List<IPythonSymbol>();
+                names = _engine.Operations.GetMemberNames(owner);
+            }
+            var stub = parent ?? string.Empty;
+            return names.Select(n => (IPythonSymbol)new PythonSymbolImpl(n, stub, !(Resolve(stub.Length == 0 ? n : stub + "." + n) is PythonType))).ToList();
         }
 
+        /// <summary>The object's doc string, else the name of its type.</summary>
         public string GetSymbolDescription(IPythonSymbol symbol)
         {
-            if (symbol == null)
+            var value = symbol == null ? null : Resolve(string.IsNullOrEmpty(symbol.Stub) ? symbol.Text : symbol.Stub + "." + symbol.Text);
+            if (value == null)
                 return string.Empty;
-            return string.IsNullOrEmpty(symbol.Stub) ? symbol.Text : symbol.Stub + "." + symbol.Text;
+            object doc;
+            if (_engine.Operations.TryGetMember(value, "__doc__", out doc) && doc is string text && !string.IsNullOrWhiteSpace(text))
+                return text;
+            return _engine.Operations.GetMember<string>(_engine.Operations.GetMember<object>(value, "__class__"), "__name__");
+        }
+
+        private object Resolve(string dotted)
+        {
+            var parts = dotted.Split('.');
+            object value;
+            if (!_scope.TryGetVariable(parts[0], out value))
+                return null;
+            foreach (var part in parts.Skip(1))
+            {
+                if (value == null || !_engine.Operations.TryGetMember(value, part, out value))
+                    return null;
+            }
+            return value;
         }
     }
 }

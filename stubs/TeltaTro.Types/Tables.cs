@@ -456,8 +456,13 @@ namespace TeltaTro.Types.Data
             if (existing != null)
                 return existing;
             _application?.RunMapBasicCommand("Open Table \"" + path.Replace("\"", "\"\"") + "\"");
-            var table = new Table(AliasFromPath(path), path);
-            _tables.Add(table);
+            // The engine reports the table it opened (the application adds it); else it is recorded here.
+            var table = _tables.FirstOrDefault(t => string.Equals(t.FullPath, path, StringComparison.OrdinalIgnoreCase));
+            if (table == null)
+            {
+                table = new Table(AliasFromPath(path), path);
+                _tables.Add(table);
+            }
             return table;
         }
 
@@ -487,8 +492,12 @@ namespace TeltaTro.Types.Data
             _selectionNumber++;
             var name = "Query" + _selectionNumber;
             _application?.RunMapBasicCommand(selectStatement + " Into " + name + " NoSelect Hide");
-            var table = new Table(name, null, TableType.Query) { IsHidden = true };
-            _hiddenTables.Add(table);
+            var table = _hiddenTables[name];
+            if (table == null)
+            {
+                table = new Table(name, null, TableType.Query) { IsHidden = true };
+                _hiddenTables.Add(table);
+            }
             return table;
         }
 

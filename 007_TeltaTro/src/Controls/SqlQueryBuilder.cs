@@ -1,7 +1,13 @@
+using System.Collections.Generic;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows;
+using TeltaTro.Controls.Controls;
 using TeltaTro.Controls.Controls.SyntaxEditorControl;
+using TeltaTro.Controls.ViewModels;
+using TeltaTro.Types;
+using TeltaTro.Types.Data;
 
 namespace TeltaTro.Controls
 {
@@ -11,14 +17,47 @@ namespace TeltaTro.Controls
     public class SqlQueryBuilder : UserControl
     {
         private readonly RichSyntaxEditor _editor = new RichSyntaxEditor();
+        private readonly SqlScriptBuilderViewModel _model;
 
-        public SqlQueryBuilder()
+        /// <summary>
+        /// The editor completes from the view model of the application's catalog (its open tables and their
+        /// columns, keywords and functions); it starts on a new Select script, and Ctrl+Enter runs the script.
+        /// </summary>
+        public SqlQueryBuilder(ITeltaTroApplication application, ICatalog catalog)
         {
             Content = _editor;
+            _model = new SqlScriptBuilderViewModel(application, catalog);
+            DataContext = _model;
+
+            var contextBuilder = new DefaultSQLContextBuilder(_model);
+            foreach (var key in new[] { '\f', '\v', (char)0x85, '\t', '\r', '\n', ' ', ',' })
+            {
+                _editor.IntellisenseContextBuilders.Add(key, new List<IContextBuilder> { contextBuilder });
+            }
+            _editor.SetKeywordLookup(_model.LookupTable);
+
+            _model.NewScriptCommand.Execute(_model.CurrentNewCommandParameter);
+            _editor.TextBox.Document.Blocks.Clear();
+            _editor.TextBox.AppendText(_model.CurrentScriptText ?? string.Empty);
+            _editor.TextChanged += (s, e) => _model.CurrentScriptText = _editor.TextBox.Text();
+            _editor.TextBox.PreviewKeyDown += Editor_PreviewKeyDown;
         }
 
         /// <summary>The RichTextBox of the editor.</summary>
         public RichTextBox TextBox => _editor.TextBox;
+
+        private void Editor_PreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Return && (Keyboard.Modifiers & ModifierKeys.Control) != 0 && !_editor.HasOpenIntellisenseBox())
+            {
+                _model.CurrentScriptText = _editor.TextBox.Text();
+                if (_model.ExecuteScriptCommand.CanExecute(null))
+                {
+                    _model.ExecuteScriptCommand.Execute(null);
+                }
+                e.Handled = true;
+            }
+        }
 
         /// <summary>Gives the editor the MapBasic window's font and text colour.</summary>
         public void SetFont(FontFamily fontFamily, double fontSize, FontStyle fontStyle, FontWeight fontWeight, Brush foreground)

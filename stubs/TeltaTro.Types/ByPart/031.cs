@@ -81,7 +81,7 @@ namespace TeltaTro.Types
     using System.Windows.Input;
 
     /// <summary>An open database connection as the application lists it (the shell's recent-connections menu fills the list).</summary>
-    public partial class TeltaTroConnection : CrossAppDomainObject
+    public partial class TeltaTroConnection : CrossAppDomainObject, IConnection
     {
         public TeltaTroConnection(string name)
         {
@@ -89,6 +89,9 @@ namespace TeltaTro.Types
         }
 
         public string Name { get; }
+
+        /// <summary>The connection as the Explorer shows and searches it: its name.</summary>
+        public string ConnectionString => Name;
 
         public override string ToString() => Name;
     }
