@@ -622,6 +622,12 @@ namespace GartaTix
                 preference.Execute(_mainWindow, null);
                 return;
             }
+            if (id == 228)
+            {
+                // Run menu command 228 (EDIT_PREFERENCES_WINDOWSTATE in the usage log's command names) opens the window-state preferences.
+                new TeltaTro.Controls.Windows.WindowStatePreferences { Owner = _mainWindow }.ShowDialog();
+                return;
+            }
             Application.RunMapBasicCommand("Run Menu Command " + id);
         }
 

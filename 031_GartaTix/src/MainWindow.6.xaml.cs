@@ -535,12 +535,11 @@ namespace GartaTix
 
             public Version TeltaTroVersion => ConstantsC.TeltaTroFileVersion();
 
-            /// <summary>The user's choice is kept in the registry, where the start-up opt-in reads it.</summary>
+            /// <summary>The user's choice, which UsageLogger.EventLoggingPreference hands on, is kept in the registry, where the start-up opt-in reads it.</summary>
             public bool ParticipateInUserExperienceProgram
             {
                 set
                 {
-                    UsageLogger.EventLoggingPreference = value;
                     try
                     {
                         using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey($@"{ConstantsC.RegAppSoftware()}\{ConstantsC.TeltaTroVersion()}\"))

@@ -57,6 +57,7 @@ namespace TeltaTro.Application
             TeltaTroCore.MruChanged += () => MICore.Instance.MIApplication?.NotifyMruChanged();
             TeltaTroCore.WorkspaceOpened += path => MICore.Instance.MIApplication?.NotifyWorkspacesOpened(path, false);
             TeltaTroCore.SelectionChanged += table => MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperSelected, table ?? "");
+            TeltaTroCore.MapTimeChanged += window => (Events as ApplicationEvents)?.RaiseMapTimeSettingsChanged(new MapTimeSettingsEventArgs(Windows.FromId(window.Id)));
             if (GartaTixApplication.ApplicationInstance == null)
             {
                 GartaTixApplication.ApplicationInstance = this;
@@ -174,6 +175,13 @@ namespace TeltaTro.Application
             var info = new WindowInfo(window.Id, type, window.Type == CoreWindowType.MapBasic ? "MapBasic" : window.Type == CoreWindowType.Explorer ? "Explorer"
                 : string.Join(", ", window.Tables) + (window.Type == CoreWindowType.Map ? " Map" : " Browser"));
             (Windows as WindowList)?.Add(info);
+            if (window.Map != null)
+            {
+                // The map window's map joins the application's maps.
+                window.Map.WindowInfo = info;
+                window.Map.Application = this;
+                (Maps as Maps)?.Add(window.Map);
+            }
             bool reparented;
             if (window.Type == CoreWindowType.Explorer)
             {
@@ -204,6 +212,7 @@ namespace TeltaTro.Application
             if (info != null)
             {
                 (Windows as WindowList)?.Remove(info);
+                (Maps as Maps)?.Remove(window.Map);
                 _integratedMappingApplication?.WindowClosed(info);
             }
         }

@@ -223,10 +223,13 @@ namespace TeltaTro.Application
             @"|\bset\s+window\s+(?<front>" + Name + @")\s+front\b" +
             @"|\brun\s+menu\s+command\s+(?<toolwindow>608|829)\b" +
             @"|\brun\s+menu\s+command\s+(?<preference>227|229|230|23[1-5])\b" +
+            @"|\brun\s+menu\s+command\s+(?<preference>228)\b" +
+            @"|\brun\s+menu\s+command\s+(?<timedialog>86[03])\b" +
             @"|^\s*select\s+.+?\s+from\s+(?<select>" + Name + @")(?:.*?\binto\s+(?<into>" + Name + @"))?", Opt);
 
         private static void Interpret(string command)
         {
+            InterpretTime(command);
             foreach (Match m in _statement.Matches(command))
             {
                 if (m.Groups["path"].Success)
@@ -319,6 +322,10 @@ namespace TeltaTro.Application
                     // The preference commands (227, 229-235) are the shell's: the core hands them back to it.
                     MICore.Instance.MIApplication?.OpenPreferenceManagedDialog(int.Parse(m.Groups["preference"].Value, CultureInfo.InvariantCulture));
                 }
+                else if (m.Groups["timedialog"].Success)
+                {
+                    ShowTimeDialog(m.Groups["timedialog"].Value);
+                }
                 else if (m.Groups["select"].Success)
                 {
                     SelectionTable = Unquote(m.Groups["select"].Value);
@@ -362,6 +369,10 @@ namespace TeltaTro.Application
                     return _windows.Count.ToString(CultureInfo.InvariantCulture);
                 case "numtables":
                     return _tables.Count.ToString(CultureInfo.InvariantCulture);
+                case "mapperinfo":
+                    return MapperInfo(call.Groups["arg"].Value);
+                case "layerinfo":
+                    return LayerInfo(call.Groups["arg"].Value);
                 default:
                     return "";
             }
@@ -377,6 +388,7 @@ namespace TeltaTro.Application
         private static void AddWindow(CoreWindowType type, params string[] tables)
         {
             var window = new CoreWindow(++_lastWindowId, type, tables);
+            AttachMap(window);
             _windows.Add(window);
             FrontWindowId = window.Id;
             WindowOpened?.Invoke(window);
@@ -457,5 +469,8 @@ namespace TeltaTro.Application
         public int Id { get; }
         public CoreWindowType Type { get; }
         public string[] Tables { get; }
+
+        /// <summary>The map of a map window (its layers and time settings); null for other windows.</summary>
+        public TeltaTro.Types.Data.Map Map { get; internal set; }
     }
 }

@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
+using TeltaTro.Controls.ViewModels;
 using TeltaTro.MelsaNex.SolvoVio;
 using Xunit;
 
@@ -27,8 +28,10 @@ namespace Tests
 
             string dir = Path.Combine(Path.GetTempPath(), "usagelog-" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            UsageLogger.UsageLoggingController = new UsageLoggingController { AppDataPath = dir, TeltaTroVersion = new Version(1, 0) };
+            UsageLogger.UsageLoggingController = Controller = new UsageLoggingController { AppDataPath = dir, TeltaTroVersion = new Version(1, 0) };
         }
+
+        private static readonly UsageLoggingController Controller;
 
         private static EventSystemSettings Settings => UsageLogger.EventTrackingSettings;
 
@@ -190,6 +193,33 @@ namespace Tests
             Settings.LoggingMode = "Off";
             UsageLogger.LogGenericEvent("PYTHON_CONSOLE_EXECUTE", null);
             Assert.Equal(0, UsageLogger.LoggingDataSource.NumberOfLoggedEvents);
+        }
+
+        /// <summary>A shell controller: it keeps (here: records) each choice the usage logger hands it.</summary>
+        private sealed class StoringController : IUsageLoggingController
+        {
+            public readonly List<bool> Stored = new List<bool>();
+            public bool ParticipateInUserExperienceProgram { set { Stored.Add(value); } }
+            public string AppDataPath => Controller.AppDataPath;
+            public Version TeltaTroVersion => Controller.TeltaTroVersion;
+            public IntPtr ParentHwnd => IntPtr.Zero;
+        }
+
+        [Fact]
+        public void OptInChoice_IsStoredOnce()
+        {
+            var shell = new StoringController();
+            UsageLogger.UsageLoggingController = shell;
+            try
+            {
+                new SolvoVioActivationViewModel { ActivateSolvoVio = false }.SaveActivationValue();
+                Assert.Equal(new[] { false }, shell.Stored);
+                Assert.False(UsageLogger.EventLoggingPreference);
+            }
+            finally
+            {
+                UsageLogger.UsageLoggingController = Controller;
+            }
         }
 
         [Fact]
