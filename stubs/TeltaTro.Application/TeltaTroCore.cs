@@ -319,7 +319,7 @@ namespace TeltaTro.Application
                 }
                 else if (m.Groups["preference"].Success)
                 {
-                    // The preference commands (227, 229-235) are the shell's: the core hands them back to it.
+                    // The preference commands (227-235) are the shell's: the core hands them back to it.
                     MICore.Instance.MIApplication?.OpenPreferenceManagedDialog(int.Parse(m.Groups["preference"].Value, CultureInfo.InvariantCulture));
                 }
                 else if (m.Groups["timedialog"].Success)
