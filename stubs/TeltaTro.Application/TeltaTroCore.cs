@@ -187,7 +187,7 @@ namespace TeltaTro.Application
 
         /// <summary>
         /// Evaluates a MapBasic expression against the core's state: literals, FrontWindow(),
-        /// WindowID(n), NumWindows(), NumTables() and SelectionInfo's table. Anything else the
+        /// WindowID(n), NumWindows(), NumTables(), TableInfo(n, 1), and MapperInfo and LayerInfo of a map. Anything else the
         /// stand-in cannot evaluate, and answers with an empty string.
         /// </summary>
         public static string EvalMapBasicCommand(string expression, bool echo = false, bool updateSession = false)
@@ -228,12 +228,14 @@ namespace TeltaTro.Application
             @"|\bclose\s+all\b(?<closeall>)" +
             @"|\bset\s+window\s+(?<front>" + Name + @")\s+front\b" +
             @"|\brun\s+menu\s+command\s+(?<toolwindow>608|829|1401|624|859)\b" +
-            @"|\brun\s+menu\s+command\s+(?<preference>227|229|230|23[1-5])\b" +
+            @"|\brun\s+menu\s+command\s+(?<preference>22[7-9]|230|23[1-5])\b" +
             @"|\brun\s+menu\s+command\s+(?<windowtable>10[34]|60[12]|622)\b" +
+            @"|\brun\s+menu\s+command\s+(?<timedialog>86[03])\b" +
             @"|^\s*select\s+.+?\s+from\s+(?<select>" + Name + @")(?:.*?\binto\s+(?<into>" + Name + @"))?", Opt);
 
         private static void Interpret(string command)
         {
+            InterpretTime(command);
             foreach (Match m in _statement.Matches(command))
             {
                 if (m.Groups["path"].Success)
@@ -324,12 +326,16 @@ namespace TeltaTro.Application
                 }
                 else if (m.Groups["preference"].Success)
                 {
-                    // The preference commands (227, 229-235) are the shell's: the core hands them back to it.
+                    // The preference commands (227-235) are the shell's: the core hands them back to it.
                     MICore.Instance.MIApplication?.OpenPreferenceManagedDialog(int.Parse(m.Groups["preference"].Value, CultureInfo.InvariantCulture));
                 }
                 else if (m.Groups["windowtable"].Success)
                 {
                     RunWindowTableMenuCommand(int.Parse(m.Groups["windowtable"].Value, CultureInfo.InvariantCulture));
+                }
+                else if (m.Groups["timedialog"].Success)
+                {
+                    ShowTimeDialog(m.Groups["timedialog"].Value);
                 }
                 else if (m.Groups["select"].Success)
                 {
@@ -379,6 +385,10 @@ namespace TeltaTro.Application
                     var tableInfo = Regex.Match(call.Groups["arg"].Value, @"^(?<n>\d+)\s*,\s*1\s*$");
                     var tableNumber = tableInfo.Success ? int.Parse(tableInfo.Groups["n"].Value, CultureInfo.InvariantCulture) : -1;
                     return tableNumber >= 0 && tableNumber <= _tables.Count && _tables.Count > 0 ? _tables[tableNumber == 0 ? _tables.Count - 1 : tableNumber - 1].Alias : "";
+                case "mapperinfo":
+                    return MapperInfo(call.Groups["arg"].Value);
+                case "layerinfo":
+                    return LayerInfo(call.Groups["arg"].Value);
                 default:
                     return "";
             }
@@ -394,6 +404,7 @@ namespace TeltaTro.Application
         private static void AddWindow(CoreWindowType type, params string[] tables)
         {
             var window = new CoreWindow(++_lastWindowId, type, tables);
+            AttachMap(window);
             _windows.Add(window);
             FrontWindowId = window.Id;
             WindowOpened?.Invoke(window);
@@ -477,5 +488,8 @@ namespace TeltaTro.Application
         public int Id { get; }
         public CoreWindowType Type { get; }
         public string[] Tables { get; }
+
+        /// <summary>The map of a map window (its layers and time settings); null for other windows.</summary>
+        public TeltaTro.Types.Data.Map Map { get; internal set; }
     }
 }
