@@ -108,21 +108,9 @@ namespace TeltaTro.Application
                     return new List<string>();
                 }
                 var path = _tables.FirstOrDefault(t => Same(t.Alias, theme.Table))?.Path;
-                var columns = new List<string>();
-                var inFields = false;
-                foreach (var line in path != null && File.Exists(path) ? File.ReadLines(path) : new string[0])
-                {
-                    var column = Regex.Match(line, @"^\s*(?<name>[\w$]+)\s+(?<type>\w+)[^;]*;\s*$", Opt);
-                    if (inFields && !column.Success)
-                    {
-                        break;
-                    }
-                    if (column.Success && inFields && (theme.Type == ThemeType.IndividualValue || Regex.IsMatch(column.Groups["type"].Value, "^(integer|smallint|largeint|float|decimal)$", Opt)))
-                    {
-                        columns.Add(column.Groups["name"].Value);
-                    }
-                    inFields |= Regex.IsMatch(line, @"^\s*fields\s+\d+\s*$", Opt);
-                }
+                var columns = ReadTableFields(path)
+                    .Where(f => theme.Type == ThemeType.IndividualValue || Regex.IsMatch(f.Item2, "^(integer|smallint|largeint|float|decimal)$", Opt))
+                    .Select(f => f.Item1).ToList();
                 var field = theme.Model.Fields.FirstOrDefault();
                 if (field != null && !columns.Any(c => Same(c, field)))
                 {
