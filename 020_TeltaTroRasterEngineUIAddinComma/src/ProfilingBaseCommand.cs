@@ -1,12 +1,17 @@
 using System;
+using System.AddIn.Pipeline;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using TeltaTro.Events;
 using TeltaTro.RasterEngine.Common;
 using TeltaTro.RasterEngine.OM;
+using TeltaTro.RasterEngine.UI.Controls;
+using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.Types;
+using Strings = TeltaTro.RasterEngine.UI.Resources.Strings;
 
 namespace TeltaTro.RasterEngine.UI.Addin.Commands
 {
@@ -182,5 +187,67 @@ namespace TeltaTro.RasterEngine.UI.Addin.Commands
 			_objSelChangedHandler = null;
 		}
 
+		/// <summary>
+		/// Opens the command's profile panel (a CrossSection control with a view model made by
+		/// <paramref name="newViewModel"/>), docking it once; while it is open it follows the map's windows,
+		/// layers and selected objects.
+		/// </summary>
+		protected void OpenProfilePanel(string windowName, string windowIcon, string captionKey, Func<ProfilingBaseVM> newViewModel)
+		{
+			try
+			{
+				WriteToSolvoVio_ToolOpened(RasterAddInWindowType);
+				InValidateAddInWindowList();
+				UserControl panel;
+				MiProAddInBase.RasterUserControlList.TryGetValue(RasterAddInWindowType, out panel);
+
+				if (panel == null)
+				{
+					var viewModel = newViewModel();
+					viewModel.ShowMarkerOnMap = ShowMarkerOnMap;
+					InitVmEventHandler(viewModel);
+
+					panel = new CrossSection { ControlName = windowName };
+					List<KeyValuePair<string, string>> dockAttributes = AddDockingProperties(windowName, int.Parse(TabWidth), windowIcon);
+					MiProAddInBase.RasterUserControlList.Add(new KeyValuePair<RasterAddInWindowType, UserControl>(RasterAddInWindowType, panel));
+					panel.DataContext = viewModel;
+
+					var insulator = new NativeHandleContractInsulator(FrameworkElementAdapters.ViewToContractAdapter(panel)) { Name = windowName };
+					var window = new MiWindow(TeltaTroApplication.DockingManager.DockUserControl(insulator, Strings.ResourceManager.GetString(captionKey), dockAttributes), "",
+						RasterAddInWindowType, windowName);
+					AddIn.AddToAddinWindowList(window);
+					_windowId = window.WindowId;
+				}
+
+				// The handlers are dropped when the panel's window closes or hides; opening it again restores them.
+				var vm = GetCrossSectionViewModel();
+				if (_objSelChangedHandler == null && vm != null)
+				{
+					_windowChangedHandler = (s, e) => MiAppEvents_WindowChanged(s, e, vm);
+					_layerChangedHandler = (s, e) => MiAppEvents_LayerChanged(s, e, vm);
+					_objSelChangedHandler = (s, e) =>
+					{
+						ChangeMarkerStyle(vm);
+						vm.UpdateSeriesSelection();
+					};
+					MiApplication.MiAppEvents.WindowClosed += MiAppEvents_WindowClosed;
+					MiApplication.MiAppEvents.WindowStateChanged += MiAppEventsOnWindowStateChanged;
+					MiApplication.MiAppEvents.WindowChanged += _windowChangedHandler;
+					MiApplication.MiAppEvents.LayerUpdated += _layerChangedHandler;
+					MiApplication.MiAppEvents.WindowActivated += MiAppEvents_WindowActivated;
+					AddIn.MiObjSelChange += _objSelChangedHandler;
+					AddIn.EnableObjSelChangeHandler(true);
+					CallSelChangeHandler();
+				}
+
+				ChangeMarkerStyle(vm);
+				SetActiveTab(windowName);
+			}
+			catch (Exception ex)
+			{
+				LogUtil.WriteLog(ex);
+				MiApplication.ExceptionUtility.DisplayMessage(ex);
+			}
+		}
 	}
 }

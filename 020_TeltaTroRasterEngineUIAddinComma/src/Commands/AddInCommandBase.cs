@@ -1,10 +1,13 @@
 using System;
+using System.AddIn.Pipeline;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Controls;
 using System.Windows.Input;
 using TeltaTro.RasterEngine.OM;
 using TeltaTro.RasterEngine.UI.Addin.Utililty;
 using TeltaTro.RasterEngine.UI.Controls;
+using TeltaTro.RasterEngine.UI.Helpers;
 using TeltaTro.RasterEngine.UI.ViewModels;
 using TeltaTro.Types;
 using Strings = TeltaTro.RasterEngine.UI.Resources.Strings;
@@ -155,6 +158,42 @@ namespace TeltaTro.RasterEngine.UI.Addin.Commands
             if (window.WindowInfo != null)
                 window.WindowInfo.Visible = true;
             MiMapBasicUtility.SetUserControlActive(window.WindowId);
+        }
+
+        /// <summary>
+        /// Opens the command's docked settings panel on <paramref name="viewModel"/> (a menu's view model), docking it
+        /// once and showing the active raster's name.
+        /// </summary>
+        protected void ShowSettingsPanel(string windowName, string windowIcon, string captionKey, object viewModel)
+        {
+            try
+            {
+                WriteToSolvoVio_ToolOpened(RasterAddInWindowType);
+                InValidateAddInWindowList();
+                UserControl panel;
+                MiProAddInBase.RasterUserControlList.TryGetValue(RasterAddInWindowType, out panel);
+                if (panel == null)
+                {
+                    panel = new RasterSettingsPanel { ControlName = windowName };
+                    List<KeyValuePair<string, string>> dockAttributes = AddDockingProperties(windowName, 350, windowIcon);
+                    MiProAddInBase.RasterUserControlList.Add(new KeyValuePair<RasterAddInWindowType, UserControl>(RasterAddInWindowType, panel));
+                    panel.DataContext = viewModel;
+                    var insulator = new NativeHandleContractInsulator(FrameworkElementAdapters.ViewToContractAdapter(panel)) { Name = windowName };
+                    var window = new MiWindow(TeltaTroApplication.DockingManager.DockUserControl(insulator, Strings.ResourceManager.GetString(captionKey), dockAttributes), AddInRibbon.GetActiveFileName(),
+                        RasterAddInWindowType, windowName);
+                    AddIn.AddToAddinWindowList(window);
+                }
+                else
+                {
+                    panel.DataContext = viewModel;
+                }
+                SetActiveTab(windowName);
+            }
+            catch (Exception ex)
+            {
+                LogUtil.WriteLog(ex);
+                MiApplication.ExceptionUtility.DisplayMessage(ex);
+            }
         }
     }
 }
