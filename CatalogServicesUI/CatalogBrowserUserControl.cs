@@ -319,6 +319,7 @@ namespace CatalogServicesUI
                     _discovery = new Discovery(new OGC_Service(_searchServer.Url, _searchServer.Capabilities, ConfigurationData.TimeoutConfigurationData));
                 GetRecordsRequest request = _discovery.CreateGetRecordsRequest();
                 request.TypeNames = _searchServer.RecordTypeName;
+                request.TypeNamesNamespace = SchemaViewerFactory.GetRecordTypeNamespace(request.TypeNames);
                 request.ElementSetName = ElementSetType.summary;
                 request.ConstraintLanguageValue = ConstraintLanguage.Filter;
                 request.FilterConstraint = _searchFilter;
@@ -451,7 +452,8 @@ namespace CatalogServicesUI
         }
 
         /// <summary>
-        /// Opens a record window for the record (fetched in full first when getRecord is set).
+        /// Opens a record window for the record (fetched in full first when getRecord is set, through the browser,
+        /// in the schema of the catalogue's record type when a provider knows it).
         /// </summary>
         public static void ShowDetailRecord(Discovery discovery, IRecordViewer record, IRecordBrowser browser, SetWindowOwnerDelegate setWindowOwner,
             DrawBoundsOnMapDelegate drawBoundsOnMap, IDistributionInfoLauncher launcher, bool getRecord, out string json)
@@ -460,8 +462,9 @@ namespace CatalogServicesUI
             IRecordViewer detail = record;
             try
             {
+                Server server = record == null ? null : record.CatalogServer as Server;
                 if (getRecord)
-                    detail = GetDetailRecord(discovery, record, out json);
+                    detail = browser.CurrentAs(server == null ? null : SchemaViewerFactory.GetRecordTypeNamespace(server.RecordTypeName));
             }
             catch (Exception ex)
             {

@@ -39,8 +39,9 @@ namespace CatalogServicesUI
             saveAs.Click += (s, e) => Launch(true);
             Button close = new Button { Content = Properties.Resources.RD_CLOSE, MinWidth = 75, Margin = new Thickness(4, 0, 0, 0), IsCancel = true };
             close.Click += (s, e) => Close();
-            _previous.Click += (s, e) => { if (_browser.Previous()) ShowRecord(_browser.Current); };
-            _next.Click += (s, e) => { if (_browser.Next()) ShowRecord(_browser.Current); };
+            // The next record comes in the schema the shown one came in.
+            _previous.Click += (s, e) => { if (_browser.Previous()) ShowRecord(_browser.CurrentAs(_record == null ? null : _record.OutputSchema)); };
+            _next.Click += (s, e) => { if (_browser.Next()) ShowRecord(_browser.CurrentAs(_record == null ? null : _record.OutputSchema)); };
             _edit.Click += (s, e) => BeginEdit();
             _save.Click += (s, e) => SaveEdit();
             _delete.Click += (s, e) => { if (_browser.Delete()) Close(); };

@@ -103,6 +103,17 @@ namespace CatalogServicesUI
         }
 
         /// <summary>
+        /// The namespace that the record type's search semantics bind to its prefix (gmd:MD_Metadata's gmd), or
+        /// null when no provider knows the type or its prefix.
+        /// </summary>
+        public static string GetRecordTypeNamespace(string recordTypeName)
+        {
+            ISearchSemanticsDefinition semantics = GetSearchSemantics(recordTypeName);
+            int colon = recordTypeName.IndexOf(':');
+            return semantics == null || colon < 1 ? null : semantics.Namespaces.LookupNamespace(recordTypeName.Substring(0, colon));
+        }
+
+        /// <summary>
         /// The filter of a text search on records of the type: the text matches any of the title,
         /// abstract and keyword fields that the type's search semantics name, or AnyText when no
         /// provider knows the type.

@@ -91,6 +91,8 @@ namespace LANVARIO.Ogc.Csw.Client
             Writer.WriteAttributeString("maxRecords", gr.MaxRecords.ToString(CultureInfo.InvariantCulture));
             Writer.WriteStartElement("csw", "Query", CswCommon.CSW_NAMESPACE_URI);
             Writer.WriteAttributeString("typeNames", gr.TypeNames);
+            if (!string.IsNullOrEmpty(gr.TypeNamesNamespace))
+                Writer.WriteAttributeString("xmlns", gr.TypeNames.Substring(0, gr.TypeNames.IndexOf(':')), null, gr.TypeNamesNamespace);
             Writer.WriteElementString("csw", "ElementSetName", CswCommon.CSW_NAMESPACE_URI, gr.ElementSetName.ToString());
             if (gr.ConstraintLanguageValue == ConstraintLanguage.CQL_TEXT)
             {

@@ -37,6 +37,9 @@ namespace LANVARIO.Ogc.Csw.Client
 
         public string TypeNames { get; set; }
 
+        /// <summary>The namespace of the prefix TypeNames uses, declared on csw:Query; null declares none.</summary>
+        public string TypeNamesNamespace { get; set; }
+
         public string OutputSchema { get; set; }
 
         public string OutputFormat { get; set; }

@@ -17,7 +17,8 @@ namespace Tests
     /// <summary>
     /// A small CSW 2.0.2 catalogue on 127.0.0.1: answers GetCapabilities (GET) and GetRecords (POST)
     /// over a list of Dublin Core records, matching the posted PropertyIsLike literal against the
-    /// record titles. With Fail set it answers every request with an ows:ExceptionReport; with
+    /// record titles, and GetRecordById (POST) with the record as an ISO gmd:MD_Metadata, whose link is a
+    /// WMS GetMap of the record's layer, when asked for that schema. With Fail set it answers every request with an ows:ExceptionReport; with
     /// TypeName set its capabilities give that typeNames value for GetRecords.
     /// Stops when disposed.
     /// </summary>
@@ -75,6 +76,17 @@ namespace Tests
                    "</ows:OperationsMetadata></csw:Capabilities>";
         }
 
+        private string RecordById(string id, string schema)
+        {
+            if (schema != "http://www.isotc211.org/2005/gmd")
+                return "<csw:SummaryRecord xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><dc:identifier>" + id + "</dc:identifier><dc:title>" + Records[id] + "</dc:title></csw:SummaryRecord>";
+            return "<gmd:MD_Metadata xmlns:gmd=\"http://www.isotc211.org/2005/gmd\" xmlns:gco=\"http://www.isotc211.org/2005/gco\"><gmd:fileIdentifier><gco:CharacterString>" + id + "</gco:CharacterString></gmd:fileIdentifier>" +
+                   "<gmd:distributionInfo><gmd:MD_Distribution><gmd:transferOptions><gmd:MD_DigitalTransferOptions><gmd:onLine><gmd:CI_OnlineResource>" +
+                   "<gmd:linkage><gmd:URL>http://127.0.0.1/wms?SERVICE=WMS&amp;REQUEST=GetMap&amp;VERSION=1.1.1&amp;LAYERS=" + id + "&amp;SRS=EPSG:4326&amp;BBOX=-10,40,5,60</gmd:URL></gmd:linkage>" +
+                   "<gmd:protocol><gco:CharacterString>OGC:WMS</gco:CharacterString></gmd:protocol><gmd:name><gco:CharacterString>" + Records[id] + "</gco:CharacterString></gmd:name>" +
+                   "</gmd:CI_OnlineResource></gmd:onLine></gmd:MD_DigitalTransferOptions></gmd:transferOptions></gmd:MD_Distribution></gmd:distributionInfo></gmd:MD_Metadata>";
+        }
+
         private static string ExceptionReport()
         {
             return "<ows:ExceptionReport version=\"1.2.0\" xmlns:ows=\"http://www.opengis.net/ows\"><ows:Exception exceptionCode=\"NoApplicableCode\"><ows:ExceptionText>catalogue offline</ows:ExceptionText></ows:Exception></ows:ExceptionReport>";
@@ -87,6 +99,9 @@ namespace Tests
             var ns = new XmlNamespaceManager(doc.NameTable);
             ns.AddNamespace("csw", "http://www.opengis.net/cat/csw/2.0.2");
             ns.AddNamespace("ogc", "http://www.opengis.net/ogc");
+            if (doc.DocumentElement.LocalName == "GetRecordById")
+                return "<csw:GetRecordByIdResponse xmlns:csw=\"http://www.opengis.net/cat/csw/2.0.2\">" + string.Concat(doc.SelectNodes("//csw:Id", ns).Cast<XmlNode>()
+                    .Select(id => RecordById(id.InnerText, doc.DocumentElement.GetAttribute("outputSchema")))) + "</csw:GetRecordByIdResponse>";
             var like = doc.SelectSingleNode("//ogc:PropertyIsLike", ns);
             string pattern = like == null ? "" : like.SelectSingleNode("ogc:Literal", ns).InnerText.Replace(like.Attributes["wildCard"].Value, "");
             var hits = Records.Where(r => r.Value.IndexOf(pattern, StringComparison.OrdinalIgnoreCase) >= 0).ToList();

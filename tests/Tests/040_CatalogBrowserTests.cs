@@ -112,7 +112,7 @@ namespace Tests
     public class CatalogSearchTests
     {
         [Fact]
-        public void TextSearchOnARecordTypeWithSemanticsNamesItsFields()
+        public void TextSearchOnARecordTypeWithSemanticsNamesItsFieldsAndDetailsComeInItsSchema()
         {
             // CatalogBrowserUserControl.NewSearch and Page (WPF) join these calls.
             using (var server = new LocalCswServer { TypeName = "gmd:MD_Metadata" })
@@ -122,16 +122,24 @@ namespace Tests
                 var discovery = new Discovery(new OGC_Service(catalog.Url, catalog.Capabilities, null));
                 GetRecordsRequest request = discovery.CreateGetRecordsRequest();
                 request.TypeNames = catalog.RecordTypeName;
+                request.TypeNamesNamespace = CatalogServicesUI.SchemaViewerFactory.GetRecordTypeNamespace(request.TypeNames);
                 request.FilterConstraint = CatalogServicesUI.SchemaViewerFactory.CreateTextFilter(catalog.RecordTypeName, "Kent");
 
                 Assert.Equal(1, discovery.GetRecords(request).SearchResults.NumberOfRecordsMatched);
                 string body = server.Bodies.Last();
-                Assert.Contains("typeNames=\"gmd:MD_Metadata\"", body);
+                Assert.Contains("<csw:Query typeNames=\"gmd:MD_Metadata\" xmlns:gmd=\"http://www.isotc211.org/2005/gmd\">", body);
                 Assert.Contains("<ogc:PropertyName xmlns:gmd=\"http://www.isotc211.org/2005/gmd\">gmd:title</ogc:PropertyName>", body);
                 Assert.Contains(">gmd:abstract<", body);
                 Assert.Contains(">gmd:keyword<", body);
                 Assert.DoesNotContain("AnyText", body);
+
+                // Details (ShowDetailRecord -> IRecordBrowser.CurrentAs -> GetDetailRecord, WPF) ask for the record in the
+                // schema of the record type; the Iso19139 provider (WPF) makes the links of the gmd record.
+                var detail = discovery.GetRecordById(ElementSetType.full, CatalogServicesUI.SchemaViewerFactory.GetRecordTypeNamespace(catalog.RecordTypeName), new[] { "r1" });
+                Assert.Contains("outputSchema=\"http://www.isotc211.org/2005/gmd\"", server.Bodies.Last());
+                Assert.Contains("<gmd:CI_OnlineResource>", detail.Records.Single().RawValue);
             }
+            Assert.Null(CatalogServicesUI.SchemaViewerFactory.GetRecordTypeNamespace("csw:Record"));
             Assert.Contains(">AnyText<", LANVARIO.Ogc.Filter.Utilities.ToXmlString(CatalogServicesUI.SchemaViewerFactory.CreateTextFilter("rim:RegistryPackage", "Kent")));
         }
     }
