@@ -1,7 +1,7 @@
 // Stand-in for EasyLoaderCore.Uploader (the native upload engine). It keeps the settings and the log the
 // program hands it, checks ODBC connections through System.Data.Odbc and the ODBC driver manager, reads
 // each source table through the mapping engine's catalog (TeltaTro.CoreEngine) and writes its rows to the
-// server table over ODBC, and keeps the map catalogue of the tables it registered in this process.
+// server table over ODBC, and keeps the map catalogue of the tables it registered as a table on that server.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,9 +37,8 @@ namespace EasyLoaderCore
         /// <summary>Server tables written in this upload; a later OptionAppendAll table appends to them.</summary>
         private readonly HashSet<string> _written = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
-        /// <summary>Registered tables per connection string: owner, table, spatial column, source, rows.</summary>
-        private static readonly Dictionary<string, List<List<string>>> Catalogs =
-            new Dictionary<string, List<List<string>>>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The server table of the map catalogue: one row per registered table, columns as MapCatalog.CatalogColumns.</summary>
+        private const string CatalogTable = "MAPCATALOG";
 
         public void Init(UploadSettings uploadSettings)
         {
@@ -318,7 +317,7 @@ namespace EasyLoaderCore
             }
 
             if (table.AddToMapCatalog)
-                Register(_settings.connection, _settings.Schema ?? _settings.connection?.UserId ?? "", table,
+                Register(odbc, _settings.Schema ?? _settings.connection?.UserId ?? "", table,
                     sourceColumns.FirstOrDefault(c => c.DataType == MIDbType.FeatureGeometry), rows.Count);
             return rows.Count;
         }
@@ -351,13 +350,20 @@ namespace EasyLoaderCore
             }
         }
 
-        private static void Execute(OdbcConnection odbc, string sql)
+        private static void Execute(OdbcConnection odbc, string sql, params object[] values)
         {
-            using (var command = odbc.CreateCommand())
-            {
-                command.CommandText = sql;
+            using (var command = Command(odbc, sql, values))
                 command.ExecuteNonQuery();
-            }
+        }
+
+        /// <summary>The command with the values as its parameters, in order.</summary>
+        private static OdbcCommand Command(OdbcConnection odbc, string sql, object[] values)
+        {
+            var command = odbc.CreateCommand();
+            command.CommandText = sql;
+            foreach (var value in values)
+                command.Parameters.AddWithValue("?", value ?? DBNull.Value);
+            return command;
         }
 
         /// <summary>Server column and parameter types; geometry (kept by the engine as text) and style go into text.</summary>
@@ -385,26 +391,30 @@ namespace EasyLoaderCore
         private static OdbcType OdbcTypeOf(Column column) =>
             ServerTypes.TryGetValue(column.DataType, out var type) ? type.Odbc : OdbcType.NVarChar;
 
-        /// <summary>Adds the uploaded table to the connection's map catalogue, replacing an earlier entry.</summary>
-        private static void Register(Connection connection, string owner, Table table, Column spatialColumn, long rows)
+        /// <summary>Adds the uploaded table to the server's map catalogue, replacing an earlier entry.</summary>
+        private static void Register(OdbcConnection odbc, string owner, Table table, Column spatialColumn, long rows)
         {
-            var catalog = GetCatalog(connection);
-            lock (Catalogs)
-            {
-                catalog.RemoveAll(r => r[0] == owner && r[1] == table.ServerTableNameString);
-                catalog.Add(new List<string> { owner, table.ServerTableNameString, spatialColumn?.Alias ?? "", table.FileName,
-                    rows.ToString() });
-            }
+            var c = CatalogColumns(odbc);
+            Unregister(odbc, c, owner, table.ServerTableNameString);
+            Execute(odbc, string.Format("INSERT INTO {0} ({1}) VALUES (?, ?, ?, ?, ?)", c[0], string.Join(", ", c.Skip(1))),
+                owner, table.ServerTableNameString, spatialColumn?.Alias ?? "", table.FileName, rows);
         }
+
+        private static void Unregister(OdbcConnection odbc, List<string> c, string owner, string table) =>
+            Execute(odbc, string.Format("DELETE FROM {0} WHERE {1} = ? AND {2} = ?", c[0], c[1], c[2]), owner, table);
 
         public void InitMapCatalog(Connection connection, ref MapCatalog mapCatalog)
         {
             mapCatalog ??= new MapCatalog();
             mapCatalog.Owners.Clear();
-            if (!TryConnection(connection))
-                return;
-            foreach (var owner in GetCatalog(connection).Select(r => r[0]).Distinct())
-                mapCatalog.Owners.Add(owner);
+            using (var odbc = Open(connection))
+            {
+                if (odbc == null)
+                    return;
+                var c = CatalogColumns(odbc);
+                foreach (var row in Query(odbc, string.Format("SELECT DISTINCT {1} FROM {0} ORDER BY {1}", c[0], c[1])))
+                    mapCatalog.Owners.Add(row[0]);
+            }
             if (mapCatalog.Owners.Count > 0)
             {
                 mapCatalog.CurrentOwner = mapCatalog.Owners[0];
@@ -415,32 +425,64 @@ namespace EasyLoaderCore
         public void GetMapCatalogRows(Connection connection, MapCatalog mapCatalog)
         {
             mapCatalog.CatalogDataEntry.Clear();
-            foreach (var row in GetCatalog(connection).Where(r => r[0] == mapCatalog.CurrentOwner))
-                mapCatalog.CatalogDataEntry.Add(row.ToList());
+            using (var odbc = Open(connection))
+            {
+                if (odbc == null)
+                    return;
+                var c = CatalogColumns(odbc);
+                foreach (var row in Query(odbc, string.Format("SELECT {1} FROM {0} WHERE {2} = ? ORDER BY {3}", c[0], string.Join(", ", c.Skip(1)), c[1], c[2]),
+                    mapCatalog.CurrentOwner))
+                    mapCatalog.CatalogDataEntry.Add(row);
+            }
         }
 
         /// <summary>Removes the selected rows (owner and table name match) from the catalogue.</summary>
         public void DeleteFromMapCatalog(Connection connection, MapCatalog mapCatalog, IList selectedItems)
         {
-            var rows = GetCatalog(connection);
-            foreach (var item in selectedItems.OfType<List<string>>().ToList())
+            using (var odbc = Open(connection))
             {
-                lock (Catalogs)
-                    rows.RemoveAll(r => r[0] == item[0] && r[1] == item[1]);
-                WriteToLog("Unregistered " + item[0] + "." + item[1]);
+                if (odbc == null)
+                    return;
+                var c = CatalogColumns(odbc);
+                foreach (var item in selectedItems.OfType<List<string>>().ToList())
+                {
+                    Unregister(odbc, c, item[0], item[1]);
+                    WriteToLog("Unregistered " + item[0] + "." + item[1]);
+                }
             }
             GetMapCatalogRows(connection, mapCatalog);
         }
 
-        private static List<List<string>> GetCatalog(Connection connection)
+        /// <summary>
+        /// The quoted names of the catalogue table and of its columns (MapCatalog.CatalogColumns), after making the
+        /// table when the server has none.
+        /// </summary>
+        private static List<string> CatalogColumns(OdbcConnection odbc)
         {
-            var key = connection?.ConnectionString ?? string.Empty;
-            lock (Catalogs)
+            var builder = new OdbcCommandBuilder();
+            var columns = new MapCatalog().CatalogColumns;
+            var names = new[] { CatalogTable }.Concat(columns.Select(c => c.ColumnName)).Select(n => builder.QuoteIdentifier(n, odbc)).ToList();
+            try
             {
-                if (!Catalogs.TryGetValue(key, out var rows))
-                    Catalogs[key] = rows = new List<List<string>>();
-                return rows;
+                Execute(odbc, "SELECT 1 FROM " + names[0] + " WHERE 1 = 0");
             }
+            catch (OdbcException)
+            {
+                Execute(odbc, string.Format("CREATE TABLE {0} ({1})", names[0], string.Join(", ",
+                    columns.Select((c, i) => names[i + 1] + (c.ColumnType == "integer" ? " INTEGER" : " VARCHAR(1024)")))));
+            }
+            return names;
+        }
+
+        /// <summary>The rows of the query, each cell as text.</summary>
+        private static List<List<string>> Query(OdbcConnection odbc, string sql, params object[] values)
+        {
+            var rows = new List<List<string>>();
+            using (var command = Command(odbc, sql, values))
+            using (var reader = command.ExecuteReader())
+                while (reader.Read())
+                    rows.Add(Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader.GetValue(i))).ToList());
+            return rows;
         }
 
         /// <summary>SQLDriverConnect with a prompt, through the ODBC driver manager.</summary>

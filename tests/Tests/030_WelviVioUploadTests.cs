@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using System.IO;
+using System.Linq;
 using EasyLoaderCore;
 using TeltaTro.Data;
 using TeltaTro.Engine;
@@ -86,10 +87,14 @@ namespace Tests
                     Assert.Equal(new[] { "Frogner|45", "|7" },
                         Query(odbc, "SELECT \"Name\", \"Size\" FROM \"Parks_" + suffix + "\" ORDER BY \"Size\" DESC"));
                     Assert.Equal(new[] { "E6|3100" }, Query(odbc, "SELECT \"Name\", \"Size\" FROM \"roads_" + suffix + "\""));
+                    // A second loader run (MapCatalogDialog_Loaded) lists what the first registered: the catalogue is on the server.
                     var catalog = new MapCatalog();
-                    uploader.InitMapCatalog(settings.connection, ref catalog);
+                    new Uploader().InitMapCatalog(new Connection { ServerOrDSN = "S", ConnectionString = ConnectionString }, ref catalog);
                     Assert.Contains(catalog.CatalogDataEntry, r => r[1] == "Parks_" + suffix && r[3] == parks && r[4] == "2");
                     Assert.DoesNotContain(catalog.CatalogDataEntry, r => r[1] == "roads_" + suffix);
+                    Assert.Contains("Parks_" + suffix + "|" + parks, Query(odbc, "SELECT \"TABLENAME\", \"SOURCEFILE\" FROM \"MAPCATALOG\""));
+                    new Uploader().DeleteFromMapCatalog(settings.connection, catalog, catalog.CatalogDataEntry.Where(r => r[1] == "Parks_" + suffix).ToList());
+                    Assert.DoesNotContain(catalog.CatalogDataEntry, r => r[1] == "Parks_" + suffix);
                 }
                 finally
                 {
