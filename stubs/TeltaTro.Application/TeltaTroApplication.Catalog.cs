@@ -1,7 +1,9 @@
 // Stand-in for the host's application object (TeltaTroApplication), continued: the catalog follows the tables
-// the core opens and closes, the core's windows get their window type and caption, and the Explorer's layer
-// control and table list show the core's map windows and open tables.
+// the core opens and closes and the selection it makes (and the shell and add-ins hear of both), the core's windows
+// get their window type and caption, and the Explorer's layer control and table list show the core's map windows
+// and open tables.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using TeltaTro.MelsaNex.Dialogs;
@@ -70,6 +72,10 @@ namespace TeltaTro.Application
             {
                 FillExplorerLists();
             }
+            if (!hidden)
+            {
+                (Events as ApplicationEvents)?.RaiseTableOpened(new TableEventArgs(alias));
+            }
         }
 
         /// <summary>A table the core closed leaves the catalog.</summary>
@@ -85,6 +91,19 @@ namespace TeltaTro.Application
             {
                 FillExplorerLists();
             }
+            if ((table as Table)?.IsHidden == false)
+            {
+                (Events as ApplicationEvents)?.RaiseTableClosed(new TableEventArgs(alias));
+            }
+        }
+
+        /// <summary>The catalog records the selection the core made (null: none), and the shell and add-ins are told.</summary>
+        private void OnCoreSelectionChanged(string alias)
+        {
+            var catalog = Catalog as Catalog;
+            var table = alias == null ? null : Catalog.Tables[alias] ?? catalog?.HiddenTable(alias);
+            catalog?.SetSelection(table, table?.RowCount() ?? 0);
+            (Events as ApplicationEvents)?.RaiseSelectionChanged(new TeltaTro.Types.SelectionChangedEventArgs(alias, table?.RowCount() ?? 0));
         }
 
         /// <summary>The layer control lists each map window with its tables; the table list lists the open tables.</summary>
@@ -94,10 +113,11 @@ namespace TeltaTro.Application
             layers.Items.Clear();
             foreach (var window in TeltaTroCore.OpenWindows.Where(w => w.Type == CoreWindowType.Map))
             {
-                var map = new TreeViewItem { Header = Windows.FromId(window.Id)?.Caption ?? CaptionOf(window), IsExpanded = true };
-                foreach (var table in window.Tables)
+                // Each item holds its map window and layer id (-1 for the map itself), which a selection hands on.
+                var map = new TreeViewItem { Header = Windows.FromId(window.Id)?.Caption ?? CaptionOf(window), IsExpanded = true, Tag = new KeyValuePair<int, int>(window.Id, -1) };
+                for (var i = 0; i < window.Tables.Length; i++)
                 {
-                    map.Items.Add(new TreeViewItem { Header = table });
+                    map.Items.Add(new TreeViewItem { Header = window.Tables[i], Tag = new KeyValuePair<int, int>(window.Id, i + 1) });
                 }
                 layers.Items.Add(map);
             }

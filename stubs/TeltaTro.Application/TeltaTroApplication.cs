@@ -58,6 +58,8 @@ namespace TeltaTro.Application
             TeltaTroCore.TableClosed += OnCoreTableClosed;
             TeltaTroCore.MruChanged += () => MICore.Instance.MIApplication?.NotifyMruChanged();
             TeltaTroCore.WorkspaceOpened += path => MICore.Instance.MIApplication?.NotifyWorkspacesOpened(path, false);
+            TeltaTroCore.SelectionChanged += OnCoreSelectionChanged;
+            TeltaTroCore.FrontWindowChanged += id => (Events as ApplicationEvents)?.RaiseFrontWindowChanged(Windows.FromId(id));
             TeltaTroCore.SelectionChanged += table => MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperSelected, table ?? "");
             TeltaTroCore.MapTimeChanged += window => (Events as ApplicationEvents)?.RaiseMapTimeSettingsChanged(new MapTimeSettingsEventArgs(Windows.FromId(window.Id)));
             if (GartaTixApplication.ApplicationInstance == null)
@@ -214,6 +216,8 @@ namespace TeltaTro.Application
             _explorerTables = tlControl as TeltaTro.MelsaNex.Dialogs.TlvControl_Ux;
             if (_explorerLayers != null)
             {
+                // The layers selected in the layer control go to the shell, which raises LayerSelectionChanged.
+                ((TeltaTro.MelsaNex.Dialogs.LcControl_Ux)lcControl).LayersSelected += (s, pairs) => MICore.Instance.MIApplication?.NotifyLayerSelectionChanged(pairs);
                 FillExplorerLists();
             }
         }

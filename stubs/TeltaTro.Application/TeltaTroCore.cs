@@ -306,7 +306,7 @@ namespace TeltaTro.Application
                     var id = ToWindowId(m.Groups["front"].Value);
                     if (_windows.Any(w => w.Id == id))
                     {
-                        FrontWindowId = id;
+                        SetFrontWindow(id);
                     }
                 }
                 else if (m.Groups["toolwindow"].Success)
@@ -321,7 +321,7 @@ namespace TeltaTro.Application
                     }
                     else
                     {
-                        FrontWindowId = window.Id;
+                        SetFrontWindow(window.Id);
                     }
                 }
                 else if (m.Groups["preference"].Success)
@@ -339,14 +339,19 @@ namespace TeltaTro.Application
                 }
                 else if (m.Groups["select"].Success)
                 {
-                    SelectionTable = Unquote(m.Groups["select"].Value);
-                    SelectionChanged?.Invoke(SelectionTable);
+                    // NoSelect leaves the selection as it is; Into Selection (the default) makes no table of its own.
+                    var rest = command.Substring(m.Index + m.Length);
+                    if (!Regex.IsMatch(rest, @"\bnoselect\b", Opt))
+                    {
+                        SelectionTable = Unquote(m.Groups["select"].Value);
+                        SelectionChanged?.Invoke(SelectionTable);
+                    }
                     if (m.Groups["into"].Success)
                     {
                         var into = Unquote(m.Groups["into"].Value);
-                        if (!_tables.Any(t => Same(t.Alias, into)))
+                        if (!Same(into, "Selection") && !_tables.Any(t => Same(t.Alias, into)))
                         {
-                            AddTable(into, null, Regex.IsMatch(command.Substring(m.Index + m.Length), @"\bhide\b", Opt));
+                            AddTable(into, null, Regex.IsMatch(rest, @"\bhide\b", Opt));
                         }
                     }
                 }
@@ -406,8 +411,8 @@ namespace TeltaTro.Application
             var window = new CoreWindow(++_lastWindowId, type, tables);
             AttachMap(window);
             _windows.Add(window);
-            FrontWindowId = window.Id;
             WindowOpened?.Invoke(window);
+            SetFrontWindow(window.Id);
         }
 
         private static void CloseWindow(int id)
@@ -421,7 +426,7 @@ namespace TeltaTro.Application
             WindowClosed?.Invoke(window);
             if (FrontWindowId == id)
             {
-                FrontWindowId = _windows.Count > 0 ? _windows[_windows.Count - 1].Id : 0;
+                SetFrontWindow(_windows.Count > 0 ? _windows[_windows.Count - 1].Id : 0);
             }
         }
 

@@ -36,6 +36,8 @@ namespace TeltaTro.MelsaNex.Dialogs
             LcLayerContainer = new LcLayerContainer();
             Content = LcLayerContainer;
             buttonRemoveLayer.IsEnabled = buttonMoveUp.IsEnabled = buttonMoveDown.IsEnabled = false;
+            LcLayerContainer.SelectedItemChanged += (s, e) => LayersSelected?.Invoke(this,
+                (e.NewValue as TreeViewItem)?.Tag is KeyValuePair<int, int> pair ? new List<KeyValuePair<int, int>> { pair } : new List<KeyValuePair<int, int>>());
             var events = TeltaTro.Types.GartaTixApplication.ApplicationInstance?.Events;
             if (events != null)
             {
@@ -44,6 +46,9 @@ namespace TeltaTro.MelsaNex.Dialogs
         }
 
         public LcLayerContainer LcLayerContainer { get; }
+
+        /// <summary>Raised with the selected item's map window and layer id (-1 for a map; none when nothing is selected).</summary>
+        public event EventHandler<IList<KeyValuePair<int, int>>> LayersSelected;
 
         /// <summary>Raised when a layer button is pressed; the core does the layer work.</summary>
         public event EventHandler<string> LayerCommand;

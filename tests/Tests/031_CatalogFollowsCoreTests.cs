@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using TeltaTro.Application;
 using TeltaTro.Types.Data;
 using Xunit;
@@ -36,6 +38,23 @@ namespace Tests
             TeltaTroCore.RunMapBasicCommand("Close Table Cities");
             return opened + "|" + (catalog.Tables["Cities"] == null);
         }
+
+        /// <summary>The application object's events, as the shell subscribes to them, while the core opens, selects in and closes a table.</summary>
+        public string EventsOfOpenSelectClose(string tab)
+        {
+            var seen = new List<string>();
+            var events = TeltaTroApplication.Instance.Events;
+            // The core's selection also goes to the shell's status bar through MICore, which does not load under Mono: that handler is left out.
+            var selectionChanged = typeof(TeltaTroCore).GetField("SelectionChanged", BindingFlags.NonPublic | BindingFlags.Static);
+            selectionChanged.SetValue(null, Delegate.Combine(((Delegate)selectionChanged.GetValue(null)).GetInvocationList().Where(h => h.Method.Name == "OnCoreSelectionChanged").ToArray()));
+            events.TableOpened += (s, e) => seen.Add("opened " + e.TableAlias);
+            events.SelectionChanged += (s, e) => seen.Add("selection " + e.BaseTable);
+            events.TableClosed += (s, e) => seen.Add("closed " + e.TableAlias);
+            TeltaTroCore.RunMapBasicCommand("Open Table " + tab + " Interactive");
+            TeltaTroCore.RunMapBasicCommand("Select * From Cities Where Pop > 1000 Into Selection");
+            TeltaTroCore.RunMapBasicCommand("Close Table Cities");
+            return string.Join("|", seen);
+        }
     }
 
     /// <summary>The catalog (which the MapBasic and SQL windows complete from) follows the tables the core opens and closes.</summary>
@@ -55,6 +74,13 @@ namespace Tests
             {
                 Directory.Delete(Path.GetDirectoryName(tab), true);
             }
+        }
+
+        [Fact]
+        public void OpeningSelectingAndClosingATable_RaiseTheApplicationsEvents_InOrder()
+        {
+            // Closing the table also ends the selection made from it.
+            Assert.Equal("opened Cities|selection Cities|closed Cities|selection ", CatalogDomain.Run(d => d.EventsOfOpenSelectClose("/data/Cities.tab")));
         }
     }
 }
