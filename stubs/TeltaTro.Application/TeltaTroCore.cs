@@ -176,8 +176,11 @@ namespace TeltaTro.Application
             lock (_lock)
             {
                 _commands.Add(command);
-                Interpret(command ?? "");
-                InterpretTheme(command ?? "");
+                foreach (var statement in Statements(command ?? ""))
+                {
+                    Interpret(statement);
+                    InterpretTheme(statement);
+                }
             }
             if (showcommand)
             {

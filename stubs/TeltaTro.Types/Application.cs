@@ -304,19 +304,22 @@ namespace TeltaTro.Types
             _commandLog.Add("' " + source + ": " + eventType + " " + details);
         }
 
+        /// <summary>The scope that null names: the Python console's, whose runs (Ctrl+Enter, through the application) and lines (Shift+Enter, through its scope) share their names.</summary>
+        private const string DefaultPythonScope = "PythonConsole";
+
         public virtual void ExecutePythonCode(string code, string scopeName)
         {
-            var scope = (TeltaTroPythonScope)GetPythonScope(scopeName ?? "__main__");
+            var scope = (TeltaTroPythonScope)GetPythonScope(scopeName);
             scope.ExecutePythonCode(code, null);
         }
 
         public virtual ITeltaTroPythonScope GetPythonScope(string scopeName)
         {
             TeltaTroPythonScope scope;
-            if (!_pythonScopes.TryGetValue(scopeName ?? "__main__", out scope))
+            if (!_pythonScopes.TryGetValue(scopeName ?? DefaultPythonScope, out scope))
             {
                 // What the code prints goes to the message window, as the MapBasic Print statement does.
-                scope = new TeltaTroPythonScope(scopeName ?? "__main__") { Output = line => RunMapBasicCommand("Print \"" + line.Replace("\"", "\"\"") + "\"") };
+                scope = new TeltaTroPythonScope(scopeName ?? DefaultPythonScope) { Output = line => RunMapBasicCommand("Print \"" + line.Replace("\"", "\"\"") + "\"") };
                 _pythonScopes.Add(scope.Name, scope);
             }
             return scope;

@@ -147,9 +147,10 @@ namespace TeltaTro.Types
         Delete,
         From,
         Other,
-        SelectScriptType,
-        UpdateScriptType,
-        DeleteScriptType,
+        // The kind of statement under the caret (IntellisenseEditorModelBase) is the script type of that statement.
+        SelectScriptType = Select,
+        UpdateScriptType = Update,
+        DeleteScriptType = Delete,
     }
 }
 

@@ -30,5 +30,15 @@ namespace Tests
             var error = Assert.ThrowsAny<Exception>(() => scope.ExecutePythonCode("x = 1\nif x\n    y = 2", null));
             Assert.Equal("SyntaxError : invalid syntax, <string>, 2, 5", error.Message);
         }
+
+        /// <summary>The console runs its text (Ctrl+Enter) through the application with no scope name, and a line (Shift+Enter) in its own scope.</summary>
+        [Fact]
+        public void CtrlEnterAndShiftEnterShareTheConsoleScope()
+        {
+            var application = new GartaTixApplicationImpl();
+            application.ExecutePythonCode("a = 3\ndef area(r):\n    return r * r", null);
+            application.GetPythonScope("PythonConsole").ExecutePythonCode("print(area(a))", null);
+            Assert.Equal(new[] { "Print \"9\"" }, application.CommandLog);
+        }
     }
 }

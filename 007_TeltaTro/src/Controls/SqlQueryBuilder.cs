@@ -12,7 +12,7 @@ using TeltaTro.Types.Data;
 namespace TeltaTro.Controls
 {
     /// <summary>
-    /// The SQL window's document: a syntax editor over the SQL script builder's view model.
+    /// The SQL window's document: a syntax editor with its output, recent-items and message panels over the SQL script builder's view model.
     /// </summary>
     public class SqlQueryBuilder : UserControl
     {
@@ -25,7 +25,14 @@ namespace TeltaTro.Controls
         /// </summary>
         public SqlQueryBuilder(ITeltaTroApplication application, ICatalog catalog)
         {
-            Content = _editor;
+            // The SQL window's panels: the output bar (Execute, Map) above the editor, the recent items beside it and the messages below.
+            var output = new QueryOutputControl();
+            var tokens = new TokensPanelControl { TargetEditor = _editor, Width = 160 };
+            var messages = new QueryMessagePanel { Height = 80 };
+            DockPanel.SetDock(output, Dock.Top);
+            DockPanel.SetDock(tokens, Dock.Right);
+            DockPanel.SetDock(messages, Dock.Bottom);
+            Content = new DockPanel { Children = { output, tokens, messages, _editor } };
             _model = new SqlScriptBuilderViewModel(application, catalog);
             DataContext = _model;
 

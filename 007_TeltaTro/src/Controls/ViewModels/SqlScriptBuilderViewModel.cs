@@ -2023,7 +2023,7 @@ namespace TeltaTro.Controls.ViewModels
                 }
                 else
                 {
-                    name = script.ScriptType.ToString();
+                    name = TypeName(script.ScriptType);
                     if (!string.IsNullOrWhiteSpace(script.ScriptText))
                     {
                         try
@@ -2140,7 +2140,7 @@ namespace TeltaTro.Controls.ViewModels
             // never starts from an empty key.
             if (string.IsNullOrWhiteSpace(name))
             {
-                name = script.ScriptType.ToString();
+                name = TypeName(script.ScriptType);
             }
 
             var num = 1;
@@ -2159,5 +2159,8 @@ namespace TeltaTro.Controls.ViewModels
                 script.Group = script.Name;
             }
         }
+
+        /// <summary>The first name of the type's value: Select, Update and Delete share their values with the statement kinds.</summary>
+        private static string TypeName(ScriptType type) => Enum.GetNames(typeof(ScriptType)).First(n => (ScriptType)Enum.Parse(typeof(ScriptType), n) == type);
     }
 }
