@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
@@ -82,6 +83,12 @@ namespace GartaTix.Controls
         /// The recent item click.
         /// </value>
         public ICommand RecentItemBrowserClick { get; internal set; }
+
+        /// <summary>Opens the shell's select-by-attribute dialog (the one the core opens through the shell).</summary>
+        public ICommand SelectByAttributeClick { get; internal set; }
+
+        /// <summary>Opens the shell's select-by-location dialog.</summary>
+        public ICommand SelectByLocationClick { get; internal set; }
 
         /// <summary>
         /// Gets or sets the command executed when a dynamic menu item is clicked in the SQL Select dropdowns..
@@ -352,6 +359,10 @@ namespace GartaTix.Controls
                     }
                 }
             });
+
+            // The window the split button sits on owns the dialogs.
+            SelectByAttributeClick = new DelegateCommand<object>(parameter => MICore.Instance.MIApplication?.ShowSelectByAttributeDialog(new WindowInteropHelper(Window.GetWindow(this)).Handle, false));
+            SelectByLocationClick = new DelegateCommand<object>(parameter => MICore.Instance.MIApplication?.ShowSelectByLocationDialog(new WindowInteropHelper(Window.GetWindow(this)).Handle, null, false));
 
             // The commands must exist before InitializeComponent so they are set before any
             // bindings in the markup resolve.
