@@ -4,26 +4,35 @@ using GartaTix;
 using GartaTix.Tabs;
 using TeltaTro.Application;
 using TeltaTro.Commands;
+using TeltaTro.Controls.Dialogs;
+using TeltaTro.Controls.ViewModels;
 using TeltaTro.MelsaNex.Dialogs;
 using TeltaTro.MelsaNex.Models;
 using TeltaTro.Types;
+using TeltaTro.Types.Data;
 using Xunit;
 
 namespace Tests
 {
     public class GartaTixThemeTests
     {
-        [Fact]
-        public void GraduatedTheme_FieldAndMethodChangedThroughTheRibbon_ReachTheCoresTheme()
+        /// <summary>A new core session with a States table (State, Pop, Area) in a map, and the theme the shade statement makes; the map's id.</summary>
+        private static int MapStatesWith(string shade)
         {
             var tab = Path.Combine(Path.GetTempPath(), "ThemeStates.tab");
             File.WriteAllText(tab, "!table\n!version 300\n\nDefinition Table\n  Type NATIVE Charset \"WindowsLatin1\"\n  Fields 3\n    State Char (2) ;\n    Pop Integer ;\n    Area Float ;\n");
             TeltaTroCore.Reset();
             TeltaTroCore.RunMapBasicCommand("Open Table \"" + tab + "\" As States");
             TeltaTroCore.RunMapBasicCommand("Map From States");
-            TeltaTroCore.RunMapBasicCommand("Shade States With Pop Graduated 0:0 1000000:24 Symbol (35,0,12) Vary Size By \"SQRT\"");
+            TeltaTroCore.RunMapBasicCommand(shade);
+            return TeltaTroCore.FrontWindowId;
+        }
+
+        [Fact]
+        public void GraduatedTheme_FieldAndMethodChangedThroughTheRibbon_ReachTheCoresTheme()
+        {
+            int map = MapStatesWith("Shade States With Pop Graduated 0:0 1000000:24 Symbol (35,0,12) Vary Size By \"SQRT\"");
             var thematic = new ThematicController();
-            int map = TeltaTroCore.FrontWindowId;
 
             // What ThemeTab.RefreshThemeState and CreateAndOrUpdateViewModel ask, and what the field list shows.
             Assert.True(thematic.IsValidThematicLayer(map, 1, out LayerType layerType, out ThemeType themeType, out bool flag, out var handle));
@@ -42,6 +51,21 @@ namespace Tests
             shown.RefreshState(thematic.GetThemeModel(map, 1, false));
             Assert.Equal("Area", shown.ThemeModel.Fields.Single());
             Assert.True(shown.IsGraduatedSymbolLogChecked);
+        }
+
+        [Fact]
+        public void RangedTheme_MethodButtonsCommand_GivesTheCoresThemeThatMethod()
+        {
+            int map = MapStatesWith("Shade States With Pop Ranges 0:1000 1000:100000");
+            var thematic = new ThematicController();
+
+            // The Natural Breaks button's command on the ribbon's model; the core applies it on the command the view model runs.
+            var method = new RangeMethodViewModel((RangeThemeModel)thematic.GetThemeModel(map, 1, false), null);
+            method.MethodCommand.Execute(ThemeRangedControlViewModel.RangeMethod.NaturalBreaks);
+            TeltaTroCore.RunMapBasicCommand("run menu command " + (int)ThemeCommandId.ThmRangeSetRanges, true);
+
+            Assert.Equal(RangeDistributionMethodType.NaturalBreak, ((RangeThemeModel)thematic.GetThemeModel(map, 1, true)).Method);
+            TeltaTroCore.Reset();
         }
     }
 }

@@ -57,6 +57,12 @@ namespace GartaTix.Tabs
             get { return 999; }
         }
 
+        /// <summary>
+        /// The method and type items of the graduated symbol, pie and bar chart bars: the clicked item (the
+        /// parameter) becomes checked, and its IsChecked binding applies that choice to the theme through the view model.
+        /// </summary>
+        public static ICommand ChooseItemCommand { get; } = new DelegateCommand(item => (item as RibbonButton)?.SetCurrentValue(RibbonButton.IsCheckedProperty, true));
+
         public PieThemeViewModel PieRibbonBarViewModel
         {
             get

@@ -112,6 +112,8 @@ namespace TeltaTro.MelsaNex.Models
     {
         public int Ranges { get; set; } = 5;
         public string RoundBy { get; set; }
+        /// <summary>How the values are split into the ranges.</summary>
+        public TeltaTro.Types.Data.RangeDistributionMethodType Method { get; set; }
     }
 
     /// <summary>Pie chart theme.</summary>

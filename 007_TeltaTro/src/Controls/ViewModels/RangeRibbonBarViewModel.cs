@@ -32,7 +32,7 @@ namespace TeltaTro.Controls.ViewModels
       _themeModel = new RangeThemeModel();
       // Built from the freshly created ThemeModel so it starts against the same model;
       // RefreshState later hands it the incoming model.
-      _rangeMethodModel = new RangeMethodViewModel(ThemeModel);
+      _rangeMethodModel = new RangeMethodViewModel(ThemeModel, coreController);
       SetFieldViewModel = new SetFieldViewModel(ThemeModel, coreController.ThematicRibbonController, mapId, layerId, SetField);
       InitializeListOfRanges();
     }

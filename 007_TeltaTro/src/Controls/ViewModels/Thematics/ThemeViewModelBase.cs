@@ -1,10 +1,14 @@
 // Base of the thematic ribbon's view models, and the view models of the range method and bar chart
 // (the code names them without a home in the repo).
 using System;
+using System.Globalization;
+using System.Windows.Input;
 using GartaTix;
+using TeltaTro.Controls.Dialogs;
 using TeltaTro.Controls.ViewModels;
 using TeltaTro.MelsaNex.Base;
 using TeltaTro.MelsaNex.Models;
+using TeltaTro.Types.Data;
 
 namespace TeltaTro.Controls
 {
@@ -100,14 +104,37 @@ namespace TeltaTro.Controls.ViewModels
   /// <summary>The range theme's method (how values are split into ranges).</summary>
   public class RangeMethodViewModel : ViewModelBase
   {
+    /// <summary>The theme's method of each of the ribbon's methods, in the order of ThemeRangedControlViewModel.RangeMethod.</summary>
+    private static readonly RangeDistributionMethodType[] Methods =
+    {
+      RangeDistributionMethodType.EqualCount, RangeDistributionMethodType.EqualRanges, RangeDistributionMethodType.StandardDeviation,
+      RangeDistributionMethodType.NaturalBreak, RangeDistributionMethodType.Quantile, RangeDistributionMethodType.Custom
+    };
+
+    private readonly ICoreController _controller;
     private RangeThemeModel _themeModel;
 
-    public RangeMethodViewModel(RangeThemeModel themeModel)
+    public RangeMethodViewModel(RangeThemeModel themeModel, ICoreController controller)
     {
       _themeModel = themeModel;
+      _controller = controller;
+      MethodCommand = new TeltaTro.Types.DelegateCommand(SetMethod);
     }
 
     public RangeThemeModel ThemeModel => _themeModel;
+
+    /// <summary>The method buttons' command: applies the method they pass (a ThemeRangedControlViewModel.RangeMethod) to the theme.</summary>
+    public ICommand MethodCommand { get; }
+
+    /// <summary>The method goes into the ribbon's model, and the core sets the theme's ranges again (Set Ranges), by that method.</summary>
+    private void SetMethod(object parameter)
+    {
+      if (_themeModel == null || !(parameter is ThemeRangedControlViewModel.RangeMethod method))
+        return;
+      _themeModel.Method = Methods[(int)method];
+      _controller?.RunMapBasicCommand("run menu command " + ((int)TeltaTro.Commands.ThemeCommandId.ThmRangeSetRanges).ToString(CultureInfo.InvariantCulture), true, false);
+      OnPropertyChanged(nameof(ThemeModel));
+    }
 
     public void RefreshState(RangeThemeModel themeModel)
     {
