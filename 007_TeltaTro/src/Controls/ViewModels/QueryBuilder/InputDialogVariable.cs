@@ -83,7 +83,7 @@ namespace TeltaTro.Controls.Models
     /// <summary>A command the prompt's button runs; it gives the new value.</summary>
     public Func<FrameworkElement, string> CustomCommand { get; set; }
 
-    /// <summary>Text typed by the user, formatted.</summary>
+    /// <summary>Text typed by the user, formatted; it is the value too.</summary>
     public string CustomValue
     {
       get { return _customValue; }
@@ -91,6 +91,7 @@ namespace TeltaTro.Controls.Models
       {
         _customValue = value;
         NonFormattedCustomValue = value;
+        Value = value;
         OnPropertyChanged("CustomValue");
       }
     }
