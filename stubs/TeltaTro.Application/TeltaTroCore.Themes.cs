@@ -17,7 +17,7 @@ namespace TeltaTro.Application
     public static partial class TeltaTroCore
     {
         /// <summary>The thematic ribbon's run-menu block (TeltaTro.Commands.ThemeCommandId).</summary>
-        private const int FirstThemeCommand = 7600, LastThemeCommand = 7619;
+        private const int FirstThemeCommand = 7600, LastThemeCommand = 7620;
 
         private static readonly Dictionary<Tuple<int, int>, CoreTheme> _themes = new Dictionary<Tuple<int, int>, CoreTheme>();
         private static CoreTheme _ribbonTheme;

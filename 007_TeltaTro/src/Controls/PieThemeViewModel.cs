@@ -35,6 +35,28 @@ namespace TeltaTro.Controls
 
         public PieAngleViewModel PieAngleViewModel => _pieAngleViewModel;
 
+        // The pie bar's controls bind these: each hands on to the control view model that reads and applies it.
+        public bool TypeWholePies { get => _pieChartTypeViewModel.TypeWholePies; set => _pieChartTypeViewModel.TypeWholePies = value; }
+        public bool TypeHalfPies { get => _pieChartTypeViewModel.TypeHalfPies; set => _pieChartTypeViewModel.TypeHalfPies = value; }
+        public bool GraduationSquareRoot { get => _pieMethodViewModel.GraduationSquareRoot; set => _pieMethodViewModel.GraduationSquareRoot = value; }
+        public bool GraduationConstant { get => _pieMethodViewModel.GraduationConstant; set => _pieMethodViewModel.GraduationConstant = value; }
+        public bool GraduationLogarithm { get => _pieMethodViewModel.GraduationLogarithm; set => _pieMethodViewModel.GraduationLogarithm = value; }
+        public bool GraduationNone { get => _pieMethodViewModel.GraduationNone; set => _pieMethodViewModel.GraduationNone = value; }
+
+        /// <summary>The size slider: the largest pie, applied through the size view model.</summary>
+        public double PieSize
+        {
+            get => _pieViewModel.MaxSize;
+            set { if (_pieViewModel.MaxSize != value) { _pieViewModel.MaxSize = value; ((PieSizeViewModel)_pieSizeViewModel).SizeChanged.Execute(null); } }
+        }
+
+        /// <summary>The angle box: the start angle, applied through the angle view model.</summary>
+        public short PieAngle
+        {
+            get => _pieViewModel.StartAngle;
+            set { if (_pieViewModel.StartAngle != value) { _pieViewModel.StartAngle = value; _pieAngleViewModel.AngleChanged.Execute(null); } }
+        }
+
         public PieThemeViewModel(GartaTix.ICoreController controller, int mapWindowId, int layerId, UIntPtr hViewLayer)
             : base(controller, mapWindowId, layerId, hViewLayer)
         {
@@ -66,6 +88,16 @@ namespace TeltaTro.Controls
             _pieAngleViewModel = new PieAngleViewModel(_pieViewModel)
             {
                 Command = TeltaTro.Commands.ThemeCommands.ThmPieAngle
+            };
+            // The bound members follow the pie model as the control view models do.
+            _pieChartTypeViewModel.PropertyChanged += (s, e) => OnPropertyChanged(e.PropertyName);
+            _pieMethodViewModel.PropertyChanged += (s, e) => OnPropertyChanged(e.PropertyName);
+            _pieViewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "MaxSize" || e.PropertyName == "StartAngle")
+                {
+                    OnPropertyChanged(e.PropertyName == "MaxSize" ? nameof(PieSize) : nameof(PieAngle));
+                }
             };
         }
 

@@ -11,7 +11,7 @@ namespace GartaTix.Tabs
 {
     /// <summary>
     /// The graduated symbol theme's ribbon: the size method (constant, logarithmic, square root),
-    /// larger and smaller symbols, and whether negative values are shown.
+    /// larger and smaller symbols, the value at the largest size, and whether negative values are shown.
     /// </summary>
     public class GraduatedSymbolRibbonBarViewModel : ThemeViewModelBase
     {
@@ -49,6 +49,13 @@ namespace GartaTix.Tabs
             set { if (value) SetMethod(GraduatedMethodVaryBy.SquareRoot, ThemeCommandId.ThmSymbolMethodSquareRoot); }
         }
 
+        /// <summary>The value that the largest symbol stands for (the "At Value" box).</summary>
+        public double GraduatedSymbolDefaultSizeAtAttributeValue
+        {
+            get { return _themeModel.ValueAtMaxSize; }
+            set { if (_themeModel.ValueAtMaxSize != value) { _themeModel.ValueAtMaxSize = value; ThemeRibbonCommands.Run(CoreController, ThemeCommandId.ThmSymbolSize); OnPropertyChanged(nameof(GraduatedSymbolDefaultSizeAtAttributeValue)); } }
+        }
+
         public bool ShowNegativeValues
         {
             get { return _showNegativeValues; }
@@ -62,6 +69,7 @@ namespace GartaTix.Tabs
                 return;
             _themeModel = graduated;
             OnPropertyChanged(nameof(ThemeModel));
+            OnPropertyChanged(nameof(GraduatedSymbolDefaultSizeAtAttributeValue));
             OnMethodChanged();
         }
 
@@ -90,7 +98,7 @@ namespace GartaTix.Tabs
         }
     }
 
-    /// <summary>The dot density theme's ribbon: dot shape (circle or square) and dot size.</summary>
+    /// <summary>The dot density theme's ribbon: dot shape (circle or square), dot size and the value per dot.</summary>
     public class DotDensityThemeViewModel : ThemeViewModelBase
     {
         private DotDensityThemeModel _themeModel = new DotDensityThemeModel();
@@ -119,6 +127,13 @@ namespace GartaTix.Tabs
             set { ChangeDotSize(value - _themeModel.DotSize); }
         }
 
+        /// <summary>The value one dot stands for (the "At Value" box).</summary>
+        public double DotDensityDefaultSizeAtAttributeValue
+        {
+            get { return _themeModel.ValuePerDot; }
+            set { if (_themeModel.ValuePerDot != value) { _themeModel.ValuePerDot = value; ThemeRibbonCommands.Run(CoreController, ThemeCommandId.ThmDotDensitySize); OnPropertyChanged(nameof(DotDensityDefaultSizeAtAttributeValue)); } }
+        }
+
         public override void RefreshState(ThemeModelBase model)
         {
             var dots = model as DotDensityThemeModel;
@@ -127,6 +142,7 @@ namespace GartaTix.Tabs
             _themeModel = dots;
             OnPropertyChanged(nameof(ThemeModel));
             OnPropertyChanged(nameof(DotDensityDotSize));
+            OnPropertyChanged(nameof(DotDensityDefaultSizeAtAttributeValue));
         }
 
         private void SetShape(object parameter)

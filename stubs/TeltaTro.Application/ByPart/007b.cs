@@ -153,6 +153,9 @@ namespace TeltaTro.MelsaNex.Models
         public short CurrentUnit { get; set; }
         public int GraduationMethod { get; set; }
         public int Orientation { get; set; }
+        public double Width { get; set; }
+        /// <summary>0 stacked, 1 stacked and graduated, 2 multiple, 3 multiple with independent scale.</summary>
+        public int BarType { get; set; }
     }
 }
 

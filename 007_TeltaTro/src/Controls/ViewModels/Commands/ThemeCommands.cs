@@ -28,7 +28,8 @@ namespace TeltaTro.Commands
     ThmDotDensitySquareCommand,
     ThmBarHeight,
     ThmSymbolSize,
-    ThmDotDensitySize
+    ThmDotDensitySize,
+    ThmBarType
   }
 
   /// <summary>A thematic ribbon command: runs its menu command and reports when the core refuses it.</summary>
@@ -126,5 +127,6 @@ namespace TeltaTro.Commands
     public static ThemeDotDensityCommand ThmDotDensityCircleCommand { get; } = new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensityCircleCommand);
     public static ThemeDotDensityCommand ThmDotDensitySquareCommand { get; } = new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySquareCommand);
     public static ThemeBarCommand ThmBarHeight { get; } = new ThemeBarCommand(ThemeCommandId.ThmBarHeight);
+    public static ThemeBarCommand ThmBarType { get; } = new ThemeBarCommand(ThemeCommandId.ThmBarType);
   }
 }

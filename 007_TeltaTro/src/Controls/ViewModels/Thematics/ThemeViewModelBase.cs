@@ -34,13 +34,10 @@ namespace TeltaTro.Controls
     public abstract void RefreshState(ThemeModelBase model);
   }
 
-  /// <summary>The bar chart theme's ribbon: bar height and width (limits in the current unit) and the value at that size.</summary>
+  /// <summary>The bar chart theme's ribbon: bar type, size method, bar height and width (limits in the current unit) and the value at that size.</summary>
   public class BarRibbonBarViewModel : ThemeViewModelBase
   {
     private BarThemeModel _themeModel = new BarThemeModel();
-    private double _height;
-    private double _width;
-    private double _atValue;
 
     public BarRibbonBarViewModel(ICoreController controller, int mapId, int layerId, UIntPtr hViewLayer)
       : base(controller, mapId, layerId, hViewLayer)
@@ -61,23 +58,49 @@ namespace TeltaTro.Controls
 
     public OnScreenUnit CurrentUnit => OnScreenUnit.FindUnitType(OnScreenUnit.FindUnitTypeByCoreEnumValue(_themeModel.CurrentUnit));
 
+    /// <summary>The bar height: the theme's largest bar.</summary>
     public double Height
     {
-      get { return _height; }
-      set { if (_height != value) { _height = value; OnPropertyChanged(nameof(Height)); } }
+      get { return _themeModel.MaxSize; }
+      set { if (_themeModel.MaxSize != value) { _themeModel.MaxSize = value; OnPropertyChanged(nameof(Height)); OnPropertyChanged(nameof(BarChartHeight)); } }
     }
 
     public double Width
     {
-      get { return _width; }
-      set { if (_width != value) { _width = value; OnPropertyChanged(nameof(Width)); } }
+      get { return _themeModel.Width; }
+      set { if (_themeModel.Width != value) { _themeModel.Width = value; OnPropertyChanged(nameof(Width)); OnPropertyChanged(nameof(BarChartWidth)); } }
     }
 
     public double AtValue
     {
-      get { return _atValue; }
-      set { if (_atValue != value) { _atValue = value; OnPropertyChanged(nameof(AtValue)); } }
+      get { return _themeModel.ValueAtMaxSize; }
+      set { if (_themeModel.ValueAtMaxSize != value) { _themeModel.ValueAtMaxSize = value; OnPropertyChanged(nameof(AtValue)); } }
     }
+
+    /// <summary>The height slider: sets the bar height and applies it.</summary>
+    public double BarChartHeight
+    {
+      get { return Height; }
+      set { if (Height != value) { Height = value; TeltaTro.Commands.ThemeCommands.ThmBarHeight.Execute(null, null); } }
+    }
+
+    /// <summary>The width slider: sets the bar width and applies it.</summary>
+    public double BarChartWidth
+    {
+      get { return Width; }
+      set { if (Width != value) { Width = value; TeltaTro.Commands.ThemeCommands.ThmBarHeight.Execute(null, null); } }
+    }
+
+    // The bar types, as BarThemeModel.BarType numbers them.
+    public bool IsStacked { get { return _themeModel.BarType == 0; } set { SetBarType(value, 0); } }
+    public bool IsStackedGraduated { get { return _themeModel.BarType == 1; } set { SetBarType(value, 1); } }
+    public bool IsMultiple { get { return _themeModel.BarType == 2; } set { SetBarType(value, 2); } }
+    public bool IsMultipleWithIndependentScale { get { return _themeModel.BarType == 3; } set { SetBarType(value, 3); } }
+
+    // The size methods, numbered as the core's theme model does: 0 constant, 1 square root, 2 logarithmic.
+    public bool SizeMethodConstant { get { return _themeModel.GraduationMethod == 0; } set { SetMethod(value, 0, TeltaTro.Commands.ThemeCommands.ThmBarMethodConstant); } }
+    public bool SizeMethodSquareRoot { get { return _themeModel.GraduationMethod == 1; } set { SetMethod(value, 1, TeltaTro.Commands.ThemeCommands.ThmBarMethodSquareRoot); } }
+    public bool SizeMethodLogarithm { get { return _themeModel.GraduationMethod == 2; } set { SetMethod(value, 2, TeltaTro.Commands.ThemeCommands.ThmBarMethodLog); } }
 
     public override void RefreshState(ThemeModelBase model)
     {
@@ -85,12 +108,33 @@ namespace TeltaTro.Controls
       if (barModel == null)
         return;
       _themeModel = barModel;
-      IsValueChanging = true;
-      Height = barModel.MaxSize;
-      AtValue = barModel.ValueAtMaxSize;
-      IsValueChanging = false;
-      OnPropertyChanged(nameof(ThemeModel));
-      OnPropertyChanged(nameof(CurrentUnit));
+      foreach (var name in new[] { nameof(Height), nameof(Width), nameof(AtValue), nameof(BarChartHeight), nameof(BarChartWidth), nameof(ThemeModel), nameof(CurrentUnit) })
+        OnPropertyChanged(name);
+      OnTypeAndMethodChanged();
+    }
+
+    private void SetBarType(bool selected, int type)
+    {
+      if (!selected || _themeModel.BarType == type)
+        return;
+      _themeModel.BarType = type;
+      TeltaTro.Commands.ThemeCommands.ThmBarType.Execute(null, null);
+      OnTypeAndMethodChanged();
+    }
+
+    private void SetMethod(bool selected, int method, TeltaTro.Commands.ThemeBarCommand command)
+    {
+      if (!selected || _themeModel.GraduationMethod == method)
+        return;
+      _themeModel.GraduationMethod = method;
+      command.Execute(null, null);
+      OnTypeAndMethodChanged();
+    }
+
+    private void OnTypeAndMethodChanged()
+    {
+      foreach (var name in new[] { nameof(IsStacked), nameof(IsStackedGraduated), nameof(IsMultiple), nameof(IsMultipleWithIndependentScale), nameof(SizeMethodConstant), nameof(SizeMethodSquareRoot), nameof(SizeMethodLogarithm) })
+        OnPropertyChanged(name);
     }
   }
 }
