@@ -259,7 +259,8 @@ namespace GartaTix
                 foreach (var p in properties)
                 {
                     settings[p.Key] = p.Value;
-                    // A setting that names one of the docking manager's properties (State, SideInDockedMode, …) is set on the pane.
+                    // A setting that names one of the docking manager's properties (State, SideInDockedMode, …), or the host's
+                    // Width, DockState or DockSide, is set on the pane.
                     var property = DockingProperty(p.Key);
                     if (property != null && p.Value != null)
                         pane.SetValue(property, TypeDescriptor.GetConverter(property.PropertyType).ConvertFromInvariantString(p.Value));
@@ -287,9 +288,17 @@ namespace GartaTix
             return null;
         }
 
+        /// <summary>The host's own names for a pane's width, state and side (the raster add-in's settings).</summary>
+        private static readonly Dictionary<string, string> HostNames = new Dictionary<string, string>
+        {
+            { "Width", "DesiredWidthInDockedMode" }, { "DockState", "State" }, { "DockSide", "SideInDockedMode" }
+        };
+
         /// <summary>The docking manager's attached property of that name (its "…Property" field), or null.</summary>
         private static DependencyProperty DockingProperty(string name)
         {
+            if (HostNames.TryGetValue(name, out var own))
+                name = own;
             return typeof(DockingManager).GetField(name + "Property", BindingFlags.Public | BindingFlags.Static)?.GetValue(null) as DependencyProperty;
         }
     }
