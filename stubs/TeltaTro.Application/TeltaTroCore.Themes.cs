@@ -209,6 +209,7 @@ namespace TeltaTro.Application
             model.LayerId = layerId;
             model.Fields = Regex.Split(shade.Groups["fields"].Value, @",(?![^(]*\))").Select(f => f.Trim()).Where(f => f.Length > 0).ToList();
             _themes[Tuple.Create(mapId, layerId)] = new CoreTheme { Type = type, Table = window.Tables[layerId - 1], Handle = new UIntPtr(++_lastThemeHandle), Model = model };
+            AddThemeLayer(window, layerId, type, model, rest);
         }
 
         /// <summary>The theme of a layer of an open map window, null when it has none.</summary>

@@ -53,12 +53,13 @@ namespace TeltaTro.Types.Data
         Logarithmic,
     }
 
+    /// <summary>A theme layer's kind, named as the 3D page writer reads it (ThemeType.ToString(), in lower case).</summary>
     public enum ThemeLayerKind
     {
         None,
-        Range,
-        IndividualValue,
-        GraduatedSymbol,
+        Ranges,
+        Unique,
+        Graduated,
         DotDensity,
         BarChart,
         PieChart,

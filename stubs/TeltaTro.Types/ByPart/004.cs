@@ -1,6 +1,8 @@
 // Stand-in for the host's TeltaTro.Types SDK helpers that the 3D add-in (004) uses: the wait dialog shown
-// while rasters are converted (text, progress message, optional Cancel), and a layer's label settings.
+// while rasters are converted (text, progress message, optional Cancel), a layer's label settings, and the
+// properties of a theme of each kind (the engine answers a range, individual-value or graduated-symbol theme's own).
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
@@ -153,5 +155,34 @@ namespace TeltaTro.Types.Data
     public partial class Layer
     {
         public ILabelProperties LabelProperties { get; set; } = new LabelPropertiesInfo();
+    }
+
+    /// <summary>Properties of a theme of another kind than the three below.</summary>
+    public class ThemeKindProperties : IThemeProperties
+    {
+        public IList<string> ThemeExpression { get; } = new List<string>();
+        public bool IgnoreZerosOrNull { get; set; }
+        public ThemeStyle DefaultStyle { get; set; } = new ThemeStyle();
+        public ThemeVaryStyle VaryStyle { get; set; }
+    }
+
+    public class RangeThemeProperties : ThemeKindProperties, IRangeThemeProperties
+    {
+        public double RoundBy { get; set; }
+        public RangeDistributionMethodType RangeDistributionMethodType { get; set; }
+    }
+
+    public class IndividualValueThemeProperties : ThemeKindProperties, IIndividualValueThemeProperties
+    {
+    }
+
+    /// <summary>A graduated-symbol theme's properties: its symbol is its default style.</summary>
+    public class GraduatedSymbolThemeProperties : ThemeKindProperties, IGraduatedSymbolThemeProperties
+    {
+        public ThemeStyle SymbolStyleClause => DefaultStyle;
+        public ThemeStyle NegativeSymbolStyleClause { get; set; } = new ThemeStyle();
+        public GraduationMethodVaryBy MethodVaryBy { get; set; }
+        public bool ShowNegativeValueSymbol { get; set; }
+        public double ValueAtMax { get; set; }
     }
 }
