@@ -281,7 +281,11 @@ namespace GartaTix
             // skipped.
             foreach (IWindowInfo window in (System.Collections.Generic.IEnumerable<IWindowInfo>)Application.Windows)
             {
+                // A floating window's rectangle is read from its float window, and the float window moves to where
+                // the rectangle is brought.
+                SaveWindowSizeInternal(window);
                 (window as WindowInfo)?.BringFloatingRectIntoView(primaryMonitor);
+                MoveFloatingWindow(window as WindowInfo);
             }
         }
 

@@ -481,8 +481,20 @@ namespace GartaTix
             }
             if (DockingManager.GetState(wi.UserControl) == DockState.Float)
             {
-                wi.ContentRect = new Rect(wi.ContentRect.IsEmpty ? 0 : wi.ContentRect.X, wi.ContentRect.IsEmpty ? 0 : wi.ContentRect.Y,
-                    wi.UserControl.ActualWidth, wi.UserControl.ActualHeight);
+                // The position is the float window's, the size the content's.
+                var floating = DockingManager.GetFloatingWindowRect(wi.UserControl);
+                var origin = !floating.IsEmpty ? floating.TopLeft : wi.ContentRect.IsEmpty ? new Point() : wi.ContentRect.TopLeft;
+                wi.ContentRect = new Rect(origin, new Size(wi.UserControl.ActualWidth, wi.UserControl.ActualHeight));
+            }
+        }
+
+        /// <summary>A floating window's float window moves to the window's ContentRect (keeping its own size).</summary>
+        private void MoveFloatingWindow(WindowInfo wi)
+        {
+            if (wi?.UserControl != null && !wi.ContentRect.IsEmpty && DockingManager.GetState(wi.UserControl) == DockState.Float)
+            {
+                var floating = DockingManager.GetFloatingWindowRect(wi.UserControl);
+                DockingManager.SetFloatingWindowRect(wi.UserControl, new Rect(wi.ContentRect.TopLeft, floating.IsEmpty ? wi.ContentRect.Size : floating.Size));
             }
         }
 

@@ -16,7 +16,7 @@ namespace TeltaTro.Application
         private object _explorerLayers;
         private object _explorerTables;
 
-        private static WindowType ToWindowType(CoreWindowType type)
+        internal static WindowType ToWindowType(CoreWindowType type)
         {
             switch (type)
             {
@@ -37,7 +37,7 @@ namespace TeltaTro.Application
             }
         }
 
-        private static string CaptionOf(CoreWindow window)
+        internal static string CaptionOf(CoreWindow window)
         {
             switch (window.Type)
             {

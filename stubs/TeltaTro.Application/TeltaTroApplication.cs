@@ -59,6 +59,7 @@ namespace TeltaTro.Application
             TeltaTroCore.MruChanged += () => MICore.Instance.MIApplication?.NotifyMruChanged();
             TeltaTroCore.WorkspaceOpened += path => MICore.Instance.MIApplication?.NotifyWorkspacesOpened(path, false);
             TeltaTroCore.SelectionChanged += table => MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperSelected, table ?? "");
+            TeltaTroCore.FrontWindowChanged += window => MICore.Instance.MIApplication?.ConfigureStatusField(window?.Id ?? 0, (int)(window == null ? WindowType.Unknown : ToWindowType(window.Type)));
             TeltaTroCore.MapTimeChanged += window => (Events as ApplicationEvents)?.RaiseMapTimeSettingsChanged(new MapTimeSettingsEventArgs(Windows.FromId(window.Id)));
             if (GartaTixApplication.ApplicationInstance == null)
             {

@@ -1,7 +1,8 @@
 // Stand-in for the native mapping engine's core (TeltaTroCore), continued: the thematic layers and the
 // projection. The core keeps a theme for each map layer that a Shade statement made; the thematic ribbon
 // controller answers from it, and the ribbon's commands (its run-menu block) apply the theme model that the
-// controller handed the ribbon. It also keeps the projections it offers and the one the user chose.
+// controller handed the ribbon. It also keeps the projections it offers and the one the user chose (which becomes
+// the front map's too).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -38,29 +39,38 @@ namespace TeltaTro.Application
             new[] { "Non-Earth", "Non-Earth (meters)", "CoordSys NonEarth Units \"m\"" },
         };
 
-        /// <summary>The row of the projection chosen last (in the projection dialog), the first one at start.</summary>
-        public static int CurrentProjectionRow { get; private set; }
+        /// <summary>The row of the projection chosen last (in the projection dialog, which numbers rows from 1), the first one at start.</summary>
+        public static int CurrentProjectionRow { get; private set; } = 1;
 
         /// <summary>The CoordSys clause of the current projection.</summary>
-        public static string CurrentProjection => _projections[CurrentProjectionRow][2];
+        public static string CurrentProjection => _projections[CurrentProjectionRow - 1][2];
 
-        /// <summary>The projections as the projection dialog lists them: row → (category, name, CoordSys clause).</summary>
+        /// <summary>The projections as the projection dialog lists them: row (from 1) → (category, name, CoordSys clause).</summary>
         private static IDictionary<string, object> ProjectionList()
         {
             return Enumerable.Range(0, _projections.Length).ToDictionary(
-                row => row.ToString(CultureInfo.InvariantCulture),
+                row => (row + 1).ToString(CultureInfo.InvariantCulture),
                 row => (object)Tuple.Create(_projections[row][0], _projections[row][1], _projections[row][2]));
         }
 
-        /// <summary>Makes the row the current projection and shows it in the status bar ("name##clause").</summary>
+        /// <summary>Makes the row the current projection and the front map's, and shows it in the status bar ("name##clause").</summary>
         private static void SetCurrentProjection(int row)
         {
-            if (row < 0 || row >= _projections.Length)
+            if (row < 1 || row > _projections.Length)
             {
                 return;
             }
             CurrentProjectionRow = row;
-            MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperProjection, _projections[row][1] + "##" + _projections[row][2]);
+            var projection = _projections[row - 1];
+            lock (_lock)
+            {
+                var map = _windows.FirstOrDefault(w => w.Id == FrontWindowId)?.Map;
+                if (map != null)
+                {
+                    map.CoordSysPrjString = projection[2];
+                }
+            }
+            MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperProjection, projection[1] + "##" + projection[2]);
         }
 
         /// <summary>The kind of theme of the layer (None when it has none) and the theme's handle.</summary>

@@ -152,7 +152,7 @@ namespace TeltaTro.Application
             }
         }
 
-        /// <summary>MapperInfo(window, attribute[, period]) of a map window: its layer count, whether time is on, the playback speed and the periods' bounds.</summary>
+        /// <summary>MapperInfo(window, attribute[, period]) of a map window: its layer count, its bounds, whether time is on, the playback speed and the periods' bounds.</summary>
         private static string MapperInfo(string arguments)
         {
             var a = arguments.Split(',').Select(s => s.Trim()).ToArray();
@@ -169,6 +169,11 @@ namespace TeltaTro.Application
                     return map.Layers.Count.ToString(CultureInfo.InvariantCulture);
                 case nameof(MapperInfoType.TimePlaybackEnable):
                     return map.TimeEnabled ? "T" : "F";
+                case "5":
+                case "6":
+                case "7":
+                case "8":
+                    return MapBound(map, code);
                 case "MAPPER_INFO_TIME_PLAYBACK_SPEED":
                     return ((int)map.PlaybackSpeed).ToString(CultureInfo.InvariantCulture);
                 case "MAPPER_INFO_TIME_PERIOD_START":

@@ -44,6 +44,7 @@ namespace TeltaTro.Application
         private static readonly List<string> _initialDocuments = new List<string>();
         private static readonly List<KeyValuePair<string, int>> _mru = new List<KeyValuePair<string, int>>();
         private static int _lastWindowId;
+        private static int _frontWindowId;
 
         /// <summary>The MapBasic commands run so far, in order.</summary>
         public static IList<string> RecordedCommands { get { lock (_lock) return _commands.ToList(); } }
@@ -60,8 +61,19 @@ namespace TeltaTro.Application
         /// <summary>The documents opened so far, newest first, with their FileType.</summary>
         public static IReadOnlyCollection<KeyValuePair<string, int>> MruList { get { lock (_lock) return _mru.ToList(); } }
 
-        /// <summary>The id of the front window, 0 when none is open.</summary>
-        public static int FrontWindowId { get; private set; }
+        /// <summary>The id of the front window, 0 when none is open (FrontWindowChanged tells the change).</summary>
+        public static int FrontWindowId
+        {
+            get { return _frontWindowId; }
+            private set
+            {
+                if (_frontWindowId != value)
+                {
+                    _frontWindowId = value;
+                    FrontWindowChanged?.Invoke(_windows.FirstOrDefault(w => w.Id == value));
+                }
+            }
+        }
 
         /// <summary>The table the last Select statement selected from, null when nothing is selected.</summary>
         public static string SelectionTable { get; private set; }
@@ -109,13 +121,15 @@ namespace TeltaTro.Application
         }
 
         /// <summary>
-        /// Starts the core's controllers. The stand-in core holds no licence, so it answers as an
-        /// unlicensed core does: false, and the shell starts hidden.
+        /// Starts the core's controllers: makes its app-data folders and reads the recent-files list. The stand-in
+        /// core holds no licence, so it answers as an unlicensed core does: false, and the shell starts hidden.
         /// </summary>
         public static bool StartCoreController(string commandLine)
         {
             IsStarted = true;
             Directory.CreateDirectory(ConstantsC.GetProLocalAppDataFolder());
+            Directory.CreateDirectory(ConstantsC.GetProAppDataFolder());
+            ReadMru();
             return IsLicensed;
         }
 
@@ -187,7 +201,8 @@ namespace TeltaTro.Application
 
         /// <summary>
         /// Evaluates a MapBasic expression against the core's state: literals, FrontWindow(),
-        /// WindowID(n), NumWindows(), NumTables(), TableInfo(n, 1), and MapperInfo and LayerInfo of a map. Anything else the
+        /// WindowID(n), NumWindows(), NumTables(), TableInfo(n, 1) and a table's bounds, WindowInfo, SelectionInfo(2),
+        /// and MapperInfo and LayerInfo of a map. Anything else the
         /// stand-in cannot evaluate, and answers with an empty string.
         /// </summary>
         public static string EvalMapBasicCommand(string expression, bool echo = false, bool updateSession = false)
@@ -231,6 +246,7 @@ namespace TeltaTro.Application
             @"|\brun\s+menu\s+command\s+(?<preference>22[7-9]|230|23[1-5])\b" +
             @"|\brun\s+menu\s+command\s+(?<windowtable>10[34]|60[12]|622)\b" +
             @"|\brun\s+menu\s+command\s+(?<timedialog>86[03])\b" +
+            @"|\brun\s+menu\s+command\s+(?<styledialog>503|865)\b" +
             @"|^\s*select\s+.+?\s+from\s+(?<select>" + Name + @")(?:.*?\binto\s+(?<into>" + Name + @"))?", Opt);
 
         private static void Interpret(string command)
@@ -337,10 +353,15 @@ namespace TeltaTro.Application
                 {
                     ShowTimeDialog(m.Groups["timedialog"].Value);
                 }
+                else if (m.Groups["styledialog"].Success)
+                {
+                    ShowStyleDialog(m.Groups["styledialog"].Value);
+                }
                 else if (m.Groups["select"].Success)
                 {
                     SelectionTable = Unquote(m.Groups["select"].Value);
                     SelectionChanged?.Invoke(SelectionTable);
+                    NoteSelection(m.Groups["into"].Success ? Unquote(m.Groups["into"].Value) : null);
                     if (m.Groups["into"].Success)
                     {
                         var into = Unquote(m.Groups["into"].Value);
@@ -381,6 +402,9 @@ namespace TeltaTro.Application
                 case "numtables":
                     return _tables.Count.ToString(CultureInfo.InvariantCulture);
                 case "tableinfo":
+                    var tableBound = TableBound(call.Groups["arg"].Value);
+                    if (tableBound != null)
+                        return tableBound;
                     // TableInfo(n, 1) (TAB_INFO_NAME): the n-th table's alias, 0 being the last one opened.
                     var tableInfo = Regex.Match(call.Groups["arg"].Value, @"^(?<n>\d+)\s*,\s*1\s*$");
                     var tableNumber = tableInfo.Success ? int.Parse(tableInfo.Groups["n"].Value, CultureInfo.InvariantCulture) : -1;
@@ -389,6 +413,10 @@ namespace TeltaTro.Application
                     return MapperInfo(call.Groups["arg"].Value);
                 case "layerinfo":
                     return LayerInfo(call.Groups["arg"].Value);
+                case "windowinfo":
+                    return WindowInfo(call.Groups["arg"].Value);
+                case "selectioninfo":
+                    return SelectionInfo(call.Groups["arg"].Value);
                 default:
                     return "";
             }
@@ -398,6 +426,7 @@ namespace TeltaTro.Application
         {
             _mru.RemoveAll(e => Same(e.Key, path));
             _mru.Insert(0, new KeyValuePair<string, int>(path, (int)type));
+            WriteMru();
             MruChanged?.Invoke();
         }
 

@@ -36,6 +36,17 @@ namespace Tests
             TeltaTroCore.RunMapBasicCommand("Close Table Cities");
             return opened + "|" + (catalog.Tables["Cities"] == null);
         }
+
+        /// <summary>Starts the core as the shell does, opens the document (when one is given) and lists the recent files.</summary>
+        public string StartCore(string document)
+        {
+            TeltaTroCore.StartCoreController(TeltaTroCore.ProcessCommmandLine(new string[0]));
+            if (document != null)
+            {
+                TeltaTroCore.RunMapBasicCommand("Open Table \"" + document + "\" Interactive");
+            }
+            return string.Join("|", TeltaTro.MelsaNex.Interop.InteropUtility.MruList.Select(e => e.Value + " " + e.Key));
+        }
     }
 
     /// <summary>The catalog (which the MapBasic and SQL windows complete from) follows the tables the core opens and closes.</summary>

@@ -135,4 +135,57 @@ namespace Tests
             Assert.Contains(">AnyText<", LANVARIO.Ogc.Filter.Utilities.ToXmlString(CatalogServicesUI.SchemaViewerFactory.CreateTextFilter("rim:RegistryPackage", "Kent")));
         }
     }
+
+    /// <summary>
+    /// The Extents list asks the core for its map windows (MetadataManager.GetOpenWindowInfos: WindowInfo type 1), a map's
+    /// bounds (GetMapperBoundingBox) and the selection's box (OnRetrieveSelectionBBox), through InteropHelper. MetadataManager
+    /// holds WPF fields and does not load under Mono, so its InteropHelper calls are made here as it makes them.
+    /// </summary>
+    public class CatalogExtentsTests
+    {
+        private static object[] Helper(string method, params object[] args)
+        {
+            var helper = typeof(MetadataManager).Assembly.GetType("LANVARIO.MIPro.InteropHelper");
+            var result = helper.GetMethods().Single(m => m.Name == method && m.GetParameters()[0].ParameterType == args[0].GetType()).Invoke(null, args);
+            return new[] { result }.Concat(args.Skip(1)).ToArray();
+        }
+
+        [Fact]
+        public void ExtentsListTheMapWindow_WithItsLayersBounds_AndTheSelectionsBox()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "extents-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string Tab(string name, string bounds)
+            {
+                string tab = Path.Combine(dir, name + ".tab");
+                File.WriteAllText(tab, "!table\n!version 300\n\nDefinition Table\n  Type NATIVE Charset \"WindowsLatin1\"\n" +
+                    "  CoordSys Earth Projection 1, 104 Bounds " + bounds + "\n  Fields 1\n    Name Char (20) ;\n");
+                return tab;
+            }
+            try
+            {
+                TeltaTroCore.RunMapBasicCommand("Open Table " + Tab("Parks", "(-10, 40) (5, 55)") + " As Parks");
+                TeltaTroCore.RunMapBasicCommand("Open Table " + Tab("Lakes", "(0, 35) (20.5, 50)") + " As Lakes");
+                TeltaTroCore.RunMapBasicCommand("Browse * From Lakes");
+                int browser = TeltaTroCore.FrontWindowId;
+                TeltaTroCore.RunMapBasicCommand("Map From Parks, Lakes");
+                int map = TeltaTroCore.FrontWindowId;
+
+                Assert.Equal("1 2", Helper("GetWindowInfo", map, 3)[0] + " " + Helper("GetWindowInfo", browser, 3)[0]);
+                Assert.Equal(new object[] { -10d, 35d, 20.5, 55d }, Helper("GetMapperBounds", map, 0d, 0d, 0d, 0d).Skip(1));
+
+                TeltaTroCore.RunMapBasicCommand("Select * From Lakes Where Name = \"Erie\"");
+                string selection = (string)Helper("GetSelectionInfo", 2)[0];
+                Assert.Equal(new object[] { 0d, 35d, 20.5, 50d }, Helper("GetSelectionBounds", selection, 0d, 0d, 0d, 0d).Skip(1));
+                Helper("CloseTable", selection);
+                Assert.Equal(new[] { "Parks", "Lakes" }, TeltaTroCore.OpenTables.Skip(TeltaTroCore.OpenTables.Count - 2).ToArray());
+            }
+            finally
+            {
+                TeltaTroCore.RunMapBasicCommand("Close Table Parks");
+                TeltaTroCore.RunMapBasicCommand("Close Table Lakes");
+                Directory.Delete(dir, true);
+            }
+        }
+    }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the Syncfusion WPF suite (commercial, not served): the docking manager and its helper types,
 // written from the project's callers on standard WPF controls. The manager keeps its children, lays them out by
 // their attached State (docked beside the documents, tabbed in the document container, floating in their own
-// window, hidden), tracks the active window and raises the state, close and selection events the shell handles.
+// window at their FloatingWindowRect, which follows the window, hidden), tracks the active window and raises the
+// state, close and selection events the shell handles.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -73,6 +74,10 @@ namespace Syncfusion.Windows.Tools.Controls
         public static readonly DependencyProperty DesiredHeightInFloatingModeProperty = DependencyProperty.RegisterAttached(
             "DesiredHeightInFloatingMode", typeof(double), typeof(DockingManager), new PropertyMetadata(300d));
 
+        /// <summary>Where a floating element's window is on the screen, and its size (Rect.Empty until it floats).</summary>
+        public static readonly DependencyProperty FloatingWindowRectProperty = DependencyProperty.RegisterAttached(
+            "FloatingWindowRect", typeof(Rect), typeof(DockingManager), new PropertyMetadata(Rect.Empty, OnFloatingWindowRectChanged));
+
         public static readonly DependencyProperty CanCloseProperty = DependencyProperty.RegisterAttached(
             "CanClose", typeof(bool), typeof(DockingManager), new PropertyMetadata(true));
 
@@ -136,6 +141,9 @@ namespace Syncfusion.Windows.Tools.Controls
 
         public static double GetDesiredHeightInFloatingMode(DependencyObject element) => (double)element.GetValue(DesiredHeightInFloatingModeProperty);
         public static void SetDesiredHeightInFloatingMode(DependencyObject element, double value) => element.SetValue(DesiredHeightInFloatingModeProperty, value);
+
+        public static Rect GetFloatingWindowRect(DependencyObject element) => (Rect)element.GetValue(FloatingWindowRectProperty);
+        public static void SetFloatingWindowRect(DependencyObject element, Rect value) => element.SetValue(FloatingWindowRectProperty, value);
 
         public static bool GetCanClose(DependencyObject element) => (bool)element.GetValue(CanCloseProperty);
         public static void SetCanClose(DependencyObject element, bool value) => element.SetValue(CanCloseProperty, value);
@@ -416,6 +424,20 @@ namespace Syncfusion.Windows.Tools.Controls
             }
         }
 
+        /// <summary>A floating element's window (when not minimized or maximized) moves to the rectangle it is given, and takes its size.</summary>
+        private static void OnFloatingWindowRectChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var rect = (Rect)e.NewValue;
+            if (!rect.IsEmpty && d is FrameworkElement element && FindManager(element) is DockingManager manager
+                && manager._floatWindows.TryGetValue(element, out var window) && window.WindowState == WindowState.Normal)
+            {
+                window.Left = rect.X;
+                window.Top = rect.Y;
+                window.Width = rect.Width;
+                window.Height = rect.Height;
+            }
+        }
+
         private static void OnIsSelectedTabChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if (d is FrameworkElement element)
@@ -567,9 +589,12 @@ namespace Syncfusion.Windows.Tools.Controls
                             _root.Children.Remove(host);
                             host.Width = double.NaN;
                             host.Height = double.NaN;
+                            var rect = GetFloatingWindowRect(element);
                             var floatWindow = new NativeFloatWindow(this, element)
                             {
                                 Content = host,
+                                Left = rect.IsEmpty ? double.NaN : rect.X,
+                                Top = rect.IsEmpty ? double.NaN : rect.Y,
                                 Title = GetHeader(element)?.ToString(),
                                 Width = GetDesiredWidthInFloatingMode(element),
                                 Height = GetDesiredHeightInFloatingMode(element),
@@ -879,6 +904,27 @@ namespace Syncfusion.Windows.Tools.Controls
             if (_element != null)
             {
                 DockingManager.SetFloatWindowState(_element, WindowState);
+            }
+        }
+
+        protected override void OnLocationChanged(EventArgs e)
+        {
+            base.OnLocationChanged(e);
+            KeepRect();
+        }
+
+        protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
+        {
+            base.OnRenderSizeChanged(sizeInfo);
+            KeepRect();
+        }
+
+        /// <summary>The element's FloatingWindowRect follows where the window is and its size (while neither minimized nor maximized).</summary>
+        private void KeepRect()
+        {
+            if (_element != null && WindowState == WindowState.Normal && !_closingByManager && !double.IsNaN(Left))
+            {
+                DockingManager.SetFloatingWindowRect(_element, new Rect(Left, Top, ActualWidth, ActualHeight));
             }
         }
 
