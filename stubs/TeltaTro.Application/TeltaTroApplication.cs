@@ -59,8 +59,9 @@ namespace TeltaTro.Application
             TeltaTroCore.MruChanged += () => MICore.Instance.MIApplication?.NotifyMruChanged();
             TeltaTroCore.WorkspaceOpened += path => MICore.Instance.MIApplication?.NotifyWorkspacesOpened(path, false);
             TeltaTroCore.SelectionChanged += OnCoreSelectionChanged;
-            TeltaTroCore.FrontWindowChanged += id => (Events as ApplicationEvents)?.RaiseFrontWindowChanged(Windows.FromId(id));
+            TeltaTroCore.FrontWindowChanged += window => (Events as ApplicationEvents)?.RaiseFrontWindowChanged(Windows.FromId(window?.Id ?? 0));
             TeltaTroCore.SelectionChanged += table => MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperSelected, table ?? "");
+            TeltaTroCore.FrontWindowChanged += window => MICore.Instance.MIApplication?.ConfigureStatusField(window?.Id ?? 0, (int)(window == null ? WindowType.Unknown : ToWindowType(window.Type)));
             TeltaTroCore.MapTimeChanged += window => (Events as ApplicationEvents)?.RaiseMapTimeSettingsChanged(new MapTimeSettingsEventArgs(Windows.FromId(window.Id)));
             if (GartaTixApplication.ApplicationInstance == null)
             {
