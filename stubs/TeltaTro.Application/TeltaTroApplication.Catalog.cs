@@ -102,8 +102,9 @@ namespace TeltaTro.Application
         {
             var catalog = Catalog as Catalog;
             var table = alias == null ? null : Catalog.Tables[alias] ?? catalog?.HiddenTable(alias);
-            catalog?.SetSelection(table, table?.RowCount() ?? 0);
-            (Events as ApplicationEvents)?.RaiseSelectionChanged(new TeltaTro.Types.SelectionChangedEventArgs(alias, table?.RowCount() ?? 0));
+            var rows = table?.RowCount() ?? 0;
+            catalog?.SetSelection(table, rows);
+            (Events as ApplicationEvents)?.RaiseSelectionChanged(new TeltaTro.Types.SelectionChangedEventArgs(alias, rows));
         }
 
         /// <summary>The layer control lists each map window with its tables; the table list lists the open tables.</summary>

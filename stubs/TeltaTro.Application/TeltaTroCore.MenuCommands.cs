@@ -12,7 +12,7 @@ namespace TeltaTro.Application
         private static void RunWindowTableMenuCommand(int id)
         {
             var table = _tables.Count > 0 ? "\"" + _tables[_tables.Count - 1].Alias + "\"" : null;
-            var front = _windows.FirstOrDefault(w => w.Id == FrontWindowId);
+            var front = FrontWindow;
             switch (id)
             {
                 case 103:

@@ -64,7 +64,7 @@ namespace TeltaTro.Application
             var projection = _projections[row - 1];
             lock (_lock)
             {
-                var map = _windows.FirstOrDefault(w => w.Id == FrontWindowId)?.Map;
+                var map = FrontWindow?.Map;
                 if (map != null)
                 {
                     map.CoordSysPrjString = projection[2];

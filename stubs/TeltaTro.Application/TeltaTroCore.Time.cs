@@ -135,9 +135,9 @@ namespace TeltaTro.Application
         /// <summary>Menu commands 860 and 863 (MapCommandID.LayerTimeSettings, ExportTimeSeries) open the shell's dialog for the front map window.</summary>
         private static void ShowTimeDialog(string commandId)
         {
-            var window = _windows.FirstOrDefault(w => w.Id == FrontWindowId && w.Map != null);
+            var window = FrontWindow;
             var shell = MICore.Instance.MIApplication;
-            if (window == null || shell == null)
+            if (window?.Map == null || shell == null)
             {
                 return;
             }

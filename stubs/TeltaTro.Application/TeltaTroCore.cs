@@ -70,10 +70,13 @@ namespace TeltaTro.Application
                 if (_frontWindowId != value)
                 {
                     _frontWindowId = value;
-                    FrontWindowChanged?.Invoke(_windows.FirstOrDefault(w => w.Id == value));
+                    FrontWindowChanged?.Invoke(FrontWindow);
                 }
             }
         }
+
+        /// <summary>The front window, null when none is open.</summary>
+        private static CoreWindow FrontWindow => _windows.FirstOrDefault(w => w.Id == FrontWindowId);
 
         /// <summary>The table the last Select statement selected from, null when nothing is selected.</summary>
         public static string SelectionTable { get; private set; }
