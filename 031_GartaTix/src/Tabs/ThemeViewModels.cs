@@ -185,13 +185,4 @@ namespace GartaTix.Tabs
             OnPropertyChanged(nameof(ThemeModel));
         }
     }
-
-    /// <summary>Runs a thematic ribbon command through the core, as the run-menu commands do: the core applies the theme model its controller handed the ribbon.</summary>
-    internal static class ThemeRibbonCommands
-    {
-        public static void Run(ICoreController controller, ThemeCommandId command)
-        {
-            controller?.RunMapBasicCommand("run menu command " + ((int)command).ToString(CultureInfo.InvariantCulture), true, false);
-        }
-    }
 }

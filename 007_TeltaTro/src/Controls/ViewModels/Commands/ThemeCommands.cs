@@ -107,6 +107,15 @@ namespace TeltaTro.Commands
     }
   }
 
+  /// <summary>Runs a thematic ribbon command through the core, as the run-menu commands do: the core applies the theme model its controller handed the ribbon.</summary>
+  public static class ThemeRibbonCommands
+  {
+    public static void Run(GartaTix.ICoreController controller, ThemeCommandId command)
+    {
+      controller?.RunMapBasicCommand("run menu command " + ((int)command).ToString(System.Globalization.CultureInfo.InvariantCulture), true, false);
+    }
+  }
+
   public static class ThemeCommands
   {
     public static ThemeCommand ThmCustomize { get; } = new ThemeCommand(ThemeCommandId.ThmCustomize);

@@ -1,7 +1,6 @@
 // Base of the thematic ribbon's view models, and the view models of the range method and bar chart
 // (the code names them without a home in the repo).
 using System;
-using System.Globalization;
 using System.Windows.Input;
 using GartaTix;
 using TeltaTro.Controls.Dialogs;
@@ -176,7 +175,7 @@ namespace TeltaTro.Controls.ViewModels
       if (_themeModel == null || !(parameter is ThemeRangedControlViewModel.RangeMethod method))
         return;
       _themeModel.Method = Methods[(int)method];
-      _controller?.RunMapBasicCommand("run menu command " + ((int)TeltaTro.Commands.ThemeCommandId.ThmRangeSetRanges).ToString(CultureInfo.InvariantCulture), true, false);
+      TeltaTro.Commands.ThemeRibbonCommands.Run(_controller, TeltaTro.Commands.ThemeCommandId.ThmRangeSetRanges);
       OnPropertyChanged(nameof(ThemeModel));
     }
 
