@@ -17,6 +17,7 @@ namespace Tests
         {
             var script = new TeltaTroScript { ScriptType = ScriptType.Select, ScriptText = "Select *\r\nFrom Cities\r\nInto MyResult\r\nSelect * From Rivers Into RiverResult" };
             script.Variables.Add(new ScriptVariable("n", ScriptVariableType.Integer, "5"));
+            TeltaTroCore.Reset();
             try
             {
                 TeltaTroCore.RunMapBasicCommand(script.Text, false, true);
