@@ -89,6 +89,27 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         {
         }
 
+        /// <summary>Validates, then does the tool's engine work; shows the validation or engine error instead. True when the work ran.</summary>
+        protected bool RunInEngine(Action work)
+        {
+            if (!Validate())
+            {
+                ShowMessage(ErrorMessage);
+                return false;
+            }
+            try
+            {
+                work();
+                return true;
+            }
+            catch (TeltaTro.RasterEngine.Operations.RasterException ex)
+            {
+                ErrorMessage = ex.Message;
+                ShowMessage(ex.Message);
+                return false;
+            }
+        }
+
         /// <summary>Hands a tool's finished output to <see cref="ShowOutputCommand"/>, when the add-in gave one.</summary>
         protected void ShowOutput(string outputFile)
         {

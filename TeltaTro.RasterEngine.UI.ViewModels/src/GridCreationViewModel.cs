@@ -534,23 +534,13 @@ namespace TeltaTro.RasterEngine.UI.ViewModels
         /// <summary>Validates, then grids through the engine; shows the error otherwise.</summary>
         public GridResult Run()
         {
-            if (!Validate())
+            GridResult result = null;
+            RunInEngine(() =>
             {
-                ShowMessage(ErrorMessage);
-                return null;
-            }
-            try
-            {
-                var result = RasterGridding.CreateGrid(BuildGridRequest());
+                result = RasterGridding.CreateGrid(BuildGridRequest());
                 ShowOutput(result.OutputFile);
-                return result;
-            }
-            catch (RasterException ex)
-            {
-                ErrorMessage = ex.Message;
-                ShowMessage(ex.Message);
-                return null;
-            }
+            });
+            return result;
         }
 
         protected override void RunTool()

@@ -321,20 +321,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Gridding
 
         protected override void RunTool()
         {
-            if (!Validate())
-            {
-                ShowMessage(ErrorMessage);
-                return;
-            }
-            try
-            {
-                ShowOutput(RasterGridding.CreateGrid(BuildGridRequest()).OutputFile);
-            }
-            catch (RasterException ex)
-            {
-                ErrorMessage = ex.Message;
-                ShowMessage(ex.Message);
-            }
+            RunInEngine(() => ShowOutput(RasterGridding.CreateGrid(BuildGridRequest()).OutputFile));
         }
 
         /// <summary>Asks for the output file.</summary>
@@ -436,20 +423,7 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 
         protected override void RunTool()
         {
-            if (!Validate())
-            {
-                ShowMessage(ErrorMessage);
-                return;
-            }
-            try
-            {
-                ShowOutput(RasterGridding.CreateGrid(BuildGridRequest()).OutputFile);
-            }
-            catch (RasterException ex)
-            {
-                ErrorMessage = ex.Message;
-                ShowMessage(ex.Message);
-            }
+            RunInEngine(() => ShowOutput(RasterGridding.CreateGrid(BuildGridRequest()).OutputFile));
         }
 
         /// <summary>Browses for the input point file.</summary>

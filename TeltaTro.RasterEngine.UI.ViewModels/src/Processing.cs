@@ -224,25 +224,13 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
         /// <summary>Validates, then runs the operation in the engine; shows the error otherwise.</summary>
         public bool Run()
         {
-            if (!Validate())
-            {
-                ShowMessage(ErrorMessage);
-                return false;
-            }
-            try
+            return RunInEngine(() =>
             {
                 var request = BuildRequest();
                 RasterProcessing.Execute(request);
                 if (DisplaysOutput)
                     ShowOutput(request.OutputFile);
-                return true;
-            }
-            catch (RasterException ex)
-            {
-                ErrorMessage = ex.Message;
-                ShowMessage(ex.Message);
-                return false;
-            }
+            });
         }
 
         protected override void RunTool()

@@ -122,22 +122,12 @@ namespace TeltaTro.RasterEngine.UI.ViewModels.Processing
 
         protected override void RunTool()
         {
-            if (!Validate())
-            {
-                ShowMessage(ErrorMessage);
-                return;
-            }
-            try
+            RunInEngine(() =>
             {
                 var request = BuildRequest();
                 RasterProcessing.Execute(request);
                 ShowOutput(request.OutputFile);
-            }
-            catch (RasterException ex)
-            {
-                ErrorMessage = ex.Message;
-                ShowMessage(ex.Message);
-            }
+            });
         }
     }
 }
