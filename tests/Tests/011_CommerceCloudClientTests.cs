@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using TeltaTro.MelsaNex.micm;
@@ -19,53 +18,24 @@ namespace Tests
     /// </summary>
     internal sealed class LocalAccountServer : IDisposable
     {
-        private readonly HttpListener _listener = new HttpListener();
-        private readonly Func<string, string, string, Tuple<int, string>> _answer;
-        private readonly Thread _thread;
+        private readonly LocalHttpServer _server;
         public readonly List<string> Requests = new List<string>();
         public readonly string Url;
 
         public LocalAccountServer(Func<string, string, string, Tuple<int, string>> answer)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port + "/";
-            _answer = answer;
-            _listener.Prefixes.Add(Url);
-            _listener.Start();
-            _thread = new Thread(Serve) { IsBackground = true };
-            _thread.Start();
-        }
-
-        private void Serve()
-        {
-            while (_listener.IsListening)
+            _server = new LocalHttpServer((request, body) =>
             {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); }
-                catch (Exception) { return; }
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream)) body = reader.ReadToEnd();
-                string path = context.Request.Url.AbsolutePath;
-                string auth = context.Request.Headers["Authorization"];
-                lock (Requests) Requests.Add(context.Request.HttpMethod + " " + path + "|" + auth + "|" + body);
-                var reply = _answer(path, auth, body);
-                byte[] bytes = Encoding.UTF8.GetBytes(reply.Item2);
-                context.Response.StatusCode = reply.Item1;
-                context.Response.ContentType = "application/json";
-                context.Response.ContentLength64 = bytes.Length;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-            }
+                string path = request.Url.AbsolutePath;
+                string auth = request.Headers["Authorization"];
+                lock (Requests) Requests.Add(request.HttpMethod + " " + path + "|" + auth + "|" + body);
+                var reply = answer(path, auth, body);
+                return Tuple.Create(reply.Item1, "application/json", reply.Item2);
+            });
+            Url = _server.Root;
         }
 
-        public void Dispose()
-        {
-            _listener.Close();
-            _thread.Join(2000);
-        }
+        public void Dispose() => _server.Dispose();
     }
 
     /// <summary>

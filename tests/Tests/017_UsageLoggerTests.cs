@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Threading;
@@ -69,45 +68,24 @@ namespace Tests
         /// <summary>An event service on 127.0.0.1 that answers every post with the given status.</summary>
         private sealed class EventService : IDisposable
         {
-            private readonly HttpListener _listener = new HttpListener();
+            private readonly LocalHttpServer _server;
             public readonly List<string> Bodies = new List<string>();
             public HttpStatusCode Status = HttpStatusCode.OK;
             public string Url { get; }
 
             public EventService()
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Url = $"http://127.0.0.1:{port}/usage/events/";
-                _listener.Prefixes.Add(Url);
-                _listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
-            }
-
-            private void Serve()
-            {
-                try
+                _server = new LocalHttpServer((request, body) =>
                 {
-                    while (_listener.IsListening)
-                    {
-                        var context = _listener.GetContext();
-                        using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                        {
-                            string body = reader.ReadToEnd();
-                            lock (Bodies) Bodies.Add(body);
-                        }
-                        context.Response.StatusCode = (int)Status;
-                        context.Response.Close();
-                    }
-                }
-                catch (Exception) { }
+                    lock (Bodies) Bodies.Add(body);
+                    return Tuple.Create((int)Status, (string)null, "");
+                });
+                Url = _server.Root + "usage/events/";
             }
 
             public int Count { get { lock (Bodies) return Bodies.Count; } }
 
-            public void Dispose() => _listener.Close();
+            public void Dispose() => _server.Dispose();
         }
 
         [Fact]

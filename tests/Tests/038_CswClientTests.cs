@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Xml;
 using LANVARIO.Ogc.Csw.Client;
 using LANVARIO.Ogc.Filter;
@@ -24,8 +21,7 @@ namespace Tests
     /// </summary>
     internal sealed class LocalCswServer : IDisposable
     {
-        private readonly HttpListener _listener = new HttpListener();
-        private readonly Thread _thread;
+        private readonly LocalHttpServer _server;
         public readonly string Url;
         public readonly List<string> Bodies = new List<string>();
         public readonly Dictionary<string, string> Records = new Dictionary<string, string>();
@@ -34,34 +30,12 @@ namespace Tests
 
         public LocalCswServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port + "/csw";
-            _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            _listener.Start();
-            _thread = new Thread(Serve) { IsBackground = true };
-            _thread.Start();
-        }
-
-        private void Serve()
-        {
-            while (_listener.IsListening)
+            _server = new LocalHttpServer((request, body) =>
             {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); }
-                catch (Exception) { return; }
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream)) body = reader.ReadToEnd();
-                lock (Bodies) Bodies.Add(context.Request.HttpMethod + " " + context.Request.Url.Query + " " + body);
-                string reply = Fail ? ExceptionReport() : body.Length > 0 ? Answer(body) : Capabilities();
-                byte[] bytes = Encoding.UTF8.GetBytes(reply);
-                context.Response.ContentType = "application/xml";
-                context.Response.ContentLength64 = bytes.Length;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-            }
+                lock (Bodies) Bodies.Add(request.HttpMethod + " " + request.Url.Query + " " + body);
+                return Tuple.Create(200, "application/xml", Fail ? ExceptionReport() : body.Length > 0 ? Answer(body) : Capabilities());
+            });
+            Url = _server.Root + "csw";
         }
 
         private string Capabilities()
@@ -115,11 +89,7 @@ namespace Tests
                    sb + "</csw:SearchResults></csw:GetRecordsResponse>";
         }
 
-        public void Dispose()
-        {
-            _listener.Close();
-            _thread.Join(2000);
-        }
+        public void Dispose() => _server.Dispose();
     }
 
     public class CswClientTests
