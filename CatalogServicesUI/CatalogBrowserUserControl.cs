@@ -453,7 +453,7 @@ namespace CatalogServicesUI
 
         /// <summary>
         /// Opens a record window for the record (fetched in full first when getRecord is set, through the browser,
-        /// in the schema of the catalogue's record type when a provider knows it).
+        /// in the catalogue's detail schema when a provider knows one of its record types).
         /// </summary>
         public static void ShowDetailRecord(Discovery discovery, IRecordViewer record, IRecordBrowser browser, SetWindowOwnerDelegate setWindowOwner,
             DrawBoundsOnMapDelegate drawBoundsOnMap, IDistributionInfoLauncher launcher, bool getRecord, out string json)
@@ -464,7 +464,7 @@ namespace CatalogServicesUI
             {
                 Server server = record == null ? null : record.CatalogServer as Server;
                 if (getRecord)
-                    detail = browser.CurrentAs(server == null ? null : SchemaViewerFactory.GetRecordTypeNamespace(server.RecordTypeName));
+                    detail = browser.CurrentAs(server == null ? null : server.DetailOutputSchema);
             }
             catch (Exception ex)
             {

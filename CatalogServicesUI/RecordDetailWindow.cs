@@ -33,15 +33,23 @@ namespace CatalogServicesUI
             Width = 600;
             Height = 700;
 
-            Button open = new Button { Content = Properties.Resources.RD_OPEN, MinWidth = 75 };
+            Button open = new Button { Content = Properties.Resources.RD_OPEN, MinWidth = 75, IsEnabled = false };
             open.Click += (s, e) => Launch(false);
-            Button saveAs = new Button { Content = Properties.Resources.RD_SAVEAS, MinWidth = 75, Margin = new Thickness(4, 0, 0, 0) };
+            Button saveAs = new Button { Content = Properties.Resources.RD_SAVEAS, MinWidth = 75, Margin = new Thickness(4, 0, 0, 0), Visibility = Visibility.Collapsed };
             saveAs.Click += (s, e) => Launch(true);
+            // The chosen link offers the actions the host gives for it: none at -1, Save As for a web archive (1) only.
+            _links.SelectionChanged += (s, e) =>
+            {
+                IDistributionInfo info = _links.SelectedItem as IDistributionInfo;
+                int actions = info == null || _launcher == null ? -1 : _launcher.GetActions(info);
+                open.IsEnabled = actions >= 0;
+                saveAs.Visibility = actions == 1 ? Visibility.Visible : Visibility.Collapsed;
+            };
             Button close = new Button { Content = Properties.Resources.RD_CLOSE, MinWidth = 75, Margin = new Thickness(4, 0, 0, 0), IsCancel = true };
             close.Click += (s, e) => Close();
-            // The next record comes in the schema the shown one came in.
-            _previous.Click += (s, e) => { if (_browser.Previous()) ShowRecord(_browser.CurrentAs(_record == null ? null : _record.OutputSchema)); };
-            _next.Click += (s, e) => { if (_browser.Next()) ShowRecord(_browser.CurrentAs(_record == null ? null : _record.OutputSchema)); };
+            // The next record comes in the catalogue's detail schema.
+            _previous.Click += (s, e) => { if (_browser.Previous()) ShowRecord(_browser.CurrentAs(DetailOutputSchema)); };
+            _next.Click += (s, e) => { if (_browser.Next()) ShowRecord(_browser.CurrentAs(DetailOutputSchema)); };
             _edit.Click += (s, e) => BeginEdit();
             _save.Click += (s, e) => SaveEdit();
             _delete.Click += (s, e) => { if (_browser.Delete()) Close(); };
@@ -89,6 +97,16 @@ namespace CatalogServicesUI
         public static System.Drawing.Rectangle GetWindowPosition()
         {
             return _position;
+        }
+
+        /// <summary>The detail schema of the shown record's catalogue (Server.DetailOutputSchema), or null.</summary>
+        private string DetailOutputSchema
+        {
+            get
+            {
+                Server server = _record == null ? null : _record.CatalogServer as Server;
+                return server == null ? null : server.DetailOutputSchema;
+            }
         }
 
         private void ShowRecord(IRecordViewer record)

@@ -87,6 +87,21 @@ namespace CatalogServicesUI
             }
         }
 
+        /// <summary>
+        /// The schema a record's details are asked in: that of the first record type listed for GetRecords whose
+        /// prefix a schema provider binds (gmd:MD_Metadata's gmd), null (the record's own) when none is.
+        /// </summary>
+        public string DetailOutputSchema
+        {
+            get
+            {
+                foreach (string typeName in GetParameterValues("GetRecords", "typeNames"))
+                    if (SchemaViewerFactory.GetRecordTypeNamespace(typeName) != null)
+                        return SchemaViewerFactory.GetRecordTypeNamespace(typeName);
+                return null;
+            }
+        }
+
         /// <summary>The values the capabilities give for the operation's parameter (else for all operations).</summary>
         private Collection<string> GetParameterValues(string operationName, string parameterName)
         {

@@ -81,6 +81,8 @@ namespace WelviVio
         private void PopulateGridView()
         {
             GridViewRegisTables.Columns.Clear();
+            // The rows change on worker threads (owner change, unregister), under their own lock.
+            BindingOperations.EnableCollectionSynchronization(MapCatalog.CatalogDataEntry, MapCatalog.CatalogDataEntry);
             ListViewRegisTables.ItemsSource = MapCatalog.CatalogDataEntry;
             
             int i = 0;

@@ -186,7 +186,8 @@ namespace EasyLoaderCore
             WriteToLog("Upload: " + DateTime.Now.ToString("s"));
             if (tables.Count > 0)
                 progress?.Invoke(tables[Math.Min(_nextTable, tables.Count - 1)], _nextTable, tables.Count, _rowsDone, 0);
-            var odbc = Open(uploadSettings.connection);
+            // No connection (an empty /S=) opens as an empty one, which gives the reason.
+            var odbc = Open(uploadSettings.connection ??= new Connection());
             if (odbc == null)
                 WriteToLog("Connection failed: " + uploadSettings.connection?.ErrorMessage);
             var failed = 0;
@@ -316,9 +317,10 @@ namespace EasyLoaderCore
                 }
             }
 
+            // The catalogue's row count is the server table's, which an append adds to.
             if (table.AddToMapCatalog)
                 Register(odbc, _settings.Schema ?? _settings.connection?.UserId ?? "", table,
-                    sourceColumns.FirstOrDefault(c => c.DataType == MIDbType.FeatureGeometry), rows.Count);
+                    sourceColumns.FirstOrDefault(c => c.DataType == MIDbType.FeatureGeometry), long.Parse(Query(odbc, "SELECT COUNT(*) FROM " + name)[0][0]));
             return rows.Count;
         }
 
@@ -422,17 +424,24 @@ namespace EasyLoaderCore
             }
         }
 
+        /// <summary>
+        /// Lists the current owner's rows, changing them under their own lock, with which the dialog binds them
+        /// (MapCatalogDialog.PopulateGridView), as it calls this on a worker thread.
+        /// </summary>
         public void GetMapCatalogRows(Connection connection, MapCatalog mapCatalog)
         {
-            mapCatalog.CatalogDataEntry.Clear();
-            using (var odbc = Open(connection))
+            lock (mapCatalog.CatalogDataEntry)
             {
-                if (odbc == null)
-                    return;
-                var c = CatalogColumns(odbc);
-                foreach (var row in Query(odbc, string.Format("SELECT {1} FROM {0} WHERE {2} = ? ORDER BY {3}", c[0], string.Join(", ", c.Skip(1)), c[1], c[2]),
-                    mapCatalog.CurrentOwner))
-                    mapCatalog.CatalogDataEntry.Add(row);
+                mapCatalog.CatalogDataEntry.Clear();
+                using (var odbc = Open(connection))
+                {
+                    if (odbc == null)
+                        return;
+                    var c = CatalogColumns(odbc);
+                    foreach (var row in Query(odbc, string.Format("SELECT {1} FROM {0} WHERE {2} = ? ORDER BY {3}", c[0], string.Join(", ", c.Skip(1)), c[1], c[2]),
+                        mapCatalog.CurrentOwner))
+                        mapCatalog.CatalogDataEntry.Add(row);
+                }
             }
         }
 

@@ -15,8 +15,8 @@ namespace Tests
     /// A small CSW 2.0.2 catalogue on 127.0.0.1: answers GetCapabilities (GET) and GetRecords (POST)
     /// over a list of Dublin Core records, matching the posted PropertyIsLike literal against the
     /// record titles, and GetRecordById (POST) with the record as an ISO gmd:MD_Metadata, whose link is a
-    /// WMS GetMap of the record's layer, when asked for that schema. With Fail set it answers every request with an ows:ExceptionReport; with
-    /// TypeName set its capabilities give that typeNames value for GetRecords.
+    /// WMS GetMap of the record's layer, when asked for that schema (none for a record in DublinCoreOnly). With Fail set it answers every
+    /// request with an ows:ExceptionReport; with TypeNames set its capabilities give those typeNames values for GetRecords.
     /// Stops when disposed.
     /// </summary>
     internal sealed class LocalCswServer : IDisposable
@@ -26,7 +26,8 @@ namespace Tests
         public readonly List<string> Bodies = new List<string>();
         public readonly Dictionary<string, string> Records = new Dictionary<string, string>();
         public bool Fail;
-        public string TypeName;
+        public string[] TypeNames;
+        public readonly HashSet<string> DublinCoreOnly = new HashSet<string>();
 
         public LocalCswServer()
         {
@@ -41,7 +42,7 @@ namespace Tests
         private string Capabilities()
         {
             string op = "<ows:Operation name=\"{0}\"><ows:DCP><ows:HTTP><ows:Get xlink:href=\"" + Url + "\"/><ows:Post xlink:href=\"" + Url + "\"/></ows:HTTP></ows:DCP>{1}</ows:Operation>";
-            string typeNames = TypeName == null ? "" : "<ows:Parameter name=\"typeNames\"><ows:Value>" + TypeName + "</ows:Value></ows:Parameter>";
+            string typeNames = TypeNames == null ? "" : "<ows:Parameter name=\"typeNames\">" + string.Concat(TypeNames.Select(t => "<ows:Value>" + t + "</ows:Value>")) + "</ows:Parameter>";
             return "<csw:Capabilities version=\"2.0.2\" xmlns:csw=\"http://www.opengis.net/cat/csw/2.0.2\" xmlns:ows=\"http://www.opengis.net/ows\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">" +
                    "<ows:ServiceIdentification><ows:Title>Local test catalogue</ows:Title><ows:ServiceType>CSW</ows:ServiceType><ows:ServiceTypeVersion>2.0.2</ows:ServiceTypeVersion></ows:ServiceIdentification>" +
                    "<ows:ServiceProvider><ows:ProviderName>Tests</ows:ProviderName><ows:ServiceContact><ows:IndividualName>Ann</ows:IndividualName></ows:ServiceContact></ows:ServiceProvider>" +
@@ -54,6 +55,8 @@ namespace Tests
         {
             if (schema != "http://www.isotc211.org/2005/gmd")
                 return "<csw:SummaryRecord xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><dc:identifier>" + id + "</dc:identifier><dc:title>" + Records[id] + "</dc:title></csw:SummaryRecord>";
+            if (DublinCoreOnly.Contains(id))
+                return "";
             return "<gmd:MD_Metadata xmlns:gmd=\"http://www.isotc211.org/2005/gmd\" xmlns:gco=\"http://www.isotc211.org/2005/gco\"><gmd:fileIdentifier><gco:CharacterString>" + id + "</gco:CharacterString></gmd:fileIdentifier>" +
                    "<gmd:distributionInfo><gmd:MD_Distribution><gmd:transferOptions><gmd:MD_DigitalTransferOptions><gmd:onLine><gmd:CI_OnlineResource>" +
                    "<gmd:linkage><gmd:URL>http://127.0.0.1/wms?SERVICE=WMS&amp;REQUEST=GetMap&amp;VERSION=1.1.1&amp;LAYERS=" + id + "&amp;SRS=EPSG:4326&amp;BBOX=-10,40,5,60</gmd:URL></gmd:linkage>" +

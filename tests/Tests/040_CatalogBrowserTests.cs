@@ -115,7 +115,7 @@ namespace Tests
         public void TextSearchOnARecordTypeWithSemanticsNamesItsFieldsAndDetailsComeInItsSchema()
         {
             // CatalogBrowserUserControl.NewSearch and Page (WPF) join these calls.
-            using (var server = new LocalCswServer { TypeName = "gmd:MD_Metadata" })
+            using (var server = new LocalCswServer { TypeNames = new[] { "gmd:MD_Metadata" } })
             {
                 server.Records.Add("r1", "Roads of Kent");
                 var catalog = new CatalogServicesUI.Server("Local", server.Url);
@@ -141,6 +141,26 @@ namespace Tests
             }
             Assert.Null(CatalogServicesUI.SchemaViewerFactory.GetRecordTypeNamespace("csw:Record"));
             Assert.Contains(">AnyText<", LANVARIO.Ogc.Filter.Utilities.ToXmlString(CatalogServicesUI.SchemaViewerFactory.CreateTextFilter("rim:RegistryPackage", "Kent")));
+        }
+
+        [Fact]
+        public void RecordWindowNextThenPrevious_AsksInTheCatalogsDetailSchema_SoTheLinksStay()
+        {
+            // RecordDetailWindow's Previous/Next (WPF) -> ResultsRecordBrowser.CurrentAs(Server.DetailOutputSchema) -> GetDetailRecord.
+            using (var server = new LocalCswServer { TypeNames = new[] { "csw:Record", "gmd:MD_Metadata" } })
+            {
+                server.Records.Add("r1", "Roads of Kent");
+                server.Records.Add("r2", "Rivers of Kent");
+                server.DublinCoreOnly.Add("r2");
+                var catalog = new CatalogServicesUI.Server("Local", server.Url);
+                var discovery = new Discovery(new OGC_Service(catalog.Url, catalog.Capabilities, null));
+                Func<string, string> detail = id => discovery.GetRecordById(ElementSetType.full, catalog.DetailOutputSchema, new[] { id }).Records.SingleOrDefault()?.RawValue;
+
+                Assert.Contains("<gmd:CI_OnlineResource>", detail("r1"));
+                Assert.Null(detail("r2"));
+                Assert.Contains("<gmd:CI_OnlineResource>", detail("r1"));
+                Assert.Equal(3, server.Bodies.Count(b => b.Contains("outputSchema=\"http://www.isotc211.org/2005/gmd\"")));
+            }
         }
     }
 
