@@ -182,7 +182,7 @@ namespace TeltaTro.ThreeD
         /// <summary>Creates a view model through the new-window dialog, saves it and opens it.</summary>
         public bool CreateNewWindow(int mapWindowId)
         {
-            var model = new MapVisualizationModel { DefaultView = new ViewState(), Version = 1, Template = DefaultTemplate };
+            var model = new MapVisualizationModel { DefaultView = new ViewState { altitude = 1.5 }, Version = 1, Template = DefaultTemplate };
             if (File.Exists(Path.Combine(TemplateFolder, DeckGlLibrary)))
                 model.JavaScript = DeckGlLibrary;
             var handler = MapHandlerFactory.GetCreationHandler(MapHandlerFactory.NewWindow);

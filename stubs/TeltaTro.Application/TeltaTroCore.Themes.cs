@@ -18,12 +18,14 @@ namespace TeltaTro.Application
     public static partial class TeltaTroCore
     {
         /// <summary>The thematic ribbon's run-menu block (TeltaTro.Commands.ThemeCommandId).</summary>
-        private const int FirstThemeCommand = 7600, LastThemeCommand = 7620;
+        private const int FirstThemeCommand = 7600, LastThemeCommand = 7622;
 
         private static readonly Dictionary<Tuple<int, int>, CoreTheme> _themes = new Dictionary<Tuple<int, int>, CoreTheme>();
         private static CoreTheme _ribbonTheme;
         private static ThemeModelBase _ribbonModel;
         private static uint _lastThemeHandle;
+        /// <summary>Set while the ribbon loads a theme's state (IThematicController.IsUpdating): the ribbon's commands then change nothing.</summary>
+        internal static bool ThemeRibbonUpdating;
 
         private static readonly Regex _shade = new Regex(
             @"^\s*shade\s+(?:window\s+(?<window>\w+\s*\(\s*\d*\s*\)|\d+)\s+)?(?<layer>""[^""]*""|[\w$]+)\s+with\s+(?<fields>.+?)\s+(?<kind>ranges|values|graduated|density|pie|bar)\b(?<rest>.*)$", Opt);
@@ -142,7 +144,7 @@ namespace TeltaTro.Application
             var menu = _runMenu.Match(command);
             int id;
             if (menu.Success && int.TryParse(menu.Groups["id"].Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out id)
-                && id >= FirstThemeCommand && id <= LastThemeCommand && _ribbonTheme != null)
+                && id >= FirstThemeCommand && id <= LastThemeCommand && _ribbonTheme != null && !ThemeRibbonUpdating)
             {
                 _ribbonTheme.Model = _ribbonModel.Copy();
             }
@@ -234,6 +236,7 @@ namespace TeltaTro.Application
             _themes.Clear();
             _ribbonTheme = null;
             _ribbonModel = null;
+            ThemeRibbonUpdating = false;
         }
 
         private static double Number(string text) => double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture);

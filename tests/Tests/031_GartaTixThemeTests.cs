@@ -67,5 +67,19 @@ namespace Tests
             Assert.Equal(RangeDistributionMethodType.NaturalBreak, ((RangeThemeModel)thematic.GetThemeModel(map, 1, true)).Method);
             TeltaTroCore.Reset();
         }
+
+        [Fact]
+        public void PieTheme_HalfPiesChosenOnTheRibbon_ReachTheCoresTheme()
+        {
+            int map = MapStatesWith("Shade States With Pop, Area Pie Max Size 1 Units \"in\" At Value 1000000");
+            var thematic = new ThematicController();
+
+            // The pie view models need WPF: as PieChartTypeViewModel.TypeHalfPies does, set the ribbon's model, then run its command (ThmPieType).
+            ((PieThemeModel)thematic.GetThemeModel(map, 1, false)).IsHalfPie = true;
+            TeltaTroCore.RunMapBasicCommand("run menu command " + (int)ThemeCommandId.ThmPieType, true);
+
+            Assert.True(((PieThemeModel)thematic.GetThemeModel(map, 1, true)).IsHalfPie);
+            TeltaTroCore.Reset();
+        }
     }
 }

@@ -61,8 +61,8 @@ namespace TeltaTro.Controls
             : base(controller, mapWindowId, layerId, hViewLayer)
         {
             _pieViewModel = new PieThemeModelViewModel();
-            _pieChartTypeViewModel = new PieChartTypeViewModel(_pieViewModel);
-            _pieMethodViewModel = new PieMethodViewModel(_pieViewModel);
+            _pieChartTypeViewModel = new PieChartTypeViewModel(_pieViewModel) { Command = TeltaTro.Commands.ThemeCommands.ThmPieType };
+            _pieMethodViewModel = new PieMethodViewModel(_pieViewModel) { Command = TeltaTro.Commands.ThemeCommands.ThmPieMethod };
             _pieOrientationViewModel = new PieOrientationViewModel(_pieViewModel)
             {
                 ImageNorthWest = "pack://application:,,,/TeltaTro.StyleResources;component/Images/Thematics/themePieOrient-nw.png",

@@ -185,6 +185,8 @@ namespace GartaTix.Tabs
         public ThemeTab(bool initBinding)
         {
             InitBinding = initBinding;
+            // The Customize Style button's routed command runs through the command itself, as the application's bindings run theirs.
+            CommandBindings.Add(new CommandBinding(ThemeCommands.ThmCustomize, (s, e) => ThemeCommands.ThmCustomize.Execute(s, e), (s, e) => e.CanExecute = ThemeCommands.ThmCustomize.CanExecute(s, e)));
             InitializeComponent();
             _controller = MapBasicCommand.CommandController as ICoreController;
             // Must run after InitializeComponent, because the named ribbon bars are null until

@@ -415,7 +415,7 @@ namespace GartaTix
         /// <summary>The round-by choices of a ranged theme.</summary>
         private static readonly string[] RoundByItems = { "None", "0.01", "0.1", "1", "10", "100", "1000" };
 
-        public bool IsUpdating { get; set; }
+        public bool IsUpdating { get => TeltaTro.Application.TeltaTroCore.ThemeRibbonUpdating; set => TeltaTro.Application.TeltaTroCore.ThemeRibbonUpdating = value; }
 
         /// <summary>A copy of the layer's theme; without refresh it is the ribbon's model, which the ribbon's commands apply.</summary>
         public ThemeModelBase GetThemeModel(int mapId, int layerId, bool refresh) => TeltaTro.Application.TeltaTroCore.ThemeModel(mapId, layerId, !refresh);

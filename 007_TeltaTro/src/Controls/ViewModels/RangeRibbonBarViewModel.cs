@@ -99,6 +99,7 @@ namespace TeltaTro.Controls.ViewModels
 
         _themeModel.Ranges = value;
         OnPropertyChanged("SelectedRangeItem");
+        SetRanges.Execute(null, null);
       }
     }
 
@@ -112,6 +113,7 @@ namespace TeltaTro.Controls.ViewModels
 
         _themeModel.RoundBy = value;
         OnPropertyChanged("SelectedRoundByItem");
+        SetRoundBy.Execute(null, null);
       }
     }
 

@@ -29,7 +29,9 @@ namespace TeltaTro.Commands
     ThmBarHeight,
     ThmSymbolSize,
     ThmDotDensitySize,
-    ThmBarType
+    ThmBarType,
+    ThmPieType,
+    ThmPieMethod
   }
 
   /// <summary>A thematic ribbon command: runs its menu command and reports when the core refuses it.</summary>
@@ -137,5 +139,7 @@ namespace TeltaTro.Commands
     public static ThemeDotDensityCommand ThmDotDensitySquareCommand { get; } = new ThemeDotDensityCommand(ThemeCommandId.ThmDotDensitySquareCommand);
     public static ThemeBarCommand ThmBarHeight { get; } = new ThemeBarCommand(ThemeCommandId.ThmBarHeight);
     public static ThemeBarCommand ThmBarType { get; } = new ThemeBarCommand(ThemeCommandId.ThmBarType);
+    public static ThemePieCommand ThmPieType { get; } = new ThemePieCommand(ThemeCommandId.ThmPieType);
+    public static ThemePieCommand ThmPieMethod { get; } = new ThemePieCommand(ThemeCommandId.ThmPieMethod);
   }
 }

@@ -159,6 +159,9 @@ namespace TeltaTro.Controls.Models
       }
     }
 
+    /// <summary>The condition's value (typed text sets it too); it counts once the condition has its operator, as a restored condition has both.</summary>
+    public new object Value { get { return Operator == null ? null : base.Value; } set { base.Value = value; } }
+
     public SqlOperator Operator
     {
       get { return _operator; }
