@@ -230,7 +230,7 @@ namespace GartaTix
             ScriptContext = Tuple.Create(windowId, table, column, layerId, expression);
         }
 
-        public string GetAndClearErrors() => "";
+        public string GetAndClearErrors() => TeltaTroCore.GetAndClearErrors();
 
         public bool WorkspaceLoading() => false;
 

@@ -62,7 +62,7 @@ namespace TeltaTro.Application
                 return;
             }
             var table = new Table(alias, path, path == null ? TableType.Query : TableType.Base) { IsHidden = hidden };
-            foreach (var field in TeltaTroCore.ReadTableFields(path))
+            foreach (var field in TeltaTroCore.TableFields(alias))
             {
                 ColumnType type;
                 table.Columns.Add(new Column(field.Item1, Enum.TryParse(field.Item2, true, out type) ? type : ColumnType.Undefined, field.Item3) { Table = table });

@@ -1,6 +1,6 @@
 // Stand-in for the native mapping engine's core (TeltaTroCore), continued: the tables it opens and closes,
 // reported to the application object (which keeps the catalog), the columns it reads from a table file's
-// header, and the kind of tool window each window menu command shows.
+// header (a query table has those its Select selected), and the kind of tool window each window menu command shows.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,9 +48,19 @@ namespace TeltaTro.Application
             return fields;
         }
 
-        private static void AddTable(string alias, string path, bool hidden)
+        /// <summary>
+        /// The columns of an open table (Selection: of the table selected from): those its Select selected for a
+        /// query table, else those of its file's header.
+        /// </summary>
+        internal static IList<Tuple<string, string, int>> TableFields(string alias)
         {
-            _tables.Add(new CoreTable(alias, path));
+            var table = _tables.FirstOrDefault(t => Same(t.Alias, Same(alias, "Selection") ? SelectionTable : alias));
+            return table?.Fields ?? ReadTableFields(table?.Path);
+        }
+
+        private static void AddTable(string alias, string path, bool hidden, IList<Tuple<string, string, int>> fields = null)
+        {
+            _tables.Add(new CoreTable(alias, path) { Fields = fields });
             TableOpened?.Invoke(alias, path, hidden);
         }
 

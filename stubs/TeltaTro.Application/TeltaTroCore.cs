@@ -186,7 +186,8 @@ namespace TeltaTro.Application
 
         /// <summary>
         /// Runs a MapBasic command: it is recorded, and the statements that open or close tables
-        /// and windows or change the selection update the core's state.
+        /// and windows or change the selection update the core's state. A statement the core can't
+        /// carry out makes nothing and leaves its message for GetAndClearErrors.
         /// </summary>
         public static void RunMapBasicCommand(string command, bool doNotRecord = false, bool showcommand = false)
         {
@@ -195,6 +196,10 @@ namespace TeltaTro.Application
                 _commands.Add(command);
                 foreach (var statement in Statements(command ?? ""))
                 {
+                    if (CannotCarryOut(statement))
+                    {
+                        continue;
+                    }
                     Interpret(statement);
                     InterpretTheme(statement);
                 }
@@ -226,6 +231,7 @@ namespace TeltaTro.Application
             lock (_lock)
             {
                 _commands.Clear();
+                _errors.Clear();
                 _evaluations.Clear();
                 _tables.Clear();
                 _windows.Clear();
@@ -378,7 +384,7 @@ namespace TeltaTro.Application
                         var into = Unquote(m.Groups["into"].Value);
                         if (!Same(into, "Selection") && !_tables.Any(t => Same(t.Alias, into)))
                         {
-                            AddTable(into, null, Regex.IsMatch(rest, @"\bhide\b", Opt));
+                            AddTable(into, null, Regex.IsMatch(rest, @"\bhide\b", Opt), SelectedFields(command));
                         }
                     }
                 }
@@ -501,6 +507,9 @@ namespace TeltaTro.Application
 
             public string Alias { get; }
             public string Path { get; }
+
+            /// <summary>A query table's columns (name, type, width), those its Select selected; null for a table file's.</summary>
+            public IList<Tuple<string, string, int>> Fields { get; set; }
         }
     }
 

@@ -146,7 +146,8 @@ namespace TeltaTro.Types
         Update,
         Delete,
         From,
-        Other,
+        // A script the SQL parser finds more than one kind of statement in (Dim lines, say) is a MapBasic script.
+        Other = Script,
         // The kind of statement under the caret (IntellisenseEditorModelBase) is the script type of that statement.
         SelectScriptType = Select,
         UpdateScriptType = Update,

@@ -512,6 +512,13 @@ namespace TeltaTro.Types.Data
                 errorPosition = 0;
                 return false;
             }
+            var verb = System.Text.RegularExpressions.Regex.Match(sql, @"[^\s(*]+");
+            if (!System.Text.RegularExpressions.Regex.IsMatch(verb.Value, @"^(select|insert|update|delete|create|alter|drop|commit|rollback|dim|undim)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                errorMessage = "Unrecognized command: " + verb.Value;
+                errorPosition = verb.Index;
+                return false;
+            }
             var depth = 0;
             var inQuote = '\0';
             for (var i = 0; i < sql.Length; i++)

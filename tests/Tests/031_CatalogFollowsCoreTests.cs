@@ -71,15 +71,15 @@ namespace Tests
     /// <summary>The catalog (which the MapBasic and SQL windows complete from) follows the tables the core opens and closes.</summary>
     public class CatalogFollowsCoreTests
     {
-        [Fact]
-        public void TablesTheCoreOpensJoinTheCatalogWithTheirColumns_AndLeaveWhenClosed()
+        /// <summary>Runs the call on a Cities table file (Name, Pop) in a new folder.</summary>
+        private static string WithCitiesTab(Func<string, string> call)
         {
             var tab = Path.Combine(Path.GetTempPath(), "Cities-" + Path.GetRandomFileName(), "Cities.tab");
             Directory.CreateDirectory(Path.GetDirectoryName(tab));
             File.WriteAllText(tab, "!table\n!version 1500\n\nDefinition Table\n  Type NATIVE Charset \"WindowsLatin1\"\n  Fields 2\n    Name Char (20) ;\n    Pop Integer ;\n");
             try
             {
-                Assert.Equal(tab + "|Name:" + (int)ColumnType.Char + ":20,Pop:" + (int)ColumnType.Integer + ":0|True", CatalogDomain.Run(d => d.OpenAndClose(tab)));
+                return call(tab);
             }
             finally
             {
@@ -88,10 +88,20 @@ namespace Tests
         }
 
         [Fact]
+        public void TablesTheCoreOpensJoinTheCatalogWithTheirColumns_AndLeaveWhenClosed()
+        {
+            WithCitiesTab(tab =>
+            {
+                Assert.Equal(tab + "|Name:" + (int)ColumnType.Char + ":20,Pop:" + (int)ColumnType.Integer + ":0|True", CatalogDomain.Run(d => d.OpenAndClose(tab)));
+                return null;
+            });
+        }
+
+        [Fact]
         public void OpeningSelectingAndClosingATable_RaiseTheApplicationsEvents_InOrder()
         {
             // Closing the table also ends the selection made from it.
-            Assert.Equal("opened Cities|selection Cities|closed Cities|selection ", CatalogDomain.Run(d => d.EventsOfOpenSelectClose("/data/Cities.tab")));
+            Assert.Equal("opened Cities|selection Cities|closed Cities|selection ", WithCitiesTab(tab => CatalogDomain.Run(d => d.EventsOfOpenSelectClose(tab))));
         }
     }
 }

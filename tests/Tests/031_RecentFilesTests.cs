@@ -21,6 +21,7 @@ namespace Tests
             try
             {
                 Assert.Equal("", CatalogDomain.Run(d => d.StartCore(null)));
+                File.WriteAllText(tab, "!table\n");
                 CatalogDomain.Run(d => d.StartCore(tab));
                 Assert.Equal((int)FileType.Table + " " + tab, CatalogDomain.Run(d => d.StartCore(null)));
             }

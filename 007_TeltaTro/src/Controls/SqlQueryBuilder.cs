@@ -1,8 +1,13 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows;
+using System.Windows.Threading;
 using TeltaTro.Controls.Controls;
 using TeltaTro.Controls.Controls.SyntaxEditorControl;
 using TeltaTro.Controls.ViewModels;
@@ -18,6 +23,7 @@ namespace TeltaTro.Controls
     {
         private readonly RichSyntaxEditor _editor = new RichSyntaxEditor();
         private readonly SqlScriptBuilderViewModel _model;
+        private readonly DispatcherTimer _syntaxTimer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(500) };
 
         /// <summary>
         /// The editor completes from the view model of the application's catalog (its open tables and their
@@ -36,18 +42,100 @@ namespace TeltaTro.Controls
             _model = new SqlScriptBuilderViewModel(application, catalog);
             DataContext = _model;
 
+            // As the MapBasic window: '.' completes a table's columns, '(' gives function help, and the editor colours the
+            // aliases and column names of the open tables.
             var contextBuilder = new DefaultSQLContextBuilder(_model);
             foreach (var key in new[] { '\f', '\v', (char)0x85, '\t', '\r', '\n', ' ', ',' })
             {
                 _editor.IntellisenseContextBuilders.Add(key, new List<IContextBuilder> { contextBuilder });
             }
+            _editor.IntellisenseContextBuilders.Add('.', new List<IContextBuilder> { new TableContextBuilder(_model) });
+            _editor.IntellisenseContextBuilders.Add('(', new List<IContextBuilder> { new FnContextBuilder(_model, false) });
             _editor.SetKeywordLookup(_model.LookupTable);
+            SetTableWords(new object[0], _model.Tables);
+            _model.Tables.CollectionChanged += (s, e) => SetTableWords(e.Action == NotifyCollectionChangedAction.Reset ? null : e.OldItems, e.NewItems);
 
+            // The view model's notices: a new script's caret place (counted from its end), the focus, and a parse to come.
+            _syntaxTimer.Tick += SyntaxTimer_Tick;
+            _model.CaretEndPositionChanged += Model_CaretEndPositionChanged;
+            _model.PropertyChanged += Model_PropertyChanged;
             _model.NewScriptCommand.Execute(_model.CurrentNewCommandParameter);
+            _editor.TextChanged += (s, e) =>
+            {
+                _model.CurrentScriptText = _editor.TextBox.Text();
+                RestartSyntaxTimer();
+            };
+            _editor.TextBox.PreviewKeyDown += Editor_PreviewKeyDown;
+        }
+
+        /// <summary>The editor drops the words of the tables that left the view model's list (all of them on a reset) and colours those of the new ones.</summary>
+        private void SetTableWords(IList removed, IList added)
+        {
+            if (removed == null)
+            {
+                _editor.ClearSyntaxWordsByType(1, 2);
+            }
+            foreach (TableDataContext table in removed ?? new object[0])
+            {
+                foreach (var word in TableWords(table))
+                {
+                    _editor.RemoveSyntaxWord(word.Item1);
+                }
+            }
+            var color = IntellisenseEditorModelBase.GetSyntaxColor(IntellisenseItemGroup.AllTables);
+            foreach (TableDataContext table in added ?? new object[0])
+            {
+                foreach (var word in TableWords(table))
+                {
+                    _editor.AddSyntaxWord(word.Item1, color, word.Item2, word.Item3);
+                }
+            }
+        }
+
+        /// <summary>A table's words: its alias (type 1), and the alias and name of each of its columns (type 2), with what each is.</summary>
+        private static IEnumerable<Tuple<string, string, int>> TableWords(TableDataContext table)
+        {
+            yield return Tuple.Create(table.TableAlias, table.Description, 1);
+            foreach (var col in table.Columns)
+            {
+                yield return Tuple.Create(col.Alias, col.Column.Type.ToString(), 2);
+                yield return Tuple.Create(col.Column.Name, col.Column.Type.ToString(), 2);
+            }
+        }
+
+        /// <summary>A new script: the editor shows its text, with the caret where the view model places it.</summary>
+        private void Model_CaretEndPositionChanged(object sender, int caretPositionFromEnd)
+        {
             _editor.TextBox.Document.Blocks.Clear();
             _editor.TextBox.AppendText(_model.CurrentScriptText ?? string.Empty);
-            _editor.TextChanged += (s, e) => _model.CurrentScriptText = _editor.TextBox.Text();
-            _editor.TextBox.PreviewKeyDown += Editor_PreviewKeyDown;
+            _editor.TextBox.CaretPosition = _editor.TextBox.Document.ContentEnd;
+            _editor.TextBox.SetCaretPositionFromEnd(caretPositionFromEnd);
+        }
+
+        private void Model_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "StartSyntaxTimer")
+            {
+                RestartSyntaxTimer();
+            }
+            else if (e.PropertyName == "SetFocusToTextBox")
+            {
+                _editor.TextBox.Focus();
+            }
+        }
+
+        private void RestartSyntaxTimer()
+        {
+            _syntaxTimer.Stop();
+            _syntaxTimer.Start();
+        }
+
+        /// <summary>The text rested: the view model parses it, so the script's type and the tables it names follow the text.</summary>
+        private void SyntaxTimer_Tick(object sender, EventArgs e)
+        {
+            _syntaxTimer.Stop();
+            _model.SetParsedSql(_model.ParseSql(_model.CurrentScriptText));
+            _editor.InvalidateSyntax();
         }
 
         /// <summary>The RichTextBox of the editor.</summary>
