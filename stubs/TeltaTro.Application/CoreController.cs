@@ -255,7 +255,7 @@ namespace GartaTix
             return false;
         }
 
-        public LayerType GetLayerType(int mapId, int layerId) => default(LayerType);
+        public LayerType GetLayerType(int mapId, int layerId) => TeltaTroCore.LayerTypeOf(mapId, layerId);
 
         public Dictionary<string, int> GetRasterImageStyles(int mapId, int layerId) => new Dictionary<string, int>();
 

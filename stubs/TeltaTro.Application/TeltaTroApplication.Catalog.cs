@@ -53,7 +53,7 @@ namespace TeltaTro.Application
             }
         }
 
-        /// <summary>A table the core opened joins the catalog, with the columns of its file.</summary>
+        /// <summary>A table the core opened joins the catalog, with its kind, bounds and the columns of its file.</summary>
         private void OnCoreTableOpened(string alias, string path, bool hidden)
         {
             var catalog = Catalog as Catalog;
@@ -62,6 +62,7 @@ namespace TeltaTro.Application
                 return;
             }
             var table = new Table(alias, path, path == null ? TableType.Query : TableType.Base) { IsHidden = hidden };
+            TeltaTroCore.DescribeTable(table);
             foreach (var field in TeltaTroCore.ReadTableFields(path))
             {
                 ColumnType type;

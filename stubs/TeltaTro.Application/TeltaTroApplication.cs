@@ -62,6 +62,8 @@ namespace TeltaTro.Application
             TeltaTroCore.FrontWindowChanged += window => (Events as ApplicationEvents)?.RaiseFrontWindowChanged(Windows.FromId(window?.Id ?? 0));
             TeltaTroCore.SelectionChanged += table => MICore.Instance.MIApplication?.SetStatusFieldText((int)StatusFields.MapperSelected, table ?? "");
             TeltaTroCore.FrontWindowChanged += window => MICore.Instance.MIApplication?.ConfigureStatusField(window?.Id ?? 0, (int)(window == null ? WindowType.Unknown : ToWindowType(window.Type)));
+            TeltaTroCore.FrontWindowChanged += TeltaTroCore.ShowProjectionOf;
+            TeltaTroCore.ThemeChanged += (window, layer) => (Events as ApplicationEvents)?.RaiseLayerUpdated(new LayerEventArgs(Windows.FromId(window.Id), layer, LayerEventTypes.Changed));
             TeltaTroCore.MapTimeChanged += window => (Events as ApplicationEvents)?.RaiseMapTimeSettingsChanged(new MapTimeSettingsEventArgs(Windows.FromId(window.Id)));
             if (GartaTixApplication.ApplicationInstance == null)
             {

@@ -1,8 +1,9 @@
 // Stand-in for the native mapping engine's core (TeltaTroCore), continued: what Evaluate answers about the
 // core's windows (WindowInfo name and type), the bounds of its tables and maps (TableInfo 20-23, MapperInfo 5-8)
-// and the selection (SelectionInfo name of its query table), and the front window it tells the shell about.
-// A table's bounds are those its table file gives (the "Bounds (x1, y1) (x2, y2)" of its CoordSys line), a query
-// table's those of the table it selects from, a map's those of its layers' tables together.
+// and the selection (SelectionInfo name of its query table), and the front window (and a front map's projection) it
+// tells the shell about.
+// A table's bounds are those its table file gives (the "Bounds (x1, y1) (x2, y2)" of its CoordSys line, or a raster
+// table's image extent), a query table's those of the table it selects from, a map's those of its layers' tables together.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +24,20 @@ namespace TeltaTro.Application
 
         /// <summary>Raised with the window that became the front window, null when none is left.</summary>
         public static event Action<CoreWindow> FrontWindowChanged;
+
+        /// <summary>
+        /// A map window that came to the front shows its projection in the status bar ("name##clause": the name of the
+        /// core's projection of that clause, else the clause).
+        /// </summary>
+        internal static void ShowProjectionOf(CoreWindow window)
+        {
+            var clause = window?.Map?.CoordSysPrjString;
+            if (clause != null)
+            {
+                var name = _projections.FirstOrDefault(p => Same(p[2], clause))?[1] ?? clause;
+                MICore.Instance.MIApplication?.SetStatusFieldText((int)TeltaTro.Types.StatusFields.MapperProjection, name + "##" + clause);
+            }
+        }
 
         /// <summary>A Select statement selected from SelectionTable, into the named table (null when it named none).</summary>
         private static void NoteSelection(string into)
@@ -102,21 +117,12 @@ namespace TeltaTro.Application
             return bound.ToString(CultureInfo.InvariantCulture);
         }
 
-        /// <summary>The bounds of an open table (min x, min y, max x, max y), null when the core knows none.</summary>
+        /// <summary>The bounds of an open table (min x, min y, max x, max y): a raster table's image extent, else its file's Bounds; null when the core knows none.</summary>
         private static double[] TableBounds(string alias)
         {
-            var table = _tables.FirstOrDefault(t => Same(t.Alias, alias));
-            string source;
-            if (table == null)
-            {
-                return null;
-            }
-            if (table.Path == null)
-            {
-                return _queryBase.TryGetValue(alias, out source) && !Same(source, alias) ? TableBounds(source) : null;
-            }
-            var m = System.IO.File.Exists(table.Path) ? _bounds.Match(System.IO.File.ReadAllText(table.Path)) : Match.Empty;
-            return m.Success ? new[] { "x1", "y1", "x2", "y2" }.Select(g => Number(m.Groups[g].Value)).ToArray() : null;
+            var path = TableFile(alias);
+            var m = System.IO.File.Exists(path) ? _bounds.Match(System.IO.File.ReadAllText(path)) : Match.Empty;
+            return RasterBounds(path) ?? (m.Success ? new[] { "x1", "y1", "x2", "y2" }.Select(g => Number(m.Groups[g].Value)).ToArray() : null);
         }
     }
 }

@@ -1,7 +1,9 @@
-// Stand-in for the native mapping engine's core (TeltaTroCore), continued: the theme layer of a Shade statement.
+// Stand-in for the native mapping engine's core (TeltaTroCore), continued: the theme layer of a Shade statement, which
+// follows the theme when a theme command changes it.
 // As the engine lists a thematic layer with its map, the core puts the theme that a Shade statement makes into the
 // map window's layers: its kind, field, properties and bins (a range theme's min:max, a values theme's values, each
 // with the style clauses that follow it; the clauses before the first bin or after Default are its default style).
+using System;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -17,6 +19,20 @@ namespace TeltaTro.Application
         private static readonly Regex _themeItem = new Regex(
             @"\b(?<clause>pen|line|brush|symbol|font)\s*(?<args>\([^)]*\))|\b(?<default>default)\b|(?<min>-?\d+(?:\.\d+)?)\s*:\s*(?<max>-?\d+(?:\.\d+)?)|""(?<value>[^""]*)""|(?<value>-?\d+(?:\.\d+)?)", Opt);
 
+        /// <summary>Raised with the map window and layer whose theme a Shade statement made or a theme command changed.</summary>
+        public static event Action<CoreWindow, int> ThemeChanged;
+
+        /// <summary>The theme's layer in its map window follows the theme (its kind, fields and method), and the change is told.</summary>
+        private static void ShowTheme(CoreTheme theme)
+        {
+            var window = _windows.FirstOrDefault(w => w.Id == theme.Model.MapId);
+            if (window != null)
+            {
+                AddThemeLayer(window, theme.Model.LayerId, theme.Type, theme.Model, theme.Rest);
+                ThemeChanged?.Invoke(window, theme.Model.LayerId);
+            }
+        }
+
         /// <summary>The map window's theme layer of a Shade statement on its layer; it replaces the layer's older one.</summary>
         private static void AddThemeLayer(CoreWindow window, int layerId, ThemeType type, ThemeModelBase model, string rest)
         {
@@ -27,7 +43,12 @@ namespace TeltaTro.Application
             }
             var table = window.Tables[layerId - 1];
             var graduated = model as GraduatedSymbolThemeModel;
-            ThemeKindProperties properties = type == ThemeType.Range ? new RangeThemeProperties { RoundBy = Number((model as RangeThemeModel)?.RoundBy ?? "0") }
+            var range = model as RangeThemeModel;
+            ThemeKindProperties properties = type == ThemeType.Range ? new RangeThemeProperties
+                {
+                    RoundBy = double.TryParse(range.RoundBy, NumberStyles.Float, CultureInfo.InvariantCulture, out var roundBy) ? roundBy : 0,
+                    RangeDistributionMethodType = range.Method
+                }
                 : type == ThemeType.IndividualValue ? new IndividualValueThemeProperties()
                 : graduated != null ? new GraduatedSymbolThemeProperties
                 {

@@ -145,6 +145,7 @@ namespace TeltaTro.Application
                 && id >= FirstThemeCommand && id <= LastThemeCommand && _ribbonTheme != null)
             {
                 _ribbonTheme.Model = _ribbonModel.Copy();
+                ShowTheme(_ribbonTheme);
             }
         }
 
@@ -218,8 +219,10 @@ namespace TeltaTro.Application
             model.MapId = mapId;
             model.LayerId = layerId;
             model.Fields = Regex.Split(shade.Groups["fields"].Value, @",(?![^(]*\))").Select(f => f.Trim()).Where(f => f.Length > 0).ToList();
-            _themes[Tuple.Create(mapId, layerId)] = new CoreTheme { Type = type, Table = window.Tables[layerId - 1], Handle = new UIntPtr(++_lastThemeHandle), Model = model };
-            AddThemeLayer(window, layerId, type, model, rest);
+            // A new theme of a layer takes the place (and handle) of its older one, so the ribbon showing that one follows it.
+            var theme = new CoreTheme { Type = type, Table = window.Tables[layerId - 1], Handle = FindTheme(mapId, layerId)?.Handle ?? new UIntPtr(++_lastThemeHandle), Model = model, Rest = rest };
+            _themes[Tuple.Create(mapId, layerId)] = theme;
+            ShowTheme(theme);
         }
 
         /// <summary>The theme of a layer of an open map window, null when it has none.</summary>
@@ -244,6 +247,8 @@ namespace TeltaTro.Application
             public string Table;
             public UIntPtr Handle;
             public ThemeModelBase Model;
+            /// <summary>What follows the Shade statement's kind: its bins and styles.</summary>
+            public string Rest;
         }
     }
 }

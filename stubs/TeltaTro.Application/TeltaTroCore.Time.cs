@@ -23,17 +23,17 @@ namespace TeltaTro.Application
             @"(?:\s+begin\s+(?<begin>.+?)(?:\s+end\s+(?<end>.+?))?(?:\s+duration\s+""(?<duration>[^""]*)"")?)?" +
             @"\s+extents\s+begin\s+""(?<from>\d*)""\s+end\s+""(?<to>\d*)""\s*(?:(?<nulls>add|ignore)\s+null\s+)?interval\s+(?<count>\d+)\s+""(?<unit>[^""]*)"")", Opt);
 
-        /// <summary>A map window gets its map: one layer per table, the first table on top.</summary>
+        /// <summary>A map window gets its map: one layer per table, the first table on top, in the first table's CoordSys that has one (else the current projection).</summary>
         private static void AttachMap(CoreWindow window)
         {
             if (window.Type != CoreWindowType.Map)
             {
                 return;
             }
-            window.Map = new Map();
+            window.Map = new Map { CoordSysPrjString = window.Tables.Select(TableCoordSys).FirstOrDefault(c => c != null) ?? CurrentProjection };
             for (var i = 0; i < window.Tables.Length; i++)
             {
-                ((Layers)window.Map.Layers).Add(new Layer { Id = i + 1, Name = window.Tables[i], Title = window.Tables[i], TableName = window.Tables[i], Map = window.Map });
+                ((Layers)window.Map.Layers).Add(NewLayer(window, i));
             }
         }
 
@@ -193,12 +193,12 @@ namespace TeltaTro.Application
                 ? bounds[n - 1].ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture) : "";
         }
 
-        /// <summary>LayerInfo(window, layer, attribute) of a map window's layer: its name, or 1/0 for selectable.</summary>
+        /// <summary>LayerInfo(window, layer, attribute) of a map window's layer: its name, 1/0 for selectable, or its type.</summary>
         private static string LayerInfo(string arguments)
         {
             var a = arguments.Split(',').Select(s => s.Trim()).ToArray();
-            int n, code;
-            var layer = a.Length > 2 && int.TryParse(a[1], out n) ? _windows.FirstOrDefault(w => w.Id == ToWindowId(a[0]))?.Map?.Layers[n - 1] : null;
+            int code;
+            var layer = MapLayer(a);
             if (layer == null)
             {
                 return "";
@@ -211,6 +211,9 @@ namespace TeltaTro.Application
                 case nameof(TeltaTro.Types.Data.LayerInfo.Selectable):
                 case "LAYER_INFO_SELECTABLE":
                     return layer.Selectable ? "1" : "0";
+                case "24":
+                case "LAYER_INFO_TYPE":
+                    return LayerInfoType(layer);
                 default:
                     return "";
             }

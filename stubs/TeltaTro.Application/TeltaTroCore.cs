@@ -207,8 +207,8 @@ namespace TeltaTro.Application
 
         /// <summary>
         /// Evaluates a MapBasic expression against the core's state: literals, FrontWindow(),
-        /// WindowID(n), NumWindows(), NumTables(), TableInfo(n, 1) and a table's bounds, WindowInfo, SelectionInfo(2),
-        /// and MapperInfo and LayerInfo of a map. Anything else the
+        /// WindowID(n), NumWindows(), NumTables(), TableInfo(n, 1) and a table's bounds and kind, WindowInfo, SelectionInfo(2),
+        /// MapperInfo, LayerInfo and LayerListInfo of a map, RasterTableInfo and Distance. Anything else the
         /// stand-in cannot evaluate, and answers with an empty string.
         /// </summary>
         public static string EvalMapBasicCommand(string expression, bool echo = false, bool updateSession = false)
@@ -241,7 +241,7 @@ namespace TeltaTro.Application
         private const string Name = "(?:\"[^\"]*\"|[\\w$]+(?:\\([^)]*\\))?)";
         private static readonly Regex _statement = new Regex(
             @"\bopen\s+table\s+(?<path>""[^""]*""|.+?)(?:\s+as\s+(?<alias>" + Name + @"))?(?=\s+(?:interactive|readonly|view|map|browse|set|open|close|select|print)\b|\s*$)" +
-            @"|\brun\s+application\s+""(?<application>[^""]*)""" +
+            @"|\brun\s+application\s+""(?<application>[^""]*)""(?!\s+sub\b)" +
             @"|\bmap\s+from\s+(?<maptables>" + Name + @"(?:\s*,\s*" + Name + @")*)" +
             @"|\bbrowse\s+.+?\s+from\s+(?<browse>" + Name + @")" +
             @"|\bclose\s+table\s+(?<closetable>" + Name + @")" +
@@ -413,7 +413,7 @@ namespace TeltaTro.Application
                 case "numtables":
                     return _tables.Count.ToString(CultureInfo.InvariantCulture);
                 case "tableinfo":
-                    var tableBound = TableBound(call.Groups["arg"].Value);
+                    var tableBound = TableBound(call.Groups["arg"].Value) ?? TableKind(call.Groups["arg"].Value);
                     if (tableBound != null)
                         return tableBound;
                     // TableInfo(n, 1) (TAB_INFO_NAME): the n-th table's alias, 0 being the last one opened.
@@ -424,6 +424,12 @@ namespace TeltaTro.Application
                     return MapperInfo(call.Groups["arg"].Value);
                 case "layerinfo":
                     return LayerInfo(call.Groups["arg"].Value);
+                case "layerlistinfo":
+                    return LayerListInfo(call.Groups["arg"].Value);
+                case "rastertableinfo":
+                    return RasterTableInfo(call.Groups["arg"].Value);
+                case "distance":
+                    return Distance(call.Groups["arg"].Value);
                 case "windowinfo":
                     return WindowInfo(call.Groups["arg"].Value);
                 case "selectioninfo":

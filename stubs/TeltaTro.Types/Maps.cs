@@ -140,8 +140,8 @@ namespace TeltaTro.Types.Data
         ThemeValue ThemeValue { get; }
     }
 
-    /// <summary>Plain layer record.</summary>
-    public partial class Layer : CrossAppDomainObject, IDisplayLayer, INotifyPropertyChanged
+    /// <summary>Plain layer record: an image layer's (a layer that draws a table's features is a DisplayLayer).</summary>
+    public partial class Layer : CrossAppDomainObject, ILayer, INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -186,8 +186,13 @@ namespace TeltaTro.Types.Data
         public override string ToString() => Title ?? Name;
     }
 
+    /// <summary>Plain record of a layer that draws a table's features.</summary>
+    public partial class DisplayLayer : Layer, IDisplayLayer
+    {
+    }
+
     /// <summary>Plain thematic layer record: its bins are ThemeBinLayer records.</summary>
-    public partial class ThemeLayer : Layer, IThemeLayer
+    public partial class ThemeLayer : DisplayLayer, IThemeLayer
     {
         public ThemeLayer()
         {
@@ -200,7 +205,7 @@ namespace TeltaTro.Types.Data
     }
 
     /// <summary>Plain theme-bin record.</summary>
-    public partial class ThemeBinLayer : Layer, IThemeCategoryLayer
+    public partial class ThemeBinLayer : DisplayLayer, IThemeCategoryLayer
     {
         public ThemeRange ThemeRange { get; set; }
         public ThemeValue ThemeValue { get; set; }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GartaTix;
@@ -66,6 +68,46 @@ namespace Tests
 
             Assert.Equal(RangeDistributionMethodType.NaturalBreak, ((RangeThemeModel)thematic.GetThemeModel(map, 1, true)).Method);
             TeltaTroCore.Reset();
+        }
+
+        [Fact]
+        public void RangedTheme_MethodCommand_ReachesTheMapsThemeLayer_AndRaisesLayerUpdated()
+        {
+            // The application object is one per process: this runs in an application domain of its own.
+            var domain = AppDomain.CreateDomain("theme", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(ChangeTheRangeMethod);
+                // The Shade statement and the command each tell the Theme tab (ThemeTab.OnLayerUpdated) of window 1's layer 1.
+                Assert.Equal("NaturalBreak|1 1 Changed|1 1 Changed", domain.GetData("result"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ChangeTheRangeMethod()
+        {
+            TeltaTroCore.Reset();
+            var updated = new List<string>();
+            TeltaTroApplication.Instance.Events.LayerUpdated += (s, e) => updated.Add(e.WindowInfo.WindowId + " " + e.LayerNumber + " " + e.EventType);
+            try
+            {
+                TeltaTroCore.RunMapBasicCommand("Map From States");
+            }
+            catch (TypeInitializationException)
+            {
+                // The map window and its map are registered; the shell's container for it is asked of MICore, which does not load under Mono.
+            }
+            TeltaTroCore.RunMapBasicCommand("Shade Window 1 States With Pop Ranges 0:1000 1000:100000");
+            var method = new RangeMethodViewModel((RangeThemeModel)new ThematicController().GetThemeModel(1, 1, false), null);
+            method.MethodCommand.Execute(ThemeRangedControlViewModel.RangeMethod.NaturalBreaks);
+            TeltaTroCore.RunMapBasicCommand("run menu command " + (int)ThemeCommandId.ThmRangeSetRanges, true);
+
+            // The layer the 3D add-in reads (AddLayerHandler.ProcessThemes → AddTheme's DistributionMethod).
+            var theme = (IThemeLayer)TeltaTroApplication.Instance.Maps.GetMapByWindowId(1).Layers.Single(l => l.Type == LayerType.Theme);
+            AppDomain.CurrentDomain.SetData("result", ((IRangeThemeProperties)theme.ThemeProperties).RangeDistributionMethodType + "|" + string.Join("|", updated));
         }
     }
 }
