@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GartaTix;
@@ -16,13 +18,19 @@ namespace Tests
 {
     public class GartaTixThemeTests
     {
-        /// <summary>A new core session with a States table (State, Pop, Area) in a map, and the theme the shade statement makes; the map's id.</summary>
-        private static int MapStatesWith(string shade)
+        /// <summary>A new core session with a States table (State, Pop, Area) open.</summary>
+        private static void OpenStates()
         {
             var tab = Path.Combine(Path.GetTempPath(), "ThemeStates.tab");
             File.WriteAllText(tab, "!table\n!version 300\n\nDefinition Table\n  Type NATIVE Charset \"WindowsLatin1\"\n  Fields 3\n    State Char (2) ;\n    Pop Integer ;\n    Area Float ;\n");
             TeltaTroCore.Reset();
             TeltaTroCore.RunMapBasicCommand("Open Table \"" + tab + "\" As States");
+        }
+
+        /// <summary>The States table in a map, and the theme the shade statement makes; the map's id.</summary>
+        private static int MapStatesWith(string shade)
+        {
+            OpenStates();
             TeltaTroCore.RunMapBasicCommand("Map From States");
             TeltaTroCore.RunMapBasicCommand(shade);
             return TeltaTroCore.FrontWindowId;
@@ -54,21 +62,6 @@ namespace Tests
         }
 
         [Fact]
-        public void RangedTheme_MethodButtonsCommand_GivesTheCoresThemeThatMethod()
-        {
-            int map = MapStatesWith("Shade States With Pop Ranges 0:1000 1000:100000");
-            var thematic = new ThematicController();
-
-            // The Natural Breaks button's command on the ribbon's model; the core applies it on the command the view model runs.
-            var method = new RangeMethodViewModel((RangeThemeModel)thematic.GetThemeModel(map, 1, false), null);
-            method.MethodCommand.Execute(ThemeRangedControlViewModel.RangeMethod.NaturalBreaks);
-            TeltaTroCore.RunMapBasicCommand("run menu command " + (int)ThemeCommandId.ThmRangeSetRanges, true);
-
-            Assert.Equal(RangeDistributionMethodType.NaturalBreak, ((RangeThemeModel)thematic.GetThemeModel(map, 1, true)).Method);
-            TeltaTroCore.Reset();
-        }
-
-        [Fact]
         public void PieTheme_HalfPiesChosenOnTheRibbon_ReachTheCoresTheme()
         {
             int map = MapStatesWith("Shade States With Pop, Area Pie Max Size 1 Units \"in\" At Value 1000000");
@@ -80,6 +73,46 @@ namespace Tests
 
             Assert.True(((PieThemeModel)thematic.GetThemeModel(map, 1, true)).IsHalfPie);
             TeltaTroCore.Reset();
+        }
+
+        [Fact]
+        public void RangedTheme_MethodCommand_ReachesTheMapsThemeLayer_AndRaisesLayerUpdated()
+        {
+            // The application object is one per process: this runs in an application domain of its own.
+            var domain = AppDomain.CreateDomain("theme", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(ChangeTheRangeMethod);
+                // The Shade statement and the command each tell the Theme tab (ThemeTab.OnLayerUpdated) of window 1's layer 1.
+                Assert.Equal("NaturalBreak|1 1 Changed|1 1 Changed", domain.GetData("result"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void ChangeTheRangeMethod()
+        {
+            OpenStates();
+            var updated = new List<string>();
+            TeltaTroApplication.Instance.Events.LayerUpdated += (s, e) => updated.Add(e.WindowInfo.WindowId + " " + e.LayerNumber + " " + e.EventType);
+            try
+            {
+                TeltaTroCore.RunMapBasicCommand("Map From States");
+            }
+            catch (TypeInitializationException)
+            {
+                // The map window and its map are registered; the shell's container for it is asked of MICore, which does not load under Mono.
+            }
+            TeltaTroCore.RunMapBasicCommand("Shade Window 1 States With Pop Ranges 0:1000 1000:100000");
+            var method = new RangeMethodViewModel((RangeThemeModel)new ThematicController().GetThemeModel(1, 1, false), null);
+            method.MethodCommand.Execute(ThemeRangedControlViewModel.RangeMethod.NaturalBreaks);
+            TeltaTroCore.RunMapBasicCommand("run menu command " + (int)ThemeCommandId.ThmRangeSetRanges, true);
+
+            // The layer the 3D add-in reads (AddLayerHandler.ProcessThemes → AddTheme's DistributionMethod).
+            var theme = (IThemeLayer)TeltaTroApplication.Instance.Maps.GetMapByWindowId(1).Layers.Single(l => l.Type == LayerType.Theme);
+            AppDomain.CurrentDomain.SetData("result", ((IRangeThemeProperties)theme.ThemeProperties).RangeDistributionMethodType + "|" + string.Join("|", updated));
         }
     }
 }
