@@ -174,52 +174,7 @@ namespace TeltaTro.Controls
     /// <param name="e"></param>
     private void TablesOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
     {
-      // A Reset carries no item lists, so only the clear runs and every table and column word is
-      // dropped.
-      if (e.Action == NotifyCollectionChangedAction.Reset)
-      {
-        MapBasicEditControl.ClearSyntaxWordsByType(1, 2);
-      }
-
-      if (e.NewItems != null)
-      {
-        var color = IntellisenseEditorModelBase.GetSyntaxColor(IntellisenseItemGroup.AllTables);
-        foreach (TableDataContext table in e.NewItems)
-        {
-          MapBasicEditControl.AddSyntaxWord(table.TableAlias, color, table.Description, 1);
-          foreach (var col in table.Columns)
-          {
-            // A column's alias is added only when the column has a table; its plain name is always
-            // added.
-            if (col.Table != null)
-            {
-              MapBasicEditControl.AddSyntaxWord(col.Alias, color, col.Column.Type.ToString(), 2);
-            }
-            MapBasicEditControl.AddSyntaxWord(col.Column.Name, color, col.Column.Type.ToString(), 2);
-          }
-        }
-      }
-
-      if (e.OldItems != null)
-      {
-        var color = IntellisenseEditorModelBase.GetSyntaxColor(IntellisenseItemGroup.AllTables);
-        foreach (TableDataContext table in e.OldItems)
-        {
-          MapBasicEditControl.RemoveSyntaxWord(table.TableAlias);
-          foreach (var col in table.Columns)
-          {
-            if (col.Table != null)
-            {
-              MapBasicEditControl.RemoveSyntaxWord(col.Alias);
-            }
-            MapBasicEditControl.RemoveSyntaxWord(col.Column.Name);
-          }
-        }
-
-        // Re-added after any removal, because removing a table's column named obj by name would
-        // also drop this shared word.
-        MapBasicEditControl.AddSyntaxWord("obj", color, ColumnType.Object.ToString(), 2);
-      }
+      MapBasicEditControl.FollowTables(e);
     }
 
     private void MapBasicUserControl_Loaded(object sender, RoutedEventArgs e)

@@ -1,8 +1,8 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -52,8 +52,8 @@ namespace TeltaTro.Controls
             _editor.IntellisenseContextBuilders.Add('.', new List<IContextBuilder> { new TableContextBuilder(_model) });
             _editor.IntellisenseContextBuilders.Add('(', new List<IContextBuilder> { new FnContextBuilder(_model, false) });
             _editor.SetKeywordLookup(_model.LookupTable);
-            SetTableWords(new object[0], _model.Tables);
-            _model.Tables.CollectionChanged += (s, e) => SetTableWords(e.Action == NotifyCollectionChangedAction.Reset ? null : e.OldItems, e.NewItems);
+            _editor.FollowTables(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, _model.Tables.ToList()));
+            _model.Tables.CollectionChanged += (s, e) => _editor.FollowTables(e);
 
             // The view model's notices: a new script's caret place (counted from its end), the focus, and a parse to come.
             _syntaxTimer.Tick += SyntaxTimer_Tick;
@@ -66,41 +66,6 @@ namespace TeltaTro.Controls
                 RestartSyntaxTimer();
             };
             _editor.TextBox.PreviewKeyDown += Editor_PreviewKeyDown;
-        }
-
-        /// <summary>The editor drops the words of the tables that left the view model's list (all of them on a reset) and colours those of the new ones.</summary>
-        private void SetTableWords(IList removed, IList added)
-        {
-            if (removed == null)
-            {
-                _editor.ClearSyntaxWordsByType(1, 2);
-            }
-            foreach (TableDataContext table in removed ?? new object[0])
-            {
-                foreach (var word in TableWords(table))
-                {
-                    _editor.RemoveSyntaxWord(word.Item1);
-                }
-            }
-            var color = IntellisenseEditorModelBase.GetSyntaxColor(IntellisenseItemGroup.AllTables);
-            foreach (TableDataContext table in added ?? new object[0])
-            {
-                foreach (var word in TableWords(table))
-                {
-                    _editor.AddSyntaxWord(word.Item1, color, word.Item2, word.Item3);
-                }
-            }
-        }
-
-        /// <summary>A table's words: its alias (type 1), and the alias and name of each of its columns (type 2), with what each is.</summary>
-        private static IEnumerable<Tuple<string, string, int>> TableWords(TableDataContext table)
-        {
-            yield return Tuple.Create(table.TableAlias, table.Description, 1);
-            foreach (var col in table.Columns)
-            {
-                yield return Tuple.Create(col.Alias, col.Column.Type.ToString(), 2);
-                yield return Tuple.Create(col.Column.Name, col.Column.Type.ToString(), 2);
-            }
         }
 
         /// <summary>A new script: the editor shows its text, with the caret where the view model places it.</summary>

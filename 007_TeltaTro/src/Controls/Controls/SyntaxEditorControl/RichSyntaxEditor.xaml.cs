@@ -682,6 +682,60 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
             _keywordLookup.Add(new Tuple<string, Color, string, int>(word, color, description, token));
         }
 
+        /// <summary>
+        /// The table and column words (types 1 and 2) follow a change of the open tables' list, so that their
+        /// colouring takes place as the tables get added or removed, without reinitializing the editor.
+        /// </summary>
+        public void FollowTables(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            // A Reset carries no item lists, so only the clear runs and every table and column word is
+            // dropped.
+            if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
+            {
+                ClearSyntaxWordsByType(1, 2);
+            }
+
+            if (e.NewItems != null)
+            {
+                var color = TeltaTro.Controls.ViewModels.IntellisenseEditorModelBase.GetSyntaxColor(TeltaTro.Controls.ViewModels.IntellisenseItemGroup.AllTables);
+                foreach (TeltaTro.Controls.ViewModels.TableDataContext table in e.NewItems)
+                {
+                    AddSyntaxWord(table.TableAlias, color, table.Description, 1);
+                    foreach (var col in table.Columns)
+                    {
+                        // A column's alias is added only when the column has a table; its plain name is always
+                        // added.
+                        if (col.Table != null)
+                        {
+                            AddSyntaxWord(col.Alias, color, col.Column.Type.ToString(), 2);
+                        }
+                        AddSyntaxWord(col.Column.Name, color, col.Column.Type.ToString(), 2);
+                    }
+                }
+            }
+
+            if (e.OldItems != null)
+            {
+                var color = TeltaTro.Controls.ViewModels.IntellisenseEditorModelBase.GetSyntaxColor(TeltaTro.Controls.ViewModels.IntellisenseItemGroup.AllTables);
+                foreach (TeltaTro.Controls.ViewModels.TableDataContext table in e.OldItems)
+                {
+                    RemoveSyntaxWord(table.TableAlias);
+                    foreach (var col in table.Columns)
+                    {
+                        if (col.Table != null)
+                        {
+                            RemoveSyntaxWord(col.Alias);
+                        }
+                        RemoveSyntaxWord(col.Column.Name);
+                    }
+                }
+
+                // Re-added after any removal, because removing a table's column named obj by name would
+                // also drop this shared word.
+                AddSyntaxWord("obj", color, TeltaTro.Types.Data.ColumnType.Object.ToString(), 2);
+            }
+        }
+
         public void ClearSyntaxWordsByType(params int[] tokens)
         {
             foreach (var item in _keywordLookup.KeywordItems.ToArray())
