@@ -1,12 +1,13 @@
 // Stand-in for the native mapping engine's core (TeltaTroCore), continued: raster tables. A table file that registers
 // an image (Type "RASTER", its File, its control points and CoordSys) is a raster table: its layer in a map is an
 // image layer, RasterTableInfo answers its image file, and its bounds are the image's corners placed by the control
-// points (the image's size read from its TIFF header).
+// points (the image's size read from its TIFF directory).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using BitMiracle.LibTiff.Classic;
 using TeltaTro.Types;
 using TeltaTro.Types.Data;
 
@@ -116,48 +117,15 @@ namespace TeltaTro.Application
             return new[] { m[0, 3] / m[0, 0], m[1, 3] / m[1, 1], m[2, 3] / m[2, 2] };
         }
 
-        /// <summary>
-        /// Width and height of a TIFF image, from the ImageWidth and ImageLength entries (tags 256 and 257) of its first
-        /// directory; null for a file that is no classic TIFF or gives no size.
-        /// </summary>
+        /// <summary>Width and height of a TIFF image (its first directory's ImageWidth and ImageLength); null for a file that is no TIFF or gives no size.</summary>
         private static int[] ImageSize(string file)
         {
-            if (!File.Exists(file))
+            using (var tif = File.Exists(file) ? Tiff.Open(file, "r") : null)
             {
-                return null;
+                var width = tif?.GetField(TiffTag.IMAGEWIDTH);
+                var height = tif?.GetField(TiffTag.IMAGELENGTH);
+                return width != null && height != null ? new[] { width[0].ToInt(), height[0].ToInt() } : null;
             }
-            using (var stream = File.OpenRead(file))
-            {
-                var header = Read(stream, 8);
-                var little = header[0] == 'I';
-                // An unsigned integer of n bytes at an offset of the buffer, in the file's byte order.
-                Func<byte[], int, int, long> number = (bytes, at, n) => Enumerable.Range(0, n).Aggregate(0L, (v, i) => v | (long)bytes[at + i] << 8 * (little ? i : n - 1 - i));
-                if (header[0] != header[1] || header[0] != 'I' && header[0] != 'M' || number(header, 2, 2) != 42)
-                {
-                    return null;
-                }
-                stream.Position = number(header, 4, 4);
-                var entries = Read(stream, 12 * (int)number(Read(stream, 2), 0, 2));
-                var size = new int[2];
-                for (var e = 0; e + 12 <= entries.Length; e += 12)
-                {
-                    var tag = number(entries, e, 2);
-                    if (tag == 256 || tag == 257)
-                    {
-                        // A SHORT value fills the first two bytes of the entry's value field, a LONG all four.
-                        size[tag - 256] = (int)number(entries, e + 8, number(entries, e + 2, 2) == 3 ? 2 : 4);
-                    }
-                }
-                return size[0] > 0 && size[1] > 0 ? size : null;
-            }
-        }
-
-        /// <summary>The next bytes of the stream (zeros past its end).</summary>
-        private static byte[] Read(Stream stream, int count)
-        {
-            var bytes = new byte[count];
-            stream.Read(bytes, 0, count);
-            return bytes;
         }
     }
 }
