@@ -96,8 +96,11 @@ namespace CatalogServicesUI
             get
             {
                 foreach (string typeName in GetParameterValues("GetRecords", "typeNames"))
-                    if (SchemaViewerFactory.GetRecordTypeNamespace(typeName) != null)
-                        return SchemaViewerFactory.GetRecordTypeNamespace(typeName);
+                {
+                    string schema = SchemaViewerFactory.GetRecordTypeNamespace(typeName);
+                    if (schema != null)
+                        return schema;
+                }
                 return null;
             }
         }

@@ -57,12 +57,12 @@ namespace TeltaTro.Application
         /// <summary>The catalog's record of a table the core opened gets its kind, whether it is mappable and its bounds.</summary>
         internal static void DescribeTable(Table table)
         {
-            if (RasterImage(table.FullPath) != null)
+            table.DominantObjectType = ObjectKind(table.Alias);
+            if (table.DominantObjectType == DominantObjectType.Raster)
             {
                 table.TableType = TableType.Raster;
             }
             table.IsMappable = TableCoordSys(table.Alias) != null;
-            table.DominantObjectType = ObjectKind(table.Alias);
             var bounds = TableBounds(table.Alias);
             if (bounds != null)
             {
