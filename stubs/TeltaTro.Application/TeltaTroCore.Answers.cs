@@ -20,6 +20,7 @@ namespace TeltaTro.Application
         /// <summary>The table each query table selects from (by alias).</summary>
         private static readonly Dictionary<string, string> _queryBase = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private static string _selectionInto;
+        private static IList<Tuple<string, string, int>> _selectionFields;
         private static int _lastQuery;
 
         /// <summary>Raised with the window that became the front window, null when none is left.</summary>
@@ -39,10 +40,11 @@ namespace TeltaTro.Application
             }
         }
 
-        /// <summary>A Select statement selected from SelectionTable, into the named table (null when it named none).</summary>
-        private static void NoteSelection(string into)
+        /// <summary>A Select statement selected the fields from SelectionTable, into the named table (null when it named none).</summary>
+        private static void NoteSelection(string into, IList<Tuple<string, string, int>> fields)
         {
             _selectionInto = into;
+            _selectionFields = fields;
             if (into != null)
             {
                 _queryBase[into] = SelectionTable;
@@ -73,7 +75,7 @@ namespace TeltaTro.Application
 
         /// <summary>
         /// SelectionInfo(2) (SEL_INFO_SELNAME): the query table of the selection, the one its Select named with Into
-        /// while open, else a new query table QueryN on the selected table (which the caller closes); "" with no selection.
+        /// while open, else a new query table QueryN on the selected table with the fields its Select selected (which the caller closes); "" with no selection.
         /// </summary>
         private static string SelectionInfo(string attribute)
         {
@@ -87,7 +89,7 @@ namespace TeltaTro.Application
             }
             var query = "Query" + ++_lastQuery;
             _queryBase[query] = SelectionTable;
-            AddTable(query, null, false);
+            AddTable(query, null, false, _selectionFields);
             return query;
         }
 

@@ -10,7 +10,7 @@ namespace TeltaTro.Application
     {
         /// <summary>The words that begin a statement; a line that begins with another word continues the statement before it (a Select's From, Where and Into), unless it is no clause of a SQL window statement.</summary>
         private static readonly Regex _statementStart = new Regex(
-            @"^\s*(add|alter|browse|call|close|commit|create|delete|dim|drop|export|fetch|find|graph|import|insert|layout|map|note|objects|open|pack|print|register|rollback|run|save|select|set|shade|undim|update)\b", Opt);
+            @"^\s*(add|alter|browse|call|close|commit|create|delete|dim|drop|export|fetch|find|graph|import|insert|layout|map|metadata|note|objects|open|pack|print|register|rollback|run|save|select|set|shade|undim|update)\b", Opt);
 
         /// <summary>Statement words that are also a clause of another statement: an Update's Set, an Insert's Select.</summary>
         private static readonly Dictionary<string, string> _clauseOf = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "set", "update" }, { "select", "insert" } };

@@ -174,10 +174,17 @@ namespace TeltaTro.Application
             }
         }
 
-        /// <summary>Opens the core's projection dialog, which the shell's implementation shows, on the projections the core knows; the chosen one becomes the current projection.</summary>
+        /// <summary>
+        /// Opens the core's projection dialog, which the shell's implementation shows, on the projections the core knows, at the
+        /// front map's projection (else the current one); the chosen one becomes the current projection.
+        /// </summary>
         public static void ShowProjectionDlg()
         {
-            int row = CurrentProjectionRow;
+            int row = Array.FindIndex(_projections, p => Same(p[2], FrontWindow?.Map?.CoordSysPrjString)) + 1;
+            if (row == 0)
+            {
+                row = CurrentProjectionRow;
+            }
             if (MICore.Instance.MIApplication?.WpfProjectionDialog("Choose Projection", ProjectionList(), ref row, IntPtr.Zero) == true)
             {
                 SetCurrentProjection(row);
@@ -377,7 +384,7 @@ namespace TeltaTro.Application
                     {
                         SelectionTable = Unquote(m.Groups["select"].Value);
                         SelectionChanged?.Invoke(SelectionTable);
-                        NoteSelection(m.Groups["into"].Success ? Unquote(m.Groups["into"].Value) : null);
+                        NoteSelection(m.Groups["into"].Success ? Unquote(m.Groups["into"].Value) : null, SelectedFields(command));
                     }
                     if (m.Groups["into"].Success)
                     {

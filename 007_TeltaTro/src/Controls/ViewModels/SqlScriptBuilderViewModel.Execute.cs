@@ -22,6 +22,8 @@ namespace TeltaTro.Controls.ViewModels
 
             UpdateScript();
             ClearError();
+            // The messages other windows' statements left are not this run's.
+            TeltaTro.Application.MICore.Instance.CoreController.GetAndClearErrors();
             bool firstTime = string.IsNullOrWhiteSpace(script.Group);
             var watch = Stopwatch.StartNew();
             try

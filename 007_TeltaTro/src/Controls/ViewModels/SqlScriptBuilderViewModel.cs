@@ -805,7 +805,7 @@ namespace TeltaTro.Controls.ViewModels
                 new Dictionary<string, string> {
                     {"ExecutionTime", executionTime??string.Empty},
                     {"ScriptLanguage", CurrentScript.ScriptType == ScriptType.Python ? "Python" : "MapBasic"??""},
-                    {"ScriptType", string.Format("{0}",CurrentScript.ScriptType)},
+                    {"ScriptType", TypeName(CurrentScript.ScriptType)},
                     {"ScriptText", CurrentScript.ScriptText},
                     {"Favorite", string.Format("{0}",CurrentScript.Favorite)},
                     {"MapOutput", string.Format("{0}",CurrentScript.MapOutput)},
@@ -2160,7 +2160,7 @@ namespace TeltaTro.Controls.ViewModels
             }
         }
 
-        /// <summary>The first name of the type's value: Select, Update and Delete share their values with the statement kinds.</summary>
-        private static string TypeName(ScriptType type) => Enum.GetNames(typeof(ScriptType)).First(n => (ScriptType)Enum.Parse(typeof(ScriptType), n) == type);
+        /// <summary>The name declared first for the type's value: Select, Update, Delete and Script share their values with other names.</summary>
+        private static string TypeName(ScriptType type) => typeof(ScriptType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).First(f => (ScriptType)f.GetValue(null) == type).Name;
     }
 }
