@@ -47,9 +47,9 @@ namespace CatalogServicesUI
             };
             Button close = new Button { Content = Properties.Resources.RD_CLOSE, MinWidth = 75, Margin = new Thickness(4, 0, 0, 0), IsCancel = true };
             close.Click += (s, e) => Close();
-            // The next record comes in the catalogue's detail schema.
-            _previous.Click += (s, e) => { if (_browser.Previous()) ShowRecord(_browser.CurrentAs(DetailOutputSchema)); };
-            _next.Click += (s, e) => { if (_browser.Next()) ShowRecord(_browser.CurrentAs(DetailOutputSchema)); };
+            // The next record comes in the catalogue's detail schema; when the catalogue can't send it the browser steps back to the record shown.
+            _previous.Click += (s, e) => { if (_browser.Previous() && !ShowCurrent()) _browser.Next(); };
+            _next.Click += (s, e) => { if (_browser.Next() && !ShowCurrent()) _browser.Previous(); };
             _edit.Click += (s, e) => BeginEdit();
             _save.Click += (s, e) => SaveEdit();
             _delete.Click += (s, e) => { if (_browser.Delete()) Close(); };
@@ -126,6 +126,21 @@ namespace CatalogServicesUI
             _edit.Visibility = _browser != null && _browser.CanEditRecord() ? Visibility.Visible : Visibility.Collapsed;
             _save.Visibility = Visibility.Collapsed;
             _delete.Visibility = _browser != null && _browser.CanEditRecord() ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        /// <summary>Shows the browser's current record in the detail schema; false, with the error shown as opening a record from the list shows it, when the catalogue can't send it.</summary>
+        private bool ShowCurrent()
+        {
+            try
+            {
+                ShowRecord(_browser.CurrentAs(DetailOutputSchema));
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Properties.Resources.CB_CATALOGBROWSER, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
         }
 
         private void Launch(bool saveOnly)

@@ -159,8 +159,8 @@ namespace TeltaTro.Controls.Models
       }
     }
 
-    /// <summary>The condition's value (typed text sets it too); it counts once the condition has its operator, as a restored condition has both.</summary>
-    public new object Value { get { return Operator == null ? null : base.Value; } set { base.Value = value; } }
+    /// <summary>The condition's value (typed text sets it too); it counts once the condition has its operator, as a restored condition has both, and not while the operator is Exclude.</summary>
+    public new object Value { get { return Operator == null || Operator.Exclude ? null : base.Value; } set { base.Value = value; } }
 
     public SqlOperator Operator
     {
