@@ -1,7 +1,8 @@
 // Stand-in for the native mapping engine's core (TeltaTroCore), continued: raster tables. A table file that registers
 // an image (Type "RASTER", its File, its control points and CoordSys) is a raster table: its layer in a map is an
 // image layer, RasterTableInfo answers its image file, and its bounds are the image's corners placed by the control
-// points (the image's size read from its TIFF directory).
+// points (the image's size read from its TIFF directory). Register Table writes the table file its Into names (its Type,
+// the source File, the CoordSys clause it gives), which Open Table then opens: a RASTER registration as a raster table.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,6 +20,20 @@ namespace TeltaTro.Application
         private static readonly Regex _imageFile = new Regex(@"^\s*file\s+""(?<file>[^""]+)""", Opt | RegexOptions.Multiline);
         private static readonly Regex _controlPoint = new Regex(
             @"^\s*\(\s*(?<x>[-+\d.eE]+)\s*,\s*(?<y>[-+\d.eE]+)\s*\)\s*\(\s*(?<px>[-+\d.]+)\s*,\s*(?<py>[-+\d.]+)\s*\)", Opt | RegexOptions.Multiline);
+
+        private static readonly Regex _register = new Regex(@"^\s*register\s+table\s+""(?<file>[^""]+)""\s+type\s+(?<type>""[^""]*""|\w+)" +
+            @"(?:\s+charset\s+""[^""]*"")?\s*(?<coordsys>coordsys\b.*?)?(?:\s+persistentcache\s+\w+)?\s+into\s+""(?<into>[^""]+)""", Opt);
+
+        /// <summary>Register Table "source" Type … [Charset …] [CoordSys …] [PersistentCache …] Into "file": writes the table file.</summary>
+        private static void RegisterTable(string statement)
+        {
+            var m = _register.Match(statement);
+            if (m.Success)
+            {
+                File.WriteAllText(m.Groups["into"].Value, "!table\n!version 300\n\nDefinition Table\n  File \"" + m.Groups["file"].Value + "\"\n  Type \"" +
+                    Unquote(m.Groups["type"].Value) + "\"\n" + (m.Groups["coordsys"].Success ? "  " + m.Groups["coordsys"].Value + "\n" : ""));
+            }
+        }
 
         /// <summary>The image file that a table file registers (its full path), null when the file registers none.</summary>
         private static string RasterImage(string path)

@@ -264,6 +264,7 @@ namespace TeltaTro.Application
         private static void Interpret(string command)
         {
             InterpretTime(command);
+            RegisterTable(command);
             foreach (Match m in _statement.Matches(command))
             {
                 if (m.Groups["path"].Success)

@@ -40,6 +40,7 @@ namespace Tests
             finally
             {
                 File.Delete(xml);
+                File.Delete(tab.FileInfo.FullName);
             }
         }
 
@@ -73,6 +74,35 @@ namespace Tests
             Assert.Null(launcher.Launch(file, ref table));
 
             Assert.Contains("Run Application \"" + file.FileInfo.FullName + "\"", TeltaTroCore.RecordedCommands);
+        }
+
+        /// <summary>
+        /// The catalogue's Open of a raster link (MetadataManager.cs:1187-1203): the raster launcher registers the image, then the
+        /// table launcher opens the table file and asks its name (TeltaTroTabFileLauncher.cs:44, :52; it reads the keyboard, which
+        /// needs WPF, so its two calls are made here), and the metadata keys are set on that name (MetadataManager.cs:1841).
+        /// </summary>
+        [Fact]
+        public void RasterFileLinkRegistersATableThatOpensAsARasterTable_AndTakesTheMetadataKeys()
+        {
+            TeltaTroCore.Reset();
+            var info = new DistributionInfo(Path.Combine(Path.GetTempPath(), "dem.tif"), "FILE", "DEM", null);
+            FileLaunchInfo file = DistributionInfoHandlers.GetHandler(info).Handle(info).Single();
+            string table = null;
+            FileLaunchInfo tab = FileLaunchers.GetLauncher(file).Launch(file, ref table).Single();
+            try
+            {
+                TeltaTroCore.RunMapBasicCommand("Open Table \"" + tab.FileInfo.FullName + "\" View Automatic");
+                table = (string)CatalogExtentsTests.Helper("GetTableInfoName", 0)[0];
+                CatalogExtentsTests.Helper("SetTableMetadata", table, @"\OGC\CSW\URL", "http://127.0.0.1/csw");
+
+                Assert.Equal(Path.GetFileNameWithoutExtension(tab.FileInfo.Name), table);
+                Assert.Equal("4", TeltaTroCore.EvalMapBasicCommand("TableInfo(" + table + ", 3)"));
+                Assert.Equal("Metadata Table " + table + @" SetKey ""\OGC\CSW\URL"" To ""http://127.0.0.1/csw""", TeltaTroCore.RecordedCommands.Last());
+            }
+            finally
+            {
+                File.Delete(tab.FileInfo.FullName);
+            }
         }
     }
 
@@ -171,7 +201,7 @@ namespace Tests
     /// </summary>
     public class CatalogExtentsTests
     {
-        private static object[] Helper(string method, params object[] args)
+        internal static object[] Helper(string method, params object[] args)
         {
             var helper = typeof(MetadataManager).Assembly.GetType("LANVARIO.MIPro.InteropHelper");
             var result = helper.GetMethods().Single(m => m.Name == method && m.GetParameters()[0].ParameterType == args[0].GetType()).Invoke(null, args);
