@@ -381,18 +381,19 @@ namespace TeltaTro.Application
                 {
                     // NoSelect leaves the selection as it is; Into Selection (the default) makes no table of its own.
                     var rest = command.Substring(m.Index + m.Length);
+                    var fields = SelectedFields(command);
                     if (!Regex.IsMatch(rest, @"\bnoselect\b", Opt))
                     {
                         SelectionTable = Unquote(m.Groups["select"].Value);
                         SelectionChanged?.Invoke(SelectionTable);
-                        NoteSelection(m.Groups["into"].Success ? Unquote(m.Groups["into"].Value) : null, SelectedFields(command));
+                        NoteSelection(m.Groups["into"].Success ? Unquote(m.Groups["into"].Value) : null, fields);
                     }
                     if (m.Groups["into"].Success)
                     {
                         var into = Unquote(m.Groups["into"].Value);
                         if (!Same(into, "Selection") && !_tables.Any(t => Same(t.Alias, into)))
                         {
-                            AddTable(into, null, Regex.IsMatch(rest, @"\bhide\b", Opt), SelectedFields(command));
+                            AddTable(into, null, Regex.IsMatch(rest, @"\bhide\b", Opt), fields);
                         }
                     }
                 }
