@@ -2,7 +2,8 @@
 // an image (Type "RASTER", its File, its control points and CoordSys) is a raster table: its layer in a map is an
 // image layer, RasterTableInfo answers its image file, and its bounds are the image's corners placed by the control
 // points (the image's size read from its TIFF directory). Register Table writes the table file its Into names (its Type,
-// the source File, the CoordSys clause it gives), which Open Table then opens: a RASTER registration as a raster table.
+// the source File, the CoordSys clause it gives, a delimited text's title fields), which Open Table then opens: a RASTER
+// registration as a raster table.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,16 +23,29 @@ namespace TeltaTro.Application
             @"^\s*\(\s*(?<x>[-+\d.eE]+)\s*,\s*(?<y>[-+\d.eE]+)\s*\)\s*\(\s*(?<px>[-+\d.]+)\s*,\s*(?<py>[-+\d.]+)\s*\)", Opt | RegexOptions.Multiline);
 
         private static readonly Regex _register = new Regex(@"^\s*register\s+table\s+""(?<file>[^""]+)""\s+type\s+(?<type>""[^""]*""|\w+)" +
-            @"(?:\s+charset\s+""[^""]*"")?\s*(?<coordsys>coordsys\b.*?)?(?:\s+persistentcache\s+\w+)?\s+into\s+""(?<into>[^""]+)""", Opt);
+            @"(?:\s+delimiter\s+(?<delimiter>\d+))?(?<titles>\s+titles)?(?:\s+charset\s+""[^""]*"")?\s*(?<coordsys>coordsys\b.*?)?(?:\s+persistentcache\s+\w+)?\s+into\s+""(?<into>[^""]+)""", Opt);
 
-        /// <summary>Register Table "source" Type … [Charset …] [CoordSys …] [PersistentCache …] Into "file": writes the table file.</summary>
+        /// <summary>
+        /// Register Table "source" Type … [Delimiter n] [Titles] [Charset …] [CoordSys …] [PersistentCache …] Into "file": writes the
+        /// table file; a delimited text with Titles has the fields its title line names. A file it can't read or write leaves its message.
+        /// </summary>
         private static void RegisterTable(string statement)
         {
             var m = _register.Match(statement);
             if (m.Success)
             {
-                File.WriteAllText(m.Groups["into"].Value, "!table\n!version 300\n\nDefinition Table\n  File \"" + m.Groups["file"].Value + "\"\n  Type \"" +
-                    Unquote(m.Groups["type"].Value) + "\"\n" + (m.Groups["coordsys"].Success ? "  " + m.Groups["coordsys"].Value + "\n" : ""));
+                try
+                {
+                    var delimiter = (char)int.Parse(m.Groups["delimiter"].Success ? m.Groups["delimiter"].Value : "9");
+                    var titles = m.Groups["titles"].Success ? File.ReadLines(m.Groups["file"].Value).First().Split(delimiter) : new string[0];
+                    File.WriteAllText(m.Groups["into"].Value, "!table\n!version 300\n\nDefinition Table\n  File \"" + m.Groups["file"].Value + "\"\n  Type \"" +
+                        Unquote(m.Groups["type"].Value) + "\"\n" + (m.Groups["coordsys"].Success ? "  " + m.Groups["coordsys"].Value + "\n" : "") +
+                        (titles.Length > 0 ? "  Fields " + titles.Length + "\n" + string.Concat(titles.Select(t => "    \"" + t.Trim('"') + "\" Char (254) ;\n")) : ""));
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                {
+                    _errors.Add(e.Message);
+                }
             }
         }
 

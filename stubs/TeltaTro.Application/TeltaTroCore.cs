@@ -115,7 +115,7 @@ namespace TeltaTro.Application
                 {
                     if (!arg.StartsWith("-") && !arg.StartsWith("/") || File.Exists(arg))
                     {
-                        _initialDocuments.Add(arg);
+                        _initialDocuments.Add(Path.GetFullPath(arg));
                     }
                 }
                 PreventDisplayOfWelcomeWindow = _initialDocuments.Count > 0;

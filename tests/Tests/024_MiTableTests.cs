@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Text;
 using System.Text.RegularExpressions;
+using TeltaTro.Application;
 using TeltaTro.RasterEngine.OM;
 using TeltaTro.Types;
 using Xunit;
@@ -95,6 +98,42 @@ namespace Tests
             var ex = Assert.Throws<Exception>(() => new MiTable("Nowhere").TableFileName);
 
             Assert.Contains("Table Nowhere is not open", ex.Message);
+        }
+    }
+
+    public partial class CatalogDomain
+    {
+        /// <summary>The profile panel's Save as a .tab on a CSV in the folder, through the host's application object; the table's columns.</summary>
+        public string SaveProfileAsTab(string folder)
+        {
+            MiApplication.MiApp = TeltaTroApplication.Instance;
+            // The opened file joins the recent-files list, which the core tells the shell through MICore; MICore does not load under Mono.
+            typeof(TeltaTroCore).GetField("MruChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            MiMapBasicUtility.RegisterFileToTab(Path.Combine(folder, "profile.csv"), Path.Combine(folder, "profile.tab"), Encoding.UTF8.BodyName);
+            return string.Join(",", TeltaTroApplication.Instance.Catalog.Tables["profile"].Columns.OfType<TeltaTro.Types.Data.Column>().Select(c => c.Name));
+        }
+    }
+
+    /// <summary>
+    /// The profile panel's Save as a .tab (CrossSection.xaml.cs:511-522) writes the samples as a CSV with a title line
+    /// (CrossSection.SaveToCSV.cs), then registers and opens it through MiMapBasicUtility.RegisterFileToTab.
+    /// </summary>
+    public class ProfileTableTests
+    {
+        [Fact]
+        public void ProfileSavedAsATab_OpensAsATableWithTheCsvColumns()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "Profile-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "profile.csv"), "Profile,Distance,Value,X,Y\r\nLine 1,0,12.5,-100,40\r\n", Encoding.UTF8);
+            try
+            {
+                Assert.Equal("Profile,Distance,Value,X,Y", CatalogDomain.Run(d => d.SaveProfileAsTab(folder)));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>Runs the core and the application object in an application domain of their own (both are one per process).</summary>
-    public class CatalogDomain : MarshalByRefObject
+    public partial class CatalogDomain : MarshalByRefObject
     {
         public static string Run(Func<CatalogDomain, string> call)
         {

@@ -115,6 +115,7 @@ namespace TeltaTro.Controls.ViewModels
                     var found = false;
                     MessageColor = Brushes.Black;
                     MessageText = string.Format(Resources.QueryBuilder_Dbms_Fetching_Schemas, _currentConnection?.ConnectionString);
+                    MICore.Instance.CoreController.GetAndClearErrors();
                     var answer = MICore.Instance.CoreController.GetConnectionSchemas(CurrentConnection.Handle);
                     CheckForErrors();
                     if (answer != null)
@@ -1431,6 +1432,7 @@ namespace TeltaTro.Controls.ViewModels
                     }
                     if (!found && !string.IsNullOrWhiteSpace(script.ToolKit) && !string.IsNullOrWhiteSpace(script.Connection))
                     {
+                        MICore.Instance.CoreController.GetAndClearErrors();
                         var conn = MICore.Instance.CoreController.OpenConnection(script.ToolKit, script.Connection);
                         if (conn != null)
                         {

@@ -600,7 +600,7 @@ namespace LANVARIO.MIPro.Properties
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Unable to launch file: the folder with the specified path was not found..
+        ///   Looks up a localized string similar to Unable to launch {0}.
         /// </summary>
         public static string MM_UNABLETOLAUNCHFILE
         {
