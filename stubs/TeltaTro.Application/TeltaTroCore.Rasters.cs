@@ -37,7 +37,7 @@ namespace TeltaTro.Application
                 try
                 {
                     var delimiter = (char)int.Parse(m.Groups["delimiter"].Success ? m.Groups["delimiter"].Value : "9");
-                    var titles = m.Groups["titles"].Success ? File.ReadLines(m.Groups["file"].Value).First().Split(delimiter) : new string[0];
+                    var titles = (m.Groups["titles"].Success ? File.ReadLines(m.Groups["file"].Value).FirstOrDefault() : null)?.Split(delimiter) ?? new string[0];
                     File.WriteAllText(m.Groups["into"].Value, "!table\n!version 300\n\nDefinition Table\n  File \"" + m.Groups["file"].Value + "\"\n  Type \"" +
                         Unquote(m.Groups["type"].Value) + "\"\n" + (m.Groups["coordsys"].Success ? "  " + m.Groups["coordsys"].Value + "\n" : "") +
                         (titles.Length > 0 ? "  Fields " + titles.Length + "\n" + string.Concat(titles.Select(t => "    \"" + t.Trim('"') + "\" Char (254) ;\n")) : ""));

@@ -113,7 +113,7 @@ namespace TeltaTro.Application
                 _initialDocuments.Clear();
                 foreach (var arg in args ?? new string[0])
                 {
-                    if (!arg.StartsWith("-") && !arg.StartsWith("/") || File.Exists(arg))
+                    if (!string.IsNullOrWhiteSpace(arg) && (!arg.StartsWith("-") && !arg.StartsWith("/") || File.Exists(arg)))
                     {
                         _initialDocuments.Add(Path.GetFullPath(arg));
                     }
