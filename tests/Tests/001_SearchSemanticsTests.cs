@@ -47,6 +47,14 @@ namespace Tests
         }
 
         [Fact]
+        public void CswRecordTextSearchNamesTheDublinCoreTermsNamespace()
+        {
+            string filter = LANVARIO.Ogc.Filter.Utilities.ToXmlString(CatalogServicesUI.SchemaViewerFactory.CreateTextFilter("csw:Record", "Kent"));
+
+            Assert.Contains("<ogc:PropertyName xmlns:dct=\"http://purl.org/dc/terms/\">dct:abstract</ogc:PropertyName>", filter);
+        }
+
+        [Fact]
         public void GeminiSpellingsMeanTheSameSemantics()
         {
             // GEMINI adds its fields as Subject, LastModified and General.

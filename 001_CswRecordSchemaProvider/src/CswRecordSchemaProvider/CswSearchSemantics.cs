@@ -75,9 +75,9 @@ namespace CswRecordSchemaProvider
         protected override void SetNamespaces()
         {
             _namespaces.AddNamespace("dc", "http://purl.org/dc/elements/1.1/");
-            // This URI has no trailing slash, unlike the dct namespace bound in the viewer
-            // providers, so the two do not match as XML namespaces.
-            _namespaces.AddNamespace("dct", "http://purl.org/dc/terms");
+            // This URI has a trailing slash, like the dct namespace bound in the viewer
+            // providers, so the two match as XML namespaces.
+            _namespaces.AddNamespace("dct", "http://purl.org/dc/terms/");
         }
     }
 }
