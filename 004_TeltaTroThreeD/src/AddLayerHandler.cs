@@ -11,6 +11,7 @@ using TeltaTro.Types;
 using TeltaTro.Types.Data;
 using AlvoMex_Convert;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Xml;
 using TeltaTro.ThreeD.Properties;
 using Newtonsoft.Json;
@@ -254,9 +255,11 @@ namespace TeltaTro.ThreeD
 					else if (lm.Layer.Type == LayerType.TileServer)//BingMaps
 					{
 
-						// AddTileLayer returns null for quadkey servers or on error, and that null
-						// is still added to Layers2D.
+						// AddTileLayer returns null for quadkey servers or on error, and that layer
+						// is skipped.
 						layerModel = AddTileLayer(folder, map, lm.Layer);
+						if (layerModel == null)
+							continue;
 						model.Layers2D.Add(layerModel);
 					}
 				}
@@ -1443,7 +1446,10 @@ namespace TeltaTro.ThreeD
 					foreach (var part in parts)
 					{
 						if (string.Compare(part, column, StringComparison.CurrentCultureIgnoreCase) == 0)
-							jsExpression = jsExpression.Replace(column, $"f.properties.{column}");
+						{
+							jsExpression = Regex.Replace(jsExpression, $@"(?<![\w.]){Regex.Escape(column)}(?!\w)", m => $"f.properties.{column}");
+							break;
+						}
 					}
 				}
 
