@@ -73,10 +73,9 @@ namespace TeltaTro.ThreeD.Dialogs
 
         private void ComboBoxMap_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // SelectedItem is cast without a null check, so a map must be selected whenever this
-            // runs, including when a filter changes.
-            if (this.DataContext is LayerSelectionDialogViewModel viewModel)
-                viewModel.PopulateLayersFromMap(((MapViewModel)ComboBoxMap.SelectedItem).WindowId);
+            // Layers are only loaded while a map is selected; otherwise this just re-validates OK.
+            if (this.DataContext is LayerSelectionDialogViewModel viewModel && ComboBoxMap.SelectedItem is MapViewModel map)
+                viewModel.PopulateLayersFromMap(map.WindowId);
             ValidateInput();
         }
 
