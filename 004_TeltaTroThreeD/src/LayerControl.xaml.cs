@@ -556,10 +556,14 @@ namespace TeltaTro.ThreeD
                         }
 
                     }
+                    // SelectedItems is in click order; in list order, MoveDown moves the lowest first.
+                    layerList = layerList.Select((l, i) => new { l, ix = indices[i] }).OrderBy(p => p.ix).Select(p => p.l).ToList();
+                    indices.Sort();
 
                     if (mi.Name.StartsWith("MoveDown"))
                     {
                         indices.Reverse();
+                        layerList.Reverse();
                     }
                     for (int j = 0; j < layerList.Count; j++)
                     {
