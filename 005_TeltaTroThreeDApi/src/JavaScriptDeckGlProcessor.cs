@@ -767,7 +767,7 @@ namespace TeltaTro.ThreeD.Api
                     if (!layer.HasProperty(pointRadius))
                     {
                         if (getPointRadius != null)
-                            sw.WriteLine(pointRadius + ": [" + getPointRadius + "],");
+                            sw.WriteLine(pointRadius + ": " + getPointRadius + ",");
                         else
                             sw.WriteLine(FormattableString.Invariant($"{pointRadius}: {PointsToPixels(layer.Style.SymbolSize, dpi)},"));
                     }
@@ -1053,9 +1053,14 @@ namespace TeltaTro.ThreeD.Api
             {
                 swTheme.Write($"const theme{_themeCounter}_lineWidths = [");
                 string delim = "";
-                // Unlike the colour arrays, widths, sizes, angles and symbols get no leading entry
-                // for ignored zeros. With IgnoreZerosOrNull their indices are one behind the
+                // Like the colour arrays, widths, sizes, angles and symbols get a leading entry
+                // for ignored zeros, taken from the default style, so their indices match the
                 // values array.
+                if (theme.IgnoreZerosOrNull)
+                {
+                    swTheme.Write(FormattableString.Invariant($"{delim}{LineWidthToPixels(theme.DefaultStyle.LineThickness,dpi)}"));
+                    delim = ",";
+                }
                 foreach (var bin in theme.Bins)
                 {
                     swTheme.Write(FormattableString.Invariant($"{delim}{LineWidthToPixels(bin.Style.LineThickness,dpi)}"));
@@ -1136,6 +1141,11 @@ namespace TeltaTro.ThreeD.Api
             {
                 swTheme.Write($"const theme{_themeCounter}_symbols = [");
                 string delim = "";
+                if (theme.IgnoreZerosOrNull)
+                {
+                    swTheme.Write(delim + " \"" + GetFormattedSymbolShape(theme.DefaultStyle.SymbolShape) + "\"");
+                    delim = ",";
+                }
                 foreach (var bin in theme.Bins)
                 {
                     swTheme.Write(delim + " \"" + GetFormattedSymbolShape(bin.Style.SymbolShape) + "\"");
@@ -1157,6 +1167,11 @@ namespace TeltaTro.ThreeD.Api
             {
                 swTheme.Write($"const theme{_themeCounter}_symbolSizes = [");
                 string delim = "";
+                if (theme.IgnoreZerosOrNull)
+                {
+                    swTheme.Write(FormattableString.Invariant($"{delim}{PointsToPixels(theme.DefaultStyle.SymbolSize,dpi)}"));
+                    delim = ",";
+                }
                 foreach (var bin in theme.Bins)
                 {
                     swTheme.Write(FormattableString.Invariant($"{delim}{PointsToPixels(bin.Style.SymbolSize,dpi)}"));
@@ -1174,6 +1189,11 @@ namespace TeltaTro.ThreeD.Api
             {
                 swTheme.Write($"const theme{_themeCounter}_symbolAngles = [");
                 string delim = "";
+                if (theme.IgnoreZerosOrNull)
+                {
+                    swTheme.Write(FormattableString.Invariant($"{delim}{theme.DefaultStyle.SymbolRotation}"));
+                    delim = ",";
+                }
                 foreach (var bin in theme.Bins)
                 {
                     swTheme.Write(FormattableString.Invariant($"{delim}{bin.Style.SymbolRotation}"));

@@ -885,6 +885,11 @@ namespace TeltaTro.ThreeD.Api
             {
                 sw.Write(string.Format("const theme{0}_lineWidths = [", _themeCounter));
                 string delimiter = "";
+                if (theme.IgnoreZerosOrNull)
+                {
+                    sw.Write(FormattableString.Invariant($"{delimiter}{LineWidthToPixels(theme.DefaultStyle.LineThickness)}"));
+                    delimiter = ",";
+                }
                 foreach (ThemeBin tb in theme.Bins)
                 {
                     sw.Write(FormattableString.Invariant($"{delimiter}{LineWidthToPixels(tb.Style.LineThickness)}"));
@@ -969,6 +974,11 @@ namespace TeltaTro.ThreeD.Api
             {
                 sw.Write(string.Format("const theme{0}_symbols = [", _themeCounter));
                 string delimiter = "";
+                if (theme.IgnoreZerosOrNull)
+                {
+                    sw.Write(delimiter + " \"" + GetFormattedSymbolShape(theme.DefaultStyle.SymbolShape) + "\"");
+                    delimiter = ",";
+                }
 
                 foreach (ThemeBin tb in theme.Bins)
                 {
@@ -987,6 +997,11 @@ namespace TeltaTro.ThreeD.Api
             {
                 sw.Write(string.Format("const theme{0}_symbolSizes = [", _themeCounter));
                 string delimiter = "";
+                if (theme.IgnoreZerosOrNull)
+                {
+                    sw.Write(FormattableString.Invariant($"{delimiter}{theme.DefaultStyle.SymbolSize}"));
+                    delimiter = ",";
+                }
                 foreach (ThemeBin tb in theme.Bins)
                 {
                     sw.Write(FormattableString.Invariant($"{delimiter}{tb.Style.SymbolSize}"));

@@ -173,6 +173,28 @@ namespace Tests
         }
 
         [Fact]
+        public void DeckGl_SizesThemedPointsByTheirOwnBin()
+        {
+            // A point layer's ranges theme that ignores zeros: the radius is the size accessor itself, and the
+            // sizes have the zero range's entry first, like the values (the page pairs values[i] with sizes[i]).
+            var theme = new Theme { Type = "Ranges", Expression = "Pop", IgnoreZerosOrNull = true };
+            theme.DefaultStyle.SymbolSize = 18;
+            theme.Bins.Add(new ThemeBin { RangeStart = 1, RangeEnd = 10 });
+            theme.Bins[0].Style.SymbolSize = 9;
+            var layer = new LayerModel { ThreeDLayerType = "GeoJsonLayer", PrimaryDatasource = new Datasource { DominantObjectType = "Point" } };
+            layer.Style.StyleType = "Vector";
+            layer.Style.SymbolShape = LayerStyle.DefaultSymbolShape;
+            layer.Style.Themes.Add(theme);
+
+            var args = new object[] { new MapVisualizationModel(), layer, new StringWriter(), null, "" };
+            typeof(JavaScriptDeckGlProcessor).GetMethod("ProcessLayer", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new JavaScriptDeckGlProcessor(null, _dir), args);
+            Assert.Contains("const theme1_values = [ {s:0,e:0}, {s:1,e:10}];", (string)args[4]);
+            Assert.Contains("const theme1_symbolSizes = [24,12,24];", (string)args[4]);
+            Assert.Contains("getPointRadius: f => getRangedThemeSize(f.properties.Pop, theme1_values, theme1_symbolSizes),", args[2].ToString());
+        }
+
+        [Fact]
         public void Writers_FlyForTheTransitionDurationOfTheView()
         {
             var model = CameraModel(ViewType.Globe);
