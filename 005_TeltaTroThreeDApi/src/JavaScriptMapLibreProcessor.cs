@@ -636,6 +636,7 @@ namespace TeltaTro.ThreeD.Api
 
             if (layer.Style.StyleType.ToLower() == "raster")
             {
+                sw.WriteLine(" },");
                 return;
             }
             else if (layer.Style.StyleType.ToLower() == "vector" || layer.Style.StyleType == "column")
@@ -675,7 +676,7 @@ namespace TeltaTro.ThreeD.Api
                         double scale;
                         if (Double.TryParse(layer.Style.SymbolSizeScale, out scale))
                         {
-                            sw.WriteLine(String.Format("getScale: f => [{0}, {1}, {2}],", scale, scale, scale));
+                            sw.WriteLine(String.Format(CultureInfo.InvariantCulture, "getScale: f => [{0}, {1}, {2}],", scale, scale, scale));
                         }
                         else
                             sw.WriteLine("getScale: f => " + layer.Style.SymbolSizeScale + ",");
@@ -701,7 +702,7 @@ namespace TeltaTro.ThreeD.Api
                         if (!layer.HasProperty("getLineColor"))
                         {
                             if (getLineColor != null)
-                                sw.WriteLine("line-color: " + getLineColor + ",");
+                                sw.WriteLine("'line-color': " + getLineColor + ",");
                             else
                                 sw.WriteLine("'fill-outline-color': '" + ColorToHex(layer.Style.LineColor) + "',");
                         }
@@ -727,7 +728,7 @@ namespace TeltaTro.ThreeD.Api
                     {
                         if (getPointRadius != null)
                         {
-                            sw.WriteLine(radiusProperty + ": [" + getPointRadius + "],");
+                            sw.WriteLine("'" + radiusProperty + "': " + getPointRadius + ",");
                         }
                         else
                         {
@@ -754,7 +755,7 @@ namespace TeltaTro.ThreeD.Api
                         if (!layer.HasProperty("getLineColor"))
                         {
                             if (getLineColor != null)
-                                sw.WriteLine("line-color: " + getLineColor + ",");
+                                sw.WriteLine("'line-color': " + getLineColor + ",");
                             else
                                 sw.WriteLine("'line-color': '" + ColorToHex(layer.Style.LineColor) + "',");
                         }

@@ -195,6 +195,17 @@ namespace Tests
         }
 
         [Fact]
+        public void MapLibre_ClosesTheRasterLayersPaint()
+        {
+            var layer = new LayerModel { ThreeDLayerType = "BitmapLayer" };
+            layer.Style.StyleType = "Raster";
+            var args = new object[] { new MapVisualizationModel(), layer, new StringWriter(), "" };
+            typeof(JavaScriptMapLibreProcessor).GetMethod("ProcessLayerStyle", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new JavaScriptMapLibreProcessor(null, _dir), args);
+            Assert.EndsWith("paint: { \n },\n", args[2].ToString().Replace("\r\n", "\n"));
+        }
+
+        [Fact]
         public void Writers_FlyForTheTransitionDurationOfTheView()
         {
             var model = CameraModel(ViewType.Globe);
