@@ -33,7 +33,8 @@ namespace TeltaTro.ThreeD.Api
                 // Found by reflection because attribute arguments can only be constants or types,
                 // so the resource class arrives as a Type. GetValue(null) reads it as a static
                 // property.
-                var property = resourceType.GetProperty("ResourceManager");
+                var property = resourceType.GetProperty("ResourceManager",
+                    BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
                 var value = property?.GetValue(null) as ResourceManager;
                 if (value != null)
                 {
