@@ -94,7 +94,8 @@ namespace TeltaTro.Commands
 
         public override bool CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = Enabled; 
+            if (e != null)
+                e.CanExecute = Enabled; 
              return _enabled;
         }
        
