@@ -54,7 +54,7 @@ namespace TeltaTro.Controls.Controls
                         // Float text is parsed in the current culture but written into the
                         // MapBasic command with the invariant culture, so the command always gets
                         // a '.' as the decimal separator.
-                        if (float.TryParse(values[0].ToString(), NumberStyles.Float| NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out float floatValue))
+                        if (double.TryParse(values[0].ToString(), NumberStyles.Float| NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out double floatValue))
                         {
                             // A zero value keeps a width of -1 and skips the Log10 call, whose
                             // result at zero would be infinite.
