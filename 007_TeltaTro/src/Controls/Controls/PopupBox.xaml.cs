@@ -372,7 +372,7 @@ namespace TeltaTro.Controls.Controls
           break;
         case PopupBoxPlacementMode.RightAndAlignTopEdges:
           x = targetSize.Width;
-          y = 0.0 - Math.Abs(offset.X * 3);
+          y = 0.0 - Math.Abs(offset.Y * 3);
           break;
         case PopupBoxPlacementMode.RightAndAlignBottomEdges:
           x = targetSize.Width;
