@@ -54,9 +54,9 @@ namespace TeltaTro.Controls.Controls.PythonEditorControl
         {
             if (e.Text.Length > 0)
             {
-                // Any character other than a letter or digit is passed to
-                // RequestCompletioninsertion, underscore included.
-                if (!char.IsLetterOrDigit(e.Text[0]) || e.Text[0] == '_')
+                // Any character other than a letter, digit or underscore is passed to
+                // RequestCompletioninsertion.
+                if (!char.IsLetterOrDigit(e.Text[0]) && e.Text[0] != '_')
                 {
                     Editor.RequestCompletioninsertion(e);
                 }
