@@ -146,8 +146,10 @@ namespace TeltaTro.Controls.Controls.PythonEditorControl
                         // Encoding.Unicode writes UTF-16 little-endian with a byte order mark.
                         System.IO.File.WriteAllText(saveDialog.FileName, scriptText, Encoding.Unicode);
                     }
-                    catch
-                    {}
+                    catch (System.Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, saveDialog.Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
                 }
             }
         }
