@@ -133,7 +133,7 @@ namespace TeltaTro.Controls.Controls
                         iContextHandlerKw.BuildContext(editor, iContext);
                     }
 
-                    if (selectedText.LastIndexOf("for", lastIndexEnd, StringComparison.OrdinalIgnoreCase) >= 0)
+                    else if (selectedText.LastIndexOf("for", lastIndexEnd, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         iContext.ContextualWord = "for";
                         iContextHandlerKw.BuildContext(editor, iContext);
