@@ -76,8 +76,8 @@ namespace TeltaTro.Controls.Controls
 
       Loaded += (sender, args) =>
                   {
-                    ProcessVariables(Model.Variables);
-                    ProcessDialogProperties(Model.DialogProperties);
+                    ProcessVariables(Model?.Variables);
+                    ProcessDialogProperties(Model?.DialogProperties);
                   };
 
       this.DataContext = Model;
@@ -94,8 +94,8 @@ namespace TeltaTro.Controls.Controls
       {
         this._model = value;
         this.DataContext = this._model;
-        ProcessVariables(this._model.Variables);
-        ProcessDialogProperties(this._model.DialogProperties);
+        ProcessVariables(this._model?.Variables);
+        ProcessDialogProperties(this._model?.DialogProperties);
         ClearErrors();
       }
     }
@@ -639,7 +639,10 @@ namespace TeltaTro.Controls.Controls
     private void ClearErrors()
     {
       this._nErrors = 0;
-      this._model.ErrorCount = this._nErrors;
+      if (this._model != null)
+      {
+        this._model.ErrorCount = this._nErrors;
+      }
     }
     #endregion Events
     #region Properties
