@@ -29,6 +29,7 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
                 Opacity = 0.5,
                 Margin = new Thickness(0)
             };
+            AddVisualChild(contentPresenter);
             // Ties the adorner's visibility to whether the adorned element is visible, so carets
             // vanish when their host is hidden.
             var visibileBinding = new Binding("IsVisible")
