@@ -26,15 +26,18 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
             // Hard cast: attaching the property to anything that is not a Control throws here.
             var control = (Control)d;
             // when target is loaded, we want to draw carets to its AdornerLayer
+            control.Loaded -= Control_Loaded;
             control.Loaded += Control_Loaded;
             // only for textbases
             if (d is TextBoxBase)
             {
-                // Each change of the attached value adds these handlers again; setting the value
-                // twice subscribes them twice.
+                // Handlers are removed before being added, so setting the value
+                // twice keeps a single subscription.
+                control.GotKeyboardFocus -= Control_GotKeyboardFocus;
                 control.GotKeyboardFocus += Control_GotKeyboardFocus;
                 // Losing keyboard focus runs the same handler as Loaded, adding a caret adorner
                 // again so it shows while the box is unfocused.
+                control.LostKeyboardFocus -= Control_Loaded;
                 control.LostKeyboardFocus += Control_Loaded;
             }
         }
@@ -83,8 +86,8 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
         /// <param name="control"></param>
         private static void ShowCaret(Control control)
         {
-            // Each call adds a new adorner without checking for an existing one, so repeated calls
-            // stack carets until RemoveCaret runs.
+            // Any existing caret adorner is removed first, so repeated calls keep a single caret.
+            RemoveCaret(control);
             var layer = AdornerLayer.GetAdornerLayer(control);
             // the layer may not be available yet, e.g. when used in an ItemTemplate
             if (null != layer)
