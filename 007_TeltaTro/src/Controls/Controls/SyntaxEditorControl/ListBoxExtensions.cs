@@ -31,8 +31,8 @@ public static class ListBoxExtensions
         }
         
         // Example: a 200-pixel viewport with 20-pixel items jumps 10 items. If no item has been
-        // measured, itemHeight stays 0 and the division is undefined.
-        int itemsToJump = (int)(scrollViewer.ActualHeight / itemHeight);
+        // measured, itemHeight stays 0 and no items are jumped.
+        int itemsToJump = itemHeight > 0.0 ? (int)(scrollViewer.ActualHeight / itemHeight) : 0;
         while (itemsToJump-- > 0)
         {            
             if (listBox.SelectedIndex <= 0)
@@ -47,7 +47,10 @@ public static class ListBoxExtensions
         
         // Scrolls to the top first, then brings the new selection into view.
         scrollViewer.ScrollToTop();
-        listBox.ScrollIntoView(listBox.Items[listBox.SelectedIndex]);
+        if (listBox.SelectedIndex >= 0)
+        {
+            listBox.ScrollIntoView(listBox.Items[listBox.SelectedIndex]);
+        }
     }
        
     /// <summary>
@@ -68,7 +71,7 @@ public static class ListBoxExtensions
             }
         }
         
-        int itemsToJump = (int)(scrollViewer.ActualHeight / itemHeight);
+        int itemsToJump = itemHeight > 0.0 ? (int)(scrollViewer.ActualHeight / itemHeight) : 0;
         while (itemsToJump-- > 0)
         {
             if (listBox.SelectedIndex >= listBox.Items.Count - 1)
@@ -82,7 +85,10 @@ public static class ListBoxExtensions
         }
         
         scrollViewer.ScrollToBottom();
-        listBox.ScrollIntoView(listBox.Items[listBox.SelectedIndex]);
+        if (listBox.SelectedIndex >= 0)
+        {
+            listBox.ScrollIntoView(listBox.Items[listBox.SelectedIndex]);
+        }
     }
     
     /// <summary>
