@@ -9,6 +9,7 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using System.Runtime.CompilerServices;
+    using System.Text.RegularExpressions;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
@@ -33,6 +34,23 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
         private static readonly ParametersPopupEventHandler PARAMETERSPOPUP = new ParametersPopupEventHandler();
 
         private bool _undoEnabled;
+
+        private static bool _listBoxItemHandlerRegistered;
+
+        private static void OnListBoxItemMouseDown(object sender, RoutedEventArgs e)
+        {
+            ItemsControl box = ItemsControl.ItemsControlFromItemContainer(sender as DependencyObject);
+            DependencyObject node = box;
+            while (node != null && !(node is RichSyntaxEditor))
+            {
+                node = LogicalTreeHelper.GetParent(node);
+            }
+
+            if (node is RichSyntaxEditor editor && box == editor.IntellisenseBox)
+            {
+                editor.IntellisenseBoxOnMouseDown(sender, e);
+            }
+        }
 
         public event EventHandler<AutoCompleteItem> IntellisenseItemSelected;
 
@@ -138,8 +156,12 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
                 _currentHandlers.AddHandler(DEFAULT_STATE);
             };
 
-            EventManager.RegisterClassHandler(typeof(ListBoxItem), UIElement.MouseLeftButtonDownEvent,
-                new RoutedEventHandler(IntellisenseBoxOnMouseDown));
+            if (!_listBoxItemHandlerRegistered)
+            {
+                _listBoxItemHandlerRegistered = true;
+                EventManager.RegisterClassHandler(typeof(ListBoxItem), UIElement.MouseLeftButtonDownEvent,
+                    new RoutedEventHandler(OnListBoxItemMouseDown));
+            }
 
             TextBox.CommandBindings.Add(new CommandBinding(TeltaTro.Commands.ApplicationCommands.RunCurrentMapBasic,
                 CommandBinding_OnExecuted, CommandBinding_OnCanExecute));
@@ -924,10 +946,13 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
             }
 
             string text = new TextRange(exprRTB.Document.ContentStart, exprRTB.Document.ContentEnd).Text;
-            exprRTB.Document.ContentStart.GetOffsetToPosition(exprRTB.CaretPosition);
+            int caretOffset = exprRTB.Document.ContentStart.GetOffsetToPosition(exprRTB.CaretPosition);
 
-            string newText = text.Replace(oldWord, newWord);
+            string newText = Regex.Replace(text, @"(?<!\w)" + Regex.Escape(oldWord) + @"(?!\w)",
+                newWord.Replace("$", "$$"));
             new TextRange(exprRTB.Document.ContentStart, exprRTB.Document.ContentEnd).Text = newText;
+            exprRTB.CaretPosition = exprRTB.Document.ContentStart.GetPositionAtOffset(caretOffset) ??
+                                    exprRTB.Document.ContentEnd;
         }
 
         public bool CanUndo()
