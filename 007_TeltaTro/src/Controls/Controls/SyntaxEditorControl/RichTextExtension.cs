@@ -69,9 +69,8 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
             else
             {
                 int count = 1;
-                char? adjacentChar = textBox.GetAdjacentChar(LogicalDirection.Forward, currentLineEnd);
-                // Once currentLineEnd reaches DocumentEnd, the next adjacent char is null and the
-                // loop ends.
+                char? adjacentChar = textBox.GetAdjacentChar(LogicalDirection.Backward, currentLineEnd);
+                // Once currentLineEnd reaches DocumentEnd, the loop ends.
                 while (adjacentChar != null)
                 {
                     if (adjacentChar == '\r' || adjacentChar == '\n')
@@ -79,9 +78,12 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
 
                     currentLineEnd = textBox.CaretPosition.GetLineStartPosition(++count);
                     if (currentLineEnd == null)
+                    {
                         currentLineEnd = textBox.CaretPosition.DocumentEnd;
+                        break;
+                    }
 
-                    adjacentChar = textBox.GetAdjacentChar(LogicalDirection.Forward, currentLineEnd);
+                    adjacentChar = textBox.GetAdjacentChar(LogicalDirection.Backward, currentLineEnd);
                 }
             }
 
