@@ -25,6 +25,8 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
                 IntellisenseHelper.InitializeContext(editor, context, null);
                 editor.BuildContext(context);
                 editor.ShowIntellisense(context);
+                args.Handled = true;
+                return true;
             }
 
             // Escape is consumed here so it does not reach the text box as input.
@@ -35,7 +37,7 @@ namespace TeltaTro.Controls.Controls.SyntaxEditorControl
                 return true;
             }
 
-            // Every other key, Ctrl+Space included, is left for the text box to handle.
+            // Every other key is left for the text box to handle.
             return false;
         }
 
