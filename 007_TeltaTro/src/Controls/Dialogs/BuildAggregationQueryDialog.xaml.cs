@@ -1360,11 +1360,11 @@ namespace TeltaTro.Controls.Dialogs
 
                         query += AddStatistics(ref groupCnt);
 
-                        var groupColumn = $"{TableDef.QuoteChar}{SelectedTable.Alias}{TableDef.QuoteChar}.{TableDef.QuoteChar}{TableKeyColumn.Alias}{TableDef.QuoteChar}";
+                        var groupColumn = $"{TableDef.QuoteChar}{SelectedTable.Alias}{TableDef.QuoteChar}.{TableDef.QuoteChar}{GroupByColumn.Alias}{TableDef.QuoteChar}";
                         query += $", {groupColumn}";
                         ++groupCnt;
 
-                        // gc points at the selected table's key column, which is the last item
+                        // gc points at the selected table's group column, which is the last item
                         // added before it. Every earlier item is count(*), ANY_VALUE(...) or a
                         // statistic.
                         var gc = groupCnt;
@@ -1425,8 +1425,8 @@ namespace TeltaTro.Controls.Dialogs
                             }
                         }
                         // With no SelectedTable or TableGeometryColumn, this returns an empty
-                        // string and leaves a dangling "where"/"and". The catch around BuildQuery
-                        // returns whatever text was built up to that point.
+                        // string and leaves a dangling "where"/"and". When an exception is caught
+                        // around BuildQuery, it returns an empty query instead.
                         query += BuildLocationClause();
                         query += $" group by {gc}";
                     }
@@ -1489,8 +1489,10 @@ namespace TeltaTro.Controls.Dialogs
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Properties.Resources.BuildAggregationQuery_Dialog_Title);
+                query = string.Empty;
             }
 
             return query;
@@ -1503,7 +1505,9 @@ namespace TeltaTro.Controls.Dialogs
             // choices.
             TableDef.Expert = true;
 
-            TableDef.Query = BuildQuery();
+            var builtQuery = BuildQuery();
+            if (string.IsNullOrEmpty(builtQuery)) return;
+            TableDef.Query = builtQuery;
 
             var directoryPath = Path.GetDirectoryName(TableDef.TabFile);
             var justTabName = Path.GetFileNameWithoutExtension(TableDef.TabFile);
