@@ -203,6 +203,7 @@ namespace TeltaTro.Controls.Dialogs
                 if (Equals(_selectedImageFormat, value))
                     return;
                 _selectedImageFormat = value;
+                _imagePropertiesMB = "";
                 OnPropertyChanged();
             }
         }
