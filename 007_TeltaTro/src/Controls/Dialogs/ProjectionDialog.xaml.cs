@@ -350,7 +350,7 @@ namespace TeltaTro.Controls.Dialogs
                 if (Row == -1)
                 {
                     Recents.Insert(0, customProjectionModel);
-                    FullList.Insert(0, customProjectionModel);
+                    FullList.Insert(_lastFavoriteIndex + 1, customProjectionModel);
                 }
             }
 
