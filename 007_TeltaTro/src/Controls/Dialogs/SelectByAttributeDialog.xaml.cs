@@ -259,6 +259,20 @@ namespace TeltaTro.Controls.Dialogs
                         _catalog.Tables where table.TableType != TableType.Image && 
                             table.TableType != TableType.View &&
                             table.TableType != TableType.InformationView select new TableDataContext(table));
+
+                    // The rebuilt list has no selection entry, so it is offered again on the same
+                    // terms as in the constructor.
+                    _selectionTableDataContext = null;
+                    int selectionCount = _catalog.SelectionCount();
+                    if (selectionCount > 0 && _catalog.IsSelectionNew)
+                    {
+                        ITable baseTable = _catalog.SelectionBaseTable();
+                        if (baseTable != null && baseTable.IsMappable)
+                        {
+                            _selectionTableDataContext = new SelectionTableDataContext(baseTable) { RowCount = selectionCount };
+                            Tables.Insert(0, _selectionTableDataContext);
+                        }
+                    }
                 }
                 _catalog.Tables.CollectionChanged += SelectByAttributeDialog_CollectionChanged;
 
@@ -1566,6 +1580,7 @@ namespace TeltaTro.Controls.Dialogs
                                 comboBoxColumns.SelectedIndex = 0;
                             }
                             
+                            if (stmt.Where != null)
                             foreach (SqlCondition where in stmt.Where.Conditions)
                             {
                                 SqlExpression exp = where.SqlExpression;
