@@ -332,6 +332,16 @@ namespace TeltaTro.Controls.Dialogs
                 return PasswordTemplate;
             }
 
+            if (type.StartsWith("combo"))
+            {
+                return ComboTemplate;
+            }
+
+            if (type.StartsWith("list"))
+            {
+                return ListBoxTemplate;
+            }
+
             // we have values but the value is not a combobox
             if (hasStringValues)
             {
