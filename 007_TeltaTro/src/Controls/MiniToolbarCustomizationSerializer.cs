@@ -452,10 +452,13 @@ namespace TeltaTro.Controls
             var mapperMinitoolbarDefaultSelections = GetSystemDefaultControls(customizatonType, teltatroApplication);
             var customizationState = new MiniToolBarCustomizationState {CustomizationName = SystemDefaultCustomizationName, FileName = MiniToolBarCustomizationState.GenerateFileName(customizatonType)};
             Instance().SaveMiniToolBarItemStates(customizatonType, customizationState, mapperMinitoolbarDefaultSelections);
-            // This fires when no customization file existed, or the file had no states list. The
-            // fresh object's DefaultCustomization is left unset.
+            // This fires when no customization file existed, or the file had no states list. An
+            // unset DefaultCustomization is then pointed at the system default.
             if (customization.CustomizationStates == null)
+            {
                 customization.CustomizationStates = new MiniToolBarCustomizationStates();
+                customization.DefaultCustomization = customization.DefaultCustomization ?? SystemDefaultCustomizationName;
+            }
             customization.CustomizationStates.Add(customizationState);
 
             // Saved without notifications. Listeners are not told about this generated default.
