@@ -282,8 +282,10 @@ namespace TeltaTro.Controls.Models
                 foreach (var wi in windows.OrderBy(wi => wi.Caption).Where(wi => wi.WindowType == WindowType.Map))
                 {
                     // The layers of each map window are walked in caption order. GetMapByWindowId
-                    // may return null, and the null-conditional then hands null to foreach.
-                    foreach (var lyr in maps.GetMapByWindowId(wi.WindowId)?.Layers)
+                    // may return null, and such a window is skipped.
+                    var map = maps.GetMapByWindowId(wi.WindowId);
+                    if (map == null) continue;
+                    foreach (var lyr in map.Layers)
                     {
 
                         if (!string.IsNullOrWhiteSpace(expr))
