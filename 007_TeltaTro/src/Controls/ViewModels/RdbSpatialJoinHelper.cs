@@ -79,13 +79,13 @@ namespace TeltaTro.Controls.ViewModels
                 Rect t2BoundsViewRect = new Rect(t2.Table.BoundsMin, t2.Table.BoundsMax);
 
                 // create two mbobj 
-                MapBasicCommand.CommandController.RunMapBasicCommand(string.Format("Create Rect Into variable {0} (" + "{1},{2}) ({3},{4})",
+                MapBasicCommand.CommandController.RunMapBasicCommand(string.Format(CultureInfo.InvariantCulture, "Create Rect Into variable {0} (" + "{1},{2}) ({3},{4})",
                         InternalObjA,
                         t1BoundsViewRect.Left,
                         t1BoundsViewRect.Top,
                         t1BoundsViewRect.Right,
                         t1BoundsViewRect.Bottom), false, false);
-                MapBasicCommand.CommandController.RunMapBasicCommand(string.Format("Create Rect Into variable {0} (" + "{1},{2}) ({3},{4})",
+                MapBasicCommand.CommandController.RunMapBasicCommand(string.Format(CultureInfo.InvariantCulture, "Create Rect Into variable {0} (" + "{1},{2}) ({3},{4})",
                         InternalObjB,
                         t2BoundsViewRect.Left,
                         t2BoundsViewRect.Top,
