@@ -745,11 +745,10 @@ namespace TeltaTro.Controls.Dialogs
         }
 
         /// <summary>
-        /// Returns true when both sides resolve to the same first base table. A query contributes
-        /// its comma-separated base-table aliases and a plain table its own alias. Only the first
-        /// entry of each list is compared, ignoring case: "Roads,Towns" against "roads" is
-        /// dependent, while "Towns,Roads" against "Roads" is not. A null argument or an empty list
-        /// gives false.
+        /// Returns true when both sides share a base table. A query contributes its
+        /// comma-separated base-table aliases and a plain table its own alias. Every entry of each
+        /// list is compared, ignoring case: "Roads,Towns" against "roads" is dependent, and so is
+        /// "Towns,Roads" against "Roads". A null argument or an empty list gives false.
         /// </summary>
         private bool TableDependsOnBaseTables(TableDataContext t1, TableDataContext t2)
         {
@@ -766,7 +765,7 @@ namespace TeltaTro.Controls.Dialogs
 
                     if (t1BaseTableAliases.Length > 0 && t2BaseTableAliases.Length > 0)
                     {
-                        isDependent = t1BaseTableAliases[0].Equals(t2BaseTableAliases[0], StringComparison.OrdinalIgnoreCase);
+                        isDependent = t1BaseTableAliases.Any(a1 => t2BaseTableAliases.Contains(a1, StringComparer.OrdinalIgnoreCase));
                     }
                 }
             }

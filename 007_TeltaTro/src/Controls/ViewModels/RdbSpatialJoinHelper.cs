@@ -121,8 +121,8 @@ namespace TeltaTro.Controls.ViewModels
         }
 
         /// <summary>
-        /// True when the first base table of both tables (a Project table's base aliases, otherwise
-        /// its own alias) is the same, ignoring case; false if either is null or empty.
+        /// True when any base table of one table (a Project table's base aliases, otherwise its own
+        /// alias) is among those of the other, ignoring case; false if either is null or empty.
         /// </summary>
         internal static bool TableDependsOnBaseTables(TableDataContext t1, TableDataContext t2)
         {
@@ -139,7 +139,7 @@ namespace TeltaTro.Controls.ViewModels
                     // both values are non-empty.
                     if (b1Tables.Length > 0 && b2Tables.Length > 0)
                     {
-                        result = b1Tables[0].Equals(b2Tables[0], System.StringComparison.OrdinalIgnoreCase);
+                        result = b1Tables.Any(b1 => b2Tables.Contains(b1, System.StringComparer.OrdinalIgnoreCase));
                     }
                 }
             }

@@ -43,10 +43,9 @@ namespace TeltaTro.Controls.ViewModels
                 Rect r1 = new Rect(t1.Table.BoundsMin, t1.Table.BoundsMax);
                 Rect r2 = new Rect(t2.Table.BoundsMin, t2.Table.BoundsMax);
 
-                // Coordinates are formatted with the current culture, while the result is parsed
-                // with the invariant culture.
-                string createRectA = string.Format("Create Rect Into variable {0} ({1},{2}) ({3},{4})", InternalObjA, r1.Left, r1.Top, r1.Right, r1.Bottom);
-                string createRectB = string.Format("Create Rect Into variable {0} ({1},{2}) ({3},{4})", InternalObjB, r2.Left, r2.Top, r2.Right, r2.Bottom);
+                // Coordinates are formatted, and the result is parsed, with the invariant culture.
+                string createRectA = string.Format(CultureInfo.InvariantCulture, "Create Rect Into variable {0} ({1},{2}) ({3},{4})", InternalObjA, r1.Left, r1.Top, r1.Right, r1.Bottom);
+                string createRectB = string.Format(CultureInfo.InvariantCulture, "Create Rect Into variable {0} ({1},{2}) ({3},{4})", InternalObjB, r2.Left, r2.Top, r2.Right, r2.Bottom);
 
                 TeltaTro.Commands.MapBasicCommand.CommandController.RunMapBasicCommand(createRectA, false, false);
                 TeltaTro.Commands.MapBasicCommand.CommandController.RunMapBasicCommand(createRectB, false, false);
@@ -93,8 +92,8 @@ namespace TeltaTro.Controls.ViewModels
         {
             // t1 has dependecies on t2
             bool dependencies = false;
-            // Compares only the first alias of each list, so a workspace counts as dependent when
-            // its first base table matches the other table's first alias. A null table always
+            // Compares every alias of each list, so a workspace counts as dependent when any of
+            // its base tables matches any of the other table's aliases. A null table always
             // gives false.
             if (t1 != null && t2 != null)
             {
@@ -108,7 +107,7 @@ namespace TeltaTro.Controls.ViewModels
                     var alias2list = aliases2.Split(',');
                     if (alias1List.Length > 0 && alias2list.Length > 0)
                     {
-                        dependencies = alias1List[0].Equals(alias2list[0], StringComparison.OrdinalIgnoreCase);
+                        dependencies = alias1List.Any(a1 => alias2list.Contains(a1, StringComparer.OrdinalIgnoreCase));
                     }
                 }
             }
