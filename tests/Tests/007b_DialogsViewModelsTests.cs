@@ -43,6 +43,15 @@ namespace Tests
             Assert.Equal(new[] { OrderBy.Desc, OrderBy.Asc }, select.OrderBy.Columns.Select(c => c.Order).ToArray());
         }
 
+        [Fact]
+        public void SqlParser_Where_ReadsTwoCharacterAndNotInOperators()
+        {
+            var where = SqlParser.Parse("Select * From States Where Pop >= 100 and Name not in (\"A\",\"B\")").SelectStatements.Single().Where;
+
+            Assert.Equal(new[] { ">=", "Pop", "100" }, where.Conditions[0].SqlExpression.Parts);
+            Assert.Equal(new[] { "Not In", "Name", "\"A\",\"B\"" }, where.Conditions[1].SqlExpression.Parts);
+        }
+
         [Theory]
         [InlineData(ColumnType.SmallInt, FunctionDTType.Numeric)]
         [InlineData(ColumnType.Float, FunctionDTType.Float)]

@@ -1041,7 +1041,7 @@ namespace TeltaTro.Controls.ViewModels
                     try
                     {
                         //match against the operator Expression
-                        var m = Regex.Match(expr, op.FormatString);
+                        var m = Regex.Match(expr, op.FormatString, RegexOptions.IgnoreCase);
 
                         //skip if not a match
                         if (m == null || !m.Success || (m.Groups.Count != 4 && m.Groups.Count != 5)) continue;
@@ -1138,21 +1138,21 @@ namespace TeltaTro.Controls.ViewModels
             // FormatString, and the first to match is used. "x Like "%a%"" is read as Starts With
             // with value "%a".
             SqlOpr.Clear();
-            SqlOpr.Add(new Models.SqlOperator { Op = "=", Description = "Equals (" + "=" + ")", FormatString = @"(.*?)\s*(=)\s*(.*)" });
-            SqlOpr.Add(new Models.SqlOperator { Op = "<>", Description = "Not Equals (" + "<>" + ")", FormatString = @"(.*?)\s*(<>)\s*(.*)" });
-            SqlOpr.Add(new Models.SqlOperator { Op = ">", Description = "Greater Than (" + ">" + ")", FormatString = @"(.*?)\s*(>)\s*(.*)" });
-            SqlOpr.Add(new Models.SqlOperator { Op = ">=", Description = "Greater Than Or Equals (" + ">=" + ")", FormatString = @"(.*?)\s*(>=)\s*(.*)" });
-            SqlOpr.Add(new Models.SqlOperator { Op = "<", Description = "Less Than (" + "<" + ")", FormatString = @"(.*?)\s*(<)\s*(.*)" });
-            SqlOpr.Add(new Models.SqlOperator { Op = "<=", Description = "Less Than Or Equals (" + "<=" + ")", FormatString = @"(.*?)\s*(<=)\s*(.*)" });
-            SqlOpr.Add(new Models.SqlOperator { Op = "Like", Description = "Starts With (Like " + @"""str%""" + ")", FormatString = @"(.*?)\s+(Like)\s+""(.*?)%""", QuoteStrings = false });
-            SqlOpr.Add(new Models.SqlOperator { Op = "Like", Description = "Contains (Like " + @"""%str%""" + ")", FormatString = @"(.*?)\s+(Like)\s+""%(.*?)%""", QuoteStrings = false });
-            SqlOpr.Add(new Models.SqlOperator { Op = "Like", Description = "Ends With (Like " + @"""%str""" + ")", FormatString = @"(.*?)\s+(Like)\s+""%(.*?)""", QuoteStrings = false });
-            SqlOpr.Add(new Models.SqlOperator { Op = "In", Description = "One of  (In)", FormatString = @"(.*?)\s+(In)\s*\((.*?)\)", MultipleValues = true });
-            SqlOpr.Add(new Models.SqlOperator { Op = "Not In", Description = "Not One of  (Not In)", FormatString = @"(.*?)\s+(Not\s+In)\s*\((.*?)\)", MultipleValues = true });
             // The StringCompare forms put the operator first, so the function name is group 1.
             // That group is skipped as the operator and the two arguments become the operands.
             SqlOpr.Add(new Models.SqlOperator { Op = "StringCompare", Description = "Case Sensitive Equals (" + "=" + ")", FormatString = @"(StringCompare)\(\s*(.*?)\s*,\s*(.*?)\s*\)\s*=\s*0" });
             SqlOpr.Add(new Models.SqlOperator { Op = "StringCompare", Description = "Case Sensitive Not Equals (" + "<>" + ")", FormatString = @"(StringCompare)\(\s*(.*?)\s*,\s*(.*?)\s*\)\s*<>\s*0" });
+            SqlOpr.Add(new Models.SqlOperator { Op = "<>", Description = "Not Equals (" + "<>" + ")", FormatString = @"(.*?)\s*(<>)\s*(.*)" });
+            SqlOpr.Add(new Models.SqlOperator { Op = ">=", Description = "Greater Than Or Equals (" + ">=" + ")", FormatString = @"(.*?)\s*(>=)\s*(.*)" });
+            SqlOpr.Add(new Models.SqlOperator { Op = "<=", Description = "Less Than Or Equals (" + "<=" + ")", FormatString = @"(.*?)\s*(<=)\s*(.*)" });
+            SqlOpr.Add(new Models.SqlOperator { Op = "=", Description = "Equals (" + "=" + ")", FormatString = @"(.*?)\s*(=)\s*(.*)" });
+            SqlOpr.Add(new Models.SqlOperator { Op = ">", Description = "Greater Than (" + ">" + ")", FormatString = @"(.*?)\s*(>)\s*(.*)" });
+            SqlOpr.Add(new Models.SqlOperator { Op = "<", Description = "Less Than (" + "<" + ")", FormatString = @"(.*?)\s*(<)\s*(.*)" });
+            SqlOpr.Add(new Models.SqlOperator { Op = "Like", Description = "Starts With (Like " + @"""str%""" + ")", FormatString = @"(.*?)\s+(Like)\s+""(.*?)%""", QuoteStrings = false });
+            SqlOpr.Add(new Models.SqlOperator { Op = "Like", Description = "Contains (Like " + @"""%str%""" + ")", FormatString = @"(.*?)\s+(Like)\s+""%(.*?)%""", QuoteStrings = false });
+            SqlOpr.Add(new Models.SqlOperator { Op = "Like", Description = "Ends With (Like " + @"""%str""" + ")", FormatString = @"(.*?)\s+(Like)\s+""%(.*?)""", QuoteStrings = false });
+            SqlOpr.Add(new Models.SqlOperator { Op = "Not In", Description = "Not One of  (Not In)", FormatString = @"(.*?)\s+(Not\s+In)\s*\((.*?)\)", MultipleValues = true });
+            SqlOpr.Add(new Models.SqlOperator { Op = "In", Description = "One of  (In)", FormatString = @"(.*?)\s+(In)\s*\((.*?)\)", MultipleValues = true });
             // Between has four groups, so it gives an expression with two bound operands. The
             // Between pattern is last, and once "and" is rewritten in where clauses it is seldom
             // reached.
