@@ -1422,7 +1422,7 @@ namespace TeltaTro.Controls.ViewModels
                                 SetConnection(conn, script.Owner);
                                 break;
                             }
-                            else if (string.IsNullOrEmpty(script.Owner) && CurrentSchema != script.Owner)
+                            else if (!string.IsNullOrEmpty(script.Owner) && CurrentSchema != script.Owner)
                             {
                                 CurrentSchema = script.Owner;
                                 break;
@@ -1512,7 +1512,7 @@ namespace TeltaTro.Controls.ViewModels
         /// </summary>
         public bool CheckSyntax(string sql)
         {
-            if (CurrentScript.ScriptType == ScriptType.DbmsSelect)
+            if (CurrentScript?.ScriptType == ScriptType.DbmsSelect)
             {
                 if (CurrentScript.DMBSOutputType == "Native" && CurrentScript.ScriptText.ToLower().Contains("\"object\" within"))
                 {
