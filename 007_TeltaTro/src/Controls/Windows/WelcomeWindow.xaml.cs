@@ -207,8 +207,8 @@ namespace TeltaTro.Controls.Windows
             // has started.
             _isClosing = true;
             this.Cursor = Cursors.Wait;
-            // The main app is made visible again on every close, whether the user picked an item
-            // or cancelled.
+            // The main app, once instantiated, is made visible again on every close, whether the
+            // user picked an item or cancelled.
             this.SetApplicationVisibility(Visibility.Visible);
 
             // The elapsed time is cut down to whole seconds, so a 2.9 second session is logged as
@@ -238,6 +238,11 @@ namespace TeltaTro.Controls.Windows
 
         private async void SetApplicationVisibility(Visibility appVisibility)
         {
+            if (!await MapBasicCommandUtilities.IsAppInstantiated())
+            {
+                return;
+            }
+
             this.InvokeApplicationSetVisibility(appVisibility);
 
             if (appVisibility == Visibility.Visible)
