@@ -40,7 +40,7 @@ namespace TeltaTro.Controls
         /// <summary>
         /// One shared descriptor is used to watch the Height of all four section rows.
         /// </summary>
-        private readonly DependencyPropertyDescriptor _heightDescriptor = DependencyPropertyDescriptor.FromProperty(RowDefinition.HeightProperty, typeof(ItemsControl));
+        private readonly DependencyPropertyDescriptor _heightDescriptor = DependencyPropertyDescriptor.FromProperty(RowDefinition.HeightProperty, typeof(RowDefinition));
         private ToggleButton _mapsExpanderButton;
         private ToggleButton _tablesExpanderButton;
         private ToggleButton _windowsExpanderButton;
