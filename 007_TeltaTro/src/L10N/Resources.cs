@@ -151,7 +151,8 @@ namespace TeltaTro.L10N
                 throw new TeltaTro.Engine.ResourceNotFoundException(resName, rm.BaseName, _assembly);
             }
 
-            // The runtime type must match exactly; a subclass of the requested type is rejected.
+            // The runtime type must match exactly, except that any Stream is accepted for a file
+            // resource; otherwise a subclass of the requested type is rejected.
             if (resource.GetType() != resType)
             {
                 if ((resType == typeof(Stream)) && (resource.GetType() == typeof(byte[])))
@@ -159,6 +160,10 @@ namespace TeltaTro.L10N
                     // A file resource stored as byte[] is wrapped in a new MemoryStream on each
                     // call, so the caller owns that stream.
                     return new MemoryStream((byte[])resource);
+                }
+                else if ((resType == typeof(Stream)) && (resource is Stream))
+                {
+                    return resource;
                 }
                 else
                 {
