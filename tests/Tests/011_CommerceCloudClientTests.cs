@@ -83,6 +83,14 @@ namespace Tests
             return new OktaTokenAuthenticationHandler().GetCredentials(IntPtr.Zero, ref credentials) + "|" + (credentials == null);
         }
 
+        public string GetLiApiCredentials(string oktaJwt)
+        {
+            CommerceCloudUserInfo.Instance.UserPreferences = new Preferences();
+            OktaTokenAuthenticationHandler.SetCachedCredentials(new Oauth2NetworkCredential(oktaJwt, "refresh-1"));
+            NetworkCredential credentials = null;
+            return new TeltaTro.MelsaNex.RensaVio.LiApi.LiApiAuthenticationHandler().GetCredentials(IntPtr.Zero, ref credentials) + "|" + (credentials == null);
+        }
+
         public string Geocode()
         {
             TeltaTro.MelsaNex.RensaVio.LiApi.LiApiAuthenticationHandler.SetCachedCredentials(new LiApiNetworkCredential("k", "s"));
@@ -205,6 +213,34 @@ namespace Tests
                 // The first user-information request has no gateway token; the 401 makes the handler get one.
                 Assert.StartsWith("GET /saase2e/v3/userServices/users/u42/info||", server.Requests[0]);
                 Assert.StartsWith("POST /tokenServices/oauth2/token|", server.Requests[1]);
+            }
+        }
+
+        [Fact]
+        public void LiApiCredentials_SubscriptionWithoutKey_GivesGeneralFailure()
+        {
+            string B64(string s) => Convert.ToBase64String(Encoding.UTF8.GetBytes(s)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+            string jwt = B64("{\"alg\":\"none\",\"typ\":\"JWT\"}") + "." + B64("{\"uid\":\"u42\"}") + ".";
+            using (var server = new LocalAccountServer((path, auth, body) =>
+            {
+                switch (path)
+                {
+                    case "/tokenServices/oauth2/token":
+                        return Reply(200, "{\"access_token\":\"gw1\"}");
+                    case "/saase2e/v3/userServices/users/u42/info":
+                        return Reply(200, "{\"user\":{\"email\":\"ann@example.org\"},\"entitlements\":{\"subscriptionMemberships\":[" +
+                            "{\"subscription\":{\"subscriptionId\":\"s1\",\"productId\":\"MIPro\",\"status\":\"ACTIVE\",\"plans\":[{\"pbPlanId\":\"p1\"}]}}]}}");
+                    case "/saase2e/v3/apimPlatformServices/subscriptions/s1/apimPlatform/live/stats":
+                        return Reply(200, "{\"quota\":1000,\"totalPointsUsed\":0}");
+                    case "/saase2e/v3/apimPlatformServices/subscriptions/s1/apimPlatform":
+                        return Reply(200, "{\"apimSubscriptions\":[{\"defaultApplication\":{\"credentials\":[]}}]}");
+                    case "/saase2e/v3/productServices/plans/p1":
+                        return Reply(200, "{\"planId\":\"free\",\"description\":\"Free plan\",\"freePlan\":true,\"apimPlan\":{\"apimPlanId\":\"a1\"}}");
+                }
+                return Reply(404, "");
+            }))
+            {
+                Assert.Equal(AuthenticationReturnCode.GeneralFailure + "|True", CloudSettingsDomain.Run(server.Url, d => d.GetLiApiCredentials(jwt)));
             }
         }
     }

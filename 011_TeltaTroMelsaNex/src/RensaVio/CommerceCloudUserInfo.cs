@@ -284,7 +284,7 @@ namespace TeltaTro.MelsaNex.RensaVio
             if (LiApiPlan != null)
             {
                 Instance.LiApiPlan = LiApiPlan;
-                var defaultSda = LiApiPlan.Details?.Subscriptions[0]?.DefaultApplication?.Credentials[0];
+                var defaultSda = LiApiPlan.Details?.Subscriptions?.FirstOrDefault()?.DefaultApplication?.Credentials?.FirstOrDefault();
                 if (defaultSda != null)
                 {
                     Instance.Credential = new LiApiNetworkCredential(defaultSda.ClientId, defaultSda.Secret);

@@ -39,9 +39,15 @@ namespace TeltaTro.MelsaNex.RensaVio.LiApi
                 }
 
                 // Only Subscriptions[0] and Credentials[0] are used. If the refresh still leaves
-                // them missing, this throws instead of reporting failure.
-                credentials = new LiApiNetworkCredential(CommerceCloudUserInfo.Instance.LiApiPlan.Details.Subscriptions[0].DefaultApplication?.Credentials[0].ClientId,
-                    CommerceCloudUserInfo.Instance.LiApiPlan.Details.Subscriptions[0].DefaultApplication?.Credentials[0].Secret);
+                // them missing, failure is reported.
+                var plan = CommerceCloudUserInfo.Instance.LiApiPlan;
+                var planCredentials = plan?.Details?.Subscriptions?.Length > 0 ? plan.Details.Subscriptions[0]?.DefaultApplication?.Credentials : null;
+                if (planCredentials == null || planCredentials.Count == 0)
+                {
+                    return AuthenticationReturnCode.GeneralFailure;
+                }
+                credentials = new LiApiNetworkCredential(planCredentials[0].ClientId,
+                    planCredentials[0].Secret);
                 return AuthenticationReturnCode.Sucess;
 
             }
