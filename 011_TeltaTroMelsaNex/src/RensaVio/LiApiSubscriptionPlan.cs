@@ -74,7 +74,7 @@ namespace TeltaTro.MelsaNex.RensaVio
         /// <summary>
         /// Returns the amount of time until the next quota period starts.
         /// </summary>
-        public TimeSpan TimeUntilNextQuotaPeriod => GetDateTime(Details.Subscriptions.First().NextQuotaPeriodStartDate).Subtract(DateTime.Now);
+        public TimeSpan TimeUntilNextQuotaPeriod => GetDateTime(Details.Subscriptions.First().NextQuotaPeriodStartDate).Subtract(DateTime.UtcNow);
 
         /// <summary>
         /// When is my subscription going to end?
