@@ -251,6 +251,10 @@ namespace TeltaTro.MelsaNex.RensaVio.Ogc
 				username = un.ToString();
 				password = pw.ToString();
 			}
+			else if (rc == CredUIReturnCodes.ERROR_CANCELLED)
+			{
+				throw new OperationCanceledException();
+			}
 
 		}
 
