@@ -163,6 +163,16 @@ namespace Tests
         }
 
         [Fact]
+        public void OktaRefresh_AnsweredWithoutToken_GivesNoCredentials()
+        {
+            using (var server = new LocalAccountServer((path, auth, body) => Reply(200, "{}")))
+            {
+                // The refresh gives no token, so the browser login is tried; it cannot open here.
+                Assert.Equal(AuthenticationReturnCode.InvalidCredentials + "|True", CloudSettingsDomain.Run(server.Url, d => d.RefreshWithRefusedToken()));
+            }
+        }
+
+        [Fact]
         public void GeocodeRequest_GetsLiApiTokenWithSubscriptionKey_AfterFirst401()
         {
             string basic = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("k:s"));

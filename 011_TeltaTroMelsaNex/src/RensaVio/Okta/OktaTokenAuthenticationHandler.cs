@@ -27,9 +27,23 @@ namespace TeltaTro.MelsaNex.RensaVio.Okta
                 {
                     // "nocode" only passes the empty check in GetOktaAccessToken. With useRefresh
                     // set, the request body uses the cached refresh token and ignores the code.
-                    var refreshedToken = OktaRequestFactory.GetOktaAccessToken(parentWindow, "nocode", true);
-                    credentials = new Oauth2NetworkCredential(refreshedToken?.AccessToken, refreshedToken?.RefreshToken);
-                    resultCode = AuthenticationReturnCode.Success;
+                    try
+                    {
+                        var refreshedToken = OktaRequestFactory.GetOktaAccessToken(parentWindow, "nocode", true);
+                        if (refreshedToken?.AccessToken != null)
+                        {
+                            credentials = new Oauth2NetworkCredential(refreshedToken.AccessToken, refreshedToken.RefreshToken);
+                            resultCode = AuthenticationReturnCode.Success;
+                        }
+                        else
+                        {
+                            resultCode = AuthenticationReturnCode.InvalidCredentials;
+                        }
+                    }
+                    catch (Exception e) when (!(e is OperationCanceledException))
+                    {
+                        resultCode = AuthenticationReturnCode.InvalidCredentials;
+                    }
                 }
 
                 //set this up to login if there was no cached token or the refresh token failed to refresh
