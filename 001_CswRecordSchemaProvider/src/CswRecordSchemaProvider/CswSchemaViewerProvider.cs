@@ -70,8 +70,8 @@ namespace CswRecordSchemaProvider
                     dataProvider.XmlNamespaceManager = manager;
                     dataProvider.Document = xdoc;
 
-                    // Any view name other than these three leaves UserControl unset, and setting
-                    // its DataContext below then fails.
+                    // Any view name other than these three leaves UserControl unset, and no
+                    // DataContext is assigned.
                     if (viewName == "full")
                     {
                         schemaViewer.UserControl = new CswRecord();
@@ -84,7 +84,8 @@ namespace CswRecordSchemaProvider
                     {
                         schemaViewer.UserControl = new CswBrief();
                     }
-                    schemaViewer.UserControl.DataContext = dataProvider;
+                    if (schemaViewer.UserControl != null)
+                        schemaViewer.UserControl.DataContext = dataProvider;
 
                     // The leading // searches the whole document, so the first dc:identifier
                     // anywhere becomes the ID.

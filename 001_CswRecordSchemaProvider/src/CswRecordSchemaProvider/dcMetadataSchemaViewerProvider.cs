@@ -59,7 +59,7 @@ namespace CswRecordSchemaProvider
                 dataProvider.Document = xdoc;
 
                 // Reuses the CSW view controls; any view name other than full, summary or brief
-                // leaves UserControl unset and the next step fails.
+                // leaves UserControl unset and no DataContext is assigned.
                 if (viewName == "full")
                 {
                     schemaViewer.UserControl = new CswRecord();
@@ -72,7 +72,8 @@ namespace CswRecordSchemaProvider
                 {
                     schemaViewer.UserControl = new CswBrief();
                 }
-                schemaViewer.UserControl.DataContext = dataProvider;
+                if (schemaViewer.UserControl != null)
+                    schemaViewer.UserControl.DataContext = dataProvider;
 
                 // Unlike the CSW provider, a missing identifier leaves IsEditable as it was.
                 XmlNode node = xdoc.DocumentElement.SelectSingleNode("//dc:identifier", manager);

@@ -63,8 +63,8 @@ namespace FGDCSchemaProvider
                 return null;
 
 
-            // Any view name other than full, summary or brief sets no control, so the next line
-            // relies on the base viewer already holding one.
+            // Any view name other than full, summary or brief sets no control, and no
+            // DataContext is assigned.
             if (viewName == "full")
             {
                 viewer.UserControl = new FGDCFull();
@@ -80,7 +80,8 @@ namespace FGDCSchemaProvider
 
             // Every view binds to the same provider, so its bindings can use the fgdc and csw
             // prefixes registered above.
-            viewer.UserControl.DataContext = provider;
+            if (viewer.UserControl != null)
+                viewer.UserControl.DataContext = provider;
 
 
 

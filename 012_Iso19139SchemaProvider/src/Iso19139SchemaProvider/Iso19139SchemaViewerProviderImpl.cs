@@ -64,8 +64,8 @@ namespace Iso19139SchemaProvider
                 nsmgr.AddNamespace("ogc", "http://www.opengis.net/ogc");
                 dataProvider.XmlNamespaceManager = nsmgr;
                 dataProvider.Document = doc;
-                // Any view name other than "full", "summary" or "brief" leaves UserControl unset
-                // before its DataContext is assigned.
+                // Any view name other than "full", "summary" or "brief" leaves UserControl unset,
+                // and no DataContext is assigned.
                 if (viewName == "full")
                 {
                     viewer.UserControl = new Iso19139Full();
@@ -79,7 +79,10 @@ namespace Iso19139SchemaProvider
                     viewer.UserControl = new Iso19139Brief();
                 }
 
-                viewer.UserControl.DataContext = dataProvider;
+                if (viewer.UserControl != null)
+                {
+                    viewer.UserControl.DataContext = dataProvider;
+                }
                 #endregion
 
                 #region Find id

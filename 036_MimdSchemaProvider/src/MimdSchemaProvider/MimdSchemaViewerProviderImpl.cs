@@ -88,8 +88,8 @@ namespace MimdSchemaProvider
 				dataProvider.XmlNamespaceManager = nsMgr;
 				dataProvider.Document = XmlDoc;
 
-				// An unrecognised view name leaves UserControl null, and the DataContext
-				// assignment below would then throw.
+				// An unrecognised view name leaves UserControl null, and no DataContext is
+				// assigned.
 				if (viewName == "full")
 				{
 					SV.UserControl = new MimdFull();
@@ -103,7 +103,8 @@ namespace MimdSchemaProvider
 					SV.UserControl = new MimdBrief();
 				}
 
-				SV.UserControl.DataContext = dataProvider;
+				if (SV.UserControl != null)
+					SV.UserControl.DataContext = dataProvider;
 
 				// Set ID
 				XmlNode idNode = XmlDoc.DocumentElement.SelectSingleNode("/mimd:Metadata/mimd:identifier", nsMgr);
