@@ -586,7 +586,7 @@ namespace TeltaTro.AddIns.Common
                                 if (mi_out_table.SupportsBeginAccess(TableAccessMode.Edit))
                                 {
                                     mi_out_table.BeginAccess(TableAccessMode.Edit);
-                                    caccesslocked = false;
+                                    caccesslocked = true;
                                 }
                                 while (dt.Read())
                                 {
