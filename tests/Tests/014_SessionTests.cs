@@ -17,6 +17,26 @@ namespace Tests
             {
                 return (string)Session.Current.CustomProperties["ExtensionMark"];
             }
+
+            public string[] ReadAppDataPaths()
+            {
+                return Session.Current.AppDataPaths;
+            }
+        }
+
+        [Fact]
+        public void Session_SearchesTheApplicationFolderForData()
+        {
+            AppDomain domain = AppDomain.CreateDomain("session-paths", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var probe = (SessionProbe)domain.CreateInstanceAndUnwrap(typeof(SessionProbe).Assembly.FullName, typeof(SessionProbe).FullName);
+                Assert.Contains(AppDomain.CurrentDomain.SetupInformation.ApplicationBase.TrimEnd('\\', '/'), probe.ReadAppDataPaths());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
 
         [Fact]

@@ -146,7 +146,7 @@ namespace TeltaTro.Engine
                 //Construct and init the internal members
                 try
                 {
-                    _appDataPaths = new ArrayList();
+                    InitAppDataPaths();
                     _resources = new Resources(this.GetType().Assembly, "TeltaTro.CoreEngine.Resources");
                     CoreEngineException.SetIxbemexResMngr(_resources);
 
