@@ -1080,9 +1080,8 @@ internal partial class Module1
 
     internal static unsafe MIAdoDotNetObject* DisposeAdoObject(MIAdoDotNetObject* self)
     {
-        // Reinitializes the slot to a fresh handle around null. Any handle already stored in the
-        // slot is overwritten here, not freed.
-        InitObjectHandle(((adq*)self));
+        // Releases the handle stored in the slot and clears it.
+        FreeObjectHandle(((adq*)self));
         return self;
     }
 
