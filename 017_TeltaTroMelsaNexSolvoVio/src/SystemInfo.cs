@@ -244,7 +244,7 @@ namespace TeltaTro.MelsaNex.SolvoVio
         /// <returns>Current Processor Percent Time as a double.</returns>
         public static double PercentProcessorTime()
         {
-            var searcher = new ManagementObjectSearcher("SELECT PercentProcessorTime FROM Win32_PerfFormattedData_Counters_ProcessorInformation");
+            var searcher = new ManagementObjectSearcher("SELECT PercentProcessorTime FROM Win32_PerfFormattedData_Counters_ProcessorInformation WHERE Name = '_Total'");
             return searcher.Get().Cast<ManagementBaseObject>()
               .Sum(item => double.Parse(item["PercentProcessorTime"].ToString()));
         }
@@ -257,8 +257,10 @@ namespace TeltaTro.MelsaNex.SolvoVio
         public static double PercentProcessorTimeMiPro()
         {
             // Reads the "TeltaTrow" process instance. The first NextValue of a new counter normally
-            // returns 0, and this counter is only read once.
+            // returns 0, so a second sample is taken after a short wait.
             var processMiPro = new PerformanceCounter("Process", "% Processor Time", "TeltaTrow", true);
+            processMiPro.NextValue();
+            System.Threading.Thread.Sleep(1000);
             return processMiPro.NextValue();
         }
 
@@ -270,8 +272,9 @@ namespace TeltaTro.MelsaNex.SolvoVio
         {
             var cpuCounter = new PerformanceCounter("Processor", "% Processor Time", "_Total", true);
             // The first sample is thrown away because a rate counter needs two samples. The two
-            // reads follow each other directly, so the interval is very short.
+            // reads are separated by a short wait.
             cpuCounter.NextValue();
+            System.Threading.Thread.Sleep(1000);
             return double.Parse(cpuCounter.NextValue().ToString(CultureInfo.InvariantCulture));
            
         }
@@ -443,11 +446,12 @@ namespace TeltaTro.MelsaNex.SolvoVio
         public static int GetTotalMemory()
         {
             var searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
-            // Capacity is in bytes and is divided by 1024 twice to get MB. Only the first memory
-            // module is returned, not the total across all modules.
-            foreach (long capacity in searcher.Get().Cast<ManagementObject>().Select(wniPart => Convert.ToInt64(wniPart.Properties["Capacity"].Value) / 1024))
+            // Capacity is in bytes and is divided by 1024 twice to get MB. The total across all
+            // memory modules is returned.
+            var capacities = searcher.Get().Cast<ManagementObject>().Select(wniPart => Convert.ToInt64(wniPart.Properties["Capacity"].Value) / 1024).ToList();
+            if (capacities.Count > 0)
             {
-                return Convert.ToInt32(capacity / 1024);
+                return Convert.ToInt32(capacities.Sum() / 1024);
             }
             return -1;
         }
