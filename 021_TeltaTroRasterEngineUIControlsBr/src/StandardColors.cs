@@ -142,6 +142,9 @@ namespace TeltaTro.RasterEngine.UI.Controls.BrushEditor
 
         private void LoadStdColors()
         {
+            // Several loads can be queued before the first one runs; only the first fills the list.
+            if (listStandardColors.Count != 0)
+                return;
             // parse through all the properties of the Colors object and get each given color's name and Brush
             foreach (PropertyInfo pi in typeof(Colors).GetProperties(BindingFlags.Static | BindingFlags.Public))
             {
@@ -386,9 +389,10 @@ namespace TeltaTro.RasterEngine.UI.Controls.BrushEditor
         /// </param>
         private void OnBaseColorClicked(object p)
         {
-            // Only the standard index is cleared. If a base color is captured, CurrentColor
+            // Both indexes are cleared. If a base color is captured, CurrentColor
             // returns to BaseColor.
             this.SelectedColorIndex = -1;
+            this.SelectedPrimaryColorIndex = -1;
         }
 
         /// <summary>
