@@ -424,10 +424,10 @@ namespace TeltaTro.RasterEngine.UI.Controls
                 numoftries--;
                 dok = System.Windows.Media.VisualTreeHelper.GetParent(dok);
 
-                // The recursive result is discarded, so dok here is only one level up; the caller
-                // then tests that level.
+                // The recursive result is returned, so the caller tests the level where the climb
+                // stopped.
                 if (dok != null)
-                    FindDockPanel(dok);
+                    return FindDockPanel(dok);
             }
 
 
