@@ -75,7 +75,8 @@ namespace TeltaTro.RasterEngine.UI.Controls
                 // gets generated, then searches again.
                 if (presenter == null)
                 {
-                    grid.ScrollIntoView(row, grid.Columns[column]);
+                    grid.ScrollIntoView(row.Item, grid.Columns[column]);
+                    grid.UpdateLayout();
                     presenter = MIRasterVisualTreeHelper.FindChild<System.Windows.Controls.Primitives.DataGridCellsPresenter>(row);
                 }
 
