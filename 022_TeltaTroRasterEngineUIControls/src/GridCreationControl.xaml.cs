@@ -335,12 +335,11 @@ namespace TeltaTro.RasterEngine.UI.Controls
                                 griddingOptionsVm.ClipRectangleRegionVm = mainWindowVm.OptionsVm.ClipRectangleRegionVm;
                                 griddingOptionsVm.PolygonTypesVm = mainWindowVm.OptionsVm.PolygonTypesVm;
 
-                                if (griddingOptionsVm.PolygonTypesVm.ItemSource.Count > 0)
+                                if (griddingOptionsVm.PolygonTypesVm.ItemSource.Any(x => x.Key == mainWindowVm.RecentInputFileUpload.SelectedValue))
                                 {
                                     // Takes out the polygon entry keyed by the current input file
-                                    // so it is not offered as its own clip polygon. First throws
-                                    // when no entry has that key while the list is non-empty, and
-                                    // the outer catch then logs it and no options tab opens. The
+                                    // so it is not offered as its own clip polygon. Nothing is
+                                    // removed when no entry has that key. The
                                     // PolygonTypesVm object is shared with the main options, so
                                     // the removal changes the main list as well.
                                     griddingOptionsVm.PolygonTypesVm.ItemSource.Remove(griddingOptionsVm.PolygonTypesVm.ItemSource.First(x => x.Key == mainWindowVm.RecentInputFileUpload.SelectedValue));
