@@ -432,18 +432,18 @@ namespace TeltaTro.RasterEngine.UI.Controls
             {
                 if (draggableGrid.SelectedIndex >= 0)
                 {
-                    int mergeItemIndex = draggableGrid.SelectedIndex;
+                    int mergeItemIndex = context.GridsToMerge.IndexOf(draggableGrid.SelectedItem as MergeGridItem);
                     if ((mergeItemIndex < context.GridsToMerge.Count) &&
                         context.GridsToMerge[mergeItemIndex].IsPrimary)
                     {
                         resetPrimaryGrid = true;
                     }
 
-                    context.GridsToMerge.RemoveAt(mergeItemIndex);
                     // The primary index is kept in step by the same shift-down rule as single
                     // removal.
                     if (mergeItemIndex < context.PrimaryGridIndex)
                         context.SetPrimaryGridIndex(context.PrimaryGridIndex - 1);
+                    context.GridsToMerge.RemoveAt(mergeItemIndex);
                 }
             }
             // A new primary is set only once, after every selected row has been removed.
@@ -474,6 +474,9 @@ namespace TeltaTro.RasterEngine.UI.Controls
                             continue; // the primary item is removed after the others
                         }
                         
+                        int mergeItemIndex = context.GridsToMerge.IndexOf(mergeItem);
+                        if (mergeItemIndex < context.PrimaryGridIndex)
+                            context.SetPrimaryGridIndex(context.PrimaryGridIndex - 1);
                         context.GridsToMerge.Remove(mergeItem);
                         selCount--;
                     }
@@ -516,9 +519,9 @@ namespace TeltaTro.RasterEngine.UI.Controls
                             resetPrimaryGrid = true;
                         }
 
-                        context.GridsToMerge.RemoveAt(mergeItemIndex);
                         if (mergeItemIndex < context.PrimaryGridIndex)
                             context.SetPrimaryGridIndex(context.PrimaryGridIndex - 1);
+                        context.GridsToMerge.RemoveAt(mergeItemIndex);
                     }
                     catch (Exception)
                     {
