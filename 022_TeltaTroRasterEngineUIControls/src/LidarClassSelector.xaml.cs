@@ -74,7 +74,7 @@ namespace TeltaTro.RasterEngine.UI.Controls
 
                 if (classSelector.RunningList.FirstOrDefault(x => x.IsItemValid == false) == null)
                 {
-                    classSelector.RunningList.Prepend(new LidarClass());
+                    classSelector.RunningList = new ObservableCollection<LidarClass>(classSelector.RunningList.Prepend(new LidarClass()));
                 }
             }
             else
