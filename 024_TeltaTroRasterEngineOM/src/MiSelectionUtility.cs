@@ -243,10 +243,12 @@ namespace TeltaTro.RasterEngine.OM
                     selTableName = string.Format("Set {0}", currentCoordinate);
                     MiMapBasicUtility.ExecuteMapBasicCommand(selTableName);
                 }
-                // Runs even when tempTableName is empty, so a Close with no table name may be sent
-                // to the host.
-                selTableName = string.Format("close table {0}", tempTableName);
-                MiMapBasicUtility.ExecuteMapBasicCommand(selTableName);
+                // Sends the Close only when a table name was read from the host.
+                if (!string.IsNullOrEmpty(tempTableName))
+                {
+                    selTableName = string.Format("close table {0}", tempTableName);
+                    MiMapBasicUtility.ExecuteMapBasicCommand(selTableName);
+                }
             }
             return scratchCoordinates;
         }
@@ -476,9 +478,12 @@ namespace TeltaTro.RasterEngine.OM
                     selTableName = string.Format("Set {0}", currentCoordinate);
                     MiMapBasicUtility.ExecuteMapBasicCommand(selTableName);
                 }
-                // Always sends the Close, even for an empty alias when no selection existed.
-                selTableName = string.Format("Close Table {0}", tempTableName);
-                MiMapBasicUtility.ExecuteMapBasicCommand(selTableName);
+                // Sends the Close only when a selection alias was read.
+                if (!string.IsNullOrEmpty(tempTableName))
+                {
+                    selTableName = string.Format("Close Table {0}", tempTableName);
+                    MiMapBasicUtility.ExecuteMapBasicCommand(selTableName);
+                }
             }
             return scratchCoordinates;
         }

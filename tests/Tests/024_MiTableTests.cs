@@ -34,7 +34,12 @@ namespace Tests
                 try
                 {
                     if (call.MethodName == "RunMapBasicCommand")
+                    {
+                        var close = Regex.Match((string)call.Args[0], @"^close table\s*(\w*)$", RegexOptions.IgnoreCase);
+                        if (close.Success && close.Groups[1].Value != "DEM")
+                            throw new InvalidOperationException("Table " + close.Groups[1].Value + " is not open");
                         Commands.Add((string)call.Args[0]);
+                    }
                     else if (call.MethodName == "EvalMapBasicCommand")
                         result = Eval((string)call.Args[0]);
                 }
@@ -49,6 +54,8 @@ namespace Tests
             {
                 if (e == "NumTables()") return "1";
                 if (e == "SessionInfo(1)") return "CoordSys Earth Projection 1, 104";
+                // Nothing is selected.
+                if (e.StartsWith("SelectionInfo(")) return e == "SelectionInfo(3)" ? "0" : "";
                 var m = Regex.Match(e, @"^(\w+)\(\s*""?(\w+)""?\s*(?:,\s*""?(\w+)""?\s*)?(?:,\s*(\d+)\s*)?\)$");
                 var fn = m.Groups[1].Value;
                 var table = m.Groups[2].Value;
@@ -98,6 +105,18 @@ namespace Tests
             var ex = Assert.Throws<Exception>(() => new MiTable("Nowhere").TableFileName);
 
             Assert.Contains("Table Nowhere is not open", ex.Message);
+        }
+
+        [Fact]
+        public void SelectedCoordinates_NothingSelected_AreEmpty()
+        {
+            var host = new RasterHost();
+            MiApplication.MiApp = (IGartaTix)host.GetTransparentProxy();
+            var selection = new MiSelectionUtility();
+
+            Assert.Equal(new string[4], selection.GetSelectedRectangleCoordinates(1));
+            Assert.Equal(new string[2], selection.GetSelectedPointCoordinatesXy());
+            Assert.Empty(host.Commands);
         }
     }
 
