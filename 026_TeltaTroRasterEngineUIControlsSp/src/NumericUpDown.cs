@@ -88,12 +88,18 @@ namespace TeltaTro.RasterEngine.UI.Controls.Spinner
 
                 _partTextBox.SetBinding(TextBox.TextProperty, _textValueBinding);
 
-                Validation.AddErrorHandler(_partTextBox, OnValidationError);
-                // The handler is removed on Unloaded. If the template is applied again, a new
-                // handler is added to the new text box.
-                _partTextBox.Unloaded += (sender, args) =>
+                var textBox = _partTextBox;
+                Validation.AddErrorHandler(textBox, OnValidationError);
+                // The handler is removed on Unloaded and added again on Loaded. If the template
+                // is applied again, a new handler is added to the new text box.
+                textBox.Loaded += (sender, args) =>
                 {
-                    Validation.RemoveErrorHandler(_partTextBox, OnValidationError);
+                    Validation.RemoveErrorHandler(textBox, OnValidationError);
+                    Validation.AddErrorHandler(textBox, OnValidationError);
+                };
+                textBox.Unloaded += (sender, args) =>
+                {
+                    Validation.RemoveErrorHandler(textBox, OnValidationError);
                 };
             }
 
