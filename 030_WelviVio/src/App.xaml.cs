@@ -544,7 +544,10 @@ namespace WelviVio
                     }
                     string value;
                     if (IsArgWithValue(arg, nextarg, ref i, out value, "cf", "CommandFile"))
-                        ProcessCommandFile(value, ref uploadSettings, ref appConfiguration, currentDirectory);
+                    {
+                        if (!ProcessCommandFile(value, ref uploadSettings, ref appConfiguration, currentDirectory))
+                            return false;
+                    }
                     else if (IsArgWithValue(arg, nextarg, ref i, out value, "AppLocale"))
                         appConfiguration.AppLocale = value;
                     else if (IsArgWithValue(arg, nextarg, ref i, out value, "A", "AppendAll"))
