@@ -110,17 +110,25 @@ namespace WelviVio
             CommandBindings.Add(new CommandBinding(ApplicationCommands.Copy, CopyButtonCommand_Executed, ListSelectionCommand_CanExecute));
 
             ToggleWait(true, RalnoTec.Properties.Resources.WaitText_Connecting);
+            Exception initError = null;
             Task.Run(() =>
             {
                 try
                 {                   
                     ((App)Application.Current).UploaderObj.InitMapCatalog(_connection, ref _mapCatalog); 
                 }
-                catch { }
+                catch (Exception ex) { initError = ex; }
             }).ContinueWith((_) =>
             {
                 try
                 {
+                    if (_mapCatalog == null || initError != null)
+                    {
+                        if (initError != null)
+                            MessageBox.Show(this, initError.Message, Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
+
                     // The binding is set only after the catalogue exists, so CurrentOwner is not
                     // written while it is null.
                     ComboOwnerNames.SetBinding(Selector.SelectedValueProperty, new Binding
