@@ -24,7 +24,7 @@ namespace GartaTix
         {
             int windowId = 0;
             IWindowInfo winInfo = null;
-            if (values[1] != null)
+            if (values[1] is int)
             {
                 windowId = (int)values[1];
             }
