@@ -21,7 +21,7 @@ namespace GartaTix
         {
             var tabItem = values[0];
             var windowId = 0;
-            if (values[1] != null)
+            if (values[1] is int)
                 windowId = (int)values[1];
 
             if (tabItem is TabItemExt)
