@@ -110,7 +110,7 @@ namespace GartaTix.Controls
                 }
                 catch (Exception ex)
                 {
-                    TeltaTroApplication.Instance.RunMapBasicCommand($"note {ex.Message}");
+                    TeltaTroApplication.Instance.RunMapBasicCommand("note \"" + ex.Message.Replace("\"", "\"\"") + "\"");
                 }
             }
         });
@@ -186,10 +186,16 @@ namespace GartaTix.Controls
                         item.BrowseOutput = false;
                         item.MapOutput = false;
                         item.FindOutput = false;
-                        ExecuteScript(item);
-                        item.BrowseOutput = showBrowse;
-                        item.MapOutput = showMap;
-                        item.FindOutput = showFind;
+                        try
+                        {
+                            ExecuteScript(item);
+                        }
+                        finally
+                        {
+                            item.BrowseOutput = showBrowse;
+                            item.MapOutput = showMap;
+                            item.FindOutput = showFind;
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -211,9 +217,15 @@ namespace GartaTix.Controls
                         bool showMap = item.MapOutput;
                         item.BrowseOutput = false;
                         item.MapOutput = true;
-                        ExecuteScript(item);
-                        item.BrowseOutput = showBrowse;
-                        item.MapOutput = showMap;
+                        try
+                        {
+                            ExecuteScript(item);
+                        }
+                        finally
+                        {
+                            item.BrowseOutput = showBrowse;
+                            item.MapOutput = showMap;
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -332,9 +344,15 @@ namespace GartaTix.Controls
                         bool showMap = item.MapOutput;
                         item.BrowseOutput = true;
                         item.MapOutput = false;
-                        ExecuteScript(item);
-                        item.BrowseOutput = showBrowse;
-                        item.MapOutput = showMap;
+                        try
+                        {
+                            ExecuteScript(item);
+                        }
+                        finally
+                        {
+                            item.BrowseOutput = showBrowse;
+                            item.MapOutput = showMap;
+                        }
                     }
                     catch (Exception ex)
                     {
