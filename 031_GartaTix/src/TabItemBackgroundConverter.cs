@@ -17,8 +17,8 @@ namespace GartaTix
     public class TabItemBackgroundConverter : IMultiValueConverter
     {
         /// <summary>
-        /// Expects values as tab item, last active document window id, active window id; a null id
-        /// becomes 0. A non-null id that is not an int throws.
+        /// Expects values as tab item, last active document window id, active window id; an id that
+        /// is null or not an int, such as the unset value, becomes 0.
         /// </summary>
         public object Convert(object[] values, Type targetType,
             object parameter, CultureInfo culture)
@@ -26,11 +26,11 @@ namespace GartaTix
             TabItemExt tc = values[0] as TabItemExt;
             int lastActiveDocumentWinId = 0 ;
             int activeWindowId = 0;
-            if (values[1] != null)
+            if (values[1] is int)
             {
                 lastActiveDocumentWinId = (int)values[1];
             }
-            if (values[2] != null)
+            if (values[2] is int)
             {
                 activeWindowId = (int)values[2];
             }

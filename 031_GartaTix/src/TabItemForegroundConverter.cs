@@ -21,11 +21,11 @@ namespace GartaTix
             TabItemExt tc = values[0] as TabItemExt;
             int lastActiveDocumentWinId = 0;
             int activeWindowId = 0;
-            if (values[1] != null)
+            if (values[1] is int)
             {
                 lastActiveDocumentWinId = (int)values[1];
             }
-            if (values[2] != null)
+            if (values[2] is int)
             {
                 activeWindowId = (int)values[2];
             }
