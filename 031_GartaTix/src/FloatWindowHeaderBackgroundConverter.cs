@@ -27,11 +27,11 @@ namespace GartaTix
             var floatWindow = values[0] as AdornerDecorator;
             int lastActiveDocumentWinId = 0;
             int activeWindowId = 0;
-            if (values[1] != null)
+            if (values[1] is int)
             {
                 lastActiveDocumentWinId = (int)values[1];
             }
-            if (values[2] != null)
+            if (values[2] is int)
             {
                 activeWindowId = (int)values[2];
             }
