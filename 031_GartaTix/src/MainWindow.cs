@@ -355,6 +355,7 @@ namespace GartaTix
                                 // Each closed tab overwrites e.Cancel, so the event ends up
                                 // cancelled only if the last closed tab's close was not confirmed.
                                 e.Cancel = !_userDidNotCancel;
+                                _userDidNotCancel = false;
                             }
                         }
                     }
