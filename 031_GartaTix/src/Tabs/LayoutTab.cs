@@ -596,15 +596,15 @@ namespace GartaTix.Tabs
             }
             else  // Batch Edit size of multiple text frames
             {
-                // The undo group is opened and closed before any size changes. It records the
-                // selected frames as they are now, and the per-frame updates follow outside it.
+                // The undo group is opened before any size changes. It records the selected
+                // frames as they are now, and is closed after the per-frame updates.
                 BeginSaveUndoStateForChangeText();
-                EndSaveUndoStateForChangeFrame(false);
                 foreach (var item in _selectedTextStylesCollection)
                 {
                     int newFontSize = fn((int)item.Value.Size);
                     UpdateTextFrameFontSize(item.Key, newFontSize);
                 }
+                EndSaveUndoStateForChangeFrame(false);
                 // Raised once, after all frames are updated, so listeners refresh from the final
                 // sizes.
                 RaiseLayoutDesignerTextStyleChanged();
@@ -871,10 +871,13 @@ namespace GartaTix.Tabs
             {
                 case Key.Return:
                     // enter pressed -> apply new value
-                    int newValue = System.Convert.ToInt32(LayoutFontSizeDropDown.SelectedValue);
-                    var fontDefinition = (LabelFontDefinition)FontDefinition.Clone();
-                    fontDefinition.FontSize = newValue;
-                    SetLayoutSelectedTextFontStyle(fontDefinition, TeltaTroConstants.ToolNameFontSize, false);
+                    int newValue;
+                    if (int.TryParse(((ComboBox)LayoutFontSizeDropDown).Text, out newValue))
+                    {
+                        var fontDefinition = (LabelFontDefinition)FontDefinition.Clone();
+                        fontDefinition.FontSize = newValue;
+                        SetLayoutSelectedTextFontStyle(fontDefinition, TeltaTroConstants.ToolNameFontSize, false);
+                    }
                     LayoutFontSizeEditEnd();
                     break;
                 case Key.Escape:
