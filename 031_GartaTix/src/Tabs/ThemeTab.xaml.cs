@@ -255,7 +255,11 @@ namespace GartaTix.Tabs
             {
                 int mapWindowId = e.WindowInfo.WindowId;
                 int layerId = e.LayerNumber;
-                RefreshThemeState(mapWindowId, layerId, true);
+                ThemeType? previousThemeType = _themeType;
+                if (RefreshThemeState(mapWindowId, layerId, true) && _themeType != previousThemeType)
+                {
+                    ToggleRibbonBarsVisibility(true);
+                }
             }
         }
 
