@@ -2091,12 +2091,12 @@ namespace GartaTix.Tabs
           ShowToolTipOnDisabled = true;
           // Each tooltip is read back from its Tag before the Tag is cleared. Reversing these two
           // blocks would lose the tooltips.
-          this.PlayTimeSeriesDirection.ToolTip = this.PlayTimeSeriesDirection.Tag;
-          this.PlayTimeSeriesRepeat.ToolTip = this.PlayTimeSeriesRepeat.Tag;
-          this.PlayTimeSeriesReverse.ToolTip = this.PlayTimeSeriesReverse.Tag;
-          this.PlayTimeSeriesButton.ToolTip = this.PlayTimeSeriesButton.Tag;
-          this.PlayTimeSeriesFaster.ToolTip = this.PlayTimeSeriesFaster.Tag;
-          this.PlayTimeSeriesSlower.ToolTip = this.PlayTimeSeriesSlower.Tag;
+          this.PlayTimeSeriesDirection.ToolTip = this.PlayTimeSeriesDirection.Tag ?? this.PlayTimeSeriesDirection.ToolTip;
+          this.PlayTimeSeriesRepeat.ToolTip = this.PlayTimeSeriesRepeat.Tag ?? this.PlayTimeSeriesRepeat.ToolTip;
+          this.PlayTimeSeriesReverse.ToolTip = this.PlayTimeSeriesReverse.Tag ?? this.PlayTimeSeriesReverse.ToolTip;
+          this.PlayTimeSeriesButton.ToolTip = this.PlayTimeSeriesButton.Tag ?? this.PlayTimeSeriesButton.ToolTip;
+          this.PlayTimeSeriesFaster.ToolTip = this.PlayTimeSeriesFaster.Tag ?? this.PlayTimeSeriesFaster.ToolTip;
+          this.PlayTimeSeriesSlower.ToolTip = this.PlayTimeSeriesSlower.Tag ?? this.PlayTimeSeriesSlower.ToolTip;
           this.PlayTimeSeriesDirection.Tag = null;
           this.PlayTimeSeriesRepeat.Tag = null;
           this.PlayTimeSeriesReverse.Tag = null;
