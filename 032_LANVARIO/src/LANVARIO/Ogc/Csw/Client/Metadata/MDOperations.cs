@@ -323,10 +323,10 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                // InnerException is null for exceptions not wrapped by reflection, which would
-                // throw a NullReferenceException here; the same pattern recurs in the methods
+                // InnerException is null for exceptions not wrapped by reflection, in which case
+                // the outer message is recorded; the same pattern recurs in the methods
                 // below.
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
         }
 
@@ -342,9 +342,9 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
         {
             bool blnRet = false;
 
-            // OpenSubKey returns null when the key is absent, which throws here before the try
-            // block.
-            Object valueName = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\TeltaTro\TeltaTro\Professional").GetValue("ProgramDirectory");
+            // OpenSubKey returns null when the key is absent, which leaves valueName null and
+            // makes the try block below return false.
+            Object valueName = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\TeltaTro\TeltaTro\Professional")?.GetValue("ProgramDirectory");
             try
             {
                 if (!string.IsNullOrEmpty(valueName.ToString()))
@@ -357,9 +357,9 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
                         }
                     };
                     ProcessStartInfo proStartInfo = process.StartInfo;
-                    // Concatenation binds tighter than ??, so the fallback never applies and a
-                    // null path just leaves "-noexec " with nothing after it.
-                    string commandLine = "-noexec " + tabFilePath ?? "";
+                    // A null or empty path just leaves "-noexec " with nothing after it; any
+                    // other path is quoted so spaces do not split it.
+                    string commandLine = "-noexec " + (string.IsNullOrEmpty(tabFilePath) ? "" : "\"" + tabFilePath + "\"");
                     proStartInfo.Arguments = commandLine;
                     process.StartInfo.UseShellExecute = true;
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
@@ -401,7 +401,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
                 return null;
             }
         }
@@ -419,7 +419,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
         }
 
@@ -438,12 +438,12 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
                 // silently ignored.
                 if (ex.ErrorCode == -2147023179 | ex.ErrorCode == -2147023174 | ex.ErrorCode == -2147023170)
                 {
-                    LastErrMsg = ex.InnerException.Message;
+                    LastErrMsg = (ex.InnerException ?? ex).Message;
                 }
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
         }
 
@@ -459,7 +459,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
                 return null;
             }
         }
@@ -478,7 +478,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
                 return strRetVal;
             }
         }
@@ -496,7 +496,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
                 // Unlike the coordinate-system methods, a failure here returns null rather than an
                 // empty string.
                 strRetVal = null;
@@ -525,7 +525,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return winID;
@@ -547,7 +547,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return nWin;
@@ -571,7 +571,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return winId;
@@ -589,7 +589,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return strRetValue;
@@ -625,7 +625,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return result;
@@ -648,7 +648,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return false;
@@ -676,7 +676,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             // Always true, even when the command failed; check LastErrMsg instead.
@@ -709,7 +709,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return objPre;
@@ -740,7 +740,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return objPre;
@@ -798,7 +798,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return fileDate;
@@ -819,7 +819,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return geomType;
@@ -868,7 +868,7 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception ex)
             {
-                LastErrMsg = ex.InnerException.Message;
+                LastErrMsg = (ex.InnerException ?? ex).Message;
             }
 
             return nValue;
@@ -911,8 +911,9 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
             }
             catch (Exception)
             {
-                // Unexpected errors set a message but still fall through to return true.
+                // Unexpected errors set a message and report the dataset as incomplete.
                 LastErrMsg = "unknown error while opening corresponding .map/.id/.dat/.ind file missing";
+                return false;
             }
 
             return true;
