@@ -17,10 +17,9 @@ namespace TeltaTroSingleton
 
             try
             {
-                // Reading RunningTeltaTroInstance creates the application on first use, but the
-                // type check runs first, so a fresh process skips the call until something else
-                // has touched the instance.
-                if (MIProSingleton.RunTimeTeltaTroTypeObject != null && MIProSingleton.RunningTeltaTroInstance != null)
+                // Reading RunningTeltaTroInstance creates the application on first use, so it is
+                // read before the type check, which a fresh process would otherwise fail.
+                if (MIProSingleton.RunningTeltaTroInstance != null && MIProSingleton.RunTimeTeltaTroTypeObject != null)
                 {
                     // Late-bound call through reflection; the automation server returns the
                     // evaluated expression, and any non-string result comes back as null from the
@@ -67,7 +66,7 @@ namespace TeltaTroSingleton
             object[] parameters = new object[] {(string) command};
             try
             {
-                if (MIProSingleton.RunTimeTeltaTroTypeObject != null && MIProSingleton.RunningTeltaTroInstance != null)
+                if (MIProSingleton.RunningTeltaTroInstance != null && MIProSingleton.RunTimeTeltaTroTypeObject != null)
                 {
                     MIProSingleton.RunTimeTeltaTroTypeObject.InvokeMember(
                         "Do",
