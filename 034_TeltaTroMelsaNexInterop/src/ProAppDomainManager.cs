@@ -326,8 +326,8 @@ namespace TeltaTro.MelsaNex.Interop
         /// </summary>
         private void Disconnect()
         {
-            // Only transparent proxies in the handle map are disconnected; other entries are just
-            // dropped when the map is cleared.
+            // Only local MarshalByRefObjects in the handle map are disconnected; proxies and other
+            // entries are just dropped when the map is cleared.
             try
             {
                 // disconnect all existing proxies for ProAppDomainManager
@@ -337,7 +337,7 @@ namespace TeltaTro.MelsaNex.Interop
                 {
                     if (item.Value != null)
                     {
-                        if (item.Value is MarshalByRefObject && RemotingServices.IsTransparentProxy(item.Value as MarshalByRefObject))
+                        if (item.Value is MarshalByRefObject && !RemotingServices.IsTransparentProxy(item.Value as MarshalByRefObject))
                         {
                             RemotingServices.Disconnect(item.Value as MarshalByRefObject);
                         }

@@ -84,6 +84,24 @@ namespace Tests
         }
 
         [Fact]
+        public void Dispose_WithObjectFromAnotherDomainInHandleMap_Completes()
+        {
+            var m = NewManager();
+            m.GetType().GetProperty("IsNewUx", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, true);
+            AppDomain other = AppDomain.CreateDomain("interop-other", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                object proxy = other.CreateInstanceAndUnwrap(typeof(object).Assembly.FullName, typeof(System.IO.StringWriter).FullName);
+                Assert.True((int)m.GetType().GetMethod("CreateObjectInstance").Invoke(m, new[] { proxy }) > 0);
+                m.GetType().GetMethod("Dispose", Type.EmptyTypes).Invoke(m, null);
+            }
+            finally
+            {
+                AppDomain.Unload(other);
+            }
+        }
+
+        [Fact]
         public void TryGetGenericType_ResolvesGenericTypeName()
         {
             var m = NewManager();
