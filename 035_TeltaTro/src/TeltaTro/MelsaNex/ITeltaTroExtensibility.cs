@@ -45,9 +45,10 @@ namespace TeltaTro.MelsaNex
         /// </summary>
         public int numParameters;
         /// <summary>
-        /// Marshalled by default as a 4-byte Win32 BOOL, which may differ from the size of the
+        /// Marshalled as a 1-byte value, to match the size of the
         /// native C++ bool.
         /// </summary>
+        [MarshalAs(UnmanagedType.I1)]
         public bool hasOptionalParam;
     }
     #endregion
