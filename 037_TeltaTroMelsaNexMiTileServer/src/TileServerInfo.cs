@@ -922,14 +922,17 @@ namespace TeltaTro.MelsaNex.MiTileServer
         {
             if (root != null)
             {
-                // GetElementsByTagName is live and searches all descendants, so removing inside
-                // the loop and calling RemoveChild on a non-child can both throw.
+                // GetElementsByTagName is live and searches all descendants, so the list is walked
+                // backwards and only direct children of root are removed.
                 var nodes = root.GetElementsByTagName(sTag);
                 if (nodes.Count != 0)
                 {
-                    foreach (XmlNode node in nodes)
+                    for (int i = nodes.Count - 1; i >= 0; i--)
                     {
-                        root.RemoveChild(node);
+                        if (nodes[i].ParentNode == root)
+                        {
+                            root.RemoveChild(nodes[i]);
+                        }
                     }
                 }
             }
@@ -1033,7 +1036,12 @@ namespace TeltaTro.MelsaNex.MiTileServer
                 XmlNodeList nodeList = root.GetElementsByTagName(sTag);
                 if (nodeList.Count != 0)
                 {
-                    foreach (XmlNode node in nodeList)
+                    var nodeSnapshot = new List<XmlNode>();
+                    foreach (XmlNode listed in nodeList)
+                    {
+                        nodeSnapshot.Add(listed);
+                    }
+                    foreach (XmlNode node in nodeSnapshot)
                     {
                         XmlAttributeCollection attributes = node.Attributes;
                         if (attributes is { Count: > 0 })

@@ -52,6 +52,19 @@ namespace Tests
         }
 
         [Fact]
+        public void SettingDefaults_RemovesTheStoredElements()
+        {
+            var info = Load("<TileServerInfo Type=\"LevelRowColumn\"><Url>http://127.0.0.1/tiles/{LEVEL}/{COL}/{ROW}.png</Url>" +
+                            "<Timeouts RequestTimeout=\"7\"/><MaxLevel>18</MaxLevel><MinLevel>2</MinLevel><TileSize Height=\"256\"/></TileServerInfo>");
+
+            info.MinLevel = info.DefaultMinLevel;
+            info.RequestTimeout = info.DefaultRequestTimeout;
+
+            Assert.Equal(info.DefaultMinLevel, info.MinLevel);
+            Assert.Equal(info.DefaultRequestTimeout, info.RequestTimeout);
+        }
+
+        [Fact]
         public void FileBreakingSchema_IsRefused()
         {
             // MaxLevel is required by tileserverschema.xsd.
