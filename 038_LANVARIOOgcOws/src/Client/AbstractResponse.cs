@@ -135,7 +135,10 @@ namespace LANVARIO.Ogc.Ows.Client
             // is closed once read, so its connection is free for the next request.
             try
             {
-                xDoc.Load(this.WebResponse.GetResponseStream());
+                using (System.IO.Stream responseStream = this.WebResponse.GetResponseStream())
+                {
+                    xDoc.Load(responseStream);
+                }
             }
             catch (Exception ex)
             {
@@ -180,6 +183,11 @@ namespace LANVARIO.Ogc.Ows.Client
                                StringComparison.OrdinalIgnoreCase) == 0)
             {
                 string prefix = navigator.Prefix;
+                if (string.IsNullOrEmpty(prefix))
+                {
+                    prefix = "soapenv";
+                    this.Namespaces.AddNamespace(prefix, navigator.NamespaceURI);
+                }
 
                 navigator = this.FindChild(element, prefix, "Body");
                 if (navigator == null)
