@@ -1491,7 +1491,8 @@ namespace com.precisely.apis.Model
 			// lines run in a fixed order.
 			int hash = 41;
 			if (UserFields != null)
-				hash = hash * 59 + UserFields.GetHashCode();
+				foreach (var item in UserFields)
+					hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
 			// A null member is skipped and does not advance the multiplier, so the hash does not
 			// record which member held a value. An instance with only Status = "A" and one with
 			// only City = "A" both hash to 2419 + "A".GetHashCode(). They collide, and Equals then

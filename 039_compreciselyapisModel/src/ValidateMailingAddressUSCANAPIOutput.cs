@@ -1775,7 +1775,8 @@ namespace com.precisely.apis.Model
 			// still get the same value.
 			int hash = 41;
 			if (this.UserFields != null)
-			  hash = hash * 59 + this.UserFields.GetHashCode();
+			  foreach (var item in this.UserFields)
+				hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
 			// A null property is skipped rather than mixed in as a fixed value. So the hash
 			// records only the non-null values, in order, and not which property held them. With
 			// Status null and StatusCode "X", the hash is 41 * 59 + hash("X"), exactly the same as

@@ -24,5 +24,15 @@ namespace Tests
             Assert.Equal(premium, back);
             Assert.Equal("7", back.UserFields[0].Value);
         }
+
+        [Fact]
+        public void OutputsWithEqualUserFields_AreFoundInAHashSet()
+        {
+            List<ValidateMailingAddressInputRowUserFields> Fields() => new List<ValidateMailingAddressInputRowUserFields> { new ValidateMailingAddressInputRowUserFields("id", "7") };
+            var set = new HashSet<object> { new ValidateMailingAddressPremiumOutput(UserFields: Fields(), Status: "F"), new ValidateMailingAddressUSCANAPIOutput(UserFields: Fields(), Status: "F") };
+
+            Assert.True(set.Contains(new ValidateMailingAddressPremiumOutput(UserFields: Fields(), Status: "F")));
+            Assert.True(set.Contains(new ValidateMailingAddressUSCANAPIOutput(UserFields: Fields(), Status: "F")));
+        }
     }
 }
