@@ -84,7 +84,7 @@ namespace LANVARIO.MIPro
             }
             if (tileParams.AttributionText != null)
             {
-                stringBuilder.Append(" AttributionText ").Append(tileParams.AttributionText);
+                stringBuilder.Append(" AttributionText \"").Append(tileParams.AttributionText.Replace("\"", "\"\"")).Append("\"");
             }
             stringBuilder.Append(" ").Append(tileParams.CoordSys);
             return stringBuilder.ToString();
