@@ -84,10 +84,10 @@ namespace LANVARIO.MIPro
           DependencyPropertyChangedEventArgs args)
         {
             ComboColorPicker colorPicker = (ComboColorPicker)obj;
-            // The cast assumes a SolidColorBrush. A null or any other brush type throws here.
-            SolidColorBrush brush = (SolidColorBrush)args.NewValue;
+            // Only a SolidColorBrush carries a single colour. A null or any other brush type leaves SelectedColor as is.
+            SolidColorBrush brush = args.NewValue as SolidColorBrush;
 
-            if (colorPicker.SelectedColor != brush.Color)
+            if (brush != null && colorPicker.SelectedColor != brush.Color)
                 colorPicker.SelectedColor = brush.Color;
         }
 
