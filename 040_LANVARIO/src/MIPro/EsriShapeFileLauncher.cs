@@ -47,6 +47,11 @@ namespace LANVARIO.MIPro
                     {
                         tableName = sd.FileName;
                         InteropHelper.RegisterESRIShapeFile(info.FileInfo.FullName, charset, coordSys, tableName);
+                        strTempFile = tableName;
+                    }
+                    else
+                    {
+                        return new List<FileLaunchInfo>();
                     }
                 }
             }
