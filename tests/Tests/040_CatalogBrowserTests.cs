@@ -76,6 +76,16 @@ namespace Tests
             Assert.Contains("Run Application \"" + file.FileInfo.FullName + "\"", TeltaTroCore.RecordedCommands);
         }
 
+        [Fact]
+        public void StandardFileUrlGivesTheLocalPath()
+        {
+            var info = new DistributionInfo("file:///C:/My%20Maps/roads.wor", "FILE", "Roads", null);
+
+            FileLaunchInfo file = DistributionInfoHandlers.GetHandler(info).Handle(info).Single();
+
+            Assert.EndsWith(@"C:\My Maps\roads.wor", file.FileInfo.FullName);
+        }
+
         /// <summary>
         /// The catalogue's Open of a raster link (MetadataManager.cs:1187-1203): the raster launcher registers the image, then the
         /// table launcher opens the table file and asks its name (TeltaTroTabFileLauncher.cs:44, :52; it reads the keyboard, which

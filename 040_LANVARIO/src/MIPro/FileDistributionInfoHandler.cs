@@ -20,7 +20,16 @@ namespace LANVARIO.MIPro
             string path = info.Url;
             if (path.StartsWith("file:", StringComparison.InvariantCultureIgnoreCase))
             {
-                path = path.Substring(5);
+                Uri fileUri;
+                if (path.StartsWith("file://", StringComparison.InvariantCultureIgnoreCase) &&
+                    Uri.TryCreate(path, UriKind.Absolute, out fileUri) && fileUri.IsFile)
+                {
+                    path = fileUri.LocalPath;
+                }
+                else
+                {
+                    path = path.Substring(5);
+                }
             }
 
             path = path.Replace("/", @"\");
