@@ -84,7 +84,7 @@ namespace LANVARIO.MIPro
 			IntPtr ownerHandle = IntPtr.Zero;
 			if (_hwndSource != null)
 				ownerHandle = _hwndSource.Handle;
-			if (ownerHandle != IntPtr.Zero)
+			if (ownerHandle == IntPtr.Zero)
 				ownerHandle = hwnd;
 			if (ownerHandle != IntPtr.Zero)
 			{
@@ -376,8 +376,8 @@ namespace LANVARIO.MIPro
 				double minY = 0;
 				double maxX = 0;
 				double maxY = 0;
-				InteropHelper.GetMapperBoundsWGS84(windowId, ref minX, ref minY, ref maxX, ref maxY);
 				InteropHelper.GetMapperBounds(windowId, ref minX, ref minY, ref maxX, ref maxY);
+				InteropHelper.GetMapperBoundsWGS84(windowId, ref minX, ref minY, ref maxX, ref maxY);
 				bbox= new WGS84BoundingBox(minX, minY, maxX, maxY);
 			}
 			return bbox;
