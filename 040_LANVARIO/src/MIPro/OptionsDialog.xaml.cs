@@ -202,7 +202,7 @@ namespace LANVARIO.MIPro
             _options.BBoxOverlayStyle.Pen.Blue = BorderColor.B;
             // No control edits the border style, so the loaded value is written back unchanged.
             _options.BBoxOverlayStyle.Pen.Pattern = BorderStyle;
-            _options.BBoxOverlayStyle.Pen.Width = (int)comboBoxBorderWidth.SelectedItem;
+            _options.BBoxOverlayStyle.Pen.Width = comboBoxBorderWidth.SelectedItem != null ? (int)comboBoxBorderWidth.SelectedItem : BorderWidth;
 
             _options.BBoxOverlayStyle.Brush.Pattern = FillPattern;
             // Packs the picker colour back as 0xRRGGBB to match the load. Alpha is dropped.
