@@ -106,7 +106,7 @@ namespace LANVARIO.MIPro
 
         private void WriteWfsFile(string xmlFilePath, IDistributionInfo info, WebServiceUrl webUrl, WfsParams wfsParams)
         {
-            FileStream fs = new FileStream(xmlFilePath, FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(xmlFilePath, FileMode.Create);
             XmlTextWriter writer = new XmlTextWriter(fs, Encoding.UTF8);
             writer.Formatting = Formatting.Indented;
             writer.WriteStartDocument();
