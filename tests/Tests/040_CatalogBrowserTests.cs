@@ -45,6 +45,36 @@ namespace Tests
         }
 
         [Fact]
+        public void WmsDefinitionWrittenUnderADecimalCommaLocaleKeepsPointDecimals()
+        {
+            string name = "Rivers " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var info = new DistributionInfo("http://127.0.0.1/wms?SERVICE=WMS&REQUEST=GetMap&VERSION=1.1.1&LAYERS=rivers&SRS=EPSG:4326&BBOX=-10.5,40.25,5,60&FORMAT=image/png", "OGC:WMS", name, null);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            FileLaunchInfo tab;
+            try
+            {
+                tab = DistributionInfoHandlers.GetHandler(info).Handle(info).Single();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            string xml = tab.FileInfo.FullName.ToLower().Replace(".tab", ".xml");
+            try
+            {
+                var doc = new System.Xml.XmlDocument();
+                using (var stream = File.OpenRead(xml)) doc.Load(stream);
+                Assert.Equal("-10.5 40.25", doc.SelectSingleNode("/MI_WMS_DEFINITION/Layer/BoundingBox/@minx").Value + " " + doc.SelectSingleNode("/MI_WMS_DEFINITION/Layer/BoundingBox/@miny").Value);
+            }
+            finally
+            {
+                File.Delete(xml);
+                File.Delete(tab.FileInfo.FullName);
+            }
+        }
+
+        [Fact]
         public void OsmTileUrlCreatesATileServerTableAndMapsIt()
         {
             var info = new DistributionInfo("https://tile.openstreetmap.org/5/10/12.png", null, "OSM base", null);

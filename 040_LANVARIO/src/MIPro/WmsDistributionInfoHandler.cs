@@ -8,6 +8,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Xml;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 namespace LANVARIO.MIPro
 {
@@ -121,7 +122,7 @@ namespace LANVARIO.MIPro
 
         private void WriteWmsFile(string xmlFilePath, WebServiceUrl webUrl, WmsParams wmsParams)
         {
-            FileStream fs = new FileStream(xmlFilePath, FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(xmlFilePath, FileMode.Create);
             XmlTextWriter writer = new XmlTextWriter(fs, System.Text.Encoding.UTF8);
             writer.Formatting = Formatting.Indented;
             writer.WriteStartDocument();
@@ -170,11 +171,11 @@ namespace LANVARIO.MIPro
             // BoundingBox
             Ogc.Ows.BoundingBox boundingBox = wmsParams.Bbox;
             writer.WriteStartElement("BoundingBox");
-            writer.WriteStartAttribute("minx"); writer.WriteString(boundingBox.LowerCornerXY.X.ToString()); writer.WriteEndAttribute();
+            writer.WriteStartAttribute("minx"); writer.WriteString(boundingBox.LowerCornerXY.X.ToString(CultureInfo.InvariantCulture)); writer.WriteEndAttribute();
             writer.WriteStartAttribute("SRS"); writer.WriteString(wmsParams.Srs); writer.WriteEndAttribute();
-            writer.WriteStartAttribute("miny"); writer.WriteString(boundingBox.LowerCornerXY.Y.ToString()); writer.WriteEndAttribute();
-            writer.WriteStartAttribute("maxx"); writer.WriteString(boundingBox.UpperCornerXY.X.ToString()); writer.WriteEndAttribute();
-            writer.WriteStartAttribute("maxy"); writer.WriteString(boundingBox.UpperCornerXY.Y.ToString()); writer.WriteEndAttribute();
+            writer.WriteStartAttribute("miny"); writer.WriteString(boundingBox.LowerCornerXY.Y.ToString(CultureInfo.InvariantCulture)); writer.WriteEndAttribute();
+            writer.WriteStartAttribute("maxx"); writer.WriteString(boundingBox.UpperCornerXY.X.ToString(CultureInfo.InvariantCulture)); writer.WriteEndAttribute();
+            writer.WriteStartAttribute("maxy"); writer.WriteString(boundingBox.UpperCornerXY.Y.ToString(CultureInfo.InvariantCulture)); writer.WriteEndAttribute();
             writer.WriteEndElement();
             writer.WriteEndElement(); // Layer
 
