@@ -15,9 +15,9 @@ namespace SchemaProviderCommon.Converters
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // A null value throws here; values that are neither string nor DateTime are returned
+            // A null value yields an empty string; values that are neither string nor DateTime are returned
             // as their ToString text.
-            string formattedValue = value.ToString();
+            string formattedValue = value == null ? string.Empty : value.ToString();
 
             if (value is string)
             {
