@@ -82,8 +82,11 @@ namespace UKGeminiSchemaProvider
                 {
                     v.UserControl = new UKGeminiBrief();
                 }
-                // An unrecognised view name leaves UserControl unset, so this line would then
-                // throw.
+                else
+                {
+                    // An unrecognised view name means this provider declines the record.
+                    return null;
+                }
                 v.UserControl.DataContext = data;
                 v.OutputSchema = GEMINI_SCHEMA_NS;
 
