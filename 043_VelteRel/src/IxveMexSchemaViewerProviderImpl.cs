@@ -132,9 +132,9 @@ namespace VelteRel
                         if (node is XmlElement)
                         {
                             XmlElement elem = node as XmlElement;
-                            // Child lookup is by element name only, so linkage, protocol,
+                            // Child lookup is by local name in the gmd namespace, so linkage, protocol,
                             // description and name are read from direct children.
-                            XmlElement urlelem = elem["linkage"];
+                            XmlElement urlelem = elem["linkage", "http://www.isotc211.org/2005/gmd"];
                             if (urlelem == null)
                             {
                                 break; // didn't find a URL; can't create a DistributionInfo
@@ -144,20 +144,20 @@ namespace VelteRel
                             url = urlelem.InnerText.Trim();
 
 
-                            XmlElement protocolelem = elem["protocol"];
+                            XmlElement protocolelem = elem["protocol", "http://www.isotc211.org/2005/gmd"];
                             if (protocolelem != null)
                             {
                                 protocol = protocolelem.InnerText.Trim();
                             }
 
 
-                            XmlElement labelelem = elem["description"];
+                            XmlElement labelelem = elem["description", "http://www.isotc211.org/2005/gmd"];
                             if (labelelem != null)
                             {
                                 label = labelelem.InnerText.Trim();
                             }
 
-                            XmlElement nameElem = elem["name"];
+                            XmlElement nameElem = elem["name", "http://www.isotc211.org/2005/gmd"];
                             if (nameElem != null)
                             {
                                 name = nameElem.InnerText.Trim();
@@ -179,10 +179,10 @@ namespace VelteRel
                     if (bounding is XmlElement)
                     {
                         XmlElement elem = bounding as XmlElement;
-                        XmlElement westbound = elem["westBoundLongitude"];
-                        XmlElement eastbound = elem["eastBoundLongitude"];
-                        XmlElement northbound = elem["northBoundLatitude"];
-                        XmlElement southbound = elem["southBoundLatitude"];
+                        XmlElement westbound = elem["westBoundLongitude", "http://www.isotc211.org/2005/gmd"];
+                        XmlElement eastbound = elem["eastBoundLongitude", "http://www.isotc211.org/2005/gmd"];
+                        XmlElement northbound = elem["northBoundLatitude", "http://www.isotc211.org/2005/gmd"];
+                        XmlElement southbound = elem["southBoundLatitude", "http://www.isotc211.org/2005/gmd"];
                         // A box is set only when all four edges are present.
                         if ((westbound != null) && (eastbound != null) && (northbound != null) && (southbound != null))
                         {
