@@ -34,7 +34,7 @@ namespace VelteRel
             // title fields for opensearch binding
             AddFieldName(SearchSemantic.Title, "gmd:title");
             // Both the gmd title and the alternate title count as title matches.
-            AddFieldName(SearchSemantic.Title, "altTitle");
+            AddFieldName(SearchSemantic.Title, "gmd:alternateTitle");
         }
 
         protected override void SetAbstractFields()
@@ -90,6 +90,7 @@ namespace VelteRel
         protected override void SetNamespaces()
         {
             _namespaces.AddNamespace("gmd", "http://www.isotc211.org/2005/gmd");
+            _namespaces.AddNamespace("gco", "http://www.isotc211.org/2005/gco");
         }
 
         #endregion

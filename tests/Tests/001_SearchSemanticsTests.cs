@@ -31,9 +31,9 @@ namespace Tests
 
         [Theory]
         [InlineData("001", "csw:Record", "dc:title|dct:abstract|dc:subject", "dct:modified")]
-        [InlineData("012", "GMD:MD_METADATA", "gmd:title|altTitle|gmd:abstract|gmd:keyword", "gmd:date|gmd:dateStamp|gmd:dateStamp/gco:DateTime")]
+        [InlineData("012", "GMD:MD_METADATA", "gmd:title|gmd:alternateTitle|gmd:abstract|gmd:keyword", "gmd:date|gmd:dateStamp|gmd:dateStamp/gco:DateTime")]
         [InlineData("036", "mimd:Metadata", "title|abstract|subject", "/mimd:Metadata/mimd:createdDateStamp/gco:Date|mimd:createdDateStamp|mimd:modifiedDateStamp|/mimd:Metadata/mimd:modifiedDateStamp/gco:Date")]
-        [InlineData("043", "gmd:MD_Metadata", "gmd:title|altTitle|gmd:abstract|gmd:keyword", "gmd:date|gmd:dateStamp|gmd:dateStamp/gco:DateTime")]
+        [InlineData("043", "gmd:MD_Metadata", "gmd:title|gmd:alternateTitle|gmd:abstract|gmd:keyword", "gmd:date|gmd:dateStamp|gmd:dateStamp/gco:DateTime")]
         public void SupportKeyGivesTheFieldsOfATextAndADateSearch(string part, string key, string textFields, string dateFields)
         {
             ISearchSemanticsProvider provider = Provider(part);

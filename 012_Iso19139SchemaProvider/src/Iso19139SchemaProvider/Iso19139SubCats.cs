@@ -34,8 +34,8 @@ namespace Iso19139SchemaProvider
         protected override void SetTitleFields()
         {
             AddFieldName(SearchSemantic.Title, "gmd:title");
-            // Unlike the other names this one has no gmd prefix.
-            AddFieldName(SearchSemantic.Title, "altTitle");
+            // Both the gmd title and the alternate title count as title matches.
+            AddFieldName(SearchSemantic.Title, "gmd:alternateTitle");
         }
 
         protected override void SetAbstractFields()
@@ -83,9 +83,8 @@ namespace Iso19139SchemaProvider
 
         protected override void SetNamespaces()
         {
-            // Only gmd is registered here, so the gco prefix in "gmd:dateStamp/gco:DateTime" has
-            // no mapping from this class.
             _namespaces.AddNamespace("gmd", "http://www.isotc211.org/2005/gmd");
+            _namespaces.AddNamespace("gco", "http://www.isotc211.org/2005/gco");
         }
         #endregion
 
