@@ -51,11 +51,11 @@ namespace TeltaTro.RasterWrapper
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Both branches release the native objects first, and the finally still runs the base
 			// cleanup if that release throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -16,15 +16,15 @@ namespace std
 		/// reference counted.
 		/// </summary>
 		[SpecialName]
-		public unsafe static void CopyFrom(exception_ptr* A_0, exception_ptr* A_1)
+		public unsafe static void CopyFrom(exception_ptr* destination, exception_ptr* source)
 		{
-			Module1.__ExceptionPtrCopy((void*)A_0, (void*)A_1);
+			Module1.__ExceptionPtrCopy((void*)destination, (void*)source);
 		}
 
 		[SpecialName]
-		public unsafe static void Destroy(exception_ptr* A_0)
+		public unsafe static void Destroy(exception_ptr* ptr)
 		{
-			Module1.__ExceptionPtrDestroy((void*)A_0);
+			Module1.__ExceptionPtrDestroy((void*)ptr);
 		}
 	}
 
@@ -32,7 +32,7 @@ namespace std
 	internal struct NativeTag
 	{
 		[SpecialName]
-		public unsafe static void CopyTag(NativeTag* A_0, NativeTag* A_1)
+		public unsafe static void CopyTag(NativeTag* destination, NativeTag* source)
 		{
 		}
 	}
