@@ -1093,23 +1093,23 @@ namespace TeltaTro.ThreeD.Api
                 symbolShape = LayerStyle.DefaultSymbolShape;
             // Without a ":" the code defaults to 32, the base, so the icon maps to x = 0. A shape
             // with a ":" but no text after it fails the parse, so x stays 0.
-            string s = symbolShape.Contains(":") ? symbolShape.Split(':')[1] : $"{32}";
-            string num = symbolShape.Split(':')[0];
-            string GetFormattedIconMappingString = GetFormattedSymbolShape(symbolShape);
-            if (long.TryParse(s, out long sss))
+            string offsetString = symbolShape.Contains(":") ? symbolShape.Split(':')[1] : $"{32}";
+            string fontName = symbolShape.Split(':')[0];
+            string symbolName = GetFormattedSymbolShape(symbolShape);
+            if (long.TryParse(offsetString, out long offset))
             {
-                int yy = 32;
-                if (num.ToLower().Equals("teltatro3"))
-                    yy--;
+                int correction = 32;
+                if (fontName.ToLower().Equals("teltatro3"))
+                    correction--;
                 // Shifts the glyph code down to its zero-based atlas cell, with each cell 128
                 // pixels wide: "TeltaTro Symbols:35" gives x = (35 - 32) * 128 = 384. For
                 // "teltatro3" the base is 31, so code 35 gives x = (35 - 31) * 128 = 512.
-                sss = (sss - yy) * 128;
+                offset = (offset - correction) * 128;
             }
             var mask = bCustom ? "false" : "true";
-            var wwidth = bCustom ? $"{customImageSize.Width}" : "128";
-            var hheight = bCustom ? $"{customImageSize.Height}" : "128";
-            return GetFormattedIconMappingString + FormattableString.Invariant($": {{ x:{sss}, y: 0, width: {wwidth},height: {hheight}, mask: {mask}}}");
+            var width = bCustom ? $"{customImageSize.Width}" : "128";
+            var height = bCustom ? $"{customImageSize.Height}" : "128";
+            return symbolName + FormattableString.Invariant($": {{ x:{offset}, y: 0, width: {width},height: {height}, mask: {mask}}}");
         }
 
         private void GetThemeIconsMapping(LayerModel layer, Theme theme, ref string themesString)
