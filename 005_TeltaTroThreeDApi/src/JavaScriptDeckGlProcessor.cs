@@ -888,16 +888,16 @@ namespace TeltaTro.ThreeD.Api
                                 // Custom symbols are searched for by file name under the host's
                                 // custom symbol folder and copied into the cache. On any error the
                                 // atlas stays empty.
-                                var f = System.IO.Directory.GetFiles(_application.EvalMapBasicCommandEx("LocateFile$(LOCATE_CUSTSYMB_DIR)", true), symb, System.IO.SearchOption.AllDirectories);
-                                var ff = System.IO.Path.Combine(model.CacheLocation, "customsymbol");
-                                System.IO.Directory.CreateDirectory(ff);
-                                if (f.Length > 0)
+                                var files = System.IO.Directory.GetFiles(_application.EvalMapBasicCommandEx("LocateFile$(LOCATE_CUSTSYMB_DIR)", true), symb, System.IO.SearchOption.AllDirectories);
+                                var customSymbolFolder = System.IO.Path.Combine(model.CacheLocation, "customsymbol");
+                                System.IO.Directory.CreateDirectory(customSymbolFolder);
+                                if (files.Length > 0)
                                 {
-                                    var f3 = System.IO.Path.Combine(ff, symb);
-                                    if (System.IO.File.Exists(f[0]))
-                                        System.IO.File.Copy(f[0], f3, true);
-                                    f3 = PathUtil.GetRelativePath(f3, BasePath);
-                                    atlas = f3.Replace('\\', '/');
+                                    var customSymbolFile = System.IO.Path.Combine(customSymbolFolder, symb);
+                                    if (System.IO.File.Exists(files[0]))
+                                        System.IO.File.Copy(files[0], customSymbolFile, true);
+                                    customSymbolFile = PathUtil.GetRelativePath(customSymbolFile, BasePath);
+                                    atlas = customSymbolFile.Replace('\\', '/');
                                 }
                             }
                             catch (Exception)
@@ -912,11 +912,11 @@ namespace TeltaTro.ThreeD.Api
                             // The atlas file name includes the DPI, so icon sets rendered at
                             // different DPIs do not share one file. An existing file is reused and
                             // not rendered again.
-                            var ff = System.IO.Path.Combine(model.CacheLocation, s + $"_{dpi}" + ".png");
-                            atlas = PathUtil.GetRelativePath(ff, BasePath).Replace('\\', '/');
+                            var atlasFile = System.IO.Path.Combine(model.CacheLocation, s + $"_{dpi}" + ".png");
+                            atlas = PathUtil.GetRelativePath(atlasFile, BasePath).Replace('\\', '/');
 
-                            if (!System.IO.File.Exists(ff)) // already exists it wont be overwritten
-                                _application.SaveSymbolsetIcon(symb, ff);
+                            if (!System.IO.File.Exists(atlasFile)) // already exists it wont be overwritten
+                                _application.SaveSymbolsetIcon(symb, atlasFile);
                         }
                         sw.WriteLine("iconAtlas: \"" + atlas + "\",");
 
