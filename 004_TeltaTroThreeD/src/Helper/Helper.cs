@@ -38,8 +38,7 @@ namespace TeltaTro.ThreeD.Helper
                 // Rewind after writing, or Deserialize would start reading at the end of the
                 // stream.
                 ms.Seek(0, SeekOrigin.Begin);
-                var xx = (T)xs.Deserialize(ms);
-                return xx;
+                return (T)xs.Deserialize(ms);
             }
 
         }
