@@ -27,7 +27,7 @@ namespace GeocodeAddin.View
     {
       try
       {
-        if (StyleKeyToBrushProvider.Convert("ToolWindowBackgroundBrush") is Brush defaultContentBackgroundBrush && (object)defaultContentBackgroundBrush != DependencyProperty.UnsetValue)
+        if (StyleKeyToBrushProvider.Convert("ToolWindowBackgroundBrush") is Brush defaultContentBackgroundBrush && defaultContentBackgroundBrush != DependencyProperty.UnsetValue)
           DefaultContentBackground = defaultContentBackgroundBrush;
       }
       catch { DefaultContentBackground = Brushes.White; }
