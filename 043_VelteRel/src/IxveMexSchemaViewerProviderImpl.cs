@@ -190,12 +190,12 @@ namespace VelteRel
                             {
                                 // Invariant culture so "12.5" parses the same whatever the user's
                                 // locale.
-                                double d1 = double.Parse(westbound.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
-                                double d2 = double.Parse(eastbound.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
-                                double d3 = double.Parse(northbound.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
-                                double d4 = double.Parse(southbound.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
+                                double west = double.Parse(westbound.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
+                                double east = double.Parse(eastbound.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
+                                double north = double.Parse(northbound.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
+                                double south = double.Parse(southbound.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
                                 // Edges are passed as west, south, east, north.
-                                sViewer.BoundingBox = new BoundingBox(d1, d4, d2, d3);
+                                sViewer.BoundingBox = new BoundingBox(west, south, east, north);
                             }
                             catch (Exception) { }
                         }
