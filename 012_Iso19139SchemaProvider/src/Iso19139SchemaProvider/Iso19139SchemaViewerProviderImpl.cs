@@ -157,26 +157,25 @@ namespace Iso19139SchemaProvider
                     {
                         //Custom code for fetching BBox values on north, south, east and west boundary.
                         //.InnerText contains invariant numerical data
-                        XmlElement x = e["westBoundLongitude", nsmgr.LookupNamespace("gmd")];
-                        XmlElement y = e["eastBoundLongitude", nsmgr.LookupNamespace("gmd")];
-                        XmlElement sb = e["northBoundLatitude", nsmgr.LookupNamespace("gmd")];
-                        XmlElement nb = e["southBoundLatitude", nsmgr.LookupNamespace("gmd")];
+                        XmlElement westElement = e["westBoundLongitude", nsmgr.LookupNamespace("gmd")];
+                        XmlElement eastElement = e["eastBoundLongitude", nsmgr.LookupNamespace("gmd")];
+                        XmlElement northElement = e["northBoundLatitude", nsmgr.LookupNamespace("gmd")];
+                        XmlElement southElement = e["southBoundLatitude", nsmgr.LookupNamespace("gmd")];
                         // All four bounds must be present, otherwise no box is set.
-                        if (x != null && y != null && sb != null && nb != null)
+                        if (westElement != null && eastElement != null && northElement != null && southElement != null)
                         {
                             try
                             {
                                 // Invariant culture keeps "12.5" from being read as 125 under a
                                 // comma-decimal locale.
-                                double west = Double.Parse(x.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
-                                double east = Double.Parse(y.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
-                                double sm = Double.Parse(sb.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
-                                double nm = Double.Parse(nb.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
+                                double west = Double.Parse(westElement.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
+                                double east = Double.Parse(eastElement.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
+                                double north = Double.Parse(northElement.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
+                                double south = Double.Parse(southElement.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture);
 
                                 // Passed as west, then the southBoundLatitude value, east, then
-                                // the northBoundLatitude value, since nb holds south and sb holds
-                                // north.
-                                viewer.BoundingBox = new BoundingBox(west, nm, east, sm);
+                                // the northBoundLatitude value.
+                                viewer.BoundingBox = new BoundingBox(west, south, east, north);
                             }
                             catch (Exception)
                             {
