@@ -64,10 +64,10 @@ namespace TeltaTro.ThreeD
 			if (layerTypes.Count == 0 && objectTypes.Count == 0)
 				return true;
 
-			bool text = false;
+			bool include = false;
 			if (layerTypes.Count == 0)
 			{
-				text = true;
+				include = true;
 			}
 			else
 				foreach (string layerType in layerTypes)
@@ -77,24 +77,24 @@ namespace TeltaTro.ThreeD
 						// Skip Bing
 						if (!(l.Type.ToString().ToLower() == "tileserver" && t.Alias.ToLower().Contains("bing")))
 						{
-							text = true;
+							include = true;
 							break;
 						}
 					}
 				}
 
 			//Skip queries and column maps
-			if (text && t.TableType == TableType.Query)
+			if (include && t.TableType == TableType.Query)
 			{
 				// A query table is kept only if it has a query string, so queries without one are
 				// dropped.
 				if (string.IsNullOrEmpty(t.QueryString()))
-					text = false;
+					include = false;
 			}
 
 			// Object types can only widen the result. If a layer passed the type check but matches
-			// no object type, it is still kept, because text is returned.
-			if (text && objectTypes.Count > 0)
+			// no object type, it is still kept, because include is returned.
+			if (include && objectTypes.Count > 0)
 			{
 				foreach (string objectType in objectTypes)
 				{
@@ -102,7 +102,7 @@ namespace TeltaTro.ThreeD
 						return true;
 				}
 			}
-			return text;
+			return include;
 		}
 
 		/// <summary>
@@ -114,17 +114,17 @@ namespace TeltaTro.ThreeD
 			if (columnTypes.Count == 0)
 				return true;
 
-			bool text = false;
+			bool include = false;
 			foreach (string columnType in columnTypes)
 			{
 				if (c.Type.ToString().ToLower() == columnType.ToLower())
 				{
-					text = true;
+					include = true;
 					break;
 				}
 			}
 
-			return text;
+			return include;
 		}
 
 		public string HandlerName { get; }
