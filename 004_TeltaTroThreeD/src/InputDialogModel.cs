@@ -64,7 +64,6 @@ namespace TeltaTro.ThreeD
         {
             _title = title;
 
-            var d = _title;
             ShowHelpButton = false;
         }
 
