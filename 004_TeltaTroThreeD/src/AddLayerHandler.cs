@@ -680,9 +680,9 @@ namespace TeltaTro.ThreeD
 							var outputFileWithTemplate = tileCacheFolder + "/{z}/{x}/{y}.png";
 
 							converter.ConvertImageToPngTiles(finalSource, tileCacheFolder, out var minZoom, out var maxZoom);
-							var url2 = PathUtil.GetRelativePath(outputFileWithTemplate, Path.GetDirectoryName(model.ModelFile));
+							var textureUri = PathUtil.GetRelativePath(outputFileWithTemplate, Path.GetDirectoryName(model.ModelFile));
 
-							source.TextureUri = url2;
+							source.TextureUri = textureUri;
 						}
 						catch (Exception e)
 						{
