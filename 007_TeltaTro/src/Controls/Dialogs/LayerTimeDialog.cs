@@ -81,7 +81,7 @@ namespace TeltaTro.Controls.Dialogs
       // style is read, masked and written back, so other style bits stay as they were.
       HWND hWND = new HWND(new WindowInteropHelper(this).Handle);
       int num = NativeMethods.GetWindowLong(hWND, GWL.GWL_STYLE);
-      num &= -196609;
+      num &= ~(NativeConstants.WS_MAXIMIZEBOX | NativeConstants.WS_MINIMIZEBOX);
       num = NativeMethods.SetWindowLong(hWND, GWL.GWL_STYLE, num);
     }
 

@@ -159,7 +159,7 @@ namespace TeltaTro.Controls.Dialogs
             HWND hwnd = new HWND(new WindowInteropHelper(this).Handle);
             int style = NativeMethods.GetWindowLong(hwnd, GWL.GWL_STYLE);
             // remove the minimize and maximize boxes
-            style &= ~(0x00020000 | 0x00010000);
+            style &= ~(NativeConstants.WS_MINIMIZEBOX | NativeConstants.WS_MAXIMIZEBOX);
             NativeMethods.SetWindowLong(hwnd, GWL.GWL_STYLE, style);
         }
 
