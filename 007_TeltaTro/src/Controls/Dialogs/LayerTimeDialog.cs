@@ -80,9 +80,9 @@ namespace TeltaTro.Controls.Dialogs
       // Called from OnSourceInitialized because the window handle exists only from then on. The
       // style is read, masked and written back, so other style bits stay as they were.
       HWND hWND = new HWND(new WindowInteropHelper(this).Handle);
-      int num = NativeMethods.GetWindowLong(hWND, GWL.GWL_STYLE);
-      num &= ~(NativeConstants.WS_MAXIMIZEBOX | NativeConstants.WS_MINIMIZEBOX);
-      num = NativeMethods.SetWindowLong(hWND, GWL.GWL_STYLE, num);
+      int style = NativeMethods.GetWindowLong(hWND, GWL.GWL_STYLE);
+      style &= ~(NativeConstants.WS_MAXIMIZEBOX | NativeConstants.WS_MINIMIZEBOX);
+      style = NativeMethods.SetWindowLong(hWND, GWL.GWL_STYLE, style);
     }
 
     protected override void OnSourceInitialized(EventArgs e)
@@ -874,40 +874,40 @@ namespace TeltaTro.Controls.Dialogs
           var iCount = IntervalCount;
           // IntervalUnit holds localized display text. It is mapped back to the enum so the
           // command text does not depend on the UI language.
-          var iIterval = IntervalUnit.GetEnumFromLocalizedDescription<DateTimeUnit>();
+          var intervalUnit = IntervalUnit.GetEnumFromLocalizedDescription<DateTimeUnit>();
 
           // Extents are written into the command as date digits followed by time digits. Example:
           // date 2021-03-04 with time 13:05:07.250 gives "20210304130507250". A null date leaves
           // only the nine time digits.
-          var s1 = ExtentStartDate?.ToString("yyyyMMdd") + ExtentStartTime.ToString("HHmmssfff");
-          var s2 = ExtentEndDate?.ToString("yyyyMMdd") + ExtentEndTime.ToString("HHmmssfff");
+          var extentBegin = ExtentStartDate?.ToString("yyyyMMdd") + ExtentStartTime.ToString("HHmmssfff");
+          var extentEnd = ExtentEndDate?.ToString("yyyyMMdd") + ExtentEndTime.ToString("HHmmssfff");
 
-          var s3 = "";
-          var s4 = "";
+          var beginClause = "";
+          var endClause = "";
 
 
           if (!RadioButtonWms.IsChecked.GetValueOrDefault(false))
           {
-            s3 = "begin " + columnExpr;
+            beginClause = "begin " + columnExpr;
             if (ComboBoxConfig.SelectedIndex == TimeConfig_TwoDateAndTime || ComboBoxConfig.SelectedIndex == TimeConfig_DateAndTime || ComboBoxConfig.SelectedIndex == TimeConfig_DateAndTimeDuration)
             {
-              s3 +=  "(" + StartColumn2.ExpressionText +")";
+              beginClause +=  "(" + StartColumn2.ExpressionText +")";
             }
             // Every mode from Two Times on has a second column in EndColumn1. In the two-time
             // modes it is an end time; in the duration modes it is a numeric duration amount.
             if (ComboBoxConfig.SelectedIndex >= TimeConfig_TwoTimes)
             {
-              s4 += " end " + EndColumn1.ExpressionText;
+              endClause += " end " + EndColumn1.ExpressionText;
             }
             if (ComboBoxConfig.SelectedIndex == TimeConfig_TwoDateAndTime)
             {
-              s4 += "(" + EndColumn2.ExpressionText +")";
+              endClause += "(" + EndColumn2.ExpressionText +")";
             }
             // Duration modes add the unit after the amount. The localized display text is turned
             // back into the enum, so the command always gets the unlocalized description.
             if (ComboBoxConfig.SelectedIndex >= TimeConfig_OneDuration)
             {
-              s4 += " duration \"" + DurationUnit.GetEnumFromLocalizedDescription<DateTimeUnit>().GetDescription() + "\"";
+              endClause += " duration \"" + DurationUnit.GetEnumFromLocalizedDescription<DateTimeUnit>().GetDescription() + "\"";
             }
           }
 
@@ -946,12 +946,12 @@ namespace TeltaTro.Controls.Dialogs
               selectedLayer.Id,
               sFilter,
               sRow,
-              s3,
-              s4);
+              beginClause,
+              endClause);
           }
 
-          _executingMb += " extents begin \"" + s1 + "\" end \"" + s2 + "\"";
-          _executingMb += $" {sNull}interval {iCount} \"{iIterval.GetDescription()}\" ";
+          _executingMb += " extents begin \"" + extentBegin + "\" end \"" + extentEnd + "\"";
+          _executingMb += $" {sNull}interval {iCount} \"{intervalUnit.GetDescription()}\" ";
         }
 
         // With bReturnMbOnly the command is only built; the caller reads it through ExecutingMB.
@@ -1678,66 +1678,66 @@ namespace TeltaTro.Controls.Dialogs
           dt = _application.Catalog.Select(selectCmd);
         }
 
-        DateTime s1 = DateTime.MinValue;
+        DateTime extentStart = DateTime.MinValue;
         // If formatting or parsing fails, or the type is not Date, DateTime or Time, the start
         // falls back to DateTime.MinValue. The end below falls back to DateTime.MaxValue in the
         // same cases.
         if (col1Type == ColumnType.Date)
         {
           if (!DateTime.TryParseExact(
-                _application.EvalMapBasicCommand("FormatDate$(" + (rowType ? col1Str : "minmax.col1") + ", \"yyyyMMdd\")"), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out s1))
+                _application.EvalMapBasicCommand("FormatDate$(" + (rowType ? col1Str : "minmax.col1") + ", \"yyyyMMdd\")"), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out extentStart))
           {
-            s1 = DateTime.MinValue;
+            extentStart = DateTime.MinValue;
           }
         }
         else if (col1Type == ColumnType.DateTime)
         {
           if (!DateTime.TryParseExact(
-                _application.EvalMapBasicCommand("FormatDateTime$(" + (rowType ? col1Str : "minmax.col1") + ", \"yyyyMMddHHmmssfff\")"), "yyyyMMddHHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out s1))
+                _application.EvalMapBasicCommand("FormatDateTime$(" + (rowType ? col1Str : "minmax.col1") + ", \"yyyyMMddHHmmssfff\")"), "yyyyMMddHHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out extentStart))
           {
-            s1 = DateTime.MinValue;
+            extentStart = DateTime.MinValue;
           }
         }
         else if (col1Type == ColumnType.Time)
         {
 
           if (!DateTime.TryParseExact(
-                _application.EvalMapBasicCommand("FormatTime$(" + (rowType ? col1Str : "minmax.col1") + ", \"HHmmssfff\")"), "HHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out s1))
+                _application.EvalMapBasicCommand("FormatTime$(" + (rowType ? col1Str : "minmax.col1") + ", \"HHmmssfff\")"), "HHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out extentStart))
           {
-            s1 = DateTime.MinValue;
+            extentStart = DateTime.MinValue;
           }
         }
-        ExtentStartDate = s1;
-        ExtentStartTime = s1;
+        ExtentStartDate = extentStart;
+        ExtentStartTime = extentStart;
 
 
-        DateTime s2 = DateTime.MaxValue;
+        DateTime extentEnd = DateTime.MaxValue;
         if (col2Type == ColumnType.Date)
         {
           if (!DateTime.TryParseExact(
-                _application.EvalMapBasicCommand("FormatDate$(" + (rowType ? col2Str : "minmax.col2") + ", \"yyyyMMdd\")"), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out s2))
+                _application.EvalMapBasicCommand("FormatDate$(" + (rowType ? col2Str : "minmax.col2") + ", \"yyyyMMdd\")"), "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out extentEnd))
           {
-            s2 = DateTime.MaxValue;
+            extentEnd = DateTime.MaxValue;
           }
         }
         else if (col2Type == ColumnType.DateTime)
         {
           if (!DateTime.TryParseExact(
-                _application.EvalMapBasicCommand("FormatDateTime$(" + (rowType ? col2Str : "minmax.col2") + ", \"yyyyMMddHHmmssfff\")"), "yyyyMMddHHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out s2))
+                _application.EvalMapBasicCommand("FormatDateTime$(" + (rowType ? col2Str : "minmax.col2") + ", \"yyyyMMddHHmmssfff\")"), "yyyyMMddHHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out extentEnd))
           {
-            s2 = DateTime.MaxValue;
+            extentEnd = DateTime.MaxValue;
           }
         }
         else if (col2Type == ColumnType.Time)
         {
           if (!DateTime.TryParseExact(
-                _application.EvalMapBasicCommand("FormatTime$(" + (rowType ? col2Str : "minmax.col2") + ", \"HHmmssfff\")"), "HHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out s2))
+                _application.EvalMapBasicCommand("FormatTime$(" + (rowType ? col2Str : "minmax.col2") + ", \"HHmmssfff\")"), "HHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out extentEnd))
           {
-            s2 = DateTime.MaxValue;
+            extentEnd = DateTime.MaxValue;
           }
         }
-        ExtentEndDate = s2;
-        ExtentEndTime = s2;
+        ExtentEndDate = extentEnd;
+        ExtentEndTime = extentEnd;
 
 
         var start = ExtentStartDate.Value;
