@@ -11,19 +11,19 @@ namespace TeltaTro.Controls
             // A non-string value throws here, outside the try, so it gets no fallback image. A
             // null string fails inside the try and does get the fallback.
             string imagepath = (string)value; 
-            BitmapImage foo = new BitmapImage();
+            BitmapImage image = new BitmapImage();
             try
             {
-                foo = LoadImage(imagepath);
+                image = LoadImage(imagepath);
             }
             catch (Exception)
             {
-                foo = null;
+                image = null;
                 // The fallback load is not guarded, so a failure here escapes the converter.
-                foo = LoadImage("pack://application:,,,/TeltaTro.StyleResources;component/Images/Window/toolManager_16x16.png");
+                image = LoadImage("pack://application:,,,/TeltaTro.StyleResources;component/Images/Window/toolManager_16x16.png");
               
             }
-            return foo;
+            return image;
             
         }
 

@@ -791,14 +791,14 @@ namespace GartaTix.Tabs
             // does not reach the frames.
             if (_isInitialized && !_ignoreChanges)
             {
-                int num;
+                int fontSize;
                 // Only whole numbers are applied. Other text stays in the box without changing any
                 // frame.
-                if (int.TryParse(((ComboBox)LayoutFontSizeDropDown).Text, out num))
+                if (int.TryParse(((ComboBox)LayoutFontSizeDropDown).Text, out fontSize))
                 {
                     LayoutFontSizeEditStart();
                     var fontDefinition = (LabelFontDefinition)FontDefinition.Clone();
-                    fontDefinition.FontSize = num;
+                    fontDefinition.FontSize = fontSize;
                     SetLayoutSelectedTextFontStyle(fontDefinition, TeltaTroConstants.ToolNameFontSize, false);
                     // A size counts as changed only when the editable text box has undo history,
                     // that is, when the user typed. LayoutFontSizeEditEnd cancels the undo group

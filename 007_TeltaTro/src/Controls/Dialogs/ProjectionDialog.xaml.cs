@@ -94,10 +94,10 @@ namespace TeltaTro.Controls.Dialogs
         {
             //Remove the maximise and minimise buttons
             HWND windowHandle = new HWND(new System.Windows.Interop.WindowInteropHelper(this).Handle);
-            var extendedStyle = NativeMethods.GetWindowLong(windowHandle, GWL.GWL_STYLE);
-            extendedStyle &= ~(NativeConstants.WS_MAXIMIZEBOX | NativeConstants.WS_MINIMIZEBOX);
+            var style = NativeMethods.GetWindowLong(windowHandle, GWL.GWL_STYLE);
+            style &= ~(NativeConstants.WS_MAXIMIZEBOX | NativeConstants.WS_MINIMIZEBOX);
 
-            NativeMethods.SetWindowLong(windowHandle, GWL.GWL_STYLE, extendedStyle);
+            NativeMethods.SetWindowLong(windowHandle, GWL.GWL_STYLE, style);
         }
 
         //Resize the window to match the size of the last time it was run in this context

@@ -848,7 +848,7 @@ namespace TeltaTro.Controls.ViewModels
                     string col = match.Value.Trim();
                     string alias = null;
 
-                    bool obj = false;
+                    bool isObject = false;
 
                     // The split is on whitespace that does not begin a parenthesised text and is
                     // not inside one, so "f(a b) as n" splits into "f(a b)", "as", "n".
@@ -877,7 +877,7 @@ namespace TeltaTro.Controls.ViewModels
                         }
                         if (cols[j].Equals("object", StringComparison.OrdinalIgnoreCase))
                         {
-                            obj = true;
+                            isObject = true;
                             continue;
                         }
                         // Other words are joined to the expression with no separator, so "a b c"
@@ -885,7 +885,7 @@ namespace TeltaTro.Controls.ViewModels
                         col += cols[j];
                     }
 
-                    select.Columns.Add(new SqlSelectColumn { Alias = alias, Expression = col, IsObject = obj });
+                    select.Columns.Add(new SqlSelectColumn { Alias = alias, Expression = col, IsObject = isObject });
                 }
             }
             select.BeginIndex = start;
