@@ -481,7 +481,7 @@ namespace TeltaTro.Controls
             // The outer list is taken as rows: the first inner list fills row one, and every later
             // inner list goes into row two. Row counters keep running across inner lists, so row
             // two's indexes stay contiguous from 0.
-            var defaultControls = ((MapperMiniToolbarLayout)(object)mapperMinitoolbar).GetDefaultControls();
+            var defaultControls = ((MapperMiniToolbarLayout)mapperMinitoolbar).GetDefaultControls();
             for (var i =0; i < defaultControls.Count; i++)
             {
                 var items = defaultControls[i];

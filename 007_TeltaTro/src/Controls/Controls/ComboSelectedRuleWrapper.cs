@@ -18,7 +18,7 @@ namespace TeltaTro.Controls.Controls
         {
             get
             {
-                return (object)this.GetValue(ObjectProperty);
+                return this.GetValue(ObjectProperty);
             }
             set
             {
