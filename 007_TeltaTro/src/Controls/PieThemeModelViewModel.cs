@@ -128,8 +128,7 @@ namespace TeltaTro.Controls
                 {
                     inches = 10;
                 }
-				var displayedUnit = UnitConversion.ConvertUnits(inches, PaperUnits.Inches, CurrentUnit.UnitType);
-                return displayedUnit;
+				return UnitConversion.ConvertUnits(inches, PaperUnits.Inches, CurrentUnit.UnitType);
             }
         }
 

@@ -134,8 +134,7 @@ namespace TeltaTro.L10N
 
             // Named tables get a new ResourceManager on every call. Only the fixed tables below
             // are cached.
-            ResourceManager rm = new ResourceManager(resPath, this._assembly);
-            return rm;
+            return new ResourceManager(resPath, this._assembly);
         }
 
         private Object GetResource(ResourceManager rm, string resName, Type resType)

@@ -595,8 +595,7 @@ namespace GartaTix.Tabs
                     // Parse the final parameter, which is the rotation angle.
                     int first = symbol.LastIndexOf(',');
                     int last = symbol.LastIndexOf(')');
-                    int ret = int.Parse(symbol.Substring(first + 1, last - first - 1));
-                    return ret;
+                    return int.Parse(symbol.Substring(first + 1, last - first - 1));
                 }
             }
             return 0;
