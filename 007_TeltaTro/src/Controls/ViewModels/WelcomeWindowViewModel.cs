@@ -349,7 +349,7 @@ namespace TeltaTro.Controls.ViewModels
 
         _recentProgramFilesList.SuspendCollectionChangeNotification();
         _recentProgramFilesList.Clear();
-        foreach (KeyValuePair<string, int> keyValuePair in (IEnumerable<KeyValuePair<string, int>>)mruList)
+        foreach (KeyValuePair<string, int> keyValuePair in mruList)
         {
           string str;
           // The integer in each MRU entry is cast straight to FileType; values matching no handled
