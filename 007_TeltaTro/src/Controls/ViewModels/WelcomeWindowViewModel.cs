@@ -351,23 +351,23 @@ namespace TeltaTro.Controls.ViewModels
         _recentProgramFilesList.Clear();
         foreach (KeyValuePair<string, int> keyValuePair in mruList)
         {
-          string str;
+          string imageUri;
           // The integer in each MRU entry is cast straight to FileType; values matching no handled
           // type are dropped from all three lists.
           FileType fileType = (FileType)keyValuePair.Value;
           switch (fileType)
           {
             case FileType.Table:
-              str = _imageBaseUri + "Mapping/openTable_16x16.png";
-              _recentTableFilesList.Add(new MruItem(Path.GetFileNameWithoutExtension(keyValuePair.Key), keyValuePair.Key, keyValuePair.Key, str, i, "Mru", fileType));
+              imageUri = _imageBaseUri + "Mapping/openTable_16x16.png";
+              _recentTableFilesList.Add(new MruItem(Path.GetFileNameWithoutExtension(keyValuePair.Key), keyValuePair.Key, keyValuePair.Key, imageUri, i, "Mru", fileType));
               break;
             case FileType.Workspace:
-              str = _imageBaseUri + "Mapping/newMap_16x16.png";
-              _recentWorkspaceFilesList.Add(new MruItem(Path.GetFileNameWithoutExtension(keyValuePair.Key), keyValuePair.Key, keyValuePair.Key, str, i, "Mru", fileType));
+              imageUri = _imageBaseUri + "Mapping/newMap_16x16.png";
+              _recentWorkspaceFilesList.Add(new MruItem(Path.GetFileNameWithoutExtension(keyValuePair.Key), keyValuePair.Key, keyValuePair.Key, imageUri, i, "Mru", fileType));
               break;
             case FileType.MapBasic:
-              str = _imageBaseUri + "Window/toolManager_16x16.png";
-              _recentProgramFilesList.Add(new MruItem(Path.GetFileNameWithoutExtension(keyValuePair.Key), keyValuePair.Key, keyValuePair.Key, str, i, "Mru", fileType));
+              imageUri = _imageBaseUri + "Window/toolManager_16x16.png";
+              _recentProgramFilesList.Add(new MruItem(Path.GetFileNameWithoutExtension(keyValuePair.Key), keyValuePair.Key, keyValuePair.Key, imageUri, i, "Mru", fileType));
               break;
             default:
               break;
