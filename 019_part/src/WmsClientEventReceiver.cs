@@ -41,7 +41,7 @@ internal partial class WmsClientEventReceiver : IDisposable
     /// <summary>
     /// Unhooks from the wms client and releases the native client reference.
     /// </summary>
-    private unsafe void diy()
+    private unsafe void UnhookClient()
     {
         // unhook from the wms client being asked to release
         m_pWmsClient.ClientImagePropertiesChanged -= new WmsClient.ClientImagePropertiesChangedHandler(ClientImagePropertiesChanged);
@@ -154,7 +154,7 @@ internal partial class WmsClientEventReceiver : IDisposable
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         if (disposing)
-            diy();
+            UnhookClient();
     }
 
     public void Dispose()
