@@ -49,16 +49,16 @@ namespace TeltaTro.RasterEngine.UI.Controls
 
             if(selectedObject is IBatchProcessable)
             {
-                var iba = selectedObject as IBatchProcessable;
+                var batchItem = selectedObject as IBatchProcessable;
                 // Batch file selectors show only in batch mode, and the single input file shows
                 // only outside it.
                 if (item.PropertyId.Equals("ID_BatchProcessing_MultiFileInput") || item.PropertyId.Equals("ID_MultiFileInputSelector"))
                 {
-                    if(!iba.IsBatchMode)
+                    if(!batchItem.IsBatchMode)
                         args.IsHidden = true;
                 }
                 else if (item.PropertyName.Equals(Strings.ResourceManager.GetString("Common_InputFile")) &&
-                         iba.IsBatchMode)
+                         batchItem.IsBatchMode)
                 {
                     args.IsHidden = true;
                 }

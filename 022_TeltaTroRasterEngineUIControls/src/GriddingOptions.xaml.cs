@@ -204,16 +204,16 @@ namespace TeltaTro.RasterEngine.UI.Controls
             if (e.Column.DisplayIndex == 0)
             {
                 // Empty text counts as valid, so a cleared cell never blocks the form.
-                string temp = ((TextBox)e.EditingElement).Text;
+                string editedText = ((TextBox)e.EditingElement).Text;
                 decimal result;
-                if (decimal.TryParse(temp, out result))
+                if (decimal.TryParse(editedText, out result))
                 {
                     gridVM.OptionsVm.IsValid = true;
                     gridoptionsVm.IsValid = true;
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(temp))
+                    if (!string.IsNullOrEmpty(editedText))
                     {
                         // Bad text marks both view models invalid unless the edit is being
                         // cancelled, because a cancelled edit discards the text.
@@ -259,15 +259,15 @@ namespace TeltaTro.RasterEngine.UI.Controls
             // grid.
             if (e.Column.DisplayIndex == 0)
             {
-                string temp = ((TextBox)e.EditingElement).Text;
-                if (decimal.TryParse(temp, out result))
+                string editedText = ((TextBox)e.EditingElement).Text;
+                if (decimal.TryParse(editedText, out result))
                 {
                     gridVM.OptionsVm.IsValid = true;
                     gridoptionsVm.IsValid = true;
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(temp))
+                    if (!string.IsNullOrEmpty(editedText))
                     {
                         gridVM.OptionsVm.IsValid = e.EditAction == DataGridEditAction.Cancel;
                         gridoptionsVm.IsValid = gridVM.OptionsVm.IsValid;
@@ -284,15 +284,15 @@ namespace TeltaTro.RasterEngine.UI.Controls
             // earlier, so validity reflects the last edited cell.
             if (e.Column.DisplayIndex == 1)
             {
-                string temp = ((TextBox)e.EditingElement).Text;
-                if (decimal.TryParse(temp, out result))
+                string editedText = ((TextBox)e.EditingElement).Text;
+                if (decimal.TryParse(editedText, out result))
                 {
                     gridVM.OptionsVm.IsValid = true;
                     gridoptionsVm.IsValid = true;
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(temp))
+                    if (!string.IsNullOrEmpty(editedText))
                     {
                         gridVM.OptionsVm.IsValid = e.EditAction == DataGridEditAction.Cancel;
                         gridoptionsVm.IsValid = gridVM.OptionsVm.IsValid;

@@ -105,18 +105,18 @@ namespace TeltaTro.RasterEngine.UI.Controls
         private void BtnAdd_Click(object sender, RoutedEventArgs e)
         {
             short code = short.MaxValue;
-            var tmp = RunningList.FirstOrDefault(x => x.IsItemValid == false && short.TryParse(x?.ClassCode, out code));
+            var newRow = RunningList.FirstOrDefault(x => x.IsItemValid == false && short.TryParse(x?.ClassCode, out code));
 
             // The lambda may have set code while testing other rows, so it is parsed again to
-            // match tmp. A blank row with no numeric code adds nothing.
-            if (tmp == null || !short.TryParse(tmp?.ClassCode, out code))
+            // match newRow. A blank row with no numeric code adds nothing.
+            if (newRow == null || !short.TryParse(newRow?.ClassCode, out code))
                 return;
             // Codes are compared as strings, so "02" does not match "2".
-            var CurrentItem = ItemsSource.FirstOrDefault(x => x.ClassCode == tmp.ClassCode && x.IsItemValid == true);
+            var CurrentItem = ItemsSource.FirstOrDefault(x => x.ClassCode == newRow.ClassCode && x.IsItemValid == true);
             if (CurrentItem == null)
             {
                 // Insert(1) needs ItemsSource to hold at least one item; otherwise it throws.
-                ItemsSource.Insert(1, new LidarClass(tmp.ClassCode, tmp.ClassName, true, true));
+                ItemsSource.Insert(1, new LidarClass(newRow.ClassCode, newRow.ClassName, true, true));
             }
             else
             {
@@ -129,12 +129,12 @@ namespace TeltaTro.RasterEngine.UI.Controls
                 else
                 {
                     CurrentItem.IsSelected = true;
-                    CurrentItem.ClassName = tmp.ClassName;
+                    CurrentItem.ClassName = newRow.ClassName;
                 }
             }
             // resetting common values
-            tmp.ClassCode = String.Empty;
-            tmp.ClassName = String.Empty;
+            newRow.ClassCode = String.Empty;
+            newRow.ClassName = String.Empty;
             // Rebuilt from ItemsSource, so the order set when the drop-down closed is lost until
             // it closes again.
             RunningList = ItemsSource.ToList();

@@ -110,11 +110,11 @@ namespace TeltaTro.RasterEngine.UI.Controls.Gridding
             }
             else if (selectedObject is CompressionViewModel)
             {
-                CompressionViewModel vm1 = selectedObject as CompressionViewModel;
+                CompressionViewModel compressionVm = selectedObject as CompressionViewModel;
 
                 if (item.PropertyId.Equals("ID_CompressionLevel"))
                 {
-                    args.IsHidden = !vm1.IsCompressionLevelSupported;
+                    args.IsHidden = !compressionVm.IsCompressionLevelSupported;
                 }
             }
             else if (selectedObject is OutputSetting)
@@ -366,30 +366,30 @@ namespace TeltaTro.RasterEngine.UI.Controls.Gridding
                 }
                 else if (!(selectedObject is HeatMapInterpolationViewModel) && selectedObject is DataDensityMethodOptionsVM)
                 {
-                    DataDensityMethodOptionsVM vm1 = selectedObject as DataDensityMethodOptionsVM;
-                    if (vm1.GridCreationVm is HeatMapInterpolationViewModel)
+                    DataDensityMethodOptionsVM densityOptionsVm = selectedObject as DataDensityMethodOptionsVM;
+                    if (densityOptionsVm.GridCreationVm is HeatMapInterpolationViewModel)
                     {
                         // For any heatmap method other than data density mean, a fixed visibility
                         // list replaces the general rules below, and the early return skips them.
-                        if ((vm1.GridCreationVm as HeatMapInterpolationViewModel).HeatmapMethods.SelectedValue.Value != (byte)HeatmapConstants.DataDensityMean)
+                        if ((densityOptionsVm.GridCreationVm as HeatMapInterpolationViewModel).HeatmapMethods.SelectedValue.Value != (byte)HeatmapConstants.DataDensityMean)
                         {
                             switch (item.PropertyId)
                             {
                                 case "ID_Gridding_DataDensityKernels":
                                     // Kernels are hidden for the distance and weight heatmap
                                     // methods and shown for the other non-mean methods.
-                                    args.IsHidden = (vm1.GridCreationVm as HeatMapInterpolationViewModel).HeatmapMethods.SelectedValue.Value == (byte)HeatmapConstants.DataDensityDistance ||
-                                                       (vm1.GridCreationVm as HeatMapInterpolationViewModel).HeatmapMethods.SelectedValue.Value == (byte)HeatmapConstants.DataDensityWeight;
+                                    args.IsHidden = (densityOptionsVm.GridCreationVm as HeatMapInterpolationViewModel).HeatmapMethods.SelectedValue.Value == (byte)HeatmapConstants.DataDensityDistance ||
+                                                       (densityOptionsVm.GridCreationVm as HeatMapInterpolationViewModel).HeatmapMethods.SelectedValue.Value == (byte)HeatmapConstants.DataDensityWeight;
                                     break;
                                 case "ID_Gridding_SharpeningLevel":
                                     // Sharpening level applies only to kernel value 9.
-                                    args.IsHidden = vm1.DataDensityKernels.SelectedValue.Value != 9;
+                                    args.IsHidden = densityOptionsVm.DataDensityKernels.SelectedValue.Value != 9;
                                     break;
                                 case "GriddingTriangulation_Clip_Method":
                                     args.IsHidden = false;
                                     break;
                                 case "GriddingTriangulation_ClipPolygonRegion":
-                                    args.IsHidden = (vm1.GridCreationVm as HeatMapInterpolationViewModel).DataDensityMethodOptions.Clipping.SelectedValue.Value != 3;
+                                    args.IsHidden = (densityOptionsVm.GridCreationVm as HeatMapInterpolationViewModel).DataDensityMethodOptions.Clipping.SelectedValue.Value != 3;
                                     break;
                                 default:
                                     // Any property not listed is hidden for these heatmap methods.
@@ -402,13 +402,13 @@ namespace TeltaTro.RasterEngine.UI.Controls.Gridding
                     }
                     // Using a field as sample count is hidden while no output fields are selected,
                     // because there is nothing to choose from.
-                    if (item.PropertyId.Equals("ID_GriddingDD_UseFieldAsSampleCount") && vm1.GridCreationVm is GridCreationViewModel && (vm1.GridCreationVm as GridCreationViewModel).GriddingSelectedFields.GriddingOutputFields.SelectedItems.Count == 0)
+                    if (item.PropertyId.Equals("ID_GriddingDD_UseFieldAsSampleCount") && densityOptionsVm.GridCreationVm is GridCreationViewModel && (densityOptionsVm.GridCreationVm as GridCreationViewModel).GriddingSelectedFields.GriddingOutputFields.SelectedItems.Count == 0)
                     {
                         args.IsHidden = true;
                     }
                     if (item.PropertyId.Equals("ID_Gridding_CoincidentPointRange"))
                     {
-                        if (vm1.CoincidentPointMethods.SelectedValue.Value == 0)
+                        if (densityOptionsVm.CoincidentPointMethods.SelectedValue.Value == 0)
                         {
                             args.IsHidden = true;
                         }
@@ -419,11 +419,11 @@ namespace TeltaTro.RasterEngine.UI.Controls.Gridding
                     }
                     if (item.PropertyId.Equals("ID_Gridding_SharpeningLevel"))
                     {
-                        args.IsHidden = vm1.DataDensityKernels.SelectedValue.Value != 9;
+                        args.IsHidden = densityOptionsVm.DataDensityKernels.SelectedValue.Value != 9;
                     }
                     if (item.PropertyId.Equals("GriddingTriangulation_ClipPolygonRegion") || item.PropertyId.Equals("GriddingTriangulation_Clip_Action"))
                     {
-                        if (vm1.Clipping.SelectedValue.Value != 3)
+                        if (densityOptionsVm.Clipping.SelectedValue.Value != 3)
                         {
                             args.IsHidden = true;
                         }

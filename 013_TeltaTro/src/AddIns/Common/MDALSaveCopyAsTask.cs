@@ -868,12 +868,12 @@ namespace TeltaTro.AddIns.Common
         /// </summary>
         private string GetMIFSCredentials(string ogrurl)
         {
-            string rets = null;
+            string credentials = null;
             if (_tabFormat == TableType.OGR && _ogrDriver == "MIFS" && _mifsCredentials != null && !String.IsNullOrWhiteSpace(ogrurl))
             {
-                rets = _mifsCredentials(ogrurl);
+                credentials = _mifsCredentials(ogrurl);
             }
-            return rets;
+            return credentials;
         }
 
         const string basicautotype = "$@%!&";

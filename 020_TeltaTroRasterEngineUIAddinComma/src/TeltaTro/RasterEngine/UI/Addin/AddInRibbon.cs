@@ -1586,14 +1586,14 @@ namespace TeltaTro.RasterEngine.UI.Addin
                 return false;
             }
 
-            var item2 = ViewModelBase.RasterItems.FirstOrDefault(x => x.RasterItemFullName == activeFileName);
-            if (item2?.GetRasterItemFieldTypes() != null)
+            var rasterItem = ViewModelBase.RasterItems.FirstOrDefault(x => x.RasterItemFullName == activeFileName);
+            if (rasterItem?.GetRasterItemFieldTypes() != null)
             {
-                if (item2.RasterImageType.Equals(RasterItemType.Image))
+                if (rasterItem.RasterImageType.Equals(RasterItemType.Image))
                 {
                     // The RGB mapping is offered only for image rasters with at least one
                     // continuous, thematic or RGB field.
-                    if (item2.GetRasterItemFieldTypes().Any(x => x.Value.Equals(RasterFieldType.Continuous) || x.Value.Equals(RasterFieldType.Thematic) || x.Value.Equals(RasterFieldType.RGB)))
+                    if (rasterItem.GetRasterItemFieldTypes().Any(x => x.Value.Equals(RasterFieldType.Continuous) || x.Value.Equals(RasterFieldType.Thematic) || x.Value.Equals(RasterFieldType.RGB)))
                     {
                         return true;
                     }
