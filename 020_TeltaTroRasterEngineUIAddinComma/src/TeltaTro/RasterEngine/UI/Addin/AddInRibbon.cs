@@ -1150,8 +1150,8 @@ namespace TeltaTro.RasterEngine.UI.Addin
             var advColorButton = ((IControlGroup)colorTableContainer).Controls["ButtonColorTable"] as IRibbonButtonControl; //drop down arrow button
 
             ((IStackPanel)colorTableContainer).Orientation = Orientation.Horizontal;
-            ((ITeltaTroControl)colorTableContainer).HorizontalAlignment = HorizontalAlignment.Left;
-            ((ITeltaTroControl)colorTableContainer).Width = 120;
+            colorTableContainer.HorizontalAlignment = HorizontalAlignment.Left;
+            colorTableContainer.Width = 120;
             controlCust.Width = 1;
 
             //DynamicColorTable Popup control
