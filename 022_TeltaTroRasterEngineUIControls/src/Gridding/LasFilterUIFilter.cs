@@ -86,14 +86,14 @@ namespace TeltaTro.RasterEngine.UI.Controls.Gridding
 						}
 					}
 				}
-                // The intensity rule is hidden for All, LasClassCode, Line and the rule values 4
-                // and 5.
+                // The intensity rule is hidden for All, LasClassCode, Line, Intensity
+                // and ScanAngle.
                 if (item.PropertyId.Equals("GriddingOptions_LasIntensityFilterRule_Id"))
                 {
                     if (lasFilterRuleVm.LasFilterRule.SelectedValue.Value == Grid.GridLasFilterRule.All ||
                         lasFilterRuleVm.LasFilterRule.SelectedValue.Value == Grid.GridLasFilterRule.LasClassCode ||
-                        lasFilterRuleVm.LasFilterRule.SelectedValue.Value == 4 ||
-                        lasFilterRuleVm.LasFilterRule.SelectedValue.Value == 5 ||
+                        lasFilterRuleVm.LasFilterRule.SelectedValue.Value == Grid.GridLasFilterRule.Intensity ||
+                        lasFilterRuleVm.LasFilterRule.SelectedValue.Value == Grid.GridLasFilterRule.ScanAngle ||
                         lasFilterRuleVm.LasFilterRule.SelectedValue.Value == Grid.GridLasFilterRule.Line )
                     {
                         args.IsHidden = true;
