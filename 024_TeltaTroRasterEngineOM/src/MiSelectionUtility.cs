@@ -129,7 +129,7 @@ namespace TeltaTro.RasterEngine.OM
                 {
                 }
                 // Only type code 8 counts here; CheckPolygonSelected accepts 7 as well.
-                return info == 8;
+                return info == (int)MapBasicEnums.OBJ_INFO_TYPE.OBJ_TYPE_RECT;
             }
             return false;
         }
@@ -175,7 +175,7 @@ namespace TeltaTro.RasterEngine.OM
 
                         // Only type code 8 proceeds; any other selected object leaves the
                         // coordinates null.
-                        if (int.Parse(MiMapBasicUtility.EvalMapBasicCommand(selTableName)) == 8)
+                        if (int.Parse(MiMapBasicUtility.EvalMapBasicCommand(selTableName)) == (int)MapBasicEnums.OBJ_INFO_TYPE.OBJ_TYPE_RECT)
                         {
                             selTableName = string.Format("MapperInfo({0},{1})", windowid, 22);
                             string coordinate = MiMapBasicUtility.EvalMapBasicCommand(selTableName);
@@ -275,11 +275,11 @@ namespace TeltaTro.RasterEngine.OM
                 }
                 // Type codes 7 and 8 both count as a polygon selection, so a rectangle selection
                 // also passes.
-                if (info == 7)
+                if (info == (int)MapBasicEnums.OBJ_INFO_TYPE.OBJ_TYPE_REGION)
                 {
                     return true;
                 }
-                if (info == 8)
+                if (info == (int)MapBasicEnums.OBJ_INFO_TYPE.OBJ_TYPE_RECT)
                 {
                     return true;
                 }
@@ -307,7 +307,7 @@ namespace TeltaTro.RasterEngine.OM
                 {
                 }
                 // Only type code 3 counts as a line here.
-                return info == 3;
+                return info == (int)MapBasicEnums.OBJ_INFO_TYPE.OBJ_TYPE_LINE;
             }
             return false;
         }
@@ -332,7 +332,7 @@ namespace TeltaTro.RasterEngine.OM
                 {
                 }
                 // Only type code 5 counts as a point here.
-                return info == 5;
+                return info == (int)MapBasicEnums.OBJ_INFO_TYPE.OBJ_TYPE_POINT;
             }
             return false;
         }
