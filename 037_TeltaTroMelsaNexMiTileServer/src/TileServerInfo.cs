@@ -1212,7 +1212,7 @@ namespace TeltaTro.MelsaNex.MiTileServer
             // The window handle is kept in a static field, so the most recent factory call sets it
             // for every instance.
             _applicationHwnd = applicationHwnd;
-            ITileServerInfo _foo = null;
+            ITileServerInfo tileServerInfo = null;
             if (sType != null)
             {
                 // Matching is case-insensitive; an unknown type falls through and the method
@@ -1220,29 +1220,29 @@ namespace TeltaTro.MelsaNex.MiTileServer
                 switch (sType.ToLower())
                 {
                     case TileServerInfo._typeBing:
-                        _foo = new BingTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
+                        tileServerInfo = new BingTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
                         break;
 
                     case TileServerInfo._typeQuadkey:
-                        _foo = new QuadKeyTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
+                        tileServerInfo = new QuadKeyTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
                         break;
 
                     case TileServerInfo._typeLrc:
-                        _foo = new LevelRowColumnTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
+                        tileServerInfo = new LevelRowColumnTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
                         break;
 
                     case TileServerInfo._typeLrcJapanese:
-                        _foo = new LevelRowColumnJapaneseTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
+                        tileServerInfo = new LevelRowColumnJapaneseTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
                         break;
 
                     case TileServerInfo.TypeWmts:
-                        _foo = new WmtsInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
+                        tileServerInfo = new WmtsInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
                         break;
 
                     // Both geomap and preciselymap map to the same class.
                     case TileServerInfo._typeGeoMap:
                     case TileServerInfo._typePreciselyMap:
-                        _foo = new GeoMapTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
+                        tileServerInfo = new GeoMapTileServerInfo(xmlFilePath, xmlDoc, cachename, tempDir, utilityController);
                         break;
 
                     default:
@@ -1250,7 +1250,7 @@ namespace TeltaTro.MelsaNex.MiTileServer
                 }
             }
 
-            return _foo;
+            return tileServerInfo;
         }
 
         /// <summary>
@@ -1269,39 +1269,39 @@ namespace TeltaTro.MelsaNex.MiTileServer
         /// some types descend from others!
         public static ITileServerInfo TileServerInfoFactoryByType(string sType, string url, string tempDir, IWmtsUtilityController utilityController, string tokenURL = "", string username = "", string password = "")
         {
-            ITileServerInfo _foo = null;
+            ITileServerInfo tileServerInfo = null;
             if (sType != null)
             {
                 // An unknown or null type returns null rather than throwing.
                 switch (sType.ToLower())
                 {
                     case TileServerInfo._typeBing:
-                        _foo = new BingTileServerInfo(utilityController);
+                        tileServerInfo = new BingTileServerInfo(utilityController);
                         break;
 
                     case TileServerInfo._typeQuadkey:
                         // A quadkey request for a Bing URL yields a Bing server, matching how
                         // DetermineTileServerType treats existing files.
-                        _foo = BingTileServerInfo.IsBing(url) ?
+                        tileServerInfo = BingTileServerInfo.IsBing(url) ?
                             (ITileServerInfo)new BingTileServerInfo(utilityController) :
                             (ITileServerInfo)new QuadKeyTileServerInfo(utilityController);
                         break;
 
                     case TileServerInfo._typeLrc:
-                        _foo = new LevelRowColumnTileServerInfo(utilityController);
+                        tileServerInfo = new LevelRowColumnTileServerInfo(utilityController);
                         break;
 
                     case TileServerInfo.TypeWmts:
-                        _foo = new WmtsInfo(utilityController, url, tempDir, tokenURL, username, password);
+                        tileServerInfo = new WmtsInfo(utilityController, url, tempDir, tokenURL, username, password);
                         break;
 
                     case TileServerInfo._typeLrcJapanese:
-                        _foo = new LevelRowColumnJapaneseTileServerInfo(utilityController);
+                        tileServerInfo = new LevelRowColumnJapaneseTileServerInfo(utilityController);
                         break;
 
                     case TileServerInfo._typeGeoMap:
                     case TileServerInfo._typePreciselyMap:
-                        _foo = new GeoMapTileServerInfo(utilityController);
+                        tileServerInfo = new GeoMapTileServerInfo(utilityController);
                         break;
 
                     default:
@@ -1309,7 +1309,7 @@ namespace TeltaTro.MelsaNex.MiTileServer
                 }
             }
 
-            return _foo;
+            return tileServerInfo;
         }
 
         #region Utilities
