@@ -885,24 +885,24 @@ namespace LANVARIO.Ogc.Csw.Client.Metadata
                 // extension, e.g. "roads.tab" gives roads.map, roads.id, roads.dat, roads.ind; a
                 // name with no dot throws.
                 strFileName = strFileName.Remove(strFileName.LastIndexOf('.')) + ".map";
-                FileInfo info = new FileInfo(strFileName);
+                FileInfo mapFile = new FileInfo(strFileName);
                 strFileName = strFileName.Remove(strFileName.LastIndexOf('.')) + ".id";
-                FileInfo info1 = new FileInfo(strFileName);
+                FileInfo idFile = new FileInfo(strFileName);
                 strFileName = strFileName.Remove(strFileName.LastIndexOf('.')) + ".dat";
-                FileInfo info2 = new FileInfo(strFileName);
+                FileInfo datFile = new FileInfo(strFileName);
                 strFileName = strFileName.Remove(strFileName.LastIndexOf('.')) + ".ind";
-                FileInfo info3 = new FileInfo(strFileName);
+                FileInfo indFile = new FileInfo(strFileName);
 
                 // All four files must exist; FileInfo does not throw for missing files, so this
                 // check is the real test.
-                if (!info.Exists || !info1.Exists || !info2.Exists || !info3.Exists)
+                if (!mapFile.Exists || !idFile.Exists || !datFile.Exists || !indFile.Exists)
                 {
                     LastErrMsg = "corresponding .map/.id/.dat/.ind file missing";
                     return false;
                 }
-                info3 = null;
-                info1 = null;
-                info2 = null;
+                indFile = null;
+                idFile = null;
+                datFile = null;
             }
             catch (FileNotFoundException)
             {
