@@ -86,7 +86,7 @@ namespace TeltaTro.MelsaNex.Interop
             var handlerObject = values[1];
             var handlerName = (string)values[2];
 
-            var eventInfo = ((object)target).GetType().GetEvent(eventName);
+            var eventInfo = target.GetType().GetEvent(eventName);
             if (eventInfo == null)
             {
                 throw new MiMethodNotFoundException(eventName, null);

@@ -13,7 +13,7 @@ namespace TeltaTroSingleton
             // null result as well as a thrown exception.
             string result = null;
 
-            object[] parameters = new object[] { (string)command };
+            object[] parameters = new object[] { command };
 
             try
             {
@@ -63,7 +63,7 @@ namespace TeltaTroSingleton
             // from the server are thrown instead.
             bool result = false;
 
-            object[] parameters = new object[] {(string) command};
+            object[] parameters = new object[] {command};
             try
             {
                 if (MIProSingleton.RunningTeltaTroInstance != null && MIProSingleton.RunTimeTeltaTroTypeObject != null)
