@@ -52,7 +52,7 @@ namespace LANVARIO.MIPro
         private string ExtractArchiveToUserSpecifiedDirectory(string archiveFilePath)
         {
             // create user specified destination directory first
-            string destDirectory = InteropHelper.GetPreferencePath(0) + "\\" + Path.GetFileNameWithoutExtension(archiveFilePath);
+            string destDirectory = InteropHelper.GetPreferencePath((int)InteropHelper.PreferenceTypes.PREF_TABLE) + "\\" + Path.GetFileNameWithoutExtension(archiveFilePath);
             if (!Directory.Exists(destDirectory))
             {
                 Directory.CreateDirectory(destDirectory);

@@ -66,7 +66,7 @@ namespace LANVARIO.MIPro
         private static int GetWindowType(int windowId)
         {
             // Attribute 3 is the window type. GetMapWindowId treats 1 as a map window.
-            return int.Parse(GetWindowInfo(windowId, 3));
+            return int.Parse(GetWindowInfo(windowId, (int)WindowInfoTypes.WIN_INFO_TYPE));
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace LANVARIO.MIPro
         /// <returns>The alias.</returns>
         public static string GetTableInfoName(int table_id)
         {
-            return GetTableInfo(table_id, 1);
+            return GetTableInfo(table_id, (int)TableInfoTypes.TAB_INFO_NAME);
         }
         #endregion TableInfo functions
 
