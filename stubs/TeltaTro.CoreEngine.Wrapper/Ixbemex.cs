@@ -1,6 +1,6 @@
 // Stand-in for the native engine's (Ixbemex) unit code and WMS event sink that the wrapper
 // structs and the WMS event receiver (019) hold; compiled into the wrapper assembly
-// (015_TeltaTro/TeltaTro.CoreEngine.Wrapper.csproj).
+// (TeltaTro.CoreEngine.Wrapper/TeltaTro.CoreEngine.Wrapper.csproj).
 using System.Runtime.InteropServices;
 
 namespace Ixbemex

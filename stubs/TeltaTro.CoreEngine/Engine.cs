@@ -1,7 +1,7 @@
 // Stand-in for the engine core's session services (TeltaTro.Engine): the session interfaces,
 // settings, configuration section, resources, extension handler contract and the small
 // classes the session (014) builds. Compiled into TeltaTro.CoreEngine together with 014
-// (014_TeltaTro/TeltaTro.CoreEngine.csproj), because the session's own code and these
+// (TeltaTro.CoreEngine/TeltaTro.CoreEngine.csproj), because the session's own code and these
 // classes live in one assembly.
 using System;
 using System.Collections;
