@@ -163,7 +163,7 @@ namespace GartaTix
                         TextBlock headerTextBlock = titleBar.FindChild<TextBlock>("PART_Title");
                         if (headerTextBlock != null)
                         {
-                            //MIPRO -9406: Adjust Title bar content to vertically center
+                            //Adjust Title bar content to vertically center
                             headerTextBlock.Margin = new Thickness(0, 9, 0, 0);
                         }
 

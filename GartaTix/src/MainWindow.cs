@@ -24,7 +24,6 @@ namespace GartaTix
         private void DockingManager_ActiveWindowChanged(DependencyObject d,
             DependencyPropertyChangedEventArgs e)
         {
-            // New code(Phase 3 of DAD) start
             // If we're closing a window due to the user clicking the window close
             // button we need to block the DockingManager from trying to set a new
             // active window while it's closing another; otherwise the DockingManager
@@ -44,7 +43,6 @@ namespace GartaTix
                 return; //during removal of tabitem
             }
 
-            // New code(Phase 3 of DAD) end
 
             var newActiveDocument = (FrameworkElement)e.NewValue;
             var oldActiveDocument = (FrameworkElement)e.OldValue;
@@ -65,7 +63,6 @@ namespace GartaTix
                 }
                 newActiveWindow.ActivatedTime = DateTime.Now;
 
-                // New code(Phase 3 of DAD) start
                 if (e.NewValue != null && e.NewValue == e.OldValue)
                 {
                     SetActiveWindowInternal(newActiveWindow, true);
@@ -86,15 +83,12 @@ namespace GartaTix
                         }
                     }
                 }
-                // New code(Phase 3 of DAD) end
                 OnActiveWindowChanged(newActiveWindow, oldActiveWindow);
 
             }
             else
             {
-                // New code(Phase 3 of DAD) start
                 SetActiveWindowInternal(null, true);
-                // New code(Phase 3 of DAD) end
             }
         }
 
@@ -646,7 +640,6 @@ namespace GartaTix
                 }
             }
 
-            // New code(Phase 5 of DAD) start
             try
             {
                 if ((Application != null) && (Application.Windows != null))
@@ -668,7 +661,6 @@ namespace GartaTix
             catch (Exception)
             {
             }
-            // New code(Phase 5 of DAD) end
         }
 
         #endregion
@@ -803,7 +795,7 @@ namespace GartaTix
                     if (SetDockingManagerActiveWindow(wi))
                     {
                         // setting DockingManager.ActiveWindow will not cause the window to get focus if the window is hidden
-                        //   so we set it manually (in case dm is not active) bug 81363
+                        //   so we set it manually (in case dm is not active)
 
                         if (!wi.UserControl.IsFocused)
                             FocusManager.SetFocusedElement(this, wi.UserControl);

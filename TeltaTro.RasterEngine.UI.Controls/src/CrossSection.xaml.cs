@@ -364,7 +364,7 @@ namespace TeltaTro.RasterEngine.UI.Controls
 
             if (string.IsNullOrEmpty(filePath) == false)
             {
-                // Kepp the bitmap cache off until the window has finished rendering - bug #2558
+                // Kepp the bitmap cache off until the window has finished rendering
                 CrossSectionChart.UseBitmapCache(false);
                 // Both calls are queued at ApplicationIdle and run in the order they were posted.
                 // The bitmap cache is therefore turned back on only after RenderUi has written the

@@ -132,7 +132,7 @@ namespace TeltaTro.MelsaNex.MiTileServer
         // root element in xml file
         protected XmlElement _root;
 
-        // this field will be deprecated after CR 300: Supply WMS File type as a configurable property through its interface
+        // this field will be deprecated once the WMS file type is supplied as a configurable property through its interface
         protected string _sTileFileExtension;
 
         // full path and basefilename of cache for a specific tile server... 
@@ -404,7 +404,7 @@ namespace TeltaTro.MelsaNex.MiTileServer
         }
 
         /// <summary>
-        /// File extension for a single tile... will deprecate when CR 300 is completed by leaving
+        /// File extension for a single tile... will deprecate, once the file type is configurable, by leaving
         /// the getter, and change the setter to throw a NotSupportedException is called.
         /// </summary>
         /// <remarks>
@@ -775,7 +775,7 @@ namespace TeltaTro.MelsaNex.MiTileServer
             _xmlDoc = xmlDoc;
             // The root comes from the already validated document passed in by the factory.
             _root = _xmlDoc.DocumentElement;
-            _sTileFileExtension = null; // deprecate this field into derived classes when CR 300 is implemented.
+            _sTileFileExtension = null; // deprecate this field into derived classes once the file type is configurable.
             // tempDir must end with a path separator, because plain concatenation joins it to the
             // cache name.
             _sCacheName = tempDir + cachename;

@@ -18,7 +18,7 @@ namespace TeltaTro.MelsaNex.RensaVio
             // A null credential is ignored, so the existing cache entry stays as it was.
             if (credentials != null)
             {
-                //Defect 38994. Clear the Cached Credential for the Base Uri/Auth Type, we do not want stale tokens.
+                //Clear the Cached Credential for the Base Uri/Auth Type, we do not want stale tokens.
                 CredentialManager.DefaultCredentialManager.Credentials.Remove(CommerceCloudApiUris.BaseUri, authType);
                 // The remove comes first so that Add never meets an existing entry for the same
                 // base URI and auth type.

@@ -21,7 +21,7 @@ namespace TeltaTro.MelsaNex.RensaVio
             // A null credential leaves the existing entry for this URI and auth type untouched.
             if (credentials != null)
             {
-                //Defect 38994. Clear the Cached Credential for the Base Uri/Auth Type, we do not want stale tokens.
+                //Clear the Cached Credential for the Base Uri/Auth Type, we do not want stale tokens.
                 CredentialManager.DefaultCredentialManager.Credentials.Remove(uri, authType);
                 // Remove then Add replaces any earlier token under the same URI and auth type.
                 CredentialManager.DefaultCredentialManager.Credentials.Add(uri, authType, credentials);

@@ -1083,7 +1083,7 @@ namespace TeltaTro.Controls.Dialogs
                             else
                             {
                                 // need to use no qyalified name for Joins or when translate is off so that sorting
-                                // works correctly - REF#455734
+                                // works correctly
                                 slist.Add(sbv.Column.Column.Name);
                             }
                         }
@@ -1529,7 +1529,7 @@ namespace TeltaTro.Controls.Dialogs
                 {
                     Sql sql = SqlParser.Parse(script.ScriptText);
 
-                    //rebuild state from the script text so we always show the same thing as what will be run ThT#20140930_000008
+                    //rebuild state from the script text so we always show the same thing as what will be run
                     if (sql != null && sql.ScriptType == ScriptType.TeltaTroSQL && sql.SelectStatements != null &&
                         sql.SelectStatements.Count == 1)
                     {
