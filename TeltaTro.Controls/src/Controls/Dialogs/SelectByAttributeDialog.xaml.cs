@@ -210,24 +210,7 @@ namespace TeltaTro.Controls.Dialogs
 
             // Tables has no change notification. It must be filled before InitializeComponent and
             // DataContext so that the first binding sees it; later replacements need UpdateTarget.
-            Tables = new ObservableCollection<TableDataContext>(from table in _catalog.Tables where table.TableType != TableType.Image && table.TableType != TableType.View && table.TableType != TableType.InformationView select new TableDataContext(table));
-
-            if (_catalog != null)
-            {
-                int selectionCount = _catalog.SelectionCount();
-
-                // The selection is offered as a source only when it is non-empty, new, and based
-                // on a mappable table. It is placed first so that index 0 refers to it.
-                if (selectionCount > 0 && _catalog.IsSelectionNew)
-                {
-                    ITable baseTable = _catalog.SelectionBaseTable();
-                    if (baseTable != null && baseTable.IsMappable)
-                    {
-                        _selectionTableDataContext = new SelectionTableDataContext(baseTable) { RowCount = selectionCount };
-                        Tables.Insert(0, _selectionTableDataContext);
-                    }
-                }
-            }
+            FillTables();
             
             InitializeComponent();
             DataContext = this;
@@ -243,6 +226,28 @@ namespace TeltaTro.Controls.Dialogs
         }
 
         /// <summary>
+        /// Fills Tables with the catalog's tables other than image, view and information view
+        /// tables. The selection is offered as a source only when it is non-empty, new, and based
+        /// on a mappable table. It is placed first so that index 0 refers to it.
+        /// </summary>
+        private void FillTables()
+        {
+            Tables = new ObservableCollection<TableDataContext>(from table in _catalog.Tables where table.TableType != TableType.Image && table.TableType != TableType.View && table.TableType != TableType.InformationView select new TableDataContext(table));
+
+            _selectionTableDataContext = null;
+            int selectionCount = _catalog.SelectionCount();
+            if (selectionCount > 0 && _catalog.IsSelectionNew)
+            {
+                ITable baseTable = _catalog.SelectionBaseTable();
+                if (baseTable != null && baseTable.IsMappable)
+                {
+                    _selectionTableDataContext = new SelectionTableDataContext(baseTable) { RowCount = selectionCount };
+                    Tables.Insert(0, _selectionTableDataContext);
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs on construction and again for each reuse of the hidden instance. The subscriptions
         /// made here are removed in Closing, so every call must be matched by one close, or each
         /// handler runs twice.
@@ -255,24 +260,7 @@ namespace TeltaTro.Controls.Dialogs
                 {
                     // Rebuilding replaces the collection instance without notification. The
                     // explicit UpdateTarget below is what makes the table box show the new list.
-                    Tables = new ObservableCollection<TableDataContext>(from table in 
-                        _catalog.Tables where table.TableType != TableType.Image && 
-                            table.TableType != TableType.View &&
-                            table.TableType != TableType.InformationView select new TableDataContext(table));
-
-                    // The rebuilt list has no selection entry, so it is offered again on the same
-                    // terms as in the constructor.
-                    _selectionTableDataContext = null;
-                    int selectionCount = _catalog.SelectionCount();
-                    if (selectionCount > 0 && _catalog.IsSelectionNew)
-                    {
-                        ITable baseTable = _catalog.SelectionBaseTable();
-                        if (baseTable != null && baseTable.IsMappable)
-                        {
-                            _selectionTableDataContext = new SelectionTableDataContext(baseTable) { RowCount = selectionCount };
-                            Tables.Insert(0, _selectionTableDataContext);
-                        }
-                    }
+                    FillTables();
                 }
                 _catalog.Tables.CollectionChanged += SelectByAttributeDialog_CollectionChanged;
 
