@@ -1,5 +1,6 @@
 using TeltaTro.MelsaNex.micm;
 using System;
+using System.Linq;
 using System.Net;
 
 namespace TeltaTro.MelsaNex.RensaVio.LiApi
@@ -40,14 +41,12 @@ namespace TeltaTro.MelsaNex.RensaVio.LiApi
 
                 // Only Subscriptions[0] and Credentials[0] are used. If the refresh still leaves
                 // them missing, failure is reported.
-                var plan = CommerceCloudUserInfo.Instance.LiApiPlan;
-                var planCredentials = plan?.Details?.Subscriptions?.Length > 0 ? plan.Details.Subscriptions[0]?.DefaultApplication?.Credentials : null;
-                if (planCredentials == null || planCredentials.Count == 0)
+                var defaultSda = CommerceCloudUserInfo.Instance.LiApiPlan?.Details?.Subscriptions?.FirstOrDefault()?.DefaultApplication?.Credentials?.FirstOrDefault();
+                if (defaultSda == null)
                 {
                     return AuthenticationReturnCode.GeneralFailure;
                 }
-                credentials = new LiApiNetworkCredential(planCredentials[0].ClientId,
-                    planCredentials[0].Secret);
+                credentials = new LiApiNetworkCredential(defaultSda.ClientId, defaultSda.Secret);
                 return AuthenticationReturnCode.Sucess;
 
             }
