@@ -3,6 +3,7 @@ namespace TeltaTro.MelsaNex.MiTileServer
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
+    using System.Linq;
     using System.Text;
     using System.Xml;
     using System.Xml.Schema;
@@ -1036,12 +1037,8 @@ namespace TeltaTro.MelsaNex.MiTileServer
                 XmlNodeList nodeList = root.GetElementsByTagName(sTag);
                 if (nodeList.Count != 0)
                 {
-                    var nodeSnapshot = new List<XmlNode>();
-                    foreach (XmlNode listed in nodeList)
-                    {
-                        nodeSnapshot.Add(listed);
-                    }
-                    foreach (XmlNode node in nodeSnapshot)
+                    // The live list is copied first, because RemoveElement below changes it.
+                    foreach (XmlNode node in nodeList.Cast<XmlNode>().ToList())
                     {
                         XmlAttributeCollection attributes = node.Attributes;
                         if (attributes is { Count: > 0 })
