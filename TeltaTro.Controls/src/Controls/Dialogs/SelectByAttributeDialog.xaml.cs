@@ -227,14 +227,22 @@ namespace TeltaTro.Controls.Dialogs
 
         /// <summary>
         /// Fills Tables with the catalog's tables other than image, view and information view
-        /// tables. The selection is offered as a source only when it is non-empty, new, and based
-        /// on a mappable table. It is placed first so that index 0 refers to it.
+        /// tables, and offers the selection.
         /// </summary>
         private void FillTables()
         {
             Tables = new ObservableCollection<TableDataContext>(from table in _catalog.Tables where table.TableType != TableType.Image && table.TableType != TableType.View && table.TableType != TableType.InformationView select new TableDataContext(table));
 
             _selectionTableDataContext = null;
+            OfferSelection();
+        }
+
+        /// <summary>
+        /// The selection is offered as a source only when it is non-empty, new, and based on a
+        /// mappable table. It is placed first so that index 0 refers to it.
+        /// </summary>
+        private void OfferSelection()
+        {
             int selectionCount = _catalog.SelectionCount();
             if (selectionCount > 0 && _catalog.IsSelectionNew)
             {
@@ -376,17 +384,7 @@ namespace TeltaTro.Controls.Dialogs
 
             if (_catalog != null)
             {
-                int selectionCount = _catalog.SelectionCount();
-
-                if (selectionCount > 0 && _catalog.IsSelectionNew)
-                {
-                    ITable baseTable = _catalog.SelectionBaseTable();
-                    if (baseTable != null && baseTable.IsMappable)
-                    {
-                        _selectionTableDataContext = new SelectionTableDataContext(baseTable) { RowCount = selectionCount };
-                        Tables.Insert(0, _selectionTableDataContext);
-                    }
-                }
+                OfferSelection();
             }
         }
 
