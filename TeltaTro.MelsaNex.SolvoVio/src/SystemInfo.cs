@@ -571,7 +571,7 @@ namespace TeltaTro.MelsaNex.SolvoVio
         /// <summary>
         /// Method to get Total Free Hard Disk Space
         /// </summary>
-        public static int GetHddTotalFreeSpace(int driveIndex)
+        public static long GetHddTotalFreeSpace(int driveIndex)
         {
             var allDrives = DriveInfo.GetDrives();
 
@@ -581,14 +581,14 @@ namespace TeltaTro.MelsaNex.SolvoVio
             {
                 throw new Exception($"GetHddAvailableSpace Method Failed: Specified Drive index is outside of the returned  DriveInfo.GetDrives() Count.\rSpecified Drive Index: {driveIndex}\rallDrivesCount: {allDrives.Length}");
             }
-            // TotalFreeSpace is in bytes, so int.Parse overflows for more than about 2 GB free.
-            return int.Parse(allDrives[driveIndex].TotalFreeSpace.ToString(CultureInfo.InvariantCulture));
+            // TotalFreeSpace is in bytes, so it is read as a long: more than about 2 GB free would overflow an int.
+            return long.Parse(allDrives[driveIndex].TotalFreeSpace.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static int GetHddTotalFreeSpace(string driveLetter)
+        public static long GetHddTotalFreeSpace(string driveLetter)
         {
             // First throws when no drive name contains the text, and the match is by substring.
-            return int.Parse(DriveInfo.GetDrives().First(x => x.Name.Contains(driveLetter)).TotalFreeSpace.ToString(CultureInfo.InvariantCulture));
+            return long.Parse(DriveInfo.GetDrives().First(x => x.Name.Contains(driveLetter)).TotalFreeSpace.ToString(CultureInfo.InvariantCulture));
         }
         #endregion
 

@@ -201,6 +201,15 @@ namespace Tests
         }
 
         [Fact]
+        public void FreeSpace_OfADriveWithMoreThanTwoGigabytesFree_IsRead()
+        {
+            // The free space is in bytes, which on an ordinary drive is more than an int holds.
+            var drives = DriveInfo.GetDrives();
+            int index = Array.FindIndex(drives, d => d.Name == Path.GetPathRoot(Path.GetTempPath()));
+            Assert.InRange(SystemInfo.GetHddTotalFreeSpace(index), drives[index].TotalFreeSpace / 2, drives[index].TotalFreeSpace * 2);
+        }
+
+        [Fact]
         public void DialogAndMenuIds_GiveNames()
         {
             Assert.Equal("FILE_SAVE", RunMenuCommandIds.GetName(105));
