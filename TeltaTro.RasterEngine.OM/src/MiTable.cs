@@ -665,13 +665,11 @@ namespace TeltaTro.RasterEngine.OM
             if (!string.IsNullOrEmpty(cordinateSystem) && MiUtility.Instance.TableList.FirstOrDefault(v => v.TableAlias == TableAlias) != null)
             {
                 // The session coordinate system is switched to the table's so the bounds come back
-                // in table units, then reset from SessionInfo(1).
+                // in table units, then reset to the one SessionInfo(1) gave before the switch.
+                string strngSessionInfo = MiMapBasicUtility.EvalMapBasicCommand("SessionInfo(1)");
                 MiMapBasicUtility.ExecuteMapBasicCommand(string.Format("Set CoordSys Table {0}", TableAlias));
                 string tableInfoxMin = MiMapBasicUtility.EvalMapBasicCommand(string.Format("TableInfo( {0}, {1} )", TableAlias, 20));
                 string tableInfoxMax = MiMapBasicUtility.EvalMapBasicCommand(string.Format("TableInfo( {0}, {1} )", TableAlias, 22));
-                // SessionInfo(1) is read after the Set above, so the Set command built from it
-                // applies the table's coordinate system again rather than an earlier one.
-                string strngSessionInfo = MiMapBasicUtility.EvalMapBasicCommand("SessionInfo(1)");
                 MiMapBasicUtility.ExecuteMapBasicCommand(string.Format("Set {0}", strngSessionInfo));
                 if (string.IsNullOrEmpty(tableInfoxMin) || string.IsNullOrEmpty(tableInfoxMax))
                 {
@@ -706,11 +704,11 @@ namespace TeltaTro.RasterEngine.OM
                     {
                         // Unlike GetTableWidth, the alias is quoted here, and failures are
                         // rewrapped with a localized message.
+                        string strngSessionInfo = MiMapBasicUtility.EvalMapBasicCommand("SessionInfo(1)");
                         MiMapBasicUtility.ExecuteMapBasicCommand(
                             string.Format("Set CoordSys Table \"{0}\"", TableAlias));
                         string tableInfoyMin = MiMapBasicUtility.EvalMapBasicCommand(string.Format("TableInfo( {0}, {1} )", TableAlias, 21));
                         string tableInfoyMax = MiMapBasicUtility.EvalMapBasicCommand(string.Format("TableInfo( {0}, {1} )", TableAlias, 23));
-                        string strngSessionInfo = MiMapBasicUtility.EvalMapBasicCommand("SessionInfo(1)");
                         MiMapBasicUtility.ExecuteMapBasicCommand(string.Format("Set {0}", strngSessionInfo));
                         if (string.IsNullOrEmpty(tableInfoyMin) || string.IsNullOrEmpty(tableInfoyMax))
                         {

@@ -23,6 +23,9 @@ namespace Tests
         {
             public readonly List<string> Commands = new List<string>();
 
+            /// <summary>The session's coordinate system clause: what SessionInfo(1) gives, and a Set CoordSys changes.</summary>
+            private string _coordSys = "CoordSys Earth Projection 1, 104";
+
             public RasterHost() : base(typeof(IGartaTix))
             {
             }
@@ -39,6 +42,8 @@ namespace Tests
                         if (close.Success && close.Groups[1].Value != "DEM")
                             throw new InvalidOperationException("Table " + close.Groups[1].Value + " is not open");
                         Commands.Add((string)call.Args[0]);
+                        if (((string)call.Args[0]).StartsWith("Set CoordSys"))
+                            _coordSys = ((string)call.Args[0]).Substring("Set ".Length);
                     }
                     else if (call.MethodName == "EvalMapBasicCommand")
                         result = Eval((string)call.Args[0]);
@@ -50,10 +55,10 @@ namespace Tests
                 return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
 
-            private static string Eval(string e)
+            private string Eval(string e)
             {
                 if (e == "NumTables()") return "1";
-                if (e == "SessionInfo(1)") return "CoordSys Earth Projection 1, 104";
+                if (e == "SessionInfo(1)") return _coordSys;
                 // Nothing is selected.
                 if (e.StartsWith("SelectionInfo(")) return e == "SelectionInfo(3)" ? "0" : "";
                 var m = Regex.Match(e, @"^(\w+)\(\s*""?(\w+)""?\s*(?:,\s*""?(\w+)""?\s*)?(?:,\s*(\d+)\s*)?\)$");
@@ -67,6 +72,8 @@ namespace Tests
                     case "TableInfo:3:3": return "4";
                     case "TableInfo:20:20": return "-10.5";
                     case "TableInfo:22:22": return "20";
+                    case "TableInfo:21:21": return "40";
+                    case "TableInfo:23:23": return "52.25";
                     case "RasterTableInfo:14:14": return "/opt/raster/MIRasterHandler.so";
                     case "Numcols::": return "2";
                     case "ColumnInfo:col1:1": return "Height";
@@ -95,6 +102,8 @@ namespace Tests
             Assert.Equal(new[] { "Height" }, table.NumericColumns.ToArray());
             Assert.Equal(30.5, table.GetTableWidth("CoordSys Earth"));
             Assert.Equal(new[] { "Set CoordSys Table DEM", "Set CoordSys Earth Projection 1, 104" }, host.Commands);
+            Assert.Equal(12.25, table.GetTableHeight("CoordSys Earth"));
+            Assert.Equal("Set CoordSys Earth Projection 1, 104", host.Commands.Last());
         }
 
         [Fact]
