@@ -693,7 +693,7 @@ namespace TeltaTro.ThreeD.Api
                     if (!layer.HasProperty("getFillColor"))
                     {
                         if (getFillColor != null)
-                            sw.WriteLine("getFillColor: " + getFillColor + ",");
+                            sw.WriteLine("'fill-color': " + getFillColor + ",");
                         else
                             sw.WriteLine("'fill-color': '" + ColorToHex(layer.Style.FillColor) + "',");
                     }
@@ -702,7 +702,7 @@ namespace TeltaTro.ThreeD.Api
                         if (!layer.HasProperty("getLineColor"))
                         {
                             if (getLineColor != null)
-                                sw.WriteLine("'line-color': " + getLineColor + ",");
+                                sw.WriteLine("'fill-outline-color': " + getLineColor + ",");
                             else
                                 sw.WriteLine("'fill-outline-color': '" + ColorToHex(layer.Style.LineColor) + "',");
                         }
@@ -739,7 +739,7 @@ namespace TeltaTro.ThreeD.Api
                     if (filled && !layer.HasProperty("getFillColor"))
                     {
                         if (getFillColor != null)
-                            sw.WriteLine("getFillColor: " + getFillColor + ",");
+                            sw.WriteLine("'circle-color': " + getFillColor + ",");
                         else
                             sw.WriteLine("'circle-color': '" + ColorToHex(layer.Style.FillColor) + "',");
                     }
@@ -763,7 +763,7 @@ namespace TeltaTro.ThreeD.Api
                         if (!layer.HasProperty("getLineWidth"))
                         {
                             if (getLineWidth != null)
-                                sw.WriteLine(FormattableString.Invariant($"getLineWidth: {getLineWidth},"));
+                                sw.WriteLine(FormattableString.Invariant($"'line-width': {getLineWidth},"));
                             else
                                 sw.WriteLine(FormattableString.Invariant($"'line-width': {LineWidthToPixels(layer.Style.LineThickness)},"));
                         }

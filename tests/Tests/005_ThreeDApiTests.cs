@@ -206,6 +206,33 @@ namespace Tests
         }
 
         [Fact]
+        public void MapLibre_PaintsThemedLayersWithTheLayerTypesOwnKeys()
+        {
+            // A ranges theme that varies every style: each themed value goes under the paint key of the layer's
+            // MapLibre type (fill, circle or line), and no deck.gl accessor is written into the paint block.
+            string Paint(string objectType)
+            {
+                var theme = new Theme { Type = "Ranges", Expression = "Pop" };
+                theme.Bins.Add(new ThemeBin { RangeStart = 1, RangeEnd = 10 });
+                theme.Bins[0].Style.Filled = theme.Bins[0].Style.Stroked = true;
+                var layer = new LayerModel { ThreeDLayerType = "GeoJsonLayer", PrimaryDatasource = new Datasource { DominantObjectType = objectType } };
+                layer.Style.StyleType = "Vector";
+                layer.Style.Themes.Add(theme);
+                var args = new object[] { new MapVisualizationModel(), layer, new StringWriter(), "" };
+                typeof(JavaScriptMapLibreProcessor).GetMethod("ProcessLayerStyle", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(new JavaScriptMapLibreProcessor(null, _dir), args);
+                return args[2].ToString();
+            }
+
+            var area = Paint("Area");
+            Assert.Contains("'fill-color': f => getRangedThemeColor(f.properties.Pop, theme1_values, theme1_fillColors),", area);
+            Assert.Contains("'fill-outline-color': f => getRangedThemeColor(f.properties.Pop, theme1_values, theme1_lineColors),", area);
+            Assert.DoesNotContain("getFillColor:", area);
+            Assert.Contains("'circle-color': f => getRangedThemeColor(", Paint("Point"));
+            Assert.Contains("'line-width': f => getRangedThemeWidth(", Paint("Line"));
+        }
+
+        [Fact]
         public void Writers_FlyForTheTransitionDurationOfTheView()
         {
             var model = CameraModel(ViewType.Globe);
