@@ -209,9 +209,9 @@ namespace LANVARIO.Ogc.Ows.Client
 		
 		private void SoapEncodeEnd()
 			{
-			if (_writer == null) return;
+			if (_writer == null || _namespaces == null) return;
 
-			// Closes Body, then Envelope.
+			// Closes Body, then Envelope, which SoapEncodeBegin opened under the same conditions.
 			_writer.WriteEndElement();
 			_writer.WriteEndElement();
 			}
