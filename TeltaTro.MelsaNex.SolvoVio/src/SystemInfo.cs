@@ -581,14 +581,14 @@ namespace TeltaTro.MelsaNex.SolvoVio
             {
                 throw new Exception($"GetHddAvailableSpace Method Failed: Specified Drive index is outside of the returned  DriveInfo.GetDrives() Count.\rSpecified Drive Index: {driveIndex}\rallDrivesCount: {allDrives.Length}");
             }
-            // TotalFreeSpace is in bytes, so it is read as a long: more than about 2 GB free would overflow an int.
-            return long.Parse(allDrives[driveIndex].TotalFreeSpace.ToString(CultureInfo.InvariantCulture));
+            // TotalFreeSpace is in bytes, a long: more than about 2 GB free would overflow an int.
+            return allDrives[driveIndex].TotalFreeSpace;
         }
 
         public static long GetHddTotalFreeSpace(string driveLetter)
         {
             // First throws when no drive name contains the text, and the match is by substring.
-            return long.Parse(DriveInfo.GetDrives().First(x => x.Name.Contains(driveLetter)).TotalFreeSpace.ToString(CultureInfo.InvariantCulture));
+            return DriveInfo.GetDrives().First(x => x.Name.Contains(driveLetter)).TotalFreeSpace;
         }
         #endregion
 
