@@ -194,15 +194,21 @@ namespace Tests
             Assert.Contains("getPointRadius: f => getRangedThemeSize(f.properties.Pop, theme1_values, theme1_symbolSizes),", args[2].ToString());
         }
 
+        /// <summary>The layout and paint block that the MapLibre writer gives the layer.</summary>
+        private string MapLibreStyle(LayerModel layer)
+        {
+            var args = new object[] { new MapVisualizationModel(), layer, new StringWriter(), "" };
+            typeof(JavaScriptMapLibreProcessor).GetMethod("ProcessLayerStyle", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new JavaScriptMapLibreProcessor(null, _dir), args);
+            return args[2].ToString();
+        }
+
         [Fact]
         public void MapLibre_ClosesTheRasterLayersPaint()
         {
             var layer = new LayerModel { ThreeDLayerType = "BitmapLayer" };
             layer.Style.StyleType = "Raster";
-            var args = new object[] { new MapVisualizationModel(), layer, new StringWriter(), "" };
-            typeof(JavaScriptMapLibreProcessor).GetMethod("ProcessLayerStyle", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(new JavaScriptMapLibreProcessor(null, _dir), args);
-            Assert.EndsWith("paint: { \n },\n", args[2].ToString().Replace("\r\n", "\n"));
+            Assert.EndsWith("paint: { \n },\n", MapLibreStyle(layer).Replace("\r\n", "\n"));
         }
 
         [Fact]
@@ -218,10 +224,7 @@ namespace Tests
                 var layer = new LayerModel { ThreeDLayerType = "GeoJsonLayer", PrimaryDatasource = new Datasource { DominantObjectType = objectType } };
                 layer.Style.StyleType = "Vector";
                 layer.Style.Themes.Add(theme);
-                var args = new object[] { new MapVisualizationModel(), layer, new StringWriter(), "" };
-                typeof(JavaScriptMapLibreProcessor).GetMethod("ProcessLayerStyle", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(new JavaScriptMapLibreProcessor(null, _dir), args);
-                return args[2].ToString();
+                return MapLibreStyle(layer);
             }
 
             var area = Paint("Area");
